@@ -1,0 +1,8 @@
+namespace JalroBex.ProTools.Elements.BoardMeasurementsDataSetTableAdapters {
+    
+    
+    public class BoardMeasurementsDataSet {
+        public BoardMeasurementsDataSet() {
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using SwitcherPro.BusinessLayer.Design;
+using SwitcherPro.BusinessLayer.Enumerations;
+
+namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
+{
+    public class RMSCurrentInductorCalculation40210 : IRMSCurrentInductorCalculation
+    {
+        #region IRMSCurrentInductorCalculation Members
+
+        public double CalculateRMSCurrentForInductorVinMin(DesignInput inputs, DesignCalculations designCalc, ElementChannels elChannels, int ChannelNum)
+        {
+            DesignInputChannel badChannel = inputs.GetChannel(ChannelNum);
+            DesignChannelCalculation channelCalc = elChannels.getCalculation(ChannelNum);
+            Socket diodeSocket = elChannels.getSocket(ChannelNum,ElementRoles.DiodeRectifier);
+            double RMSCurrentForDiodeWithVinMin = 0;
+            if (diodeSocket != null)
+            {
+                // Both methods read the diode RMS current at maximum Vin, but the value is not
+                // used in the result.
+                RMSCurrentForDiodeWithVinMin = diodeSocket.ActualCalulatedWithVinMax.RMSCurrent;
+            }
+            Inductor inductor = (Inductor)elChannels.getSocketComponent(ChannelNum,ElementRoles.Inductor);
+            // Average inductor current Iout/(1-D) combined with the triangular ripple Vin*D/(f*L),
+            // whose RMS adds ripple squared over 12. Example: 1 A, D=0.5, 2 A ripple gives sqrt(4
+            // + 4/12), about 2.08 A.
+            double RMSCurrentForInductorAtVinMin = System.Math.Sqrt(System.Math.Pow(badChannel.IoutMax / (1 - channelCalc.DutyCycleMax), 2) + System.Math.Pow(badChannel.VinMin * channelCalc.DutyCycleMax / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
+
+
+            return RMSCurrentForInductorAtVinMin;
+        }
+
+        public double CalculateRMSCurrentForInductorVinMax(DesignInput inputs, DesignCalculations designCalc, ElementChannels elChannels, int ChannelNum)
+        {   
+            DesignInputChannel badChannel = inputs.GetChannel(ChannelNum);
+            DesignChannelCalculation channelCalc = elChannels.getCalculation(ChannelNum);
+            Socket diodeSocket = elChannels.getSocket(ChannelNum, ElementRoles.DiodeRectifier);
+            double RMSCurrentForDiodeWithVinMax = 0;
+            if (diodeSocket != null)
+            {
+                RMSCurrentForDiodeWithVinMax = diodeSocket.ActualCalulatedWithVinMax.RMSCurrent;
+            }
+            Inductor inductor = (Inductor)elChannels.getSocketComponent(ChannelNum, ElementRoles.Inductor);
+
+            
+            // Same formula at maximum Vin, using the minimum duty cycle.
+            double RMSCurrentForInductorAtVinMax = System.Math.Sqrt(System.Math.Pow(badChannel.IoutMax / (1 - channelCalc.DutyCycleMin), 2) + System.Math.Pow(badChannel.VinMax * channelCalc.DutyCycleMin / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
+            return RMSCurrentForInductorAtVinMax;
+        }
+
+        public double CalculateInductorRMS(double SwitchRMSCurrent, double RectifierRMSCurrent)
+        {
+            double RMSCurrent = 0;
+
+
+
+            return RMSCurrent;
+        }
+
+        public double CalculateInductorRMSRatingBuffer(double calculatedRMSCurrent, double IoutMax)
+        {
+            //Multiply all RMS current Calcs by 1.5
+            double ret = calculatedRMSCurrent * 1.50;
+            return ret;
+        }
+
+        #endregion
+
+        #region IRMSCurrentInductorCalculation Members
+
+
+        public double CalculateInductorSATRating(double IoutMax, double peakToPeakInductorCurrent)
+        {
+            //SAT Current = Imax (program) + triangle current/2
+            
+            double ret = IoutMax + 0.5 * peakToPeakInductorCurrent;
+            return ret;
+        }
+
+        public double CalculateInductorSATRatingBuffer(double calculatePeakCurrent)
+        {
+            //Multiply all SAT current Calcs by 1.5
+            double ret = calculatePeakCurrent * 1.50;
+            return ret;
+        }
+
+        #endregion
+    }
+}
