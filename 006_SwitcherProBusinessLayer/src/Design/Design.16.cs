@@ -97,15 +97,7 @@ namespace SwitcherPro.BusinessLayer.Design
         /// <returns></returns>
         private BitmapSource GetBitmapSource(Bitmap image)
         {
-            Bitmap theBitmap = image;
-
-            // Convert the drawing.bitmap to a System.Windows.Media.Imaging.BitmapSource.
-
-            BitmapSource theBitMapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(theBitmap.GetHbitmap(),
-                IntPtr.Zero,
-                Int32Rect.Empty,
-                BitmapSizeOptions.FromEmptyOptions());
-            return theBitMapSource;
+            return Jalrobex.DesignReport.DesignReport.GetBitmapSource(image);
         }
 
         /// <summary>
