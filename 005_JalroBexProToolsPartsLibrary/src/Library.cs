@@ -1389,7 +1389,7 @@ namespace JalroBex.ProTools.PartsLibrary {
                               decimal MosFET125to25Ratio,
                               ref OperationalResult addMosfetOperation,
                               ref Guid mosfetGuid) {
-            ElementType elementType = ElementType.MOSFET;
+            ElementType elementType = ElementType.MosFET;
             // The element row is written first, and the MOSFET row reuses its GUID. On failure the
             // GUID is left as AddElement set it, which is empty when a parameter check failed.
             this.AddElement(manufacturerID, MosfetPartNumber, description, elementType, MosfetValue, packageID, ref addMosfetOperation, ref mosfetGuid);

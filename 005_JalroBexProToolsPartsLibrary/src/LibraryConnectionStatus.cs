@@ -11,6 +11,11 @@ namespace JalroBex.ProTools.PartsLibrary
 
         ConnectedToTheDatabase,
 
-        IncompatibleLibrary
+        IncompatibleLibrary,
+
+        /// <summary>
+        /// The user library has no file yet; it is made from the parts template on the first write.
+        /// </summary>
+        NoDatabaseFilePath = DataBaseDoesNotExist
     }
 }

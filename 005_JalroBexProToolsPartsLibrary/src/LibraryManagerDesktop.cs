@@ -68,14 +68,14 @@ namespace JalroBex.ProTools.PartsLibrary
                 throw new Exception("User Parts Library Root Folder AppSetting Key not defined");
             // The user folder sits under the user's Personal (Documents) folder, with the
             // configured name as a subfolder.
-            string userPartsFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\" + ConfigurationManager.AppSettings["UserPartsLibraryRootFolder"] ;
+            string userPartsFolder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), ConfigurationManager.AppSettings["UserPartsLibraryRootFolder"]);
             if (!Directory.Exists(userPartsFolder))
             {
                 Directory.CreateDirectory(userPartsFolder);
                 System.Threading.Thread.Sleep(100);
             }                
             SqlCeConnection userConn;
-            string userLibraryFileName = userPartsFolder + "\\" + LibraryManager.MyPartsSQLCeFileName;
+            string userLibraryFileName = Path.Combine(userPartsFolder, LibraryManager.MyPartsSQLCeFileName);
             // The template is written only when the file does not exist yet, so an existing user
             // library is never overwritten.
             if (Directory.Exists(userPartsFolder) && !System.IO.File.Exists(userLibraryFileName))

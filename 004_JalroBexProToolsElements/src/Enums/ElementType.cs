@@ -20,6 +20,11 @@ namespace JalroBex.ProTools.Elements.Enums
         EmptyCapacitor = 12,
         OptionalLine = 13,
         EmptyMosFET = 14,
-        EmptyDiode = 15
+        EmptyDiode = 15,
+        Electrolytic = 16,
+        /// <summary>
+        /// A user library's plain (non-electrolytic) capacitor; stored as a ceramic one.
+        /// </summary>
+        Capacitor = Ceramic
     }
 }

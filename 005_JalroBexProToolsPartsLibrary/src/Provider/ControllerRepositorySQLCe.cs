@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Data;
 using System.Data.SqlServerCe;
-using JalroBex.ProTools.Elements.ControllerDataSet;
+using static JalroBex.ProTools.Elements.ControllerDataSet;
 
 namespace JalroBex.ProTools.PartsLibrary.Provider
 {

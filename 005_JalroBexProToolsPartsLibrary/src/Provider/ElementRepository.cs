@@ -7,7 +7,6 @@ using System.Threading;
 using JalroBex.ProTools.Elements;
 using JalroBex.ProTools.PartsLibrary.Provider;
 using JalroBex.ProTools.PartsLibrary;
-using JalroBex.ProTools.Elements.ElementDataSetTableAdapters;
 using JalroBex.ProTools.PartsLibrary.Properties;
 using System.Web.Caching;
 using System.Data.SqlServerCe;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 using JalroBex.ProTools.Elements;
-using JalroBex.ProTools.Elements.BoardMeasurementsDataSetTableAdapters;
 
 namespace JalroBex.ProTools.PartsLibrary.Provider
 {

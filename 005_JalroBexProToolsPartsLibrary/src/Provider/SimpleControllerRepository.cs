@@ -6,7 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using JalroBex.ProTools.Elements;
 using JalroBex.ProTools.PartsLibrary;
-using JalroBex.ProTools.Elements.ControllerSimpleDataSetTableAdapters;
 using JalroBex.ProTools.PartsLibrary.Provider;
 
 namespace JalroBex.ProTools.PartsLibrary.Provider

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Data.SqlServerCe;
 using System.Threading;
 using JalroBex.ProTools.Elements;
-using JalroBex.ProTools.Elements.ControllerSimpleDataSetTableAdapters;
 
 namespace JalroBex.ProTools.PartsLibrary.Provider
 {

@@ -9,7 +9,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Configuration;
 using VistaDB.Provider;
-using VistaDB.DDA;
 using SwitcherPro2008.DataSets.Core.CapacitorDataSetTableAdapters;
 using System.Globalization;
 

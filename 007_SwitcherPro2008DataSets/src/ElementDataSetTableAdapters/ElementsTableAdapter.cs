@@ -75,33 +75,33 @@ namespace SwitcherPro2008.DataSets.ElementDataSetTableAdapters
 
                         // nullable properties
                         case "PackageArea":
-                            short? packageArea = element.PackageArea;
+                            decimal? packageArea = element.PackageArea;
                             if (packageArea != null)
                             {
                                 // The double cast unwraps the short? and then widens it; the short
                                 // range always fits a decimal.
-                                currentRow.PackageArea = (decimal)(short)packageArea;
+                                currentRow.PackageArea = (decimal)packageArea;
                             }
                             break;
                         case "PackageHeight":
-                            short? packageHeight = element.PackageHeight;
+                            decimal? packageHeight = element.PackageHeight;
                             if (packageHeight != null)
                             {
-                                currentRow.PackageHeight = (decimal)(short)packageHeight;
+                                currentRow.PackageHeight = (decimal)packageHeight;
                             }
                             break;
                         case "PackageLength":
-                            short? packageLength = element.PackageLength;
+                            decimal? packageLength = element.PackageLength;
                             if (packageLength != null)
                             {
-                                currentRow.PackageLength = (decimal)(short)packageLength;
+                                currentRow.PackageLength = (decimal)packageLength;
                             }
                             break;
                         case "PackageWidth":
-                            short? packageWidth = element.PackageWidth;
+                            decimal? packageWidth = element.PackageWidth;
                             if (packageWidth != null)
                             {
-                                currentRow.PackageWidth = (decimal)(short)packageWidth;
+                                currentRow.PackageWidth = (decimal)packageWidth;
                             }
                             break;
                         case "PinCount":
@@ -126,7 +126,7 @@ namespace SwitcherPro2008.DataSets.ElementDataSetTableAdapters
                             }
                             break;
                         case "Cost1M":
-                            currentRow.ElementPackageID = element.PackageID;
+                            if (element.Cost1M != null) currentRow.Cost1M = (decimal)element.Cost1M;
                             break;
                         case "MountTypeID":
                             currentRow.MountTypeID = element.MountTypeID;

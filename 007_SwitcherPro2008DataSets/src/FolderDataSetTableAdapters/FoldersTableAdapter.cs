@@ -11,6 +11,7 @@ namespace SwitcherPro2008.DataSets.FolderDataSetTableAdapters {
 		public override int Delete(System.Nullable<int> Original_ID) {
 			VistaDBCommand command = new VistaDBCommand();
 			command.CommandText = "DeleteFolder";
+			command.CommandType = System.Data.CommandType.StoredProcedure;
 			
 			VistaDBParameter parameter = new VistaDBParameter("Original_ID", Original_ID);
 			command.Parameters.Add(parameter);

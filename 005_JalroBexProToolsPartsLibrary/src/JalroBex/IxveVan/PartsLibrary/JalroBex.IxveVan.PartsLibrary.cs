@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using JalroBex.IxveVan.PartsLibrary.Provider;
+using JalroBex.ProTools.PartsLibrary.Provider;
 using System.Configuration;
 using System.Data.SqlServerCe;
 using System.Data.SqlClient;
 
-namespace JalroBex.IxveVan.PartsLibrary
+namespace JalroBex.ProTools.PartsLibrary
 {
     /// <summary>
     /// Holds the loaded libraries and lazily creates one repository of each kind over them.

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Threading;
-using JalroBex.IxveVan.Elements;
+using JalroBex.ProTools.Elements;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Data.SqlServerCe;
 using System.Diagnostics;
 
-namespace JalroBex.IxveVan.PartsLibrary.Provider
+namespace JalroBex.ProTools.PartsLibrary.Provider
 {
     /// <summary>
     /// Runs controller queries over every loaded library and returns the first non-null table.

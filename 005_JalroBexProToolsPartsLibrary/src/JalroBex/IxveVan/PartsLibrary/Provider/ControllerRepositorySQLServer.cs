@@ -2,9 +2,9 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using System.Threading;
-using JalroBex.IxveVan.Elements;
+using JalroBex.ProTools.Elements;
 
-namespace JalroBex.IxveVan.PartsLibrary.Provider
+namespace JalroBex.ProTools.PartsLibrary.Provider
 {
     /// <summary>
     /// SQL Server controller queries, run as stored procedures on the library's shared connection.

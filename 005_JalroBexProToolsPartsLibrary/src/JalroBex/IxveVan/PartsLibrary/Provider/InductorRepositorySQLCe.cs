@@ -3,9 +3,9 @@ using System.Data.SqlClient;
 using System.Data.SqlServerCe;
 using System.Data;
 using System.Threading;
-using JalroBex.IxveVan.Elements;
+using JalroBex.ProTools.Elements;
 
-namespace JalroBex.IxveVan.PartsLibrary.Provider
+namespace JalroBex.ProTools.PartsLibrary.Provider
 {
     /// <summary>
     /// Embedded-database inductor queries; each callback runs on a thread-pool thread with the
