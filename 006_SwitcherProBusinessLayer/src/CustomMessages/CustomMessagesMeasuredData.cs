@@ -1,6 +1,4 @@
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Controller;
-using SwitcherPro.BusinessLayer.DesignElements;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
 

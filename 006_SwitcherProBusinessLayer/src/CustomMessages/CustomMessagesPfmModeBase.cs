@@ -1,5 +1,4 @@
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Selection;
 
 namespace SwitcherPro.BusinessLayer.CustomMessages
 {

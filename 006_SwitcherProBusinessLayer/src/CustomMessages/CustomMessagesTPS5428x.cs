@@ -1,8 +1,6 @@
 namespace SwitcherPro.BusinessLayer.CustomMessages
 {
     using SwitcherPro.BusinessLayer.Design;
-    using SwitcherPro.BusinessLayer.Design.Interface;
-    using SwitcherPro.BusinessLayer.Design.Interface.Elements;
     using SwitcherPro.BusinessLayer.Enumerations;
     using SwitcherPro.BusinessLayer.Mathematics;
     using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;

@@ -16,7 +16,7 @@ namespace SwitcherPro.BusinessLayer.CustomMessages
             Socket outputCapacitorSocket = elChannels.getSocket(0,ElementRoles.CapacitorOutBulk);
            if (outputCapacitorSocket != null)
            {
-               List<string> OutputCaps = inputs.OutputCapacitorTypes;
+               ElementTypes OutputCaps = inputs.OutputCapacitorTypes;
 
                // Any other capacitor type only adds an informational message; the design is not
                // blocked.

@@ -1,5 +1,3 @@
-using MelviDor.Common.Utility;
-using MelviDor.ModelLibrary.CompMgmt;
 
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;

@@ -3,6 +3,8 @@ using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Mathematics;
 using JalroBex.ProTools.Elements;
+using Capacitor = SwitcherPro.BusinessLayer.Design.Capacitor;
+using Inductor = SwitcherPro.BusinessLayer.Design.Inductor;
 using SwitcherPro.BusinessLayer.LoopResponse;
 using SwitcherPro.BusinessLayer.LoopResponse.LoopModelingDataObjects;
 using SwitcherPro.BusinessLayer.LoopResponse.Ge;
@@ -433,7 +435,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             return new OperationResult(true, "Mixed capacitor model initialized successfully");
         }
 
-		public virtual OperationResult SetInputParameters(LoopModelingConditions conditions,   LoopModelingPowerStageComponents powerstageComponents,   LoopModelingComponents compensationComponents,   PowerStageControllerProperties pscontrollerProperties, ElementChannels elChannels, int channelNum, Design designHandle)
+		public virtual OperationResult SetInputParameters(LoopModelingConditions conditions,   LoopModelingPowerStageComponents powerstageComponents,   LoopModelingComponents compensationComponents,   PowerStageControllerProperties pscontrollerProperties, ElementChannels elChannels, int channelNum, Design.Design designHandle)
 		{
             // These flags must be set before validation and processing, because
             // PopulateCompValuesFromDesignSockets reads them.
@@ -740,7 +742,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 		/// <summary>
 		/// Create behavior instances for the calculator
 		/// </summary>
-		protected virtual OperationResult BuildCmtBehaviorInstance(Design designHandle, LoopModelingConditions conditions, LoopModelingPowerStageComponents powerstageComponents, LoopModelingComponents compensationComponents, PowerStageControllerProperties pscontrollerProperties)
+		protected virtual OperationResult BuildCmtBehaviorInstance(Design.Design designHandle, LoopModelingConditions conditions, LoopModelingPowerStageComponents powerstageComponents, LoopModelingComponents compensationComponents, PowerStageControllerProperties pscontrollerProperties)
 			{
             // Any factory failure is reported as a single generic error. Blocks built before the
             // failure stay assigned.

@@ -1,9 +1,7 @@
 using System;
 
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.Constants;
 using SwitcherPro.BusinessLayer.Common;
-using SwitcherPro.BusinessLayer.ControllerModels;
 
 namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Models.Components;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.Enumerations;
 
@@ -231,7 +230,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 Complex t = Wpt(s);
                 // The angle is measured on the -j based s, so it is multiplied by minus
                 // degrees-per-radian (180/pi) to get the phase in degrees with the usual sign.
-                double angleArg = t.Angle (estimateRollover:false, force45Mode:false);
+                double angleArg = t.Angle(false, false);
                 lPhase = angleArg*-57.29577951308232;
             }
             catch (Exception)

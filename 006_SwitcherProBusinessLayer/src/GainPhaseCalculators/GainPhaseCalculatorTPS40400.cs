@@ -1,6 +1,5 @@
 using System.Linq;
 using SwitcherPro.BusinessLayer.Mathematics;
-using SwitcherPro.BusinessLayer.CompensatorModels;
 using SwitcherPro.BusinessLayer.Design;
 
 namespace SwitcherPro.BusinessLayer.GainPhaseCalculators

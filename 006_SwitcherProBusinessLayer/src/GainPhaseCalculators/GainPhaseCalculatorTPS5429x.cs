@@ -3,7 +3,6 @@ using System.Windows;
 using SwitcherPro;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Mathematics;
-using SwitcherPro.BusinessLayer.PowerModeling;
 
 namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 {

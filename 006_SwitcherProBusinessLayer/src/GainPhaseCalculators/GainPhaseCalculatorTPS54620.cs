@@ -1,6 +1,5 @@
 using System;
 
-using MelviDor.ModelLibrary.CompMgmt;
 
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Mathematics;

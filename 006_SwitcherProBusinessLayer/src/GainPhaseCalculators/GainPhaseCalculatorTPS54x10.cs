@@ -1,4 +1,3 @@
-using MelviDor.ModelLibrary.CompMgmt;
 
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Mathematics;

@@ -3,7 +3,6 @@ using SwitcherPro.BusinessLayer;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
-using SwitcherPro.BusinessLayer.Optimizers;
 using SwitcherPro.BusinessLayer.Enumerations;
 
 namespace SwitcherPro.BusinessLayer.GainPhaseCalculators

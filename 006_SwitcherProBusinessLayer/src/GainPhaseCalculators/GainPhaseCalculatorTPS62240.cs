@@ -1,6 +1,5 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.SearchEngines;
 using SwitcherPro.BusinessLayer.Mathematics;
 
 namespace SwitcherPro.BusinessLayer.GainPhaseCalculators

@@ -246,6 +246,30 @@ namespace SwitcherPro.BusinessLayer.Mathematics
         }
         #endregion
 
+        /// <summary>
+        /// A real number is a complex number with no imaginary part.
+        /// </summary>
+        public static implicit operator Complex(Double r1)
+        {
+            return new Complex(r1, 0.0);
+        }
+
+        /// <summary>
+        /// Angle in degrees, from 0 to 360.
+        /// </summary>
+        public double Angle()
+        {
+            return Angle(true, false);
+        }
+
+        /// <summary>
+        /// Angle from 0 to 360 degrees (or 0 to 2 pi radians).
+        /// </summary>
+        public double Angle(bool degrees)
+        {
+            return Angle(degrees, false);
+        }
+
         ///Adjust Phase Degrees to Angle in degrees or radian.
         public double Angle(bool degrees, bool relative)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using SwitcherPro.BusinessLayer.Enumerations;
 using System.Globalization;
-using SwitcherPro.BusinessLayer.Elements;
 
 
 namespace SwitcherPro.BusinessLayer.Mathematics

@@ -1,6 +1,5 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Component;
 
 namespace SwitcherPro.BusinessLayer.AnalogCalculations.AdjustableSwitchingFrequency
 {

@@ -14,7 +14,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DiodeLoss
         {
             DesignInputChannel myChannel = inputs.GetChannel(NumChannels);
             Diode diode = (Diode) elChannels.getSocketComponent( NumChannels, ElementRoles.DiodeRectifier );
-            ElementCalculations calcs = elChannels.getCalculation( NumChannels );
+            DesignChannelCalculation calcs = elChannels.getCalculation( NumChannels );
             double TotalLoss = 0;
             double vf, pLoss, currentRms, pReverseCurrentLoss;
             double Io = 0;

@@ -17,7 +17,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DiodeLoss
         {
             SwitcherPro.BusinessLayer.Design.DesignInputChannel channelInput = inputs.GetChannel(NumChannels);
             SwitcherPro.BusinessLayer.Design.Diode diode = (SwitcherPro.BusinessLayer.Design.Diode)elChannels.getSocketComponent(NumChannels, SwitcherPro.BusinessLayer.Design.ElementRoles.DiodeRectifier);
-            SwitcherPro.BusinessLayer.Design.ElementCalculation dc = elChannels.getCalculation(NumChannels);
+            SwitcherPro.BusinessLayer.Design.DesignChannelCalculation dc = elChannels.getCalculation(NumChannels);
 
             double Vdiode = 0;
             double PdiodeOnTime = 0;

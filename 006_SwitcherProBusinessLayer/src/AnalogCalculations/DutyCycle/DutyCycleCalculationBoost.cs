@@ -1,6 +1,5 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Component;
 
 namespace SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle
 {
@@ -267,6 +266,82 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle
                            designInputPerChannel.IoutMax,
                            indctr.DCR, ResistanceHighSide,
                            ResitanceCurrentSense, inputs.FrequencySwitching);
+        }
+        #endregion
+
+        #region Worst Case
+
+        /// <summary>
+        /// The worst-case minimum duty cycle: VinMax at the lightest load of the channel
+        /// calculation (IoMinVinMax), where a boost may run discontinuous.
+        /// </summary>
+        public double CalculateDutyCycleMinWorst(
+            DesignInput inputs,
+            ElementChannels elChannels,
+            int channelNum,
+            double ResistanceHighSide,
+            double ResitanceCurrentSense)
+        {
+            DesignInputChannel designInputPerChannel = inputs.GetChannel(channelNum);
+            DesignChannelCalculation calcs = elChannels.getCalculation(channelNum);
+            return CalculateDutyCycleAt(inputs, elChannels, channelNum, designInputPerChannel.VinMax,
+                                        calcs.IoMinVinMax, ResistanceHighSide, ResitanceCurrentSense);
+        }
+
+        /// <summary>
+        /// The duty cycle at the given worst-case input voltage and IoutMax.
+        /// </summary>
+        public double CalculateDutyCycleMinWorst(
+            DesignInput inputs,
+            ElementChannels elChannels,
+            int channelNum,
+            double ResistanceHighSide,
+            double ResitanceCurrentSense,
+            double Voltage_WorstCase)
+        {
+            DesignInputChannel designInputPerChannel = inputs.GetChannel(channelNum);
+            return CalculateDutyCycleAt(inputs, elChannels, channelNum, Voltage_WorstCase,
+                                        designInputPerChannel.IoutMax, ResistanceHighSide, ResitanceCurrentSense);
+        }
+
+        /// <summary>
+        /// Duty cycle at one input voltage and load, by the discontinuous or the continuous
+        /// formula as IsDiscontinuous decides, with the rectifier drop taken at VinMax.
+        /// </summary>
+        private double CalculateDutyCycleAt(
+            DesignInput inputs,
+            ElementChannels elChannels,
+            int channelNum,
+            double Vin,
+            double Iout,
+            double ResistanceHighSide,
+            double ResitanceCurrentSense)
+        {
+            DesignInputChannel designInputPerChannel = inputs.GetChannel(channelNum);
+            Inductor indctr = (Inductor)elChannels.getSocketComponent(channelNum, ElementRoles.Inductor);
+            Socket Diode = elChannels.getSocket(channelNum, ElementRoles.DiodeRectifier);
+            Socket LowFet = elChannels.getSocket(channelNum, ElementRoles.MosFETLowSide);
+
+            double voltageDrop = 0;
+
+            if (Diode != null)
+                voltageDrop = Diode.ActualCalulatedWithVinMax.Voltage;
+            else
+                voltageDrop = LowFet.ActualCalulatedWithVinMax.Resistance * Iout;
+
+            if (voltageDrop <= 0)
+                voltageDrop = 0.2;
+
+            if (IsDiscontinuous(Iout, Vin, designInputPerChannel.Vout, voltageDrop,
+                                indctr.Value, indctr.DCR, ResistanceHighSide,
+                                ResitanceCurrentSense, inputs.FrequencySwitching))
+                return CalculateDiscontinuousCurrentMode(Vin, designInputPerChannel.Vout, voltageDrop, Iout,
+                                indctr.Value, indctr.DCR, ResistanceHighSide,
+                                ResitanceCurrentSense, inputs.FrequencySwitching);
+
+            return CalculateContinousCurrentMode(Vin, designInputPerChannel.Vout, voltageDrop, Iout,
+                                indctr.DCR, ResistanceHighSide,
+                                ResitanceCurrentSense, inputs.FrequencySwitching);
         }
         #endregion
 

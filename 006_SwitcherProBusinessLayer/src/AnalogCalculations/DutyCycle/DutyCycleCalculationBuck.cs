@@ -133,6 +133,60 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle
 			
         }
 
+        /// <summary>
+        /// The buck formula of CalculateDutyCycleMin is the continuous one.
+        /// </summary>
+        public double CalculateDutyCycleContinuousCurrentModeMin(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceLowSide)
+        {
+            return CalculateDutyCycleMin(inputs, elChannels, channelNum, ResistanceHighSide, ResitanceLowSide);
+        }
+
+        public double CalculateDutyCycleContinuousCurrentModeMax(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceLowSide)
+        {
+            return CalculateDutyCycleMax(inputs, elChannels, channelNum, ResistanceHighSide, ResitanceLowSide);
+        }
+
+        public double CalculateDutyCycleDiscontinuousCurrentModeMin(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceLowSide)
+        {
+            DesignInputChannel channel = inputs.GetChannel(channelNum);
+            Inductor inductor = (Inductor)elChannels.getSocketComponent(channelNum, ElementRoles.Inductor);
+            return CalculateDiscontinuousDutyCycle(channel.Vout, channel.IoutMax, inductor.Value, channel.VinMax, inputs.FrequencySwitching);
+        }
+
+        public double CalculateDutyCycleDiscontinuousCurrentModeMax(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceLowSide)
+        {
+            DesignInputChannel channel = inputs.GetChannel(channelNum);
+            Inductor inductor = (Inductor)elChannels.getSocketComponent(channelNum, ElementRoles.Inductor);
+            return CalculateDiscontinuousDutyCycle(channel.Vout, channel.IoutMax, inductor.Value, channel.VinMin, inputs.FrequencySwitching);
+        }
+
+        /// <summary>
+        /// The inductor current starts and ends each period at zero, so
+        /// Iout = D^2 Vin (Vin - Vout) / (2 L f Vout). Returns -1 for a non-positive input, and 1
+        /// when Vout is not below Vin.
+        /// </summary>
+        protected double CalculateDiscontinuousDutyCycle(double Vout, double Iout, double InductorValue, double Vin, double FreqSw)
+        {
+            if (Vout <= 0 || Iout <= 0 || InductorValue <= 0 || Vin <= 0 || FreqSw <= 0)
+            {
+                return -1;
+            }
+
+            if (Vout >= Vin)
+            {
+                return 1;
+            }
+
+            double outputCalculation = System.Math.Sqrt(2 * InductorValue * FreqSw * Iout * Vout / (Vin * (Vin - Vout)));
+
+            if (outputCalculation > 1)
+            {
+                outputCalculation = 1;
+            }
+
+            return outputCalculation;
+        }
+
         public double EstimateDutyCycleMin(double Vout, double VinMax, double VoltageDropUpperFET, double VoltageDropLowerFet)
         {
             return EstimateDutyCycle(Vout, VinMax, VoltageDropUpperFET, VoltageDropLowerFet);

@@ -11,10 +11,9 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage
         }
 
         /// <summary>
-        /// ForHighSideFet is ignored; both sides get VoltageInput unchanged, so 12 V in gives 12 V
-        /// on each gate.
+        /// Both sides get VoltageInput unchanged, so 12 V in gives 12 V on each gate.
         /// </summary>
-        public double CaclulateGateVoltage(bool ForHighSideFet, double VoltageInput)
+        public double CaclulateGateVoltage(double VoltageInput)
         {
             return VoltageInput;
         }

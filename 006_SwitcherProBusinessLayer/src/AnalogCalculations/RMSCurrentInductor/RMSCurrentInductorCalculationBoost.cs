@@ -1,7 +1,5 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Component;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Mosfet;
 namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
 {
     /// <summary>

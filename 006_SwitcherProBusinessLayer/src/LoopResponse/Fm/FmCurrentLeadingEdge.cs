@@ -1,6 +1,6 @@
 using SwitcherPro.BusinessLayer.Mathematics;
 using System.Text;
-using ValidationUtilities = SwitcherPro.BusinessLayer.ValidationUtilities;
+using ValidationUtilities = SwitcherPro.BusinessLayer.LoopResponse.ValidationUtilities;
 
 using SwitcherPro.CustomExceptions;
 
@@ -90,7 +90,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Fm
                     case ValidationUtilities.ViolationBehavior.ThrowException:
                         throw new ValidationException(loMsg.ToString());
 
-                    case SwitcherPro.BusinessLayer.ValidationUtilities.ViolationBehavior.ReplaceWithSmallestOrLargestValue:
+                    case SwitcherPro.BusinessLayer.LoopResponse.ValidationUtilities.ViolationBehavior.ReplaceWithSmallestOrLargestValue:
                         // The object is kept with IsDenominatorZero set, so callers must check it
                         // before they call CalculateResponse.
                         break;

@@ -1,6 +1,6 @@
 using System.Text;
 using SwitcherPro.BusinessLayer.Mathematics;
-using ValidationUtilities = SwitcherPro.BusinessLayer.ValidationUtilities;
+using ValidationUtilities = SwitcherPro.BusinessLayer.LoopResponse.ValidationUtilities;
 
 using SwitcherPro.CustomExceptions;
 namespace SwitcherPro.BusinessLayer.LoopResponse.Fm
@@ -90,7 +90,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Fm
                 {
                     case ValidationUtilities.ViolationBehavior.ThrowException:
                         throw new ValidationException(loMsg.ToString());
-                    case SwitcherPro.BusinessLayer.ValidationUtilities.ViolationBehavior.ReplaceWithSmallestOrLargestValue:
+                    case SwitcherPro.BusinessLayer.LoopResponse.ValidationUtilities.ViolationBehavior.ReplaceWithSmallestOrLargestValue:
                         
 
                         // Nothing is replaced here; callers must check IsDenominatorZero, because

@@ -1,7 +1,7 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Mathematics;
-using ValidationUtilities;
+using static SwitcherPro.BusinessLayer.LoopResponse.ValidationUtilities;
 
 namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
 { 

@@ -1,6 +1,5 @@
 using System;
 using SwitcherPro.BusinessLayer.Mathematics;
-using SwitcherPro.BusinessLayer.ControlElements.Compensator;
 using SwitcherPro.BusinessLayer.LoopResponse;
 
 namespace SwitcherPro.BusinessLayer.LoopResponse.Ge

@@ -2,7 +2,7 @@ using System;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.Design;
 using System.Windows;
-using ValidationUtilities;
+using static SwitcherPro.BusinessLayer.LoopResponse.ValidationUtilities;
 
 namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
 {

@@ -1,7 +1,6 @@
 using System.Linq;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.Design;
-using ValidationUtilities.C_Sharp;
 
 namespace SwitcherPro.BusinessLayer.LoopResponse.Gi
 {

@@ -1,5 +1,5 @@
 using SwitcherPro.BusinessLayer.Mathematics;
-using ValidationUtilities;
+using static SwitcherPro.BusinessLayer.LoopResponse.ValidationUtilities;
 
 namespace SwitcherPro.BusinessLayer.LoopResponse.He
 {

@@ -1,7 +1,7 @@
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Mathematics;
 using System;
-using ValidationUtilities = SwitcherPro.BusinessLayer.ValidationUtilities;
+using ValidationUtilities = SwitcherPro.BusinessLayer.LoopResponse.ValidationUtilities;
 
 using SwitcherPro.CustomExceptions;
 namespace SwitcherPro.BusinessLayer.LoopResponse.XLC

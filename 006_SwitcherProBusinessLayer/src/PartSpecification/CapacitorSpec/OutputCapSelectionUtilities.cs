@@ -1,9 +1,7 @@
 using System.Net.Mime;
-using SwitcherPro.BusinessLayer.Databases.SelectionDatabaseLayer.SelectionInfo;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
-using SwitcherPro.BusinessLayer.Databases.SelectionDatabaseLayer.Capacitors;
 using System.Globalization;
 
 namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec

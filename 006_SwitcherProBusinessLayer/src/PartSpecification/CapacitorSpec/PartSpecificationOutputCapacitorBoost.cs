@@ -1,7 +1,4 @@
 using System;
-using ProTools.Elements.Tantalum;
-using SwitcherPro.BusinessLayer.Design.ComponentSpecifications;
-using SwitcherPro.Interface;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
 using SwitcherPro.BusinessLayer.Enumerations;
@@ -197,7 +194,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
                     //Use Polymer ; increased cost if cap is ceramic
                     targetType = ElementTypes.CapPolymerAluminum;
                 }
-                else if(singleCap > 100.0 / 1000000 && (short) currentinputs.DesignPriority == (short) DesignPriorities.Speed)
+                else if(singleCap > 100.0 / 1000000 && (short) currentinputs.DesignPriority == (short) DesignPriorities.Size)
                 {
                     //Use Polymer ; increased cost if cap is ceramic
                     targetType = ElementTypes.CapPolymerAluminum;

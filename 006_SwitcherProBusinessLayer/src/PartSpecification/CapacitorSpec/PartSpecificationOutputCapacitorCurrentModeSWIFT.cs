@@ -1,6 +1,5 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.DesignUtilities;
 using SwitcherPro.BusinessLayer.Enumerations;
 
 
@@ -28,7 +27,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 			ElementTypes oc = s.Target.TargetType;
 			DesignInput spec = inputs;
 			DesignInputChannel specCh = spec.GetChannel(ChannelNum);
-			ElementResistances r = elChannels.getSocket(ChannelNum, ElementRoles.Inductor).ActualCalulatedWithVinMax;
+			ElementCalculation r = elChannels.getSocket(ChannelNum, ElementRoles.Inductor).ActualCalulatedWithVinMax;
 			double current = r.PeakToPeakCurrent;
 			double CapacitanceUnitValue = ((Inductor)elChannels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).Value;
 			// This guards every division by targetNumOutCaps below, and by zero in particular.
@@ -127,12 +126,12 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 			if (oc == ElementTypes.CapCeramic)
 			{
 				// Large per-cap values move away from ceramic: above 200 uF always, and above 100
-				// uF when part count has priority.
+				// uF when size (part count) has priority.
 				if (CapacitanceMax_Reducted > 200e-6)
 				{
 					oc = ElementTypes.CapPolymerAluminum;
 				}
-				else if (CapacitanceMax_Reducted > 100e-6 & spec.DesignPriority == DesignPriorities.PartCount)
+				else if (CapacitanceMax_Reducted > 100e-6 & spec.DesignPriority == DesignPriorities.Size)
 				{
 					oc = ElementTypes.CapPolymerAluminum;
 				}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Support;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
 using SwitcherPro.BusinessLayer.PartSpecification.ResistorVoltageDivider;

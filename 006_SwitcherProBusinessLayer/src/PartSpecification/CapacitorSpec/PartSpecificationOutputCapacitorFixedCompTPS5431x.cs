@@ -2,7 +2,6 @@ using System;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.LoopResponse;
-using SwitcherPro.BusinessLayer.PartSpecification.Utilities;
 
 namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 {

@@ -3,12 +3,9 @@ using System.Collections;
 using SwitcherPro.BusinessLayer;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
-using SwitcherPro.BusinessLayer.Utilities;
 using System.Windows;
-using QuaroTra;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.PartSpecification.ResistorVoltageDivider;
-using SwitcherPro.Resources;
 
 namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 {

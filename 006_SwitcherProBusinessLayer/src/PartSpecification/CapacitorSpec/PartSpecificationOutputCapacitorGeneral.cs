@@ -257,7 +257,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
                 }
                 else
                 {
-                    if ((CapacitanceMaxIndividual > 100e-6) & (DInput.DesignPriority == Enumerations.DesignPriorities.Space))
+                    if ((CapacitanceMaxIndividual > 100e-6) & (DInput.DesignPriority == Enumerations.DesignPriorities.Size))
                     {
 
                         targetType = SwitcherPro.BusinessLayer.Enumerations.ElementTypes.CapPolymerAluminum;

@@ -1,6 +1,5 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.DesignUtilities;
 using SwitcherPro.BusinessLayer.Enumerations;
 
 namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec

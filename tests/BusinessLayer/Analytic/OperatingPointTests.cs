@@ -1,0 +1,95 @@
+using SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle;
+using SwitcherPro.BusinessLayer.AnalogCalculations.InductorPeakToPeak;
+using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor;
+using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch;
+using SwitcherPro.BusinessLayer.Design;
+using SwitcherPro.BusinessLayer.Enumerations;
+using Xunit;
+
+namespace SwitcherPro.Tests.BusinessLayer.Analytic
+{
+    /// <summary>
+    /// Duty cycle, inductor ripple and RMS currents of one operating point, through the calculation
+    /// objects DesignBuck and DesignBoost create, in the order UpdateDutyCycleAndIlpp and
+    /// UpdateRMSCalculations call them.
+    /// </summary>
+    public class OperatingPointTests
+    {
+        internal static DesignInput Inputs(double frequency, double vout, double vinMin, double vinMax, double ioutMax)
+        {
+            var inputs = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.Invalid, false, true, true, false,
+                10, false, 25, frequency, ControllerApplicationTypes.Simple);
+            inputs.SetChannel(0, new DesignInputChannel(vout, vinMin, vinMax, ioutMax, 0.1, ioutMax * 1.2, 0.033, 0.1, 50, 3, 10, 45));
+            return inputs;
+        }
+
+        internal static ElementChannels Channels(double inductance, double dcr, params ElementRoles[] otherRoles)
+        {
+            var channels = new ElementChannels(1);
+            channels.setSocket(0, ElementRoles.Inductor, new Socket(0));
+            channels.setSocketComponent(0, ElementRoles.Inductor, new Inductor { Value = inductance, DCR = dcr });
+            for (int i = 0; i < otherRoles.Length; i++)
+            {
+                channels.setSocket(0, otherRoles[i], new Socket(i + 1));
+            }
+            return channels;
+        }
+
+        [Fact]
+        public void BuckDutyCycleRippleAndRmsCurrents()
+        {
+            // 10..14 V to 3.3 V / 5 A at 300 kHz, L 4.7 uH (10 mOhm), FETs 20 mOhm high, 10 mOhm low.
+            DesignInput inputs = Inputs(300e3, 3.3, 10, 14, 5);
+            ElementChannels channels = Channels(4.7e-6, 0.01);
+            var calcs = new DesignCalculations { FrequencySwitchingMin = 300e3 };
+            DesignChannelCalculation channel = channels.getCalculation(0);
+            Socket inductor = channels.getSocket(0, ElementRoles.Inductor);
+
+            IDutyCycleCalculation duty = new DutyCycleCalculationBuck();
+            channel.DutyCycleMax = duty.CalculateDutyCycleMax(inputs, channels, 0, 0.02, 0.01);
+            channel.DutyCycleMin = duty.CalculateDutyCycleMin(inputs, channels, 0, 0.02, 0.01);
+            inductor.ActualCalulatedWithVinMin.PeakToPeakCurrent =
+                new InductorPeakToPeakCalculationBuck().CalculateIlppVinMin(inputs, calcs, channels, 0, 0.02, 0.01, 0);
+
+            // D = (3.3 + 5 (10m + 10m)) / (Vin - 5 (20m - 10m)): 3.4 / 9.95 = 0.34171, 3.4 / 13.95 = 0.24373.
+            Assert.Equal(0.34171, channel.DutyCycleMax, 5);
+            Assert.Equal(0.24373, channel.DutyCycleMin, 5);
+            // Ilpp = 0.34171 (10 - 3.3 - 5 * 20m) / (4.7 uH * 300 kHz) = 1.59949 A.
+            Assert.Equal(1.59949, inductor.ActualCalulatedWithVinMin.PeakToPeakCurrent, 5);
+            // Switch: sqrt((5^2 + 1.59949^2 / 12) 0.34171) = 2.93523 A; inductor: sqrt(25 + 0.21320) = 5.02127 A.
+            Assert.Equal(2.93523, new RMSCurrentSwitchCalculationBuck().CalculateRMSCurrentSwitchVinMin(inputs, calcs, channels, 0), 5);
+            Assert.Equal(5.02127, new RMSCurrentInductorCalculationBuck().CalculateRMSCurrentForInductorVinMin(inputs, calcs, channels, 0), 5);
+        }
+
+        [Fact]
+        public void BoostDutyCycleTakesTheContinuousOrDiscontinuousFormula()
+        {
+            // 4.5 V to 12 V at 500 kHz, L 10 uH (50 mOhm), switch 50 mOhm, sense 20 mOhm, diode 0.4 V.
+            ElementChannels channels = Channels(10e-6, 0.05, ElementRoles.DiodeRectifier);
+            Socket diode = channels.getSocket(0, ElementRoles.DiodeRectifier);
+            diode.ActualCalulatedWithVinMin.Voltage = 0.4;
+            diode.ActualCalulatedWithVinMax.Voltage = 0.4;
+            var calcs = new DesignCalculations { FrequencySwitchingMin = 500e3 };
+            DesignChannelCalculation channel = channels.getCalculation(0);
+            IDutyCycleCalculation duty = new DutyCycleCalculationBoost();
+
+            // 1 A: the critical current 4.5 V / (2 L f) D (1 - D) = 0.101 A is below Iout, so the lossy
+            // continuous formula holds: D = 1 - (4.57 + sqrt(4.57^2 - 4 * 12.4 * 0.12 * 1)) / 24.8 = 0.65991.
+            DesignInput inputs = Inputs(500e3, 12, 4.5, 5.5, 1);
+            channel.DutyCycleMax = duty.CalculateDutyCycleMax(inputs, channels, 0, 0.05, 0.02);
+            Assert.Equal(0.65991, channel.DutyCycleMax, 5);
+            // Ilpp = (4.5 - 1 / (1 - D) * 0.12) / 10 uH * D / 500 kHz = 0.54735 A; the switch carries
+            // Ioffset = 1 / (1 - D) - Ilpp / 2 = 2.66670 A rising by Ilpp for D:
+            // sqrt(D (2.66670^2 + 2.66670 * 0.54735 + 0.54735^2 / 3)) = 2.39205 A.
+            Socket inductor = channels.getSocket(0, ElementRoles.Inductor);
+            inductor.ActualCalulatedWithVinMin.PeakToPeakCurrent =
+                new InductorPeakToPeakCalculationBoost().CalculateIlppVinMin(inputs, calcs, channels, 0, 0.05, 0, 0.02);
+            Assert.Equal(0.54735, inductor.ActualCalulatedWithVinMin.PeakToPeakCurrent, 5);
+            Assert.Equal(2.39205, new RMSCurrentSwitchCalculationBoost().CalculateRMSCurrentSwitchVinMin(inputs, calcs, channels, 0), 5);
+
+            // 50 mA is below the critical 0.104 A: discontinuous, D = sqrt(2 L 7.9 V 500 kHz 0.05 A)
+            // / (4.5 - 12.4 (0.05 / 4.5) 0.12) = 1.98746 / 4.48347 = 0.44329.
+            Assert.Equal(0.44329, duty.CalculateDutyCycleMax(Inputs(500e3, 12, 4.5, 5.5, 0.05), channels, 0, 0.05, 0.02), 5);
+        }
+    }
+}
