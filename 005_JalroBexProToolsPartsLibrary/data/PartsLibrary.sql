@@ -87,7 +87,7 @@ CREATE TABLE Diodes (GUID uniqueidentifier NOT NULL PRIMARY KEY REFERENCES Eleme
   DiodeReverseRecoveryCharge decimal(18,6), DiodeRJunctionAmbient decimal(18,6), DiodeRJunctionCase decimal(18,6),
   DiodePowerDissipationMax decimal(18,6), DiodeJunctionCapacitance decimal(18,6));
 
--- RDS(on) in ohm at 2.5/4.5/10 V gate drive, charges in nC, Coss in pF, fall and dead time in ps,
+-- RDS(on) in ohm at 2.5/4.5/10 V gate drive (10 = not specified), charges in nC, Coss in pF, fall and dead time in ps,
 -- 125to25Ratio = RDS(on) at 125 C / RDS(on) at 25 C.
 CREATE TABLE MosFETs (GUID uniqueidentifier NOT NULL PRIMARY KEY REFERENCES Elements (GUID) ON DELETE CASCADE, MosFETIsNType bit NOT NULL, MosFETNumChannels tinyint NOT NULL,
   MosFETBreakDownVoltage int NOT NULL, MosFETForwardCurrentRating decimal(18,6) NOT NULL, MosFETRDSon2_5 decimal(18,6) NOT NULL,
