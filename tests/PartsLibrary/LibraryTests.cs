@@ -33,8 +33,8 @@ namespace SwitcherPro.Tests.PartsLibrary
             Assert.DoesNotContain(system.GetPackages(1, 0), p => p.Name == "0805");
 
             // Counts leave out the special and internal parts.
-            Assert.Equal(21, system.GetCapacitorCount());
-            Assert.Equal(24, system.GetInductorCount());
+            Assert.Equal(22, system.GetCapacitorCount());
+            Assert.Equal(29, system.GetInductorCount());
             Assert.Equal(6, system.GetDiodeCount());
             Assert.Equal(8, system.GetMosfetCount());
         }

@@ -86,7 +86,7 @@ namespace SwitcherPro.Tests.PartsLibrary
             Assert.True(row.InternalHighSideMosFET);
             Assert.Equal(14, row.PackagePinCount);
             Assert.Equal("TPS54620", manager.ControllerRepository.GetDataSelectControllersByID(row.ElementGUID)[0].ElementPartNumber);
-            Assert.Equal(6, manager.ControllerRepository.GetDataControllerView().Count);
+            Assert.Equal(8, manager.ControllerRepository.GetDataControllerView().Count);
 
             MosFET lowSide = manager.MosFETRepository.GetInternalMosFETsDataByControllerIDAndPositionAndChannel(row.ElementGUID, 1, 0).Single();
             Assert.Equal("TPS54620 LS", lowSide.ElementPartNumber);
@@ -94,7 +94,7 @@ namespace SwitcherPro.Tests.PartsLibrary
             Assert.Empty(manager.MosFETRepository.GetInternalMosFETsDataByControllerIDAndPosition(GuidOf("TPS40170"), 0));
 
             var fit = manager.SimpleControllerRepository.GetDataBy(3.3m, 5m, 8m, 17m);
-            Assert.Equal(new[] { "TPS40170", "TPS54620" }, fit.Cast<ControllerSimpleDataSet.ControllerSimpleRow>().Select(r => r.ElementPartNumber).OrderBy(n => n));
+            Assert.Equal(new[] { "TPS40055", "TPS40170", "TPS54620" }, fit.Cast<ControllerSimpleDataSet.ControllerSimpleRow>().Select(r => r.ElementPartNumber).OrderBy(n => n));
             Assert.Equal(5m, manager.SimpleControllerRepository.GetDataByNumber("TPS61240")[0].VoutMax);
         }
 
