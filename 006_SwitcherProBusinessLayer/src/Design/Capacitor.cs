@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using SwitcherPro2008.DataSets;
 using SwitcherPro2008.DataSets.Core;
+using CapacitorDataSet = SwitcherPro2008.DataSets.Core.CapacitorDataSet;
 using SwitcherPro.BusinessLayer.Mathematics;
 
 
@@ -281,7 +282,7 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public override bool PopulateFromElementID(Guid GUID)
         {
-            CapacitorDataSetTableAdapters.CapacitorViewTableAdapter capViewTA = new CapacitorDataSetTableAdapters.CapacitorViewTableAdapter();
+            SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters.CapacitorViewTableAdapter capViewTA = new SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters.CapacitorViewTableAdapter();
             CapacitorDataSet.CapacitorViewDataTable capViewDataTable = new CapacitorDataSet.CapacitorViewDataTable();
 
             //Populate from the view

@@ -1,5 +1,5 @@
 using SwitcherPro.BusinessLayer;
-using SwitcherPro2008.DataSets.Core.CapacitorDataSet;
+using static SwitcherPro2008.DataSets.Core.CapacitorDataSet;
 using System;
 using System.Globalization;
 using System.Web;

@@ -5,14 +5,10 @@ using System.Web;
 
 using SwitcherPro.BusinessLayer;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Helpers;
-using SwitcherPro.BusinessLayer.OrderOption;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
 using SwitcherPro.BusinessLayer.PartSpecification.ResistorVoltageDivider;
-using SwitcherPro.BusinessLayer.PartSpecification.Converter;
 
-using SwitcherProPartLibraries.Interfaces;
 using DataRow = System.Data.DataRow;
 using SwitcherPro2008.DataSets;
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;

@@ -1,33 +1,15 @@
 using System;
 using System.Linq;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Service;
-using SwitcherPro.BusinessLayer.Determination;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.ResistorSpec;
-using SwitcherPro2005;
-using SwitcherPro2005.DataSets;
-using JalroBex.Web;
-using JalroBex.Data.DataSets.DataValidation;
 using SwitcherPro2008.DataSets;
 using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
-using JalroBex.Common.BusinessLayerRoutines;
 using JalroBex.ProTools;
-using SwitcherPro.BusinessLayer.Enumerations.MosFET;
-using SwitcherPro.BusinessLayer.Elements.MosFETs;
-using SwitcherPro.BusinessLayer.Elements;
 using SwitcherPro2008.DataSets.Core;
-using SwitcherPro.BusinessLayer.PartSpecification.InductorSpec;
-using SwitcherPro.BusinessLayer.Enumerations.Capacitors;
-using SwitcherPro.BusinessLayer.PartSpecification.MosFETSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.DiodeSpec;
+using ElementDataSet = SwitcherPro2008.DataSets.Core.ElementDataSet;
 using SwitcherPro.BehaviorErrors;
-using JalroBex.ProTools.ModelLibrary;
-using JalroBex.Data.DataSets;
-using SwitcherPro.BusinessLayer.Determination.ControllerSpecific;
 using JalroBex.ProTools.PartsLibrary;
 using JalroBex.ProTools.Elements;
-using JalroBex.Common.DefaultsAndCustomization;
 
 namespace SwitcherPro.BusinessLayer.Design
 {
@@ -566,7 +548,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 //////////////////////////////////////////////////////////	
                 ///////     RC SNUBBER CIRCUIT SELECTION	            /////////////
                 ///////////////////////////////////////////////////////////	
-                r = CalculateSpecForSnubberRCCircuit(i, displayWarnings: false);
+                r = CalculateSpecForSnubberRCCircuit(i, false);
                 if (!r.Success)
                 {
                     _designOutput.AddUserMessage("Designer failed to calculate an RC snubber circuit specificaiton.", DesignMessageTypes.PrimaryMessage);

@@ -3,23 +3,15 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using SwitcherPro.BusinessLayer.Calculations;
 using SwitcherPro.BusinessLayer.Enumerations;
 using JalroBex.ProTools.Elements;
-using JalroBex.ProTools.Elements.DesignHelpers;
+using JalroBex.ProTools.PartsLibrary;
 using JalroBex.ProTools.PartsLibrary.Provider;
-using JalroBex.ProTools.PartsLibrary.Repository;
-using JalroBex.ProTools.PartsLibrary.DataSet;
-using JalroBex.ProTools.Elements.Enumerations;
 using SwitcherPro2008.DataSets;
 using SwitcherPro2008.DataSets.MosFETDataSetTableAdapters;
 using SwitcherPro.BusinessLayer.PartSpecification;
 using SwitcherPro.BusinessLayer.PartSpecification.ResistorVoltageDivider;
-using SwitcherPro.BusinessLayer.PartSpecification.ResistorRCSnubberCircuit;
 using SwitcherPro.BehaviorErrors;
-using SwitcherPro.BusinessLayer.Analysis.SimpleComponentLosses;
-using SwitcherPro_Properties;
-using TI.Common.Data.Enums;
 
 #endregion
 

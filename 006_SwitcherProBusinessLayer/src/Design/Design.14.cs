@@ -3,11 +3,7 @@ using System.Linq;
 using System.Data.SqlClient;
 using JalroBex.ProTools.PartsLibrary;
 using JalroBex.ProTools.Elements;
-using SwitcherPro.BusinessLayer.ApplicationResourceManager;
 
-using SwitcherPro.BusinessLayer.Data;
-using SwitcherPro.BusinessLayer.Data.DataAccess;
-using SwitcherPro.BusinessLayer.Data.DataAccess.Datasets;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
 using System.Globalization;
@@ -76,12 +72,12 @@ namespace SwitcherPro.BusinessLayer.Design
                     return Results;
                 }
 
-                double LargestCurrent = DesignCalculations.GetLarger(UpperFetSocket.ActualCalulatedWithVinMax.RMSCurrent, UpperFetSocket.ActualCalulatedWithVinMin.RMSCurrent);
-                if (TempFET.CurrentForward < LargestCurrent || TempFET.CurrentForward < LargestCurrent)
+                double LargestFetCurrent = DesignCalculations.GetLarger(UpperFetSocket.ActualCalulatedWithVinMax.RMSCurrent, UpperFetSocket.ActualCalulatedWithVinMin.RMSCurrent);
+                if (TempFET.CurrentForward < LargestFetCurrent || TempFET.CurrentForward < LargestFetCurrent)
                 {
                     Results = new ValidationResult(ValidationResult.DialogType.AllowChangeDisplayDialog, "This Multi-Channel MOSFET will not meet the current requirementsfor this design. " +
                         "Current for this position = " +
-                        Formatter.ConvertToUserFriendlyValue(LargestCurrent.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Amps), "Error:", ValidationResult.IconType.error, 1);
+                        Formatter.ConvertToUserFriendlyValue(LargestFetCurrent.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Amps), "Error:", ValidationResult.IconType.error, 1);
                 }
 
                 double LargestJunctionTemp = DesignCalculations.GetLarger(UpperFetSocket.ActualCalulatedWithVinMax.JunctionTemperature, UpperFetSocket.ActualCalulatedWithVinMin.JunctionTemperature);

@@ -17,14 +17,11 @@ using System.IO;
 using System.Windows.Documents;
 using System.Data;
 
-using SwitcherPro.BusinessLayer.Exceptions;
-using Jalrobex.DesignReport.SwitcherProSchematicDesignReport;
-using SwitcherPro.BusinessLayer.Menu;
+using static Jalrobex.DesignReport.SwitcherProSchematicDesignReport;
 using SwitcherPro.BusinessLayer.Enumerations;
+using JalroBex.ProTools.PartsLibrary;
 using JalroBex.ProTools.PartsLibrary.Provider;
 using JalroBex.ProTools.Elements;
-using EnumType = MelviDor.ModelLibrary.EnumType;
-using SwitcherPro.BusinessLayer.eCloner;
 using Point = System.Windows.Point;
 using Color = System.Drawing.Color;
 using FontFamily = System.Windows.Media.FontFamily;
@@ -221,7 +218,7 @@ namespace SwitcherPro.BusinessLayer.Design
             for (int i = 0; i < NumPartSlots; i++)
             {
                 ElementRoles er = GetRoleByPartPosition(i);
-                if (er != ElementRoles.NoRole)
+                if (er != ElementRoles.RoleNotDefined)
                 {
                     Element ele = this.Channels.getSocket(i).Component;
                     if (ele != null)
@@ -373,7 +370,7 @@ namespace SwitcherPro.BusinessLayer.Design
             for (int i = 0; i < NumPartSlots; i++)
             {
                 ElementRoles er = GetRoleByPartPosition(i);
-                if (er != ElementRoles.NoRole)
+                if (er != ElementRoles.RoleNotDefined)
                 {
                     Element ele = this.Channels.getSocket(i).Component;
                     if (ele != null)
@@ -491,7 +488,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 string bFilename = System.IO.Path.Combine(xPath, spe.ImageUrl);
                 // Each picture file is read from disk on every render. A missing file makes the
                 // Bitmap constructor throw.
-                Bitmap img = new Bitmap(bFilename);
+                Bitmap img = new Bitmap(File.OpenRead(bFilename));
                 flagPicture.DrawImage(img, spe.Position.X, spe.Position.Y);
             }
             // Sizes are in pixels, so text size does not depend on the bitmap's DPI.
@@ -536,7 +533,7 @@ namespace SwitcherPro.BusinessLayer.Design
         /// <summary>
         /// Returns a bitmap image of the current design suitable for report printing and exporting
         /// </summary>
-        public virtual List<DrawingVisual> GetSchematicVisualsForReport(Rect workArea, List<Jalrobex.DesignReport.SwitcherProSchematicDesignReport.DesignMessage> designMessages)
+        public List<DrawingVisual> GetSchematicVisualsForReport(Rect workArea, List<Jalrobex.DesignReport.SwitcherProSchematicDesignReport.DesignMessage> designMessages)
         {
             double scale = 0;
             List<DrawingVisual> DrawingList = new List<DrawingVisual>();
@@ -620,7 +617,7 @@ namespace SwitcherPro.BusinessLayer.Design
                         image = System.IO.Path.Combine(this.getApplicationPath(), warning);
                         designMessagesImage = new System.Drawing.Bitmap(image);
                         break;
-                    case MessageType.Information:
+                    case MessageType.Info:
                         image = System.IO.Path.Combine(this.getApplicationPath(), info);
                         designMessagesImage = new System.Drawing.Bitmap(image);
                         break;
@@ -767,7 +764,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
             xPath = System.IO.Path.Combine(xPath, relativePath);
             xPath = System.IO.Path.Combine(xPath, backgroundImg);
-            Bitmap schematicBmp = new Bitmap(xPath);
+            Bitmap schematicBmp = new Bitmap(File.OpenRead(xPath));
             // The bitmap is cached for GetSchematicImage and the report. The previous cached
             // bitmap is replaced without being disposed here.
             _schematicBitmap = schematicBmp;

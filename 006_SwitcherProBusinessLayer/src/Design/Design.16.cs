@@ -1,9 +1,6 @@
 using System;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
-using SwitcherPro.BusinessLayer.Analysis;
-using SwitcherPro.BusinessLayer.Loads;
-using SwitcherPro.BusinessLayer.Meas;
 using System.Linq;
 using System.Xml;
 using System.Globalization;
@@ -11,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Drawing;
-using SwitcherPro.BusinessLayer.AnalogCalculations.InductorSaturation;
 using JalroBex.ProTools.Elements;
 using System.Windows;
 using System.Reflection;

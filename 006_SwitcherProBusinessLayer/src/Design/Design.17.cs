@@ -1199,8 +1199,8 @@ namespace SwitcherPro.BusinessLayer.Design
         public DesignInput(int numOutputs, DesignPriorities priority, ElementTypes outputCapType,
             bool useSheildedInductorOnly, bool synchronousSwitchingOnly, bool surfaceMountOnly,
             bool useInternalSoftStart, double SoftStartTime, bool useInternalUVLO,
-            int MaxHeight, int FrequencySwitching, ControllerApplicationTypes ApplicationType, 
-            double UVLOVinStartThreshold)
+            double MaxHeight, double FrequencySwitching, ControllerApplicationTypes ApplicationType, 
+            double UVLOVinStartThreshold = 0)
         {
             // This overload always uses one phase.
             SetDesignInputProperties(numOutputs, ApplicationType, priority, FrequencySwitching, MaxHeight,
@@ -1216,7 +1216,7 @@ namespace SwitcherPro.BusinessLayer.Design
         public DesignInput(int numOutputs, DesignPriorities priority, ElementTypes outputCapType,
             bool useSheildedInductorOnly, bool synchronousSwitchingOnly, bool surfaceMountOnly,
             bool useInternalSoftStart, double SoftStartTime, bool useInternalUVLO,
-            int MaxHeight, int FrequencySwitching, ControllerApplicationTypes ApplicationType,
+            double MaxHeight, double FrequencySwitching, ControllerApplicationTypes ApplicationType,
             double UVLOVinStartThreshold, int numberOfPhases)
         {
             SetDesignInputProperties(numOutputs, ApplicationType, priority, FrequencySwitching, MaxHeight,
@@ -1227,8 +1227,8 @@ namespace SwitcherPro.BusinessLayer.Design
         }
 
 
-        private void SetDesignInputProperties(int numOutputs, ControllerApplicationTypes ApplicationType, DesignPriorities priority, int FrequencySwitching,
-            int MaxHeight, bool useInternalSoftStart, bool useInternalUVLO,
+        private void SetDesignInputProperties(int numOutputs, ControllerApplicationTypes ApplicationType, DesignPriorities priority, double FrequencySwitching,
+            double MaxHeight, bool useInternalSoftStart, bool useInternalUVLO,
             double UVLOVinStartThreshold, ElementTypes outputCapType, double SoftStartTime, bool surfaceMountOnly,
             bool synchronousSwitchingOnly, bool useSheildedInductorOnly, int numberOfPhases)
         {
@@ -1244,13 +1244,13 @@ namespace SwitcherPro.BusinessLayer.Design
 
             this._ControllerApplicationType = ApplicationType;
             this._DesignPriority = priority;
-            this._freqSwitching = FrequencySwitching;
+            this._freqSwitching = (int)FrequencySwitching;
 
             // Heights from 1 to 999 mils are kept. Anything else falls back to 300 mils, which is
             // 0.3 inches.
             if (MaxHeight > 0 & MaxHeight < 1000)
             {
-                this._heightMax = MaxHeight;
+                this._heightMax = (int)MaxHeight;
             }
             else
             {
@@ -1620,8 +1620,8 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public DesignInputChannel(double Vout, double VinMin, double VinMax, double IoutMax,
             double IoutMin, double IoutCurrentLimit, double VoRipple, double VinRipple, 
-            int WorstCaseTransientStep, int TransientStepVoltageMax, int GainMarginMin, int PhaseMarginMin,
-            double DCMThreshold)
+            double WorstCaseTransientStep, double TransientStepVoltageMax, double GainMarginMin, double PhaseMarginMin,
+            double DCMThreshold = 0)
         {
             // Each value is clamped the same way: if it is not above zero, it is stored as 0. For
             // example, a VinMin of -3 becomes 0, and 0.1 stays 0.1.
@@ -1631,7 +1631,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 this._dcmThreshold = 0;
 
             if (GainMarginMin > 0)
-                this._gainMarginMin = GainMarginMin;
+                this._gainMarginMin = (int)GainMarginMin;
             else
                 this._gainMarginMin = 0;
 
@@ -1651,12 +1651,12 @@ namespace SwitcherPro.BusinessLayer.Design
                 this._ioutMin = 0;
 
             if (PhaseMarginMin > 0)
-                this._phaseMarginMin = PhaseMarginMin;
+                this._phaseMarginMin = (int)PhaseMarginMin;
             else
                 this._phaseMarginMin = 0;
 
             if (TransientStepVoltageMax > 0)
-                this._transientStepVoltageMax = TransientStepVoltageMax;
+                this._transientStepVoltageMax = (int)TransientStepVoltageMax;
             else
                 this._transientStepVoltageMax = 0;
 
@@ -1688,7 +1688,7 @@ namespace SwitcherPro.BusinessLayer.Design
             // Only steps from 10 to 90 percent are kept, and anything else becomes 10. For
             // example, 5 becomes 10, 50 stays 50, and 95 becomes 10.
             if (WorstCaseTransientStep >= 10 & WorstCaseTransientStep <= 90)
-                this._worstCaseTransientStep = WorstCaseTransientStep;
+                this._worstCaseTransientStep = (int)WorstCaseTransientStep;
             else
                 this._worstCaseTransientStep = 10;
 

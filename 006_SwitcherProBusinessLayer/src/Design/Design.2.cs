@@ -1,27 +1,15 @@
 using System;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.Enumerations;
-using JalroBex.PowerSupplyElements.Core;
-using JalroBex.PowerSupplyElements.Collections;
-using JalroBex.Collections;
-using JalroBex.PowerSupplyElements.Magnetics;
-using JalroBex.PowerSupplyElements.Semiconductors;
-using JalroBex.PowerSupplyElements.Resistors;
-using JalroBex.PowerSupplyElements.Capacitors;
-using JalroBex.PowerSupplyElements.Diodes;
-using SwitcherProVDBDS.DataSets;
 using System.Data;
-using SwitcherProVDBDS.DataSetTableAdapters;
 using SwitcherPro2008.DataSets;
 using SwitcherPro2008.DataSets.Core;
+using CapacitorDataSet = SwitcherPro2008.DataSets.Core.CapacitorDataSet;
+using ElementDataSet = SwitcherPro2008.DataSets.Core.ElementDataSet;
 using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
 using System.ComponentModel;
 using System.Linq;
-using SwitcherPro.BusinessLayer.Entities;
-using JalroBex.Utility.Mathematics;
 using System.Globalization;
-using SwitcherPro2008.DataSetsTableAdapters;
-using JalroBexTools.JalroBexPartsLibrary;
 using MosFETDataSetTableAdapters = SwitcherPro2008.DataSets.MosFETDataSetTableAdapters;
 using DiodeDataSetTableAdapters = SwitcherPro2008.DataSets.DiodeDataSetTableAdapters;
 using CapacitorDataSetTableAdapters = SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters;
@@ -357,7 +345,7 @@ namespace SwitcherPro.BusinessLayer.Design
             double VoltageMax = DiodeRectifierSocket.Target.VoltageMax;
             double CurrentMax = DiodeRectifierSocket.Target.CurrentRmsMax;
 
-            diodeViewTable = tableAdapter.GetDataByVinCurrentMountAndPriority(Convert.ToDecimal(VoltageMax), Convert.ToDecimal(CurrentMax), Convert.ToByte(DiodeTypeToUse), Convert.ToByte(DiodeMountTypes.SurfaceMount), Convert.ToByte(theInputSpec.DesignPriority));
+            diodeViewTable = tableAdapter.GetDataByVinCurrentMountAndPriority(Convert.ToDecimal(VoltageMax), Convert.ToDecimal(CurrentMax), Convert.ToByte(DiodeTypeToUse), Convert.ToByte(MountTypes.SurfaceMount), Convert.ToByte(theInputSpec.DesignPriority));
 
             // If no single diode carries the full RMS current, the query is retried for two diodes
             // in parallel, each rated for half the current. For example, 6 A becomes a 3 A
@@ -365,7 +353,7 @@ namespace SwitcherPro.BusinessLayer.Design
             if (diodeViewTable.Rows.Count == 0)
             {
                 DiodeQuantityInParallel = 2;
-                diodeViewTable = tableAdapter.GetDataByVinCurrentMountAndPriority(Convert.ToDecimal(VoltageMax), Convert.ToDecimal(CurrentMax) / DiodeQuantityInParallel, Convert.ToByte(DiodeTypeToUse), Convert.ToByte(DiodeMountTypes.SurfaceMount), Convert.ToByte(theInputSpec.DesignPriority));
+                diodeViewTable = tableAdapter.GetDataByVinCurrentMountAndPriority(Convert.ToDecimal(VoltageMax), Convert.ToDecimal(CurrentMax) / DiodeQuantityInParallel, Convert.ToByte(DiodeTypeToUse), Convert.ToByte(MountTypes.SurfaceMount), Convert.ToByte(theInputSpec.DesignPriority));
 
                 if (diodeViewTable.Rows.Count == 0)
                 {

@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
-using SwitcherPro.BusinessLayer.Analysis;
 using JalroBex.ProTools.Elements;
-using SwitcherPro.BusinessLayer.SupportClasses;
 using System.Windows.Forms;
 using SwitcherPro.BusinessLayer.AnalogCalculations.AdjustableSwitchingFrequency;
 using System.Data;
-using SwitcherPro.BusinessLayer.EMC;
-using SwitcherPro.Resources;
-using R = SwitcherPro.Resources.Localization.Strings;
-using SwitcherPro.BusinessLayer.AnalogCalculations.RdsOn;
 using SwitcherPro.BusinessLayer.CustomMessages;
 using SwitcherPro.BehaviorDebug;
 using JalroBex.ProTools.PartsLibrary;
@@ -378,7 +372,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				if (this._DesignID != null)
 				{
 					// Determine if it is an EVM or not.
-					SwitcherPro.BusinessLayer.Mathematics.DesignEngine engine = new BusinessLayer.Mathematics.DesignEngine();
+					DesignEngine engine = new DesignEngine();
 					Boolean isEVM = engine.isDesignEVM((int)this.DesignID);
 
 					// If EVM, then add message about modifications.
@@ -425,7 +419,7 @@ namespace SwitcherPro.BusinessLayer.Design
               Trace.WriteLine("\n **** Pass: " + pass + " *****");
               Trace.WriteLine("\n Channel: " + ChannelNum);
 			 
-              SwitcherPro.BusinessLayer.DesignInput designSpecToUse = this._DesignSpecToUse;
+              DesignInput designSpecToUse = this._DesignSpecToUse;
               DesignInputChannel designSpecChannel = designSpecToUse.GetChannel(ChannelNum);
 
 

@@ -3,14 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data.OleDb;
-using SwitcherPro.BusinessLayer.CrossOverFrequencyCalculations;
-using SwitcherPro.BusinessLayer.BOM;
-using SwitcherPro.BusinessLayer.Elements;
-using SwitcherPro.BusinessLayer.Magnetics;
-using SwitcherPro2008.BusinessLayer.DesignReport;
 using SwitcherPro.BusinessLayer.AnalogCalculations.DiodeLoss;
-using SwitcherPro.BusinessLayer.AnalogCalculations.BootV;
-using SwitcherPro.BusinessLayer.Thermal;
 using System.Web;
 using System.Globalization;
 using SwitcherPro2008;
@@ -611,7 +604,7 @@ namespace SwitcherPro.BusinessLayer.Design
             }
             else
             {
-                DesignDataSetTableAdapters.DesignsTableAdapter design_table_adapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.DesignsTableAdapter();
+                SwitcherPro2008.DataSets.DesignDataSetTableAdapters.DesignsTableAdapter design_table_adapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.DesignsTableAdapter();
                 object result = design_table_adapter.SelectDesignFolderType(DesignID);
                      
                 if (result != null)

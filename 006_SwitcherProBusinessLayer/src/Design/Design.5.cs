@@ -1,17 +1,10 @@
 using System;
 using System.Xml.Serialization;
-using SwitcherPro.BusinessLayer.Design.DesignReport;
-using SwitcherPro.BusinessLayer.SwitcherProElement;
-using SwitcherPro.BusinessLayer.DataObjects;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
 
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.DesignCalculation;
 using SwitcherPro.BusinessLayer.LoopResponse.LoopModelingDataObjects;
 using SwitcherPro.BusinessLayer.PartSpecification;
-using SwitcherPro.BusinessLayer.PartSpecification.Inductor;
-using SwitcherPro.BusinessLayer.PartSpecification.Diode;
-using SwitcherPro.BusinessLayer.PartSpecification.Capacitor;
 using SwitcherPro.BusinessLayer.PartSpecification.ResistorVoltageDivider;
 using SwitcherPro.BusinessLayer.LoopResponse;
 
@@ -56,7 +49,7 @@ namespace SwitcherPro.BusinessLayer.Design
             double OutCapESRmin = 0.0;
 
             Socket c_OutBulk = Channels.getSocket(ChannelNum, ElementRoles.CapacitorOutBulk);
-            SwitcherPro.BusinessLayer.DataObjects.Capacitor capDerivedFromOutBulkSocket = (SwitcherPro.BusinessLayer.DataObjects.Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk);
+            Capacitor capDerivedFromOutBulkSocket = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk);
             if (c_OutBulk != null && capDerivedFromOutBulkSocket != null)
             {
 	            if (capDerivedFromOutBulkSocket.Quantity == 0)
@@ -87,7 +80,7 @@ namespace SwitcherPro.BusinessLayer.Design
             }
             // stage out high freq capacitors in loop analysis
             Socket c_OutHighFreq = Channels.getSocket(ChannelNum, ElementRoles.CapacitorOutHighFreq);
-            SwitcherPro.BusinessLayer.DataObjects.Capacitor capDerivedFromOutHighFreqSocket = (SwitcherPro.BusinessLayer.DataObjects.Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq);
+            Capacitor capDerivedFromOutHighFreqSocket = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq);
             // Empty placeholder parts and a quantity of zero are skipped, which also keeps the ESR
             // division below from dividing by zero.
             if (c_OutHighFreq != null && capDerivedFromOutHighFreqSocket != null
@@ -111,7 +104,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
             // and stage out out bulk extra capacitors in loop analysis
             Socket c_OutBulkExtra = Channels.getSocket(ChannelNum, ElementRoles.CapacitorOutBulkExtra);
-            SwitcherPro.BusinessLayer.DataObjects.Capacitor capDerivedFromOutBulkExtraSocket = (SwitcherPro.BusinessLayer.DataObjects.Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulkExtra);
+            Capacitor capDerivedFromOutBulkExtraSocket = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulkExtra);
             // Same rules as the high-frequency bank: skipped when empty or when the quantity is
             // zero.
             if (c_OutBulkExtra != null && capDerivedFromOutBulkExtraSocket != null

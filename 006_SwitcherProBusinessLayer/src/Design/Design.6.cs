@@ -1,29 +1,7 @@
 using System.Windows;
-using JalroBex.DesignReport;
-using JalroBex.Utilities;
-using SwitcherPro.BusinessLayer.Common.Elements;
-using SwitcherPro.BusinessLayer.Converters;
-using SwitcherPro.BusinessLayer.CustomGraphs;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Factories.Operating_Conditions;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
-using SwitcherPro.BusinessLayer.Properties;
-using SwitcherProVDBDS;
-using MelviDor.Common.Elements;
 using MelviDor.ModelLibrary;
-using TI.TIAccess;
-using JalroBex.ProTools.PartsLibrary.Models;
-using TI.TIAccess.PowerDesign;
-using SwitcherPro.BusinessLayer.Factories;
-using JalroBex.ProTools.ApplicationInterface;
-using SwitcherPro.BusinessLayer.GainPhaseCalculators.Peak_Current_Mode_Gain_Phase;
-using SwitcherPro.BusinessLayer.GainPhaseCalculators.Voltage_Mode_Gain_Phase;
-using SwitcherPro.BusinessLayer.Common.TreeStructure;
-using MelviDor.ModelLibrary.CircuitAnalysis.StandardComponents;
-using SwitcherPro.BusinessLayer.Common.Design_Conditions;
-using SwitcherPro.BusinessLayer.Calculators.Thermal;
-using JalroBex.ProTools.AdKit.CC;
-using TI.ThermalCalculator.Structures;
 
 namespace SwitcherPro.BusinessLayer.Design
 {
@@ -39,7 +17,7 @@ namespace SwitcherPro.BusinessLayer.Design
         {
             OperationResult _opResult;
             DesignInput _ds = _DesignSpecToUse;
-            DesignConditions _dc = _ds.GetChannel(0);
+            DesignInputChannel _dc = _ds.GetChannel(0);
             GainPhaseCalculator gp = RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, ChannelNum);
 
             // A null calculator means too few parts are selected to build one; this is reported as

@@ -489,7 +489,7 @@ namespace SwitcherPro.BusinessLayer.Design
         /// equal value passes. Each failing call adds one VoltageRating warning for the channel,
         /// and repeated calls add repeated messages.
         /// </summary>
-        public bool IsVoltageStressed(double CalculatedVoltage, double RatedVoltage, string ErrorMessage, int ChannelNum)
+        public bool IsVoltageStressed(double CalculatedVoltage, double RatedVoltage, string ErrorMessage, int ChannelNum = 0)
         {
             if (RatedVoltage < CalculatedVoltage)
             {
@@ -504,7 +504,7 @@ namespace SwitcherPro.BusinessLayer.Design
         /// The same rule applies to current. A rating equal to the calculated current passes, and
         /// each failing call adds one RMSCurrent warning for the channel.
         /// </summary>
-        public bool IsCurrentStressed(double CalculatedCurrent, double RatedCurrent, string ErrorMessage, int ChannelNum)
+        public bool IsCurrentStressed(double CalculatedCurrent, double RatedCurrent, string ErrorMessage, int ChannelNum = 0)
         {
             if (RatedCurrent < CalculatedCurrent)
             {

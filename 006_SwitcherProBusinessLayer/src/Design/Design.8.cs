@@ -2,12 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using SwitcherPro.BusinessLayer;
-using SwitcherPro.BusinessLayer.Logging;
-using SwitcherPro.BusinessLayer.Elements;
 using SwitcherPro.BusinessLayer.Mathematics;
-using MelviDor.Design.Design.FeatureLibrary;
-using MelviDor.Design.DesignSolver.Engine;
-using SwitcherPro.BusinessLayer.ZallaNo;
 using System.Web;
 using System.Diagnostics;
 
@@ -65,7 +60,7 @@ namespace SwitcherPro.BusinessLayer.Design
             // switches, rectifier, sense resistor. The single converter row comes after the loop.
             for (int i = 0; i < Channels.Count; i++)
             {
-                Calculation calc = Channels.getCalculation(i);
+                DesignChannelCalculation calc = Channels.getCalculation(i);
 
                 //Bulk Input Caps
                 s = Channels.getSocket(i, ElementRoles.CapacitorInBulk);
@@ -73,7 +68,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 // with GetPartPositionByRole, and the socket is then used without a null check.
                 if (s != null && s.Component != null && !s.Component.isEmpty())
                 {
-                    ICap TempCap = (ICap)s.Component;
+                    Capacitor TempCap = (Capacitor)s.Component;
 
                     double Current = s.WorstCaseRMS.RMSCurrent;
 
@@ -133,7 +128,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 s = Channels.getSocket(i, ElementRoles.CapacitorInHighFreq);
                 if (s != null && s.Component != null && !s.Component.isEmpty())
                 {
-                    ICap TempCap = (ICap)s.Component;
+                    Capacitor TempCap = (Capacitor)s.Component;
 
                     double Current = s.WorstCaseRMS.RMSCurrent;
 
@@ -183,7 +178,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     s = Channels.getSocket(i, ElementRoles.CapacitorOutBulk);
                     if (s.Component != null && !s.Component.isEmpty())
                     {
-                        ICap TempCap = (ICap)s.Component;
+                        Capacitor TempCap = (Capacitor)s.Component;
 
                         double Current = s.WorstCaseRMS.RMSCurrent;
 
@@ -235,7 +230,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     // Virtual capacitors are skipped, so they never get a stress row.
                     if (s.Component != null && !s.Component.isEmpty() && s.Component.ElementType != Enumerations.ElementTypes.VirtualCapacitor)
                     {
-                        ICap TempCap = (ICap)s.Component;
+                        Capacitor TempCap = (Capacitor)s.Component;
 
                         double Current = s.WorstCaseRMS.RMSCurrent;
 
@@ -276,7 +271,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     s = Channels.getSocket(i, ElementRoles.CapacitorOutBulkExtra);
                     if (s.Component != null && !s.Component.isEmpty())
                     {
-                        ICap TempCap = (ICap)s.Component;
+                        Capacitor TempCap = (Capacitor)s.Component;
 
                         // Extra bulk output caps use the larger of the VinMax and VinMin results,
                         // while the other caps use WorstCaseRMS.

@@ -3,7 +3,6 @@ namespace SwitcherPro.BusinessLayer.Design
 	using SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle;
 	using SwitcherPro.BusinessLayer.AnalogCalculations.OutputVoltageRipple;
 	using SwitcherPro.BusinessLayer.Enumerations;
-	using SwitcherPro.BusinessLayer.Units;
 	using System;
 	using System.ComponentModel;
 

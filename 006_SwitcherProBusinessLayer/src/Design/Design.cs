@@ -7,29 +7,20 @@ using System.Data;
 using System.Globalization;
 
 using SwitcherPro2008.DataSets.Core;
+using InductorDataSet = SwitcherPro2008.DataSets.Core.InductorDataSet;
 using SwitcherPro2008.DataSets.Core.DesignDataSetTableAdapters;
-using SwitcherPro2008.DataSets.Core.SchematicDataSetTableAdapters;
-using SwitcherPro2008.DataSets03.Core.SchematicDataSetTableAdapters;
 using SwitcherPro2008.DataSets;
 using SwitcherPro2008.DataSets.InductorDataSetTableAdapters;
 
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
-using SwitcherPro.BusinessLayer.PowerStageControllerBehavior;
-using SwitcherPro.BusinessLayer.LowSideBehavior;
-using SwitcherPro.BusinessLayer.HighSideBehavior;
-using SwitcherPro.BusinessLayer.GateDriveBehavior;
-using SwitcherPro.BusinessLayer.InductorBehavior;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentRectifier;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentOutputCapacitor;
 using SwitcherPro.BusinessLayer.AnalogCalculations.OutputVoltageRipple;
 using SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle;
-using SwitcherPro.BusinessLayer.LoadCondition;
 
-using SwitcherPro.BusinessLayer.Design.BehaviorLoad;
-using SwitcherPro.BusinessLayer.Design.BehaviorLineRegulation;
 
 namespace SwitcherPro.BusinessLayer.Design
 {
@@ -392,7 +383,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
         public OperationResult SelectVirtualCapacitorForRole(int ChannelNum, ElementRoles theRole, double CapValue, double CapVoltage, ToleranceSpecifications CapTol)
         {
-            BusinessLayer.Capacitor theC;
+            Capacitor theC;
             OperationResult retVal = new OperationResult();
 
             retVal = DesignEngine._SelectVirtualCapacitor(CapValue, CapVoltage, CapTol, out theC, true);
@@ -417,7 +408,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
         public OperationResult SelectVirtualResistorForRole(int ChannelNum, ElementRoles theRole, double ResValue, double ResWattage, ToleranceSpecifications ResTol)
         {
-            BusinessLayer.Resistor theR;
+            Resistor theR;
             OperationResult retVal = new OperationResult();
 
             // Requests under 1/16 W are rounded up to Resistor.SixteenthWatt, which sets the
@@ -457,7 +448,7 @@ namespace SwitcherPro.BusinessLayer.Design
         public OperationResult SelectEmptyCapacitorForRole(int ChannelNum, ElementRoles theRole)
         {
             OperationResult retVal = new OperationResult();
-            BusinessLayer.Capacitor theC = new BusinessLayer.Capacitor();
+            Capacitor theC = new Capacitor();
 
             retVal.Success = theC.PopulateFromElementID(EmptyElementGUIDs.EmptyCapacitor);
 

@@ -1,7 +1,5 @@
 using System;
-using SwitcherPro.BusinessLayer.Elements;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.PartsDatabase;
 using SwitcherPro.BusinessLayer.XamlMap;
 
 namespace SwitcherPro.BusinessLayer.Design

@@ -7,7 +7,6 @@ using System.Globalization;
 using JalroBex.ProTools.Elements;
 using JalroBex.ProTools.PartsLibrary;
 
-using SwitcherPro.BusinessLayer.ScoreBoard;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.AdjustableSwitchingFrequency;
@@ -26,10 +25,6 @@ using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
 
 
-using Pro.ModelLibrary;
-using Pro.ModelLibrary.DesignAssistant;
-using Pro.ModelLibrary.Search;
-using Pro.ModelLibrary.Design;
 
 namespace SwitcherPro.BusinessLayer.Design
 {
@@ -638,7 +633,7 @@ namespace SwitcherPro.BusinessLayer.Design
             if (_Controller.InductanceMin > value) value = _Controller.InductanceMin;
             if (_Controller.InductanceMax < value) value = _Controller.InductanceMax;
             
-            value = base.DesignCalculations.FindStandardValueInductor(value, Enumerations.StandardValueOptions.FindLargerOrEqual);
+            value = DesignCalculations.FindStandardValueInductor(value, Enumerations.StandardValueOptions.FindLargerOrEqual);
 
             //*******************
             // Update Duty Cycles and Ipeak

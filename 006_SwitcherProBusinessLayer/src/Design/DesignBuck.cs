@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Interfaces;
 using JalroBex.ProTools.Elements;
 using JalroBex.ProTools;
-using ProElements;
-using SwitcherPro.BusinessLayer.BaseClasses;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SwitcherPro.BusinessLayer.Legacy;
 using SwitcherPro.BusinessLayer.XamlMap;
 using SwitcherPro.BusinessLayer.Enumerations;
 

@@ -15,8 +15,6 @@ using SwitcherPro2008.BusinessLayer.TPS40KParts;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.TPS56KParts;
-using SwitcherPro.BusinessLayer.ModelLib;
-using SwitcherProVDBDS;
 using SwitcherPro2008.DataSets;
 
 using Jalrobex.DesignReport;
@@ -52,7 +50,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			{
 				SwitcherPro2008.DataSets.Core.FolderDataSet.FoldersRow FolderRow = FoldersDataTable[0];
 
-				return (FolderRow.FolderTypeID == (int)DesignManagerObjectTypes.EvalModuleFolder);
+				return (FolderRow.FolderTypeID == (int)DesignManagerObjectTypes.EVM);
 			}
 			return false;
 		}
@@ -71,7 +69,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				foreach (DataRow nextRow in FoldersDataTable.Rows)
 				{
 					DesignManagerObjectTypes typeOfObject = (DesignManagerObjectTypes)byte.Parse(nextRow["FolderTypeID"].ToString(), CultureInfo.InvariantCulture);
-					if (typeOfObject == DesignManagerObjectTypes.UserHome)
+					if (typeOfObject == DesignManagerObjectTypes.MyDesignsRoot)
 					{
 						location = int.Parse(nextRow["ID"].ToString(), CultureInfo.InvariantCulture);
 						return location;
@@ -1432,7 +1430,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				}
 			}
 
-			return new OperationResult(false, "Saved Components Successfully.");
+			return new OperationResult(true, "Saved Components Successfully.");
 		}
 		#endregion
 
@@ -2040,6 +2038,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			FreqIntCrossOver = 5,
 			FreqDominantPole = 6,
 			FreqCrossOver = 7,
+			NotDefined = -1,
 		}
 
 		/// <summary>

@@ -276,6 +276,14 @@ namespace SwitcherPro.BusinessLayer.Design
             ControllerNRND
         }
 
+        /// <summary>
+        /// Message ids; Default is channel 0, the channel a message without one belongs to.
+        /// </summary>
+        public enum MessageIds
+        {
+            Default = 0
+        }
+
         #endregion
     }
 }

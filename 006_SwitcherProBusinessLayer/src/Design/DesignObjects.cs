@@ -374,7 +374,7 @@ namespace SwitcherPro.BusinessLayer.Design
         /// <summary>
         /// Null text is ignored and no message is created.
         /// </summary>
-        public void Add(string newMessageText, DesignMessage.DesignMessageTypes newMessageType, DesignMessage.DesignMesssageCategory newMessageCategory, int ChannelNum)
+        public void Add(string newMessageText, DesignMessage.DesignMessageTypes newMessageType, DesignMessage.DesignMesssageCategory newMessageCategory, int ChannelNum = 0)
         {
             if (newMessageText != null)
             {

@@ -1,6 +1,4 @@
 using System;
-using SwitcherPro.BusinessLayer.Loads;
-using SwitcherPro.BusinessLayer.Analysis;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.CurrentSharing;
 using SwitcherPro.BusinessLayer.Mathematics;

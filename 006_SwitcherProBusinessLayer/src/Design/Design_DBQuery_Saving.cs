@@ -463,7 +463,7 @@ namespace SwitcherPro.BusinessLayer.Design
                             {
                                 // The element loads its own details, such as quantity, reference
                                 // designator and lock flags, from the same design position.
-                                newElement.PopulateFromDesignPosition(this.DesignID, this.GetPartPositionByRole(chanNo, (ElementRoles)role));
+                                newElement.PopulateFromDesignPosition(this.DesignID.Value, this.GetPartPositionByRole(chanNo, (ElementRoles)role));
                                 Channels.setSocketComponent(chanNo, (ElementRoles)role, newElement);
                             }
                             else
@@ -597,7 +597,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     _Role = this.GetRoleByPartPosition(_Socket.Position);
 
                     // Sockets whose position maps to no role get no handle and no label.
-                    if (_Role == ElementRoles.none)
+                    if (_Role == ElementRoles.RoleNotDefined)
                     {
                         continue;
                     }

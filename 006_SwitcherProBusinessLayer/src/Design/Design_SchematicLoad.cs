@@ -2,11 +2,7 @@ using System.Linq;
 using System.Windows.Controls;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
-using SwitcherPro.BusinessLayer.Analysis;
-using SwitcherPro.BusinessLayer.Loads;
-using SwitcherPro.BusinessLayer.Meas;
 using JalroBex.ProTools.Elements;
-using SwitcherPro.BusinessLayer.AnalogCalculations.InductorSaturation;
 
 
 

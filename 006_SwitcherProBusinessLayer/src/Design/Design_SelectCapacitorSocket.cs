@@ -3,6 +3,7 @@ using System.Linq;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro2008.DataSets;
 using SwitcherPro2008.DataSets.Core;
+using ElementDataSet = SwitcherPro2008.DataSets.Core.ElementDataSet;
 
 namespace SwitcherPro.BusinessLayer.Design
 {

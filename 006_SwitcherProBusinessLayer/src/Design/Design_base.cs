@@ -1,6 +1,5 @@
 using System;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
-using SwitcherPro.BusinessLayer.Loaders;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.AdjustableSwitchingFrequency;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
@@ -203,7 +202,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
         protected virtual OperationResult SelectResistorForTimingResistor(int ChannelNum)
         {
-            return SelectResistorGenericForRole(ChannelNum, SwitcherPro.BusinessLayer.Enumerations.ElementRoles.ResistorTiming);
+            return SelectResistorGenericForRole(ChannelNum, ElementRoles.ResistorTiming);
         }
 
         protected virtual OperationResult CalculateResistorSpecForSyncResistor(int ChannelNum)
@@ -251,14 +250,14 @@ namespace SwitcherPro.BusinessLayer.Design
 
             OperationResult tempResult = new OperationResult();
 
-            tempResult = SelectResistorGenericForRole(ChannelNum, SwitcherPro.BusinessLayer.Enumerations.ElementRoles.ResistorSnubber);
+            tempResult = SelectResistorGenericForRole(ChannelNum, ElementRoles.ResistorSnubber);
             if (!tempResult.Success)
             {
                 theResult.AddToUserMessage("Couldn't select snubber resistor from the database.");
                 return theResult = theResult + tempResult;  //if this (Snubber Resistor) fails to select, then stop.
             }
 
-            tempResult = SelectCapacitorGenericForRole(ChannelNum, SwitcherPro.BusinessLayer.Enumerations.ElementRoles.CapacitorSnubber);
+            tempResult = SelectCapacitorGenericForRole(ChannelNum, ElementRoles.CapacitorSnubber);
             if (!tempResult.Success)
             {
                 theResult.AddToUserMessage("Couldn't select snubber capacitor from the database.");
@@ -282,7 +281,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
         protected virtual OperationResult SelectResistorForCurrentLimitResistor(int ChannelNum)
         {
-            return SelectResistorGenericForRole(ChannelNum, SwitcherPro.BusinessLayer.Enumerations.ElementRoles.ResistorCurrentLimit);
+            return SelectResistorGenericForRole(ChannelNum, ElementRoles.ResistorCurrentLimit);
         }
 
         /// <summary>
@@ -435,7 +434,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
             double tempCalcValue;
 
-            Socket theSocket = Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Enumerations.ElementRoles.MosFETHighSide);
+            Socket theSocket = Channels.getSocket(ChannelNum, ElementRoles.MosFETHighSide);
             if (theSocket != null)
             {
                 // The high-side gate voltage is computed at both VinMax and VinMin. Each value is
@@ -454,7 +453,7 @@ namespace SwitcherPro.BusinessLayer.Design
             //Find sync fet gate voltage for max/min if Sync switching
             if (_DesignCalcs.IsSynchronous)
             {
-                theSocket = Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Enumerations.ElementRoles.MosFETLowSide);
+                theSocket = Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide);
                 if (theSocket != null)
                 {
                     tempCalcValue = GateVoltageBehaviorLowSide.CaclulateGateVoltage(theChannelInput.VinMax);

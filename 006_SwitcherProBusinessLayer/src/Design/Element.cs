@@ -7,6 +7,8 @@ namespace SwitcherPro.BusinessLayer.Design
 {
     using SwitcherPro2008.DataSets;
     using SwitcherPro2008.DataSets.Core;
+    using DesignElementDataSet = SwitcherPro2008.DataSets.Core.DesignElementDataSet;
+    using ElementDataSet = SwitcherPro2008.DataSets.Core.ElementDataSet;
     using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
     using SwitcherPro.BusinessLayer.Enumerations;
     using System.Web;

@@ -91,14 +91,14 @@ namespace SwitcherPro.BusinessLayer.Design
         #endregion
 
         #region Set
-        public void setSocketComponent(int channelNum, ElementRoles role, ProTools.PartsLibrary.Element device)
+        public void setSocketComponent(int channelNum, ElementRoles role, Element device)
         {
             if (ChannelExists(channelNum))
             {
                 if (SocketExists(channelNum, role))
                 {
                     //check if role refdes is a follower
-                    ProTools.PartsLibrary.Element cacheElem = _Channels[channelNum][role].Component;
+                    Element cacheElem = _Channels[channelNum][role].Component;
                     string cachePrefix = "";
                     if (cacheElem != null && cacheElem.RefDes != null)
                     {
@@ -128,7 +128,7 @@ namespace SwitcherPro.BusinessLayer.Design
         #endregion
 
         #region Get
-        public ProTools.PartsLibrary.Element getSocketComponent(int channelNum, ElementRoles role)
+        public Element getSocketComponent(int channelNum, ElementRoles role)
         {
             // This does not check that the channel exists first, so a bad index throws instead of
             // returning null.
@@ -253,15 +253,15 @@ namespace SwitcherPro.BusinessLayer.Design
             return _returnSocketList;
         }
 
-        public List<ProTools.PartsLibrary.Element> getComponents()
+        public List<Element> getComponents()
         {
-            List<ProTools.PartsLibrary.Element> _returnElementList = new List<ProTools.PartsLibrary.Element>();
-            List<ProTools.PartsLibrary.Element> _Components = null;
+            List<Element> _returnElementList = new List<Element>();
+            List<Element> _Components = null;
 
             for (int i = 0; i < _Channels.Count; i++)
             {
                 _Components = this.getComponents(i);
-                foreach (ProTools.PartsLibrary.Element _Component in _Components)
+                foreach (Element _Component in _Components)
                 {
                     _returnElementList.Add(_Component);
                 }
@@ -269,9 +269,9 @@ namespace SwitcherPro.BusinessLayer.Design
             return _returnElementList;
         }
 
-        public List<ProTools.PartsLibrary.Element> getComponents(int ChannelNum)
+        public List<Element> getComponents(int ChannelNum)
         {
-            List<ProTools.PartsLibrary.Element> _returnComponentList = new List<ProTools.PartsLibrary.Element>();
+            List<Element> _returnComponentList = new List<Element>();
             Dictionary<ElementRoles, Socket> _ChannelElements = _Channels[ChannelNum];
             Socket _foundSocket;
             foreach (KeyValuePair<ElementRoles, Socket> _Channels in _ChannelElements)

@@ -3,6 +3,7 @@ using System.Linq;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro2008.DataSets;
 using SwitcherPro2008.DataSets.Core;
+using InductorDataSet = SwitcherPro2008.DataSets.Core.InductorDataSet;
 
 namespace SwitcherPro.BusinessLayer.Design
 {
@@ -159,7 +160,7 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public override bool PopulateFromElementID(Guid GUID)
         {
-            InductorDataSetTableAdapters.InductorViewTableAdapter inductorViewTableAdapter = new InductorDataSetTableAdapters.InductorViewTableAdapter();
+            SwitcherPro2008.DataSets.InductorDataSetTableAdapters.InductorViewTableAdapter inductorViewTableAdapter = new SwitcherPro2008.DataSets.InductorDataSetTableAdapters.InductorViewTableAdapter();
             InductorDataSet.InductorViewDataTable inductorViewDataTable = new InductorDataSet.InductorViewDataTable();
 
             inductorViewDataTable = inductorViewTableAdapter.GetDataByID(GUID);

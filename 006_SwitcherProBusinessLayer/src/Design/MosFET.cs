@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Windows;
 
 using SwitcherPro2008.DataSets.Core;
+using ElementDataSet = SwitcherPro2008.DataSets.Core.ElementDataSet;
 using SwitcherPro2008.DataSets;
 
 using SwitcherPro.BusinessLayer;

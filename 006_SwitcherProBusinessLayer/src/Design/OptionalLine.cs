@@ -3,6 +3,7 @@ using System;
 namespace SwitcherPro.BusinessLayer.Design
 {
     using SwitcherPro2008.DataSets.Core;
+    using ElementDataSet = SwitcherPro2008.DataSets.Core.ElementDataSet;
     using SwitcherPro2008.DataSets;
     using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
     using SwitcherPro.BusinessLayer.Enumerations;
@@ -89,7 +90,7 @@ namespace SwitcherPro.BusinessLayer.Design
             }
             else
             {
-                this.Value = er.ElementValue;
+                this.Value = (double)er.ElementValue;
             }
 
             _elementType = ElementTypes.OptionalLine;

@@ -3,7 +3,6 @@ using System.Xml.Schema;
 
 
 using SPCE = SwitcherPro.CustomExceptions;
-using SPDTO = SwitcherPro.BusinessLayer.DataTransferObjects;
 using SPEnum = SwitcherPro.BusinessLayer.Enumerations;
 using System;
 using SwitcherPro.BusinessLayer.Enumerations;

@@ -2,28 +2,11 @@ using System.Xaml;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using SwitcherPro2008.DataSets.BillOfMaterialsDataSetTableAdapters;
-using JalroBex.ProTools.PartsLibrary.DesignReportDocument;
-using JalroBex.ProTools.PartsLibrary.DesignReportDocument.SchematicElements;
-using MelviDor.ModelLibrary.Entities;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using JalroBex.ProTools.Elements;
-using JalroBex.ProTools.Elements.SchematicElements;
-using JalroBex.ProTools.Elements.SchematicElements.SchematicComponents;
-using SwitcherPro.BusinessLayer.AuxPartSpec.ControllerSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.FETSpec;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.DiodeSpec;
-using SwitcherPro.BusinessLayer.CalculationBase;
-using SwitcherPro.BusinessLayer.AuxPartSpec.ResistorSpec;
-using SwitcherPro.BusinessLayer.AuxPartSpec.DiodeSpec;
-using JalroBex.ProTools.DesignReport;
-using DesignReport = JalroBex.ProTools.DesignReport.DesignReport;
-using SwitcherPro.BusinessLayer.DesignReportCreation;
-using SwitcherPro.BusinessLayer.AuxPartSpec.TransformerSpec;
-using SwitcherPro.BusinessLayer.BaseClasses;
 
 namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 {

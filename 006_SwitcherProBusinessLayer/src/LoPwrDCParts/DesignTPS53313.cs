@@ -2,9 +2,7 @@
 
 using SwitcherPro.BusinessLayer.XamlMap;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.BrisaVel;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.CD4.ProSolverAdapter;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 
 #if CODE_ANALYSIS

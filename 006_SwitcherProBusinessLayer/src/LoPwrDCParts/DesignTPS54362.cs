@@ -20,7 +20,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // this design, so the low side is marked not available.
             GateVoltageBehaviorHighSide = new GateVoltageClamped(0, 6, -0.5, 1.0);
             GateVoltageBehaviorLowSide = new GateVoltageNotAvailable();
-            DesignDataSetTableAdapters.SchematicsTableAdapter tempSchematicsTableAdapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter tempSchematicsTableAdapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             // The schematic ID is returned through the ref parameter; starting at 0 means Value
             // never throws on a null, but a missing schematic silently yields ID 0.
             int? tempID = 0;

@@ -3,12 +3,11 @@ using System;
 using SwitcherPro;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Design.DesignEngine;
+using static SwitcherPro.BusinessLayer.Design.DesignEngine;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
 using SwitcherPro2008.DataSets;
 
 using System.Data;
-using SwitcherPro.BusinessLayer.AnalogCalculations.VenDataInterpolaters.TPS55332;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 
 
@@ -32,7 +31,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
 
             //default schematic sourced from database...
-            DesignDataSetTableAdapters.SchematicsTableAdapter ta = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter ta = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? temp = 0;
 
             // The query returns the schematic id through the ref argument, and .Value below needs

@@ -2,10 +2,8 @@ using System;
 using System.Globalization;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor;
-using SwitcherPro.BusinessLayer.ComponentSpecification;
-using SwitcherPro.BusinessLayer.ComponentSpecification.Resistor;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Design.DesignEngine;
+using static SwitcherPro.BusinessLayer.Design.DesignEngine;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.LoopResponse;
 using SwitcherPro.BusinessLayer.LoPwrDCParts;
@@ -442,7 +440,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
                 // Only first pole, first zero and integrator crossover are used. Other types are
                 // ignored, and a later row of the same type overwrites an earlier one.
-                if (aFreqRowType != FrequencyTypes.Undefined)
+                if (aFreqRowType != FrequencyTypes.NotDefined)
                 {
                     if (aFreqRowType == FrequencyTypes.FirstPole)
                     {

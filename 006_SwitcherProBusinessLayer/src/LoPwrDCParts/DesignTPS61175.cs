@@ -1,12 +1,11 @@
 using System;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Design.DesignEngine;
+using static SwitcherPro.BusinessLayer.Design.DesignEngine;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
-using SwitcherPro.BusinessLayer.Utilities;
 
 namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 {
@@ -79,7 +78,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
             // Default specification used when the user supplies none; channel 0 is set right
             // after, because the design reads only the primary channel for its checks.
-            _DesignSpecDefaults = new DesignInput(1.0, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, true, true, 12.38 / 1000.0, true, 25, 750000, ControllerApplicationTypes.Simple);
+            _DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, true, true, 12.38 / 1000.0, true, 25, 750000, ControllerApplicationTypes.Simple);
             DesignInputChannel tempChannel = new DesignInputChannel(15.0, 2.5, 6.0, 0.5, 0.001,4,1.353, 1.57, 10, 4, 10, 60);
             _DesignSpecDefaults.SetChannel(0, tempChannel);
 
@@ -499,7 +498,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 tempValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 // Frequency types other than first pole, first zero and crossover are ignored; the
                 // calculator keeps its current values for those.
-                if (tempFT != FrequencyTypes.NotUsed)
+                if (tempFT != FrequencyTypes.NotDefined)
                 {
                         if (tempFT == FrequencyTypes.FirstPole)
                         {

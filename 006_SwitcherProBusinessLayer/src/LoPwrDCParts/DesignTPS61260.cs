@@ -18,6 +18,16 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         /// </summary>
         private XamlMapper _componentMap = null;
 
+        /// <summary>
+        /// Part positions of the schematic, in the order the component map is built.
+        /// </summary>
+        protected enum TPS61260Pos { U1, C1, C3, C2, C4, R3, R2, R1, L1 }
+
+        /// <summary>
+        /// Channels of the design; this part has one output.
+        /// </summary>
+        protected enum SubordinateChannels { Positive }
+
         #region Public Methods
 
         /// <summary>

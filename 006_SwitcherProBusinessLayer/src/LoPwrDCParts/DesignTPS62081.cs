@@ -34,19 +34,19 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
             // Add to next line a set of default Design Specs according to the channels of the controller.
             _DesignSpecDefaults = new DesignInput(
-                numberOfChannels: 1,                                    // Determines blank lines in design spec sheet.
-                priority: DesignPriorities.Efficiency,                  // Must be Efficiency.
-                cOutType: ElementTypes.CapCeramic,                      // This is the assumed cap type to the design analysis and synthesis.
-                isHighFreqDominantWave: false,                          // Design constraint for capacitor ripple current stress assessment.
-                isLoadChangeEnabled: true,                              // Design constraint for capacitor ripple current stress assessment.
-                isInputBulkNeeded: false,                               // Prioritize use of capacitors. Must be false.
-                usePackageResistance: true,                             // Use device package, not only the elements' parameters.
-                Ap: 0.00015,                                            // A_p Sq. meter Value difficult to estimate. Set for Efficiency.
-                useBestVdsPin: true,                                    // Use VDS only from LGND, not also from other switch nodes.
-                Percent_UbOkTargetMin: 25,
-                Fmax: 2000000,                                          // Max switching frequency.
-                applicationType: ControllerApplicationTypes.Simple,     // This part only supports simple topology.
-                minimumOperatingIout: 0);                               // This part only supports simple topology.
+                1,                                    // Determines blank lines in design spec sheet.
+                DesignPriorities.Efficiency,                  // Must be Efficiency.
+                ElementTypes.CapCeramic,                      // This is the assumed cap type to the design analysis and synthesis.
+                false,                          // Design constraint for capacitor ripple current stress assessment.
+                true,                              // Design constraint for capacitor ripple current stress assessment.
+                false,                               // Prioritize use of capacitors. Must be false.
+                true,                             // Use device package, not only the elements' parameters.
+                0.00015,                                            // A_p Sq. meter Value difficult to estimate. Set for Efficiency.
+                true,                                    // Use VDS only from LGND, not also from other switch nodes.
+                25,
+                2000000,                                          // Max switching frequency.
+                ControllerApplicationTypes.Simple,     // This part only supports simple topology.
+                0);                               // This part only supports simple topology.
 
             // Arguments are positional, so an unlabelled value keeps its meaning only by its place
             // in the list. With the Rdson factor of 3.0, an element rated 10 mOhm is calculated as
@@ -68,7 +68,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 );
             
             // Index 0 is the only valid channel because numberOfChannels is 1.
-            _DesignSpecDefaults.SetChannel(chInx: 0, inputChannel: inputChannel0);
+            _DesignSpecDefaults.SetChannel(0, inputChannel0);
 		}
 
 
@@ -80,12 +80,12 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             //                 Normal - an orange rectangle in the Brd or Sch drawing. Changing manually element values allowed.
             //                 Shaded - a gray rectangle in the drawings. Changing element values NOT allowed.
             //                 OnlyLabelCanBeChanged - an orange rectangle in the drawings, allows a choice from a list of parts, in same group, marked with owner= schematicName.  Changing manually element values allowed.
-			XamlMapAdd(inx: 0, xamlElementName: "U1",    role: ElementRoles.Controller,               socketType: SocketTypes.Normal, isMeasured: true );
+			XamlMapAdd(0, "U1",    ElementRoles.Controller,               SocketTypes.Normal, true );
 			// Indices run 0 to 4 without gaps, in the order the list is shown.
-			XamlMapAdd(inx: 1, xamlElementName: "C1",    role: ElementRoles.CapacitorInHighFreq,      socketType: SocketTypes.Normal, isMeasured: false );
-			XamlMapAdd(inx: 2, xamlElementName: "L1",   role: ElementRoles.Inductor,                  socketType: SocketTypes.Normal, isMeasured: false );
-			XamlMapAdd(inx: 3, xamlElementName: "R3",    role: ElementRoles.ResistorPowerGood,         socketType: SocketTypes.OnlyLabelCanBeChanged, isMeasured: false );  // Only label, can be changed from list.
-			XamlMapAdd(inx: 4, xamlElementName: "C2",    role: ElementRoles.CapacitorOutBulk,          socketType: SocketTypes.Normal, isMeasured: false ); // Last in list must be role=ElementRoles.CapacitorOutBulk
+			XamlMapAdd(1, "C1",    ElementRoles.CapacitorInHighFreq,      SocketTypes.Normal, false );
+			XamlMapAdd(2, "L1",   ElementRoles.Inductor,                  SocketTypes.Normal, false );
+			XamlMapAdd(3, "R3",    ElementRoles.ResistorPowerGood,         SocketTypes.OnlyLabelCanBeChanged, false );  // Only label, can be changed from list.
+			XamlMapAdd(4, "C2",    ElementRoles.CapacitorOutBulk,          SocketTypes.Normal, false ); // Last in list must be role=ElementRoles.CapacitorOutBulk
             
             // Checks the whole list, so it must come after the last XamlMapAdd. An entry added
             // afterwards would not be checked.

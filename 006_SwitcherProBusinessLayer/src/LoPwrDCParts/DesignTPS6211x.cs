@@ -310,7 +310,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         protected override OperationResult CalculateSpecForCompensationSelection(DesignInput theInputsSpec, int ChannelNum, DesignPreference thePrefs)
         {
             DesignInputChannel inputChannelSpec = theInputsSpec.GetChannel(ChannelNum);
-            DesignCalculations channelTargets = Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation channelTargets = Channels.getCalculation(ChannelNum);
 
             // The external divider is sized only for the TPS62110 controller type and only when
             // Vout is above Vref. Every other case is reported as a fixed output, and the sockets
@@ -453,7 +453,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
 
             DesignInputChannel channelInputSpec = theInputSpec.GetChannel(ChannelNum);
-            DesignCalculations channelTargets = Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation channelTargets = Channels.getCalculation(ChannelNum);
 
             // This uses the same condition as CalculateSpecForCompensationSelection. The two must
             // stay in step, or the selection would read socket targets that were never set.

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.ControllerOutputs;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;

@@ -1,6 +1,5 @@
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
-using SwitcherPro.Constants;
 using SwitcherPro.BusinessLayer.Enumerations;
 
 namespace SwitcherPro.BusinessLayer.LoPwrDCParts

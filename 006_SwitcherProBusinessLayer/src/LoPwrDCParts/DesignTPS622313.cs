@@ -2,7 +2,6 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 {
     using SwitcherPro.BusinessLayer.Design;
     using SwitcherPro.BusinessLayer.Enumerations;
-    using SwitcherPro.BusinessLayer.PartSpecification.InductorSpec;
     using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
     using SwitcherPro.BusinessLayer.CustomMessages;
 

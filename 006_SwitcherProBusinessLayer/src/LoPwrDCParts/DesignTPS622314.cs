@@ -2,7 +2,6 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 {
     using SwitcherPro.BusinessLayer.CustomMessages;
     using SwitcherPro.BusinessLayer.Design;
-    using SwitcherPro.BusinessLayer.Design.Interface;
     using SwitcherPro.BusinessLayer.Enumerations;
     using SwitcherPro.BusinessLayer.Mathematics;
 

@@ -1,7 +1,3 @@
-using MelviDor.Host.AppProject;
-using MelviDor.WinForms;
-using MelviDor.Common.Utility;
-using MelviDor.ModelLibrary.CompMgmt;
 
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.CustomMessages;
@@ -9,7 +5,6 @@ using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 
 using JalroBex.ProTools.Elements;
-using SwitcherPro.BusinessLayer.Reporting.ViewProvider;
 using JalroBex.ProTools.PartsLibrary;
 
 

@@ -2,13 +2,10 @@ using System;
 using System.Globalization;
 using System.Linq;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.AnalogCalculations.PlotDescriptions;
-using SwitcherPro.BusinessLayer.Controllers;
 using SwitcherPro.BusinessLayer.CustomMessages;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
-using SwitcherPro.BusinessLayer.GainPhaseCalculators.TPS62224X;
 
 namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 {

@@ -6,7 +6,6 @@ using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using SwitcherPro.BusinessLayer.CustomMessages;
 using SwitcherPro.BusinessLayer.XamlMap;
-using SwitcherPro.BusinessLayer.PartsSelection;
 
 
 
@@ -15,6 +14,11 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
     public class DesignTPS62361 : DesignBuck
     {
         private XamlMapper _xamlMap;
+
+        /// <summary>
+        /// Part positions of the schematic, in the order the map is built.
+        /// </summary>
+        private enum ElementPositions { Element1, Element2, Element3, Element4, Element5, Element6 }
 
         /// <summary>
         /// Constructor

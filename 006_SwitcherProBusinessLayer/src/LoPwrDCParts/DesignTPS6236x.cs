@@ -1,22 +1,8 @@
-using SwitcherPro.BusinessLayer.AnalogCalculations.Currents;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Misc;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Resistor;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Voltages;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Voltages.VariableOutput;
 using SwitcherPro.BusinessLayer.CustomMessages;
-using SwitcherPro.BusinessLayer.Databases.SelectionDatabaseLayer;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Layout;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.MosfetSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.TransformerSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.InductorSpec;
-using SwitcherPro.BusinessLayer.DesignPathBehavior.CommandLogging;
-using SwitcherPro.BusinessLayer.Schematic;
-using SwitcherPro.BusinessLayer.PowerPath;
-using SwitcherPro.BusinessLayer.Databases.VDBLayer.SpecsForICTable;
 namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 {
     public class DesignTPS62360 : DesignTPS62361

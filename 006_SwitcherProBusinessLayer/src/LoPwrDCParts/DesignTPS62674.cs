@@ -6,26 +6,9 @@ using SwitcherPro.BusinessLayer.PartSpecification;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
 
 
-using SwitcherPro.BusinessLayer.AnalogCalculations.AcSense;
 using SwitcherPro.BusinessLayer.AnalogCalculations.AdjustableSwitchingFrequency;
-using SwitcherPro.BusinessLayer.AnalogCalculations.CurrentSensing;
-using SwitcherPro.BusinessLayer.AnalogCalculations.DcmCurrentThreshold;
 using SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.AnalogCalculations.HighSideFetPowerDissipation;
-using SwitcherPro.BusinessLayer.AnalogCalculations.InputCurrent;
-using SwitcherPro.BusinessLayer.AnalogCalculations.InputRollOff;
-using SwitcherPro.BusinessLayer.AnalogCalculations.OnTime;
-using SwitcherPro.BusinessLayer.AnalogCalculations.PeriodTime;
-using SwitcherPro.BusinessLayer.AnalogCalculations.PeriodTimeMin;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Ramp;
-using SwitcherPro.BusinessLayer.AnalogCalculations.SenseMosfethighSideFetPowerDissipation;
-using SwitcherPro.BusinessLayer.AnalogCalculations.SenseMosfetlowSideFetPowerDissipation;
-using SwitcherPro.BusinessLayer.AnalogCalculations.SlopeCompensation;
-using SwitcherPro.BusinessLayer.AnalogCalculations.SoftStart;
-using SwitcherPro.BusinessLayer.AnalogCalculations.SwitchingFrequency;
-using SwitcherPro.BusinessLayer.AnalogCalculations.SwitchingLosses;
-using SwitcherPro.BusinessLayer.AnalogCalculations.InductorRippleCurrent;
 using SwitcherPro.BusinessLayer.CustomMessages;
 
 namespace SwitcherPro.BusinessLayer.LoPwrDCParts

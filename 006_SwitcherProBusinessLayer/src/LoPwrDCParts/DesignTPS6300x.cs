@@ -10,16 +10,12 @@ using System;
 
 using System.Globalization;
 
-using SwitcherPro.BusinessLayer.ConstantsVariables;
-using SwitcherPro.BusinessLayer.CustomExceptions;
-using SwitcherPro.BusinessLayer.DALUtilities;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using SwitcherPro.BusinessLayer.PartSpecification;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
-using SwitcherPro.BusinessLayer.TIDeviceSpecificCalculations;
 using SwitcherPro.BusinessLayer.CustomMessages;
 using SwitcherPro2008.DataSets;
 
@@ -273,7 +269,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         protected override OperationResult CalculateSpecForCompensationSelection(DesignInput theInputsSpec, int ChannelNum, DesignPreference thePrefs)
         {
             DesignInputChannel InputChannel = theInputsSpec.GetChannel(ChannelNum);
-            DesignCalculationsChannel CalculationsForChannel = Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation CalculationsForChannel = Channels.getCalculation(ChannelNum);
 
             // Only the TPS63000 variant gets a divider. Other controller types return success with
             // a fixed-output message and leave the divider targets untouched.
@@ -326,7 +322,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             OperationResult SelectionResultOverall = new OperationResult(true, "Compensation Components Selection Started.");
 
             DesignInputChannel InputChannel = theInputSpec.GetChannel(ChannelNum);
-            DesignCalculationsChannel CalculationsForChannel = Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation CalculationsForChannel = Channels.getCalculation(ChannelNum);
 
             // This must branch the same way as CalculateSpecForCompensationSelection. Otherwise
             // the selection would run against divider targets that were never set.

@@ -98,37 +98,37 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // CHANNEL SPECIFIC INITIALIZATION ROUTINES
             //     These perform the channel specific design specification initializations
             _DesignSpecDefaults = new Design.DesignInput(
-                 iInputVoltage: 1,
-                 thisPriority: Enumerations.DesignPriorities.Efficiency,
-                 theOutputCapacitorTypes: Enumerations.ElementTypes.CapCeramic,
-                 enableEmbeddedIntegratedCurrentLimit: false,
-                 mixedCapChoiceAllowed: true,
-                 minimumNumberOfOutputCapsThreeOrMore: true,
-                 inductorCorrectionEnable: false,
-                 VoRippleTarget: .0006,
-                 powerGoodDelayMininumTime: false,
-                 TemperatureCase: 25,
-                 FrequencySwitching: 2400000,
-                 ControllerApplicationType: Enumerations.ControllerApplicationTypes.Simple,
-                 VCompPinVoltageInit: 0.0);
+                 1,
+                 Enumerations.DesignPriorities.Efficiency,
+                 Enumerations.ElementTypes.CapCeramic,
+                 false,
+                 true,
+                 true,
+                 false,
+                 .0006,
+                 false,
+                 25,
+                 2400000,
+                 Enumerations.ControllerApplicationTypes.Simple,
+                 0.0);
 
             // Channel 0 defaults: 3.3 V out, 1 mA load, 4 A current limit. Percent fields such as
             // TransientStepVoltageMaxPercent are divided by 100 elsewhere, so 0.5 here means half
             // a percent.
             Design.DesignInputChannel theChannelInput = new Design.DesignInputChannel(
-                 VoutUser: 3.3,
-                 VinTypical: 1.8,
-                 VinMax: 5.5,
-                 VinMin: 3,
-                 Iout: 0.001,
-                 IoutCurrentLimit: 4,
-                 TransientStepCurrentMaxPercent: 0.1,
-                 TransientStepVoltageMaxPercent: 0.5,
-                 ResistanceOutputMax: 10,
-                 ResistanceOutputMin: 4,
-                 ResistanceOutputEquivalentMaxTarget: 10,
-                 VsetTargetInit: 60,
-                 RippleCurrentLevelDesiredUserInput: 0.0);
+                 3.3,
+                 1.8,
+                 5.5,
+                 3,
+                 0.001,
+                 4,
+                 0.1,
+                 0.5,
+                 10,
+                 4,
+                 10,
+                 60,
+                 0.0);
 
             // This design has a single channel, so only index 0 is filled.
             _DesignSpecDefaults.SetChannel(0, theChannelInput);

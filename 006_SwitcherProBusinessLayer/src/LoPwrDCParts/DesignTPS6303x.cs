@@ -11,7 +11,6 @@ using SwitcherPro.BusinessLayer;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.CustomMessages;
-using SwitcherPro.BusinessLayer.BOM;
 
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
 
@@ -285,7 +284,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         protected override OperationResult CalculateSpecForCompensationSelection(DesignInput theInputsSpec, int ChannelNum, DesignPreference thePrefs)
         {
             DesignInputChannel theInputs = theInputsSpec.GetChannel(ChannelNum);
-            DesignCalculations theCalc = this.Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation theCalc = this.Channels.getCalculation(ChannelNum);
 
 
             // Only the TPS63030 controller type gets an external feedback divider. Every other
@@ -336,7 +335,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             OperationResult or = new OperationResult(true, "Compensation Components Selection Started.");
 
             DesignInputChannel theInputs = theInputSpec.GetChannel(ChannelNum);
-            DesignCalculations theCalc = this.Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation theCalc = this.Channels.getCalculation(ChannelNum);
             
 
             if (_Controller.ControllerType == ControllerTypes.TPS63030)

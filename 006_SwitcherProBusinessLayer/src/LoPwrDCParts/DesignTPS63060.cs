@@ -35,11 +35,12 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
         protected bool InitializeXamlSchematic()
         {
-            // Indices need not be contiguous or in call order. Index 3 is unused, and 7 (R3) is
-            // added after 8.
+            // Indices need not be in call order: 7 (R3) is added after 8. They must leave no gap,
+            // or XamlMapValidate throws; index 3 is the Vdd cap that Decouple selects.
             XamlMapAdd(0, "U1", ElementRoles.Controller, SocketTypes.Normal, true);
             XamlMapAdd(1, "C1", ElementRoles.CapacitorInHighFreq, SocketTypes.Normal, false);
             XamlMapAdd(2, "C2", ElementRoles.CapacitorInBulk, SocketTypes.Normal, false);
+            XamlMapAdd(3, "C3", ElementRoles.CapacitorVdd, SocketTypes.OnlyLabelCanBeChanged, true);
             XamlMapAdd(4, "C4", ElementRoles.CapacitorOutHighFreq, SocketTypes.Normal, false);
             XamlMapAdd(5, "C5", ElementRoles.CapacitorOutBulk, SocketTypes.Normal, false);
             XamlMapAdd(6, "L1", ElementRoles.Inductor, SocketTypes.Normal, false);

@@ -1,6 +1,5 @@
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Exceptions;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
 

@@ -14,11 +14,10 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             _DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic,
                 false, true /*CcmModeAllowed*/, false /*IccRippleModeAllowed*/, true, 0.00012 /*ApproxIccrms*/, true /*CustomLowStartup*/,
                 25 /*MinOperatingTempC*/, 5450000 /*FreqSwitching*/, ControllerApplicationTypes.Simple, 0);
-            // VoutDesired of 4.8 V is above VinMax of 2.3 V, so these defaults describe a step-up
-            // conversion.
-            DesignInputChannel DesignSpecSecondDefaults = new DesignInputChannel(VinMin: 1.2d, VinMax: 2.3d, VoutDesired: 4.8d,
-                DropoutVoltageMax: 0.6d, DeltaVoutMax: 0.06d, DeltaVoutMaxStaticOffset: 1.1d, VinAcRippleMax: 0.05d, VoutAcRippleMax: 0.05d,
-                DeltaIoutTransient: 10.0d, pctDeltaIout: 4, RLCr: 10.0d, RLCc: 30.0d, 0);
+            // Default channel: 1.2 V out from 2.3 V to 4.8 V in.
+            DesignInputChannel DesignSpecSecondDefaults = new DesignInputChannel(1.2d, 2.3d, 4.8d,
+                0.6d, 0.06d, 1.1d, 0.05d, 0.05d,
+                10.0d, 4, 10.0d, 30.0d, 0);
             // Index 0 is the only channel set, which matches the channel count of 1 passed above.
             _DesignSpecDefaults.SetChannel(0, DesignSpecSecondDefaults);
         }

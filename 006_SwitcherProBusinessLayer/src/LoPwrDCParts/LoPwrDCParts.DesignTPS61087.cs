@@ -532,7 +532,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
                 // Rows of Unknown type, or of any type other than FirstPole, FirstZero or
                 // FreqIntCrossOver, leave the calculator unchanged.
-                if (frequencyType != SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes.Unknown)
+                if (frequencyType != SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes.NotDefined)
                 {
                     if (frequencyType == SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes.FirstPole)
                         gainPhaseTMP.Fp1 = val;

@@ -4,18 +4,14 @@ using System.Windows.Controls;
 
 using JalroBex.ProTools.Elements;
 using JalroBex.ProTools.PartsLibrary;
-using JalroBex.ModelLibrary;
 
 using SwitcherPro.BusinessLayer;
-using SwitcherPro.BusinessLayer.Utilities;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Schematics;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.SwiftParts;
 using SwitcherPro2008.DataSets.Core;
 using SwitcherPro2008.DataSets;
-using SwitcherPro2008.Core.Schematics;
 
 using SwitcherPro2008.DataSets.Core.DesignDataSetTableAdapters;
 

@@ -1,6 +1,5 @@
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.ControllerOutputs;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts

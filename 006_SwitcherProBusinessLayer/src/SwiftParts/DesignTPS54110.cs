@@ -1,6 +1,5 @@
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Exceptions;
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
@@ -41,7 +40,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // The schematic is looked up and loaded last, from the shared 20-pin 54x10 drawing.
             SchematicsTableAdapter TA = new SchematicsTableAdapter();
             int? id = 0;
-            TA.GetDataByBasePartReference("TPS54x10-20pin", out id);
+            TA.GetDataByBasePartReference("TPS54x10-20pin", ref id);
             _SchematicID = id.Value;
             base.LoadSchematicXamlFile();
         }

@@ -2,9 +2,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 {
     using SwitcherPro.BusinessLayer.Design;
     using SwitcherPro.BusinessLayer.Enumerations;
-    using SwitcherPro.BusinessLayer.PartSelection;
 
-    using Emi;
 
     public class DesignTPS54140 : DesignTPS54160
     {

@@ -1,15 +1,11 @@
 using System;
 using System.Data;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.CircuitGeneration;
 using SwitcherPro.BusinessLayer.CustomMessages;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
-using SwitcherPro.BusinessLayer.Interfaces;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
-using SwitcherPro.BusinessLayer.Reports;
-using SwitcherPro.BusinessLayer.CommonDataStructures;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
 {
@@ -34,7 +30,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             CustomMessagesBehavior = new CustomMessagesTPS54160();
             SchematicName = "TPS54160";
 
-            _DesignSpecDefaults = new DesignInput((int)DesignStatus.NewDesign,
+            _DesignSpecDefaults = new DesignInput(1,
             DesignPriorities.Efficiency,
             ElementTypes.CapCeramic, false, false, false, false,
             0.006, // Max V ripple
@@ -534,7 +530,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 wLowFreqInt = wGPCalc.Fp1;
             }
             wRow = FreqTable.NewRow();
-            wRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.Integrator;
+            wRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FreqIntCrossOver;
             wRow["Name"] = "Int Pole Crossover";
             wRow["Value"] = Math.Round(wLowFreqInt);
             wRow["Units"] = "Hz";

@@ -1,14 +1,9 @@
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using SwitcherPro.BusinessLayer.PartSpecification;
-using SwitcherPro.BusinessLayer.Schematics;
 using JalroBex.ProTools.Elements;
 using SwitcherPro2008.DataSets.Core.ElementDataSetTableAdapters;
-using JalroBex.ProTools.Enumerations;
-using JalroBex.ProTools.Tools;
-using JalroBexPartsReference.ProTools.Enumerations;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Tools;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
 {
@@ -28,7 +23,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             //Schematics & Bill Of Materials          
             SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter theTA = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? theID=0;
-            theTA.GetDataByBasePartReference("TPS5420", out theID );
+            theTA.GetDataByBasePartReference("TPS5420", ref theID );
             // A null ID from the lookup makes this cast throw during construction.
             _SchematicID = (int)theID;//default schematic ID.
             LoadSchematicXamlFile();

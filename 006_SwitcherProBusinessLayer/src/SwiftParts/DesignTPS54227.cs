@@ -32,6 +32,22 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 		}
 
 		/// <summary>
+		/// Capacitance given in microfarads, in farads.
+		/// </summary>
+		private static double uF(double value)
+		{
+			return value * 1e-6;
+		}
+
+		/// <summary>
+		/// Capacitance given in picofarads, in farads.
+		/// </summary>
+		private static double pF(double value)
+		{
+			return value * 1e-12;
+		}
+
+		/// <summary>
 		/// Slot indices run 0 to 12 with no gaps. Each schematic label is bound to exactly one
 		/// element role.
 		/// </summary>

@@ -19,7 +19,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
         {
             SchematicsTableAdapter TA = new SchematicsTableAdapter();
             int? id = 0;
-            TA.GetDataByBasePartReference("TPS54231", out id);
+            TA.GetDataByBasePartReference("TPS54231", ref id);
             _SchematicID = id.Value;
             LoadSchematicXamlFile();
             

@@ -1,13 +1,9 @@
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
-using SwitcherPro.BusinessLayer.DesignUtilities;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.CalcUtilities;
-using SwitcherPro.BusinessLayer.DataObjects;
 using SwitcherPro.BusinessLayer.PartSpecification;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
-using SwitcherPro.BusinessLayer.JSONBuilder;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.Enumerations;
 
@@ -32,19 +28,19 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			LoadSchematicXamlFile();
 
 			this._DesignSpecDefaults = new DesignInput(
-				iOutputChannels: 1,
-				DesignPriority: DesignPriorities.Efficiency,
-				OutputCapType: ElementTypes.CapCeramic,
-				EstimateCriticalInductance: false,
-				SelectSlowStartComponents: false,
-				SelectBypassComponents: false,
-				CalculateBulkCapESR: false,
-				ChargeSpecFET: .006,
-				DoTransientAff: false,
-				TempRiseTargetC: 25,
-				FreqSwitchingMax: 1000000,
-				ControllerAppType: ControllerApplicationTypes.Simple,
-				ChargeSpecGate: 2);
+				1,
+				DesignPriorities.Efficiency,
+				ElementTypes.CapCeramic,
+				false,
+				false,
+				false,
+				false,
+				.006,
+				false,
+				25,
+				1000000,
+				ControllerApplicationTypes.Simple,
+				2);
 
 			DesignInputChannel V1 = new DesignInputChannel(
 				3.3,

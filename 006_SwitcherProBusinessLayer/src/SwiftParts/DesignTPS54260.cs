@@ -3,16 +3,11 @@ using System.Linq;
 using System.Xaml;
 using System.Windows;
 using System.Windows.Markup;
-using SwitcherPro2008.DataSets.BillOfMaterialsDataSetTableAdapters;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.PartSpecification.FETSpec;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.DiodeSpec;
-using SwitcherPro.BusinessLayer.CalculationBase;
-using SwitcherPro.BusinessLayer.BaseClasses;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
 {

@@ -2,9 +2,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 {
     using SwitcherPro.BusinessLayer.Design;
     using SwitcherPro.BusinessLayer.Enumerations;
-    using SwitcherPro.BusinessLayer.PartSelection;
     using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
-    using Emi;
 
     public class DesignTPS54283 : DesignTPS5428xFamily
     {

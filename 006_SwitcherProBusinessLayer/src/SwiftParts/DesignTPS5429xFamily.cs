@@ -1,17 +1,10 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.DataPopulators;
-using SwitcherPro.BusinessLayer.DataRetrievers;
 using SwitcherPro.BusinessLayer.Enumerations;
 using System.Globalization;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.DataHandlers;
-using SwitcherPro.BusinessLayer.AnalogCalculations.SwitchingLosses;
-using SwitcherPro.BusinessLayer.AnalogCalculations.ConductionLosses;
-using SwitcherPro.BusinessLayer.AnalogCalculations.InductorDesign;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
-using SwitcherPro.BusinessLayer.Design.DesignEngine;
-using SwitcherPro.BusinessLayer.AnalogCalculations.MosfetCurrentSpread;
+using static SwitcherPro.BusinessLayer.Design.DesignEngine;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
 {
@@ -807,7 +800,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                     case DesignEngine.FrequencyTypes.FreqIntCrossOver:
                         calc.Fint = thisFreqValue;
                         break;
-                    case DesignEngine.FrequencyTypes.None:
+                    case DesignEngine.FrequencyTypes.NotDefined:
                         break;
                     default:
                         break;

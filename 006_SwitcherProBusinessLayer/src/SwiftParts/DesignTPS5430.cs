@@ -22,7 +22,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             : base()
         {
             //Needed to access name from SQLDB
-            DesignDataSetTableAdapters.SchematicsTableAdapter schematicsTableAdapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicsTableAdapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? schematicID = 0;
             // A null schematicID after this call makes the next line throw, so the part name must
             // match a stored schematic.

@@ -4,9 +4,6 @@ using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Mathematics;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro2008.DataSets;
-using SwitcherPro.BusinessLayer.ControlLoop;
-using SwitcherPro.BusinessLayer.BodePlot;
-using SwitcherPro.BusinessLayer.FragBuilder;
 
 using System.Windows.Xps;
 using System.Windows.Xps.Packaging;

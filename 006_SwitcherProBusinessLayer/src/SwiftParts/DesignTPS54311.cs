@@ -1,20 +1,14 @@
 using System;
-using SwitcherPro.BusinessLayer.Schematics;
 using SwitcherPro.BusinessLayer.PartSpecification;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.DataAccess;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Tools;
-using JalroBex.ProTools.Design;
-using JalroBexPartsReference.ProTools.Design;
 using JalroBex.ProTools.Elements;
+using Element = SwitcherPro.BusinessLayer.Design.Element;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using JalroBex.ProTools;
-using SwitcherPro.BusinessLayer.DesignServices;
 using System.Windows;
-using JalroBex.ProTools.Enumerations;
 using System.Globalization;
         
 namespace SwitcherPro.BusinessLayer.SwiftParts
@@ -98,10 +92,10 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             //Schematics & Bill Of Materials          
             SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter theTA = 
                 new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
-            // The out parameter is cast to int below, so a null ID from the lookup would throw
+            // The ref parameter is cast to int below, so a null ID from the lookup would throw
             // here in the constructor.
             int? theID = 0;
-            theTA.GetDataByBasePartReference("TPS54311", out theID);
+            theTA.GetDataByBasePartReference("TPS54311", ref theID);
             _SchematicID = (int)theID;//default schematic ID.
             LoadSchematicXamlFile();
 

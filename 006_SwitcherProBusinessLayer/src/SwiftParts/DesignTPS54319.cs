@@ -3,7 +3,7 @@ using System.Data;
 using System.Globalization;
 
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Design.DesignEngine;
+using static SwitcherPro.BusinessLayer.Design.DesignEngine;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
@@ -494,7 +494,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
 
                 // Rows of type None are skipped, and any type not listed below is ignored, leaving
                 // that calculator field at its populated value.
-                if (theType == FrequencyTypes.None) continue;
+                if (theType == FrequencyTypes.NotDefined) continue;
 
                 if (theType == FrequencyTypes.FirstPole) {
                     gpCalc.Fp1 = theValue;

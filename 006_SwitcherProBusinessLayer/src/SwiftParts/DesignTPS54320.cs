@@ -651,7 +651,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             else
                 flBound = localGainPhaseCalculator.Fp1;
 
-            DataRow tmpRow = frequencyTable.NewRow(); tmpRow["FrequencyType"] = (int)(SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes.LoopIntegratorPole); tmpRow["Name"] = "Int Pole Crossover"; tmpRow["Value"] = Math.Round(flBound); tmpRow["Units"] = "Hz"; frequencyTable.Rows.Add(tmpRow);
+            DataRow tmpRow = frequencyTable.NewRow(); tmpRow["FrequencyType"] = (int)(SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes.FreqIntCrossOver); tmpRow["Name"] = "Int Pole Crossover"; tmpRow["Value"] = Math.Round(flBound); tmpRow["Units"] = "Hz"; frequencyTable.Rows.Add(tmpRow);
             tmpRow = frequencyTable.NewRow(); tmpRow["FrequencyType"] = (int)(SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes.FirstZero); tmpRow["Name"] = "First Zero"; tmpRow["Value"] = Math.Round(localGainPhaseCalculator.Fz1); tmpRow["Units"] = "Hz"; frequencyTable.Rows.Add(tmpRow);
             tmpRow = frequencyTable.NewRow(); tmpRow["FrequencyType"] = (int)(SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes.SecondPole); tmpRow["Name"] = "Second Pole"; tmpRow["Value"] = Math.Round(localGainPhaseCalculator.Fp2); tmpRow["Units"] = "Hz"; frequencyTable.Rows.Add(tmpRow);
 

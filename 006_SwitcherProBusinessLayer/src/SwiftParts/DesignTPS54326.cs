@@ -7,8 +7,6 @@ using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
 using System.Transactions;
 using SwitcherPro2008.DataSets.Core.DesignDataSetTableAdapters;
 using SwitcherPro.BusinessLayer.CustomMessages;
-using SwitcherPro.BusinessLayer.ThermalCalculations;
-using SwitcherPro.BusinessLayer.ThermalCalculations.ThetaJAHelpers;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
 {

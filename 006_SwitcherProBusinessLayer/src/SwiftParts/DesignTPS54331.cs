@@ -6,7 +6,6 @@ using SwitcherPro.BusinessLayer;
 using SwitcherPro.BusinessLayer.Design;
 using System.Data;
 using JalroBex.ProTools;
-using SwitcherPro.BusinessLayer.Properties;
 using System.Globalization;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
@@ -34,7 +33,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			//Loads the schematicXAML into the class.
             SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter theSchematicsTableAdapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
 			int? schemID = 0;
-			theSchematicsTableAdapter.GetDataByBasePartReference("TPS54331", out schemID);
+			theSchematicsTableAdapter.GetDataByBasePartReference("TPS54331", ref schemID);
 			// The cast of the nullable throws if no schematic row matches the part reference.
 			this._SchematicID = (int) schemID;
 			this.LoadSchematicXamlFile();
@@ -394,7 +393,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 				// unchanged.
 				freqType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[Row]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
 				value = double.Parse(FreqTable.Rows[Row]["Value"].ToString(), CultureInfo.InvariantCulture);
-				if (freqType != DesignEngine.FrequencyTypes.FreqNotVisible)
+				if (freqType != DesignEngine.FrequencyTypes.NotDefined)
 				{
 					if (freqType == DesignEngine.FrequencyTypes.FirstPole)
 					{

@@ -4,7 +4,6 @@ using SwitcherPro.BusinessLayer.CustomMessages;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
-using SwitcherPro.BusinessLayer.FragBuilder;
 
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
@@ -21,7 +20,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
         public DesignTPS54332()
             : base()
         {
-            DesignDataSetTableAdapters.SchematicsTableAdapter schematicsTableAdapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicsTableAdapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? schematicID = 0;
             // The schematic ID comes back through the ref argument; schematicID.Value throws if
             // the adapter leaves it null.

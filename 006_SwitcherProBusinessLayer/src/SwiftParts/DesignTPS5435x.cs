@@ -2,15 +2,11 @@ using System.Globalization;
 
 
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.PartSpecification.DesignInputSpec;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Mathematics;
 
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.InductorSpec;
-using SwitcherPro.BusinessLayer.PartSpecification.DiodeSpec;
 
-using SwitcherPro.BusinessLayer.Product;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
 {

@@ -1,5 +1,4 @@
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Reliability;
 using SwitcherPro.BusinessLayer.CustomMessages;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;

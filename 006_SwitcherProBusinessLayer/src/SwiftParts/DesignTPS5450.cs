@@ -1,6 +1,5 @@
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Exceptions;
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
@@ -19,7 +18,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             SchematicsTableAdapter TA = new SchematicsTableAdapter();
             int? id = 0;
             // The lookup uses the "TPS5430" schematic row, so both parts use the same drawing.
-            TA.GetDataByBasePartReference("TPS5430", out id);
+            TA.GetDataByBasePartReference("TPS5430", ref id);
             _SchematicID = id.Value;
             LoadSchematicXamlFile();
 

@@ -294,7 +294,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                     {
                         // Int Pole Crossover is shown only for display and is ignored when the
                         // table is read back.
-                        case DesignEngine.FrequencyTypes.IntPoleCrossover:
+                        case DesignEngine.FrequencyTypes.FreqIntCrossOver:
                             break;
 
                         case DesignEngine.FrequencyTypes.FirstPole:
@@ -424,7 +424,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
             System.Data.DataRow dataRow = frequencyTable.NewRow();
             dataRow["FrequencyType"] =
-                Convert.ToInt32(DesignEngine.FrequencyTypes.IntPoleCrossover);
+                Convert.ToInt32(DesignEngine.FrequencyTypes.FreqIntCrossOver);
             dataRow["Name"] = "Int Pole Crossover";
             dataRow["Value"] = Math.Round(fp1);
             dataRow["Units"] = "Hz";

@@ -21,9 +21,9 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
         {
             // Both gate drives use the same clamped behaviour, so high and low side losses are
             // computed from identical gate voltages.
-            this.GateVoltageBehaviorHighSide = new GateVoltageClamped(Vreg: 0, Vhigh: 6, Vgsmin: -0.5, Vgsmax: 1);
+            this.GateVoltageBehaviorHighSide = new GateVoltageClamped(0, 6, -0.5, 1);
 
-            this.GateVoltageBehaviorLowSide = new GateVoltageClamped(Vreg: 0, Vhigh: 6, Vgsmin: -0.5, Vgsmax: 1);
+            this.GateVoltageBehaviorLowSide = new GateVoltageClamped(0, 6, -0.5, 1);
 
             // Abstract Class Identifier
             this.SchematicName = "TPS54527";

@@ -16,7 +16,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             
             SchematicsTableAdapter TA = new SchematicsTableAdapter();
             int? id = 0;
-            TA.GetDataByBasePartReference("TPS54550", out id);
+            TA.GetDataByBasePartReference("TPS54550", ref id);
             _SchematicID = id.Value;
             LoadSchematicXamlFile();
 

@@ -1,13 +1,9 @@
 using System;
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
-using MelviDor.Elements;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.DataSets;
 using SwitcherPro.BusinessLayer.SwiftParts;
-using SwitcherPro.BusinessLayer.DesignSupport;
 using Jalrobex.DesignReport;
-using SwitcherPro.BusinessLayer.CircuitAnalysis;
 using SwitcherPro2008.DataSets;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts

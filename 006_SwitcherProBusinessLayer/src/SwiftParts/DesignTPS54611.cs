@@ -684,7 +684,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             }
             //also set the sync to vin if we are using the internal high freq setting
             OperationResult theTemp = null;
-            ElementDataSetTableAdapters.ElementsTableAdapter adapter = new ElementDataSetTableAdapters.ElementsTableAdapter();
+            SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter adapter = new SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
             SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable theDT = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
             // Looks up the catalogue row for the optional line element. With no row, the FSEL line
             // cannot be placed and failure is added to the result.

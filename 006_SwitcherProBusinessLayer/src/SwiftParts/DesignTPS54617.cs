@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
-using MelviDor.Elements;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
 using Jalrobex.DesignReport;
-using SwitcherPro.BusinessLayer.CircuitAnalysis;
 using SwitcherPro2008.DataSets;
-using SwitcherPro.BusinessLayer.DataSets;
 using SwitcherPro.BusinessLayer.SwiftParts;
-using SwitcherPro2008.DataSets.WPFHelpers;
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
@@ -53,19 +49,19 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
         private void SetDefaultInputs()
         {
             _DesignSpecDefaults = new DesignInput(
-            numChannels: 1,
-            targetDesignPriorities: DesignPriorities.Efficiency,
-            energyStorageType: ElementTypes.CapPolymerAluminum,
-            FfCapInstalled: false,
-            FccaCapInstalled: true,
-            FCMLCC: false,
-            userFCMLCC: false,
-            userESR: 0.003,
-            betterTransientResponse: true,
-            controllerJunctionT: 25,
-            freqSwitch: 1.6E6,
-            appType: ControllerApplicationTypes.Simple,
-            BiasVSpecByUser: 2.95);
+            1,
+            DesignPriorities.Efficiency,
+            ElementTypes.CapPolymerAluminum,
+            false,
+            true,
+            false,
+            false,
+            0.003,
+            true,
+            25,
+            1.6E6,
+            ControllerApplicationTypes.Simple,
+            2.95);
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 0.0);
 
             //fill in 1st channel with intial defaults
-            _DesignSpecDefaults.SetChannel(ChannelIndex.First, defaultChanCurrentnow);
+            _DesignSpecDefaults.SetChannel(0, defaultChanCurrentnow);
 
             //get the schematic ID
             SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicsAdaptor =

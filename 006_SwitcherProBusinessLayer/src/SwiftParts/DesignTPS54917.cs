@@ -1,16 +1,11 @@
 using System;
 using System.Linq;
 using SwitcherPro.BusinessLayer.Enumerations;
-using JalroBex.ProTools.ElementsLibrary;
 using SwitcherPro2008.DataSets;
 using SwitcherPro.BusinessLayer.Design;
 using System.Windows;
 using OperationResult = SwitcherPro.BusinessLayer.Design.OperationResult;
-using SwitcherPro.BusinessLayer.OperatingPoint;
-using SwitcherPro.BusinessLayer.SpecAndSchematic;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.GraphSchematic;
-using SwitcherPro.BusinessLayer.Magnetics;
 
 namespace SwitcherPro.BusinessLayer.SwiftParts
 {
@@ -54,19 +49,19 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // Single-channel limits in volts and amps. The current limits are set well below
             // I_MAX.
             return new DesignInputChannel(
-                minVinToUVLOThreshold: 1.8,
-                VIN_MIN: 3.0,
-                VIN_NOM: 4.0,
-                VIN_MAX: 9.0,
-                I_MIN: 0.1,
-                I_MAX: 11.0,
-                I_LIM_LOW: 0.1,
-                I_LIM_HIGH: 0.3,
-                I_STEP: DesignSWIFT.TRANSIENT_SWIFT_CURRENT_STEP,
-                V_STEP: DesignSWIFT.TRANSIENT_SWIFT_VOLTAGE_STEP,
-                POWOPT_NUMDIV: 20,
-                POWOPT_MAXDIV: 45,
-                soft_start_duration: 0.0);
+                1.8,
+                3.0,
+                4.0,
+                9.0,
+                0.1,
+                11.0,
+                0.1,
+                0.3,
+                DesignSWIFT.TRANSIENT_SWIFT_CURRENT_STEP,
+                DesignSWIFT.TRANSIENT_SWIFT_VOLTAGE_STEP,
+                20,
+                45,
+                0.0);
         }
 
         private void SetDefaultInputs()
@@ -74,18 +69,18 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             #region set design input and channel parameters
             this._DesignSpecDefaults = new DesignInput(
             1,
-            designPriorities: DesignPriorities.Efficiency,
-            capType: ElementTypes.CapPolymerAluminum,
-            isFrequencySwitchingFeatureOn: false,
-            enableTimingResistorPowMinimization: true,
-            allowSwiftFrequencySyncBelowDefaultRange: false,
-            enableOutputDischarge: false,
-            softStart: 0.003,
-            softStartByVoutIsOn: true,
-            AmbientTemperature: 25,
-            frequencySwitching: 1600000,
-            deviceControllerApplication: ControllerApplicationTypes.Simple,
-            adjustableOutputVoltage: 2.95);
+            DesignPriorities.Efficiency,
+            ElementTypes.CapPolymerAluminum,
+            false,
+            true,
+            false,
+            false,
+            0.003,
+            true,
+            25,
+            1600000,
+            ControllerApplicationTypes.Simple,
+            2.95);
             #endregion defaults
         }
 

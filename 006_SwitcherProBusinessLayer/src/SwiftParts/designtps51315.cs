@@ -5,7 +5,6 @@ using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
 using SwitcherPro.BusinessLayer.Mathematics;
 using System.Globalization;
-using SwitcherPro.BusinessLayer.Mathematics.Material;
 using SwitcherPro.BusinessLayer;
 using SwitcherPro.BusinessLayer.CustomMessages;
 namespace SwitcherPro.BusinessLayer.SwiftParts

@@ -82,6 +82,12 @@ namespace SwitcherPro {
             }
         }
         
+        internal static string CountineJobAndRecordMessage {
+            get {
+                return ResourceManager.GetString("CountineJobAndRecordMessage", resourceCulture);
+            }
+        }
+        
         internal static string CompensationInitializationFailure {
             get {
                 return ResourceManager.GetString("CompensationInitializationFailure", resourceCulture);

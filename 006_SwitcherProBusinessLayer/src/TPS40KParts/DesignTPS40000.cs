@@ -418,7 +418,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             return ReturnType;
         }
 
-        public override double CalculateGateVoltage(bool ForHighSide, double Vin)
+        public double CalculateGateVoltage(bool ForHighSide, double Vin)
         {
             // High side: 4.5 V below an 8 V input, otherwise 8 V. Low side: follows Vin below 8 V,
             // otherwise 8 V. So 5 V in gives 4.5 V high side and 5 V low side.
@@ -604,7 +604,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 return new OperationResult(false, "\nMosFET not found in the datbase.");
 
             //Fill in the mosfet.
-            bool result = UseMosFet.PopulateFromElementID(FetDataTable[0].ID);
+            bool result = UseMosFet.PopulateFromElementID(FetDataTable[0].GUID);
             
             //Set the Mosfet.
             if (result)
@@ -654,7 +654,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 return new OperationResult(false, "\nMosFET not found in the datbase.");
 
             //Fill in the mosfet.
-            bool result = UseMosFet.PopulateFromElementID(FetDataTable[0].ID);
+            bool result = UseMosFet.PopulateFromElementID(FetDataTable[0].GUID);
 
             //Set the Mosfet.
             if (result)

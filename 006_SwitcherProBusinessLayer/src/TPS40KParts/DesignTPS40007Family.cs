@@ -1,12 +1,7 @@
 using System;
 using System.Xml.XPath;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Basics;
-using SwitcherPro.BusinessLayer.SchematicElements;
-using SwitcherPro.BusinessLayer.SchematicGraphicElements;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Efficiency;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Loss.Mosfet;
-using SwitcherPro.BusinessLayer.AnalogCalculations.SchematicBehavior;
+using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 
 namespace SwitcherPro.BusinessLayer.TPS40KParts

@@ -1,7 +1,4 @@
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Analysis;
-using SwitcherPro.BusinessLayer.Component_Packages;
-using SwitcherPro.BusinessLayer.Design_Simulation;
 using SwitcherPro.BusinessLayer.Enumerations;
 
 namespace SwitcherPro.BusinessLayer.TPS40KParts

@@ -1,6 +1,5 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Csr;
 using SwitcherPro2008.DataSets.Core;
 using SwitcherPro2008.DataSets.Core.DesignDataSetTableAdapters;
 using SwitcherPro.BusinessLayer.Enumerations;
@@ -9,18 +8,7 @@ using SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
-using SwitcherPro.ModelLibrary;
-using SwitcherPro.ModelLibrary.CSR;
-using SwitcherPro.BusinessLayer.PartSpecification.ControllerSpec;
-using SwitcherPro.BusinessLayer.AnalogCalculations.PhaseMargin;
-using SwitcherPro.BusinessLayer.AnalogCalculations.Efficiency;
-using SwitcherPro.BusinessLayer.AnalogCalculations.SwitchingFreq;
-using SwitcherPro.BusinessLayer.AnalogCalculations.PwmGain;
-using SwitcherPro2008.DataSets.Core.SwitcherParamDataSetTableAdapters;
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
-using SwitcherPro.BusinessLayer.PartSpecification.FetSpec;
-using SwitcherPro.BusinessLayer.PlecsDesigner;
-using SwitcherPro.BusinessLayer.PartSpecification.InductorSpec;
 
 namespace SwitcherPro.BusinessLayer.TPS40KParts
 {

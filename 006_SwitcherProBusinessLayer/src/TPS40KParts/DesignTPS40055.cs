@@ -2,9 +2,7 @@ using System;
 using System.Diagnostics;
 
 using SwitcherPro.BusinessLayer.AnalogCalculations;
-using SwitcherPro.BusinessLayer.FrameWork;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.Reports;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
 

@@ -2,7 +2,6 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 {
     using System;
     using SwitcherPro.BusinessLayer;
-    using SwitcherPro.BusinessLayer.Calculations;
     using SwitcherPro.BusinessLayer.Design;
     using SwitcherPro2008.DataSets;
     using SwitcherPro.BusinessLayer.Enumerations;
@@ -19,10 +18,10 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         public DesignTPS40077()
         {
             this.GateVoltageBehaviorHighSide
-                = new GateVoltage.GateVoltageClamped(0.0, 9.5, -0.5, 1.0);
+                = new AnalogCalculations.GateVoltage.GateVoltageClamped(0.0, 9.5, -0.5, 1.0);
 
             this.GateVoltageBehaviorLowSide
-                = new GateVoltage.GateVoltageClamped(0.0, 9.5, -0.5, 1.0);
+                = new AnalogCalculations.GateVoltage.GateVoltageClamped(0.0, 9.5, -0.5, 1.0);
 
             //get the schematics record and related info (all in dataTable)
             SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter

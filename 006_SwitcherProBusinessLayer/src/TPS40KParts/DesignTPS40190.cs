@@ -1,11 +1,7 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Analysis;
-using SwitcherPro.BusinessLayer.Component_Packages;
-using SwitcherPro.BusinessLayer.Design_Simulation;
 using SwitcherPro.BusinessLayer.Enumerations;
 using System.Windows;
-using SwitcherPro.BusinessLayer.Controller;
 
 namespace SwitcherPro.BusinessLayer.TPS40KParts
 {

@@ -3,7 +3,6 @@ using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro2008.DataSets.Core;
-using SwitcherProVDBDS.SwitcherProVDBDSTableAdapters;
 
 
 namespace SwitcherPro.BusinessLayer.TPS40KParts

@@ -3,19 +3,16 @@ using System.Globalization;
 using System.Xml.Serialization;
 using System.Reflection;
 using System.Xml.Schema;
-using System.Windows.Serialization;
 using System.Windows;
 
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Utilities;
 
 using SwitcherPro.BusinessLayer;
 using SwitcherPro2008.DataSets.Core;
 using SwitcherPro2008.DataSets;
 using JalroBex.ProTools.PartsLibrary;
-using SwitcherPro2008.Core.Schematics;
 
 using SwitcherPro2008.DataSets.Core.DesignDataSetTableAdapters;
 

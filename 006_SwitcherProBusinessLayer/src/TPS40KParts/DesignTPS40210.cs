@@ -1,9 +1,7 @@
 using System;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.BuckDutyCycle;
 using SwitcherPro.BusinessLayer.GainPhaseCalculators;
-using SwitcherPro.BusinessLayer.Controllers;
 using System.Xml.Schema;
 using System.Windows;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor;
@@ -598,7 +596,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
 				// Rows of an unknown type are ignored. Frequencies missing from the table keep
 				// whatever the populated calculator already held.
-				if (freqType != DesignEngine.FrequencyTypes.Notdefined)
+				if (freqType != DesignEngine.FrequencyTypes.NotDefined)
 				{
 					if (freqType == DesignEngine.FrequencyTypes.FirstPole)
 					{

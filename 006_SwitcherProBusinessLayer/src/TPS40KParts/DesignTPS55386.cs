@@ -1,6 +1,4 @@
-using JalroBex.ModelLibrary.PartsLibrary;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.AnalogCalculations.MosFETWithTemperature;
 
 namespace SwitcherPro.BusinessLayer.TPS40KParts
 {

@@ -4,7 +4,7 @@ using System.Reflection;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.BusinessLayer.Design;
-using SwitcherPro.BusinessLayer.Design.DesignEngine;
+using static SwitcherPro.BusinessLayer.Design.DesignEngine;
 namespace SwitcherPro.BusinessLayer.TPS40KParts
 {
     public class DesignTPS5538xFamily : DesignBuck
@@ -760,7 +760,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 // values.
                 switch (FType)
                 {
-                    case FrequencyTypes.None:
+                    case FrequencyTypes.NotDefined:
                         break;
                     case FrequencyTypes.FirstPole:
                         GainCalc.Fp1 = FreqValue;

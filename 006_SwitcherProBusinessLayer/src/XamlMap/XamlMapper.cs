@@ -183,7 +183,7 @@ namespace SwitcherPro.BusinessLayer.XamlMap
             return Add(_xamlMap.Count, name, role, socket, false, InputType.AddInOrder);
         }
 
-        public List<XamlMapRecord> Add(int position, string name, ElementRoles role, SocketTypes socket)
+        public List<XamlMapRecord> Add(int position, string name, ElementRoles role, SocketTypes socket = SocketTypes.Normal)
         {
             return Add(position, name, role, socket, false, InputType.AddOutOfOrder);
         }

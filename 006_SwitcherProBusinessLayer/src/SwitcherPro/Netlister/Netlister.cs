@@ -193,18 +193,18 @@ namespace SwitcherPro.Netlister
                String copiedFileName = Path.Combine(copiedFullPath, fileName);
 
                //Copy the model file to the temporary path
-               if (netListAdapter.ModelExists(component.PartNumber, Model.ModelType.Electrical))
+               if (netListAdapter.ModelExists(component.PartNumber, Model.ModelType.Transient))
                {
                   // A part placed more than once, or the same part in two sockets, makes File.Copy
                   // throw because the target .lib already exists.
-                  File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Electrical).LibraryFilePath, copiedFileName);
+                  File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).LibraryFilePath, copiedFileName);
 
                   netListAdapter.AddModelFileToIncludeStatements(fileName, ref nonCopiedIncludeStatements);
 
                   copiedFileFullPaths.Add(copiedFileName);
 
                   //Change the netline since the subcircuit we are using is the vendor specific modified version
-                  netLine = netLine.Replace(component.PartNumber, netListAdapter.GetModel(component.PartNumber, Model.ModelType.Electrical).SubCircuitName);
+                  netLine = netLine.Replace(component.PartNumber, netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).SubCircuitName);
                }
                else
                {
@@ -296,16 +296,16 @@ namespace SwitcherPro.Netlister
                      String copiedFileName = Path.Combine(copiedFullPath, fileName);
 
                      //Copy the model file to the temporary path
-                     if (netListAdapter.ModelExists(component.PartNumber, Model.ModelType.Electrical))
+                     if (netListAdapter.ModelExists(component.PartNumber, Model.ModelType.Transient))
                      {
-                        File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Electrical).LibraryFilePath, copiedFileName);
+                        File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).LibraryFilePath, copiedFileName);
 
                         netListAdapter.AddModelFileToIncludeStatements(fileName, ref nonCopiedIncludeStatements);
 
                         copiedFileFullPaths.Add(copiedFileName);       
 
                         //Change the netline since the subcircuit we are using is the vendor specific modified version
-                        netLine = netLine.Replace(component.PartNumber, netListAdapter.GetModel(component.PartNumber, Model.ModelType.Electrical).SubCircuitName);
+                        netLine = netLine.Replace(component.PartNumber, netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).SubCircuitName);
                      }
                      else
                      {
@@ -338,16 +338,16 @@ namespace SwitcherPro.Netlister
                      String copiedFileName = Path.Combine(copiedFullPath, fileName);
 
                      //Copy the model file to the temporary path
-                     if (netListAdapter.ModelExists(component.PartNumber, Model.ModelType.Electrical))
+                     if (netListAdapter.ModelExists(component.PartNumber, Model.ModelType.Transient))
                      {
-                        File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Electrical).LibraryFilePath, copiedFileName);
+                        File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).LibraryFilePath, copiedFileName);
 
                         netListAdapter.AddModelFileToIncludeStatements(fileName, ref nonCopiedIncludeStatements);
 
                         copiedFileFullPaths.Add(copiedFileName);       
 
                         //Change the netline since the subcircuit we are using is the vendor specific modified version
-                        netLine = netLine.Replace(component.PartNumber, netListAdapter.GetModel(component.PartNumber, Model.ModelType.Electrical).SubCircuitName);
+                        netLine = netLine.Replace(component.PartNumber, netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).SubCircuitName);
                      }
                      else
                      {

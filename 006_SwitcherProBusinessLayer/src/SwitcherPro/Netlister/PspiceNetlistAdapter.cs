@@ -194,7 +194,7 @@ namespace SwitcherPro.Netlister
 
                 // A part with no model still gets an instance line, using the raw part number as
                 // the subcircuit name, followed by a comment line.
-                if (!Model.Exists(NMosfetPartNumber, Model.SimulatorType.PSpice, Model.ModelType.Components))
+                if (!Model.Exists(NMosfetPartNumber, Model.SimulatorType.PSPICE, Model.ModelType.Transient))
                 {
                     convertedDiodeModelFile = convertedDiodeModelFile.Replace("{NMosFETModelName}", NMosfetPartNumber);
                     multiMosfetSubCktSb.AppendLine(convertedDiodeModelFile);
@@ -202,7 +202,7 @@ namespace SwitcherPro.Netlister
                 }
                 else
                 {
-                    convertedDiodeModelFile = convertedDiodeModelFile.Replace("{NMosFETModelName}", Model.GetModel(NMosfetPartNumber, Model.SimulatorType.PSpice, Model.ModelType.Components).SubCircuitName);
+                    convertedDiodeModelFile = convertedDiodeModelFile.Replace("{NMosFETModelName}", Model.GetModel(NMosfetPartNumber, Model.SimulatorType.PSPICE, Model.ModelType.Transient).SubCircuitName);
                     multiMosfetSubCktSb.AppendLine(convertedDiodeModelFile);
                     multiMosfetSubCktSb.AppendLine(string.Format("****** Model file for {0} can be found in the include files", NMosfetPartNumber));
                 }
@@ -272,7 +272,7 @@ namespace SwitcherPro.Netlister
                 // Add the actual diode model files //
                 // DiodeModelName now save only as subcircuit name. As they also added to the lib file list. //
 
-                if (!Model.Exists(DiodePartNumber, Model.SimulatorType.PSpice, Model.ModelType.Components))
+                if (!Model.Exists(DiodePartNumber, Model.SimulatorType.PSPICE, Model.ModelType.Transient))
                 {
                     convertedDiodeModelFile = convertedDiodeModelFile.Replace("{DiodeModelName}", DiodePartNumber);
                     
@@ -281,7 +281,7 @@ namespace SwitcherPro.Netlister
                 }
                 else
                 {
-                    convertedDiodeModelFile = convertedDiodeModelFile.Replace("{DiodeModelName}", Model.GetModel(DiodePartNumber, Model.SimulatorType.PSpice, Model.ModelType.Components).SubCircuitName);
+                    convertedDiodeModelFile = convertedDiodeModelFile.Replace("{DiodeModelName}", Model.GetModel(DiodePartNumber, Model.SimulatorType.PSPICE, Model.ModelType.Transient).SubCircuitName);
                     multiDiodeSubCktSb.AppendLine(convertedDiodeModelFile);
                     multiDiodeSubCktSb.AppendLine(string.Format("****** Model file for {0} can be found in the include files", DiodePartNumber));
                 }
@@ -299,12 +299,12 @@ namespace SwitcherPro.Netlister
 
         public bool ModelExists(string partNumber, Model.ModelType modelType)
         {
-            return Model.Exists(partNumber, Model.SimulatorType.PSpice, modelType);
+            return Model.Exists(partNumber, Model.SimulatorType.PSPICE, modelType);
         }
 
         public Model GetModel(string partNumber, Model.ModelType modelType)
         {
-            return Model.GetModel(partNumber, Model.SimulatorType.PSpice, modelType);
+            return Model.GetModel(partNumber, Model.SimulatorType.PSPICE, modelType);
         }
 
         public void AddModelFileToIncludeStatements(string modelFileName, ref List<string> modelLibraryIncludeStatements)

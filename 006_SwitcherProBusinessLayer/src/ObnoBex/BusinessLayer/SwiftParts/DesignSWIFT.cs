@@ -1,20 +1,14 @@
 using System;
-using ObnoBex.BusinessLayer.Design;
-using ObnoBex.BusinessLayer.Enumerations;
-using ObnoBex.BusinessLayer.Exception;
-using ObnoBex.BusinessLayer.ParameterSearch;
-using ObnoBex.BusinessLayer.AnalogCalculations.ControllerLoss;
-using ObnoBex.BusinessLayer.AnalogCalculations.InductorLoss;
-using ObnoBex.BusinessLayer.AnalogCalculations.GateVoltage;
-using ObnoBex.BusinessLayer.AnalogCalculations.FerriteLoss;
-using ObnoBex2008.DataSets;
-using ObnoBex2008.DataSets.Core;
+using SwitcherPro.BusinessLayer.Design;
+using SwitcherPro.BusinessLayer.Enumerations;
+using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
+using SwitcherPro2008.DataSets;
+using SwitcherPro2008.DataSets.Core;
 using JalroBex.ProTools.PartsLibrary;
-using JalroBex.MathTools;
 using System.Diagnostics.CodeAnalysis;
 
 
-namespace ObnoBex.BusinessLayer.SwiftParts
+namespace SwitcherPro.BusinessLayer.SwiftParts
 {
     /// <summary>
     /// Base SWIFT buck design. Subclasses override Decouple and the role and position mappings for

@@ -1,8 +1,8 @@
-using ObnoBex2008.DataSets.Core;
-using ObnoBex.BusinessLayer.Enumerations;
-using ObnoBex.BusinessLayer.Design;
+using SwitcherPro2008.DataSets.Core;
+using SwitcherPro.BusinessLayer.Enumerations;
+using SwitcherPro.BusinessLayer.Design;
 
-namespace ObnoBex.BusinessLayer.SwiftParts
+namespace SwitcherPro.BusinessLayer.SwiftParts
 {
     /// <summary>
     /// SWIFT design for the TPS54910 controller, using the 28-pin TPS54x10 schematic.
@@ -50,7 +50,7 @@ namespace ObnoBex.BusinessLayer.SwiftParts
                 );
             _DesignSpecDefaults.SetChannel(0, tempChannel);
 
-            ObnoBex2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter SchematicsAdapter = new ObnoBex2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
+            SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter SchematicsAdapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? id = 0;
             // This lookup runs after base() and replaces the 20-pin schematic ID and file that the
             // base constructor loaded.

@@ -1,23 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ObnoBex.BusinessLayer.Design;
-using ObnoBex.BusinessLayer.Enumerations;
-using ObnoBex.BusinessLayer.Exception;
-using ObnoBex.BusinessLayer.ParameterSearch;
-using ObnoBex.BusinessLayer.AnalogCalculations.ControllerLoss;
-using ObnoBex.BusinessLayer.AnalogCalculations.InductorLoss;
-using ObnoBex.BusinessLayer.AnalogCalculations.GateVoltage;
-using ObnoBex.BusinessLayer.AnalogCalculations.FerriteLoss;
+using SwitcherPro.BusinessLayer.Design;
+using SwitcherPro.BusinessLayer.Enumerations;
+using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
 using System.Globalization;
-using ObnoBex2008.DataSets;
-using ObnoBex2008.DataSets.Core;
+using SwitcherPro2008.DataSets;
+using SwitcherPro2008.DataSets.Core;
 using JalroBex.ProTools.PartsLibrary;
-using JalroBex.MathTools;
 using System.Diagnostics.CodeAnalysis;
 using JalroBex.ProTools.Elements;
+using Capacitor = SwitcherPro.BusinessLayer.Design.Capacitor;
+using Element = SwitcherPro.BusinessLayer.Design.Element;
 
-namespace ObnoBex.BusinessLayer.SwiftParts
+namespace SwitcherPro.BusinessLayer.SwiftParts
 {
     /// <summary>
     /// DesignTPS54x10Family design, supports TPS54x10 (20-pin) and TPS54x10 (28-pin)
@@ -105,7 +101,7 @@ namespace ObnoBex.BusinessLayer.SwiftParts
             GateVoltageBehaviorLowSide = new GateVoltageIsVin(0);   //BP comes from Vin
 
 
-            ObnoBex2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter SchematicsAdapter = new ObnoBex2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
+            SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter SchematicsAdapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? id = 0;
             // The 20-pin schematic is loaded by default. DesignTPS54910 loads the 28-pin one
             // afterwards, replacing it.
@@ -229,7 +225,7 @@ namespace ObnoBex.BusinessLayer.SwiftParts
             return Pos;
         }
 
-        public override ObnoBex.BusinessLayer.Design.ElementRoles GetRoleByPartPosition(int Pos)
+        public override SwitcherPro.BusinessLayer.Design.ElementRoles GetRoleByPartPosition(int Pos)
         {
             ElementRoles Role;
             // Casting an int to an enum never throws in C#, so an out-of-range Pos falls through
@@ -348,10 +344,10 @@ namespace ObnoBex.BusinessLayer.SwiftParts
             return ReadOnly;
         }
 
-        public override ObnoBex.BusinessLayer.Enumerations.SocketTypes GetSocketTypeByPosition(int Pos)
+        public override SwitcherPro.BusinessLayer.Enumerations.SocketTypes GetSocketTypeByPosition(int Pos)
         {
             ElementPositions PartPos;
-            ObnoBex.BusinessLayer.Enumerations.SocketTypes SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.NotDefined;
+            SwitcherPro.BusinessLayer.Enumerations.SocketTypes SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.NotDefined;
             try
             {
                 PartPos = (ElementPositions)Pos;
@@ -365,40 +361,40 @@ namespace ObnoBex.BusinessLayer.SwiftParts
             {
                 // These parts have computed values, so only their labels can be edited.
                 case ElementPositions.CapBoot:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.OnlyLabelCanBeChanged;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.OnlyLabelCanBeChanged;
                     break;
                 case ElementPositions.ResTiming:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.OnlyLabelCanBeChanged;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.OnlyLabelCanBeChanged;
                     break;
                 case ElementPositions.CapSlowStart:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.OnlyLabelCanBeChanged;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.OnlyLabelCanBeChanged;
                     break;
                 case ElementPositions.CapVBias:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.OnlyLabelCanBeChanged;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.OnlyLabelCanBeChanged;
                     break;
                 case ElementPositions.CapCompC7:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.Compensation;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.Compensation;
                     break;
                 case ElementPositions.ResCompR3:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.Compensation;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.Compensation;
                     break;
                 case ElementPositions.CapCompC6:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.Compensation;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.Compensation;
                     break;
                 case ElementPositions.ResCompR5:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.Compensation;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.Compensation;
                     break;
                 case ElementPositions.ResDividerOutputBottom:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.OuputVoltageDivider;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.OuputVoltageDivider;
                     break;
                 case ElementPositions.ResDividerOutputTop:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.Compensation;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.Compensation;
                     break;
                 case ElementPositions.CapCompC8:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.Compensation;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.Compensation;
                     break;
                 default:
-                    SocketType = ObnoBex.BusinessLayer.Enumerations.SocketTypes.Normal;
+                    SocketType = SwitcherPro.BusinessLayer.Enumerations.SocketTypes.Normal;
                     break;
             }
 
@@ -559,8 +555,8 @@ namespace ObnoBex.BusinessLayer.SwiftParts
             Element TempElement;
 
             //Store the sync pin to Vin line as the Option1 socket component
-            ObnoBex2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter elementsAdapter = new ObnoBex2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
-            ObnoBex2008.DataSets.Core.ElementDataSet.ElementsDataTable elementsData = new ObnoBex2008.DataSets.Core.ElementDataSet.ElementsDataTable();
+            SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter elementsAdapter = new SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
+            SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable elementsData = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
             // Only the first row of the lookup is used.
             elementsData = elementsAdapter.GetData(EmptyElementGUIDs.OptionalLine);
             if (elementsData.Rows.Count < 1)

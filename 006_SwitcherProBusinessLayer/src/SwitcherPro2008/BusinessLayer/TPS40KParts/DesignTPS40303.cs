@@ -1,7 +1,6 @@
 using System;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
-using SwitcherPro.BusinessLayer.Exceptions;
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
 
 namespace SwitcherPro2008.BusinessLayer.TPS40KParts
@@ -80,7 +79,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
             // exist.
             SchematicsTableAdapter TA = new SchematicsTableAdapter();
             int? id = 0;
-            TA.GetDataByBasePartReference("TPS40303", out id);
+            TA.GetDataByBasePartReference("TPS40303", ref id);
             _SchematicID = id.Value;
 
             // Loads the schematic for the _SchematicID set just above, so the ID has to be

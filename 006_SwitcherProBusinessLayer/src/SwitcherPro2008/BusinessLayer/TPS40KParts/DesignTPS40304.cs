@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using SwitcherPro.BusinessLayer.AnalogCalculations;
 using SwitcherPro.BusinessLayer.AnalogCalculations.GateVoltage;
-using SwitcherPro.BusinessLayer.DesignUtilities;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro2008.DataSets.DesignDataSetTableAdapters;
-using SwitcherPro.BusinessLayer.DataObjects;
 using SwitcherPro.BusinessLayer.Enumerations;
 using System.Globalization;
 
@@ -128,19 +126,19 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
 		private void SetDefaultInputs()
 		{
 			this._DesignSpecDefaults = new DesignInput(
-				iOutputChannels: 1,
-				DesignPriority: DesignPriorities.Efficiency,
-				OutputCapType: ElementTypes.CapCeramic,
-				EstimateCriticalInductance: false,
-				SelectSlowStartComponents: true,
-				SelectBypassComponents: true,
-				CalculateBulkCapESR: false,
-				ChargeSpecFET: .008,
-				DoTransientAff: true, //would be nice to have false default
-				TempRiseTargetC: 25, 
-				FreqSwitchingMax: 600000,
-				ControllerAppType: ControllerApplicationTypes.Simple,
-				ChargeSpecGate: 2
+				1,
+				DesignPriorities.Efficiency,
+				ElementTypes.CapCeramic,
+				false,
+				true,
+				true,
+				false,
+				.008,
+				true, //would be nice to have false default
+				25, 
+				600000,
+				ControllerApplicationTypes.Simple,
+				2
 				);
 		}
 		/// <summary>

@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using MelviDor.ModelLibrary;
+using SwitcherPro.BusinessLayer.Design;
+using SwitcherPro.Netlister;
+using SwitcherPro.Tests.DataSets;
+using SwitcherPro.Tests.PartsLibrary;
+using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
+using Xunit;
+
+namespace SwitcherPro.Tests.BusinessLayer.Core
+{
+    /// <summary>
+    /// The PSpice netlist of a saved design: Netlister reads the controller's template from the
+    /// shipped NetlistTemplates folder and the models from the model library.
+    /// </summary>
+    [Collection("PartsLibrary")]
+    public class NetlisterTests
+    {
+        public NetlisterTests()
+        {
+            DesignDatabase.Ensure();
+            PartsLibraryFiles.Ensure();
+        }
+
+        [Fact]
+        public void BuildNetlistFilesWritesTheDesignsPartsIntoTheTemplate()
+        {
+            DesignInputNullable spec = new DesignInputNullable(1);
+            spec.NumberOfPhases = 1;
+            DesignInputChannelNullable channel = new DesignInputChannelNullable();
+            channel.VinMin = 8;
+            channel.VinMax = 14;
+            channel.Vout = 3.3;
+            channel.IoutMax = 4;
+            spec.SetChannel(0, channel);
+            DesignEngine engine = new DesignEngine();
+            int folder = engine.GetUsersHomeFolder(DesignDatabase.DesktopUser);
+            DesignPreference preference = null;
+            int designID = engine.CreateNewDesign("Netlist", new ElementsTableAdapter().GetDataByPartNumber("TPS54620")[0].GUID,
+                ref folder, DesignDatabase.DesktopUser, ref spec, ref preference).DesignId;
+            // A model library holding the controller's transient model only.
+            string library = Path.Combine(Path.GetTempPath(), "models-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(library, "PSPICE"));
+            File.WriteAllText(Path.Combine(library, "PSPICE", "TPS54620_TRANS.lib"), ".SUBCKT TPS54620_TRANS VIN SW VOUT BOOT FB COMP SS EN RT GND\n.ENDS\n");
+            Model.ModelLibraryPath = Path.Combine(library, "$(Simulator)", "$(PartNumber)_$(ModelType).lib");
+            string templates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NetlistTemplates");
+            Assert.True(SwitcherPro.Netlister.Netlister.IsNetlistable("TPS54620", templates));
+
+            bool isMissingAnyModel = false;
+            string[] files = new SwitcherPro.Netlister.Netlister(new PspiceNetlistAdapter(), templates).BuildNetlistFiles(designID, ref isMissingAnyModel);
+
+            Assert.False(isMissingAnyModel);
+            Assert.Contains(files, f => f.EndsWith("TPS54620.lib"));
+            string netlist = File.ReadAllText(files.Single(f => f.EndsWith("_Netlist.cir")));
+            Assert.Contains("X_U1 VIN SW VOUT BOOT FB COMP SS EN RT 0 TPS54620_TRANS", netlist);
+            Assert.Contains("X_L1 VOUT SW DCRIND_L1 PARAMS: L=4.7E-06", netlist);
+            Assert.Contains("X_C3 VOUT 0 MULTICAP_C3 PARAMS: C=", netlist);
+            Assert.Contains(".subckt MULTICAP_C3 MINUS PLUS", netlist);
+            Assert.Contains("R_Load VOUT 0 0.825", netlist);
+            Assert.Contains(".include ./TPS54620ControlStatements.cir", netlist);
+            Assert.DoesNotContain("X_C1 ", netlist);
+        }
+    }
+}
