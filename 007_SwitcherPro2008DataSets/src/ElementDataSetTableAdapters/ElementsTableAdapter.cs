@@ -78,8 +78,7 @@ namespace SwitcherPro2008.DataSets.ElementDataSetTableAdapters
                             decimal? packageArea = element.PackageArea;
                             if (packageArea != null)
                             {
-                                // The double cast unwraps the short? and then widens it; the short
-                                // range always fits a decimal.
+                                // The cast unwraps the decimal? of the parts library's element.
                                 currentRow.PackageArea = (decimal)packageArea;
                             }
                             break;
