@@ -807,7 +807,8 @@ namespace Jalrobex.DesignReport
 
                     }
 
-                    maxRowHeights[j] = maxRowHeights[j] + _cellPadding;
+                    if (i == trp.ContentTable.Columns.Count - 1)
+                        maxRowHeights[j] = maxRowHeights[j] + _cellPadding;
 
 
 
