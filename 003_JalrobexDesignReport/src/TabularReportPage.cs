@@ -221,8 +221,8 @@ namespace Jalrobex.DesignReport
 
         /// <summary>
         /// Draws the header row and then as many rows as fit, starting at contentTableRowIndex.
-        /// Returns true while rows remain. The row loop reads the row at the index before checking
-        /// the count, so a non-null table must hold at least one row.
+        /// Returns true while rows remain. The row loop checks the count before reading the row at
+        /// the index, so a table with no rows draws only the header.
         /// </summary>
         static bool MakeVisual(ref TabularReportPage trp, ref int contentTableRowIndex)
         {
@@ -442,7 +442,7 @@ namespace Jalrobex.DesignReport
 
             //update content.........
 
-            do
+            while (haveMore && contentTableRowIndex < trp.ContentTable.Rows.Count)
 
             {
 
@@ -634,7 +634,7 @@ namespace Jalrobex.DesignReport
                     }
                 }
 
-            } while (haveMore && contentTableRowIndex < trp.ContentTable.Rows.Count);
+            }
 
             }
 
