@@ -52,10 +52,17 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 // Fill opens the shared connection and closes it afterwards only if it was closed
                 // beforehand.
-                da.Fill(resultSet);
+                try
+                {
+                    da.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
 
-            // Reached only if the query did not throw; a failed query leaves the waiter blocked.
+            // Reached whether or not the query succeeded; a failed query leaves resultSet null.
             _doneEvent.Set();
         }
 
@@ -75,7 +82,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = new ControllerDataSet.ControllerViewDataTable();
 
-                da.Fill(resultSet);
+                try
+                {
+                    da.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
 
             _doneEvent.Set();
@@ -104,7 +118,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = new ControllerDataSet.ControllerViewDataTable();
 
-                da.Fill((DataTable)resultSet);
+                try
+                {
+                    da.Fill((DataTable)resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
 
             _doneEvent.Set();
