@@ -32,6 +32,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataWithThreadPoolCallBack(Object library)
         {
+            try
+            {
 
             // Cleared first so a result from an earlier call on this instance is never returned
             // for a library that is now disconnected.
@@ -53,9 +55,18 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = hp.ExecuteCommandReturnDataSet(command);
             }
 
-            // Must run on every path; a thread waiting on this event would otherwise block
-            // forever. An exception thrown by the query skips this line.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query leaves resultSet null, and the merge skips it.
+                resultSet = null;
+            }
+            finally
+            {
+                // Must run on every path; a thread waiting on this event would otherwise block
+                // forever, so it is set even when the query throws.
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -63,6 +74,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByRecommendedInductorsWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
 
@@ -93,8 +106,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = hp.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -102,6 +122,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByIDWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -118,8 +140,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = hp.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -129,6 +158,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByValueAndRmsAndSATandHeightAndRegionWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -215,8 +246,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = hp.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -226,6 +264,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByValueAndRmsAndSATandHeightAndRegionAndDCRWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -314,8 +354,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = hp.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -324,6 +371,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataUserFriendlyValuesWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
 
@@ -337,8 +386,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = hp.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
     }
 }
