@@ -43,6 +43,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         #region SQL Callback methods
         internal override void GetDataWithThreadPoolCallBack(object library)
         {
+            try
+            {
             // Reset first, so a library that is not connected reports null instead of rows from an
             // earlier run.
             this.resultSet = null;
@@ -64,12 +66,23 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 smd.Fill(resultSet);
             }
-            // Set runs only on the normal path. If the cast or Fill throws, this line is skipped.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query leaves resultSet null, and the merge skips it.
+                resultSet = null;
+            }
+            finally
+            {
+                // Set runs in finally, so it also runs when the cast or Fill throws.
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByIDWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.resultSet = null;
             this.library = (Library)library;
 
@@ -98,11 +111,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 smd.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByRecommendedCapacitorsWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.resultSet = null;
             this.library = (Library)library;
 
@@ -134,11 +157,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 smd.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByPartNumberWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.resultSet = null;
             this.library = (Library)library;
 
@@ -167,11 +200,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 smd.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataBySelectCapacitorOutputWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.resultSet = null;
             this.library = (Library)library;
 
@@ -289,11 +332,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 smd.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataUserFriendlyValuesWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.resultSet = null;
             this.library = (Library)library;
 
@@ -309,7 +362,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 smd.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
         #endregion
     }
