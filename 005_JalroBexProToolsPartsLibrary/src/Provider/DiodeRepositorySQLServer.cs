@@ -34,6 +34,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
         public override void GetDataUserFriendlyValuesWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -50,11 +52,22 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 dataAdapter.Fill(resultSet);
             }
 
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query leaves resultSet null, and the merge skips it.
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -74,11 +87,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 dataAdapter.Fill(resultSet);
             }
 
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByIDWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -103,11 +126,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 dataAdapter.Fill(resultSet);
             }
 
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByRecommendedDiodesWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -132,11 +165,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 dataAdapter.Fill(resultSet);
             }
 
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByPartNumberWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -159,11 +202,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 dataAdapter.Fill(resultSet);
             }
 
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByVinCurrentMountAndPriorityWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -217,7 +270,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 dataAdapter.Fill(resultSet);
             }
 
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
     }
 }
