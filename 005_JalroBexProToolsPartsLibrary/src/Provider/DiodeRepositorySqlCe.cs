@@ -47,95 +47,133 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         {
             // Cleared first so a disconnected library reports no rows instead of rows left from an
             // earlier call.
-            resultSet = null;
-            this.library = (Library)library;
-
-            if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+            try
             {
-                SQLCeHelper sqlCeHelper = new SQLCeHelper();
-                SqlCeCommand sqlCeCmd = sqlCeHelper.GetCommandObject("SelectDiodeViewUserFriendly", this.library.SQLMajorVersion,
-                    this.library.SQLMinorVersion);
-                sqlCeCmd.CommandType = CommandType.Text;
-                sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
-                resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
-            }
+                resultSet = null;
+                this.library = (Library)library;
 
-            // Reached only if the query does not throw; an exception here leaves the event unset
-            // and the caller waiting.
-            _doneEvent.Set();
+                if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+                {
+                    SQLCeHelper sqlCeHelper = new SQLCeHelper();
+                    SqlCeCommand sqlCeCmd = sqlCeHelper.GetCommandObject("SelectDiodeViewUserFriendly", this.library.SQLMajorVersion,
+                        this.library.SQLMinorVersion);
+                    sqlCeCmd.CommandType = CommandType.Text;
+                    sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
+                    resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
+                }
+            }
+            catch (Exception)
+            {
+                // A failed query leaves resultSet null, and the merge skips it.
+                resultSet = null;
+            }
+            finally
+            {
+                // Signalled whether or not the query throws, so the caller is never left waiting.
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataWithThreadPoolCallBack(object library)
         {
-            resultSet = null;
-            this.library = (Library)library;
-
-            if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+            try
             {
-                SQLCeHelper sqlCeHelper = new SQLCeHelper();
-                SqlCeCommand sqlCeCmd = sqlCeHelper.GetCommandObject("SelectDiodeViewUserFriendly", this.library.SQLMajorVersion,
-                    this.library.SQLMinorVersion);
-                sqlCeCmd.CommandType = CommandType.Text;
-                sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
-                resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
-            }
+                resultSet = null;
+                this.library = (Library)library;
 
-            _doneEvent.Set();
+                if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+                {
+                    SQLCeHelper sqlCeHelper = new SQLCeHelper();
+                    SqlCeCommand sqlCeCmd = sqlCeHelper.GetCommandObject("SelectDiodeViewUserFriendly", this.library.SQLMajorVersion,
+                        this.library.SQLMinorVersion);
+                    sqlCeCmd.CommandType = CommandType.Text;
+                    sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
+                    resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
+                }
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
 
 
         public override void GetDataByIDWithThreadPoolCallBack(object library)
         {
-            resultSet = null;
-            this.library = (Library)library;
-
-            if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+            try
             {
-                SQLCeHelper sqlCeHelper = new SQLCeHelper();
-                SqlCeCommand sqlCeCmd = sqlCeHelper.GetCommandObject("SelectDiodesByID", this.library.SQLMajorVersion,
-                    this.library.SQLMinorVersion);
-                sqlCeCmd.CommandType = CommandType.Text;
-                SqlCeParameter param1 = new SqlCeParameter("DiodeID", SqlDbType.UniqueIdentifier);
-                // Throws InvalidOperationException if the ID was never set, and the done event is
-                // then never signalled.
-                param1.Value = SQLParamter_GUID.Value;
-                sqlCeCmd.Parameters.Add(param1);
-                sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
-                resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
-            }
+                resultSet = null;
+                this.library = (Library)library;
 
-            _doneEvent.Set();
+                if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+                {
+                    SQLCeHelper sqlCeHelper = new SQLCeHelper();
+                    SqlCeCommand sqlCeCmd = sqlCeHelper.GetCommandObject("SelectDiodesByID", this.library.SQLMajorVersion,
+                        this.library.SQLMinorVersion);
+                    sqlCeCmd.CommandType = CommandType.Text;
+                    SqlCeParameter param1 = new SqlCeParameter("DiodeID", SqlDbType.UniqueIdentifier);
+                    // Throws InvalidOperationException if the ID was never set; the done event is
+                    // still signalled.
+                    param1.Value = SQLParamter_GUID.Value;
+                    sqlCeCmd.Parameters.Add(param1);
+                    sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
+                    resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
+                }
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByRecommendedDiodesWithThreadPoolCallBack(object library)
         {
-            resultSet = null;
-            this.library = (Library)library;
-
-            if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+            try
             {
-                SQLCeHelper sqlCeHelper = new SQLCeHelper();
-                SqlCeCommand sqlCeCmd = sqlCeHelper.GetCommandObject("ShowRecommendedDiodes", this.library.SQLMajorVersion,
-                    this.library.SQLMinorVersion);
-                sqlCeCmd.CommandType = CommandType.Text;
-                SqlCeParameter param1 = new SqlCeParameter("breakDownVoltage", SqlDbType.Decimal);
-                // Same rule: breakdown voltage must be set, or .Value throws and the caller keeps
-                // waiting.
-                param1.Value = SQLParameter_BreakDownVoltage.Value;
-                // Precision 10 with scale 3 allows up to seven integer digits, e.g. 1234567.891.
-                param1.Precision = 10;
-                param1.Scale = 3;
-                sqlCeCmd.Parameters.Add(param1);
-                sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
-                resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
-            }
+                resultSet = null;
+                this.library = (Library)library;
 
-            _doneEvent.Set();
+                if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+                {
+                    SQLCeHelper sqlCeHelper = new SQLCeHelper();
+                    SqlCeCommand sqlCeCmd = sqlCeHelper.GetCommandObject("ShowRecommendedDiodes", this.library.SQLMajorVersion,
+                        this.library.SQLMinorVersion);
+                    sqlCeCmd.CommandType = CommandType.Text;
+                    SqlCeParameter param1 = new SqlCeParameter("breakDownVoltage", SqlDbType.Decimal);
+                    // Same rule: breakdown voltage must be set, or .Value throws; the done event is
+                    // still signalled.
+                    param1.Value = SQLParameter_BreakDownVoltage.Value;
+                    // Precision 10 with scale 3 allows up to seven integer digits, e.g. 1234567.891.
+                    param1.Precision = 10;
+                    param1.Scale = 3;
+                    sqlCeCmd.Parameters.Add(param1);
+                    sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
+                    resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
+                }
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByPartNumberWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
 
@@ -151,12 +189,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByVinCurrentMountAndPriorityWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
 
@@ -197,8 +244,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 sqlCeCmd.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = sqlCeHelper.ExecuteCommandReturnDataSet(sqlCeCmd);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         #endregion End of Implemeted SQL Methods
