@@ -39,27 +39,37 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
             resultSet = null;
 
-            if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+            try
             {
-                SqlCommand command = new SqlCommand("SelectElementByPartNumber");
+                if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+                {
+                    SqlCommand command = new SqlCommand("SelectElementByPartNumber");
 
-                command.CommandType = CommandType.StoredProcedure;
-                command.Connection = (SqlConnection)this.library._connection;
+                    command.CommandType = CommandType.StoredProcedure;
+                    command.Connection = (SqlConnection)this.library._connection;
 
-                SqlParameter parameter = new SqlParameter("PartNumber", SqlDbType.NVarChar);
-                parameter.Value = SQLParameter_PartNumber;
+                    SqlParameter parameter = new SqlParameter("PartNumber", SqlDbType.NVarChar);
+                    parameter.Value = SQLParameter_PartNumber;
 
-                command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter);
 
-                // The table is created only when connected, so a disconnected library leaves
-                // resultSet null when the event is set.
-                resultSet = new DataTable();
-                SqlDataAdapter dataAdapter = new SqlDataAdapter(command);
-                dataAdapter.Fill(resultSet);
+                    // The table is created only when connected, so a disconnected library leaves
+                    // resultSet null when the event is set.
+                    resultSet = new DataTable();
+                    SqlDataAdapter dataAdapter = new SqlDataAdapter(command);
+                    dataAdapter.Fill(resultSet);
+                }
             }
-
-            // Signal that this thread is finished.
-            _doneEvent.Set();
+            catch (Exception)
+            {
+                // A failed query leaves resultSet null, and the merge skips it.
+                resultSet = null;
+            }
+            finally
+            {
+                // Signal that this thread is finished.
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
