@@ -48,7 +48,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 command.Connection = ((System.Data.SqlClient.SqlConnection)this.library._connection);
                 SqlDataAdapter da = new SqlDataAdapter(command);
                 resultSet = new DataTable();
-                da.Fill(resultSet);
+                try
+                {
+                    da.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    // A failed query yields a null resultSet, and the merge skips it.
+                    resultSet = null;
+                }
             }
             // This is set whether or not a query ran. Skipping it would leave the caller blocked.
             _doneEvent.Set();
