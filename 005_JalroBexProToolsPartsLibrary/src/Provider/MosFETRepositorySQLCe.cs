@@ -27,6 +27,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
         internal override void GetDataByRecommendedMosfetsWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             // Clearing the result first means a caller woken while the library is not connected
             // sees null, not rows left over from an earlier query.
             resultSet = null;
@@ -68,14 +70,23 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 dataAdapter.Fill(resultSet);
             }
-
-            // This runs only when no exception was raised above. An exception from Fill or the
-            // cast skips it and leaves the caller waiting.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query leaves resultSet null, and the merge skips it.
+                resultSet = null;
+            }
+            finally
+            {
+                // This runs even when Fill or the cast throws, so the caller is always woken.
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataMosFETviewWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -88,12 +99,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByIDWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -111,12 +131,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByPartNumberWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -136,8 +165,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -146,6 +182,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByTypeAndVoltageAndGateChargeAndForwardCurrentAndHeightAndMountWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -238,12 +276,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByUserFriendlyWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -256,12 +303,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetInternalMosFETsDataByControllerIDWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -281,12 +337,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetInternalMosFETsDataByControllerIDAndPositionWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -309,12 +374,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetInternalMosFETsDataByControllerIDAndPositionAndChannelWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -343,8 +417,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(command);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
     }
 }
