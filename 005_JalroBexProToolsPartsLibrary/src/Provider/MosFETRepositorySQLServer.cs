@@ -39,6 +39,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
             // as the rows from an earlier call on this instance.
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             // Only a connected library is queried. In any other state no command runs, but the
             // event is still set below.
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -57,8 +59,16 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 myAdapter.Fill(resultSet);
             }
-            // Set after Fill has completed, so a waiter that wakes up sees the finished table.
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+            // Set after Fill has completed or failed, so a waiter that wakes up sees the finished table or null.
             _doneEvent.Set();
+            }
         }
 
         /// <summary>
