@@ -45,7 +45,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DiodeLoss
 
             //Diode Leakage loss
 
-            pReverseCurrentLoss = vSwitch*diode.LeakageCurrent*(1-DutyCycle);
+            pReverseCurrentLoss = vSwitch*diode.LeakageCurrent*DutyCycle;
             TotalLoss += pReverseCurrentLoss;
 
             // Switching-transition loss: half of vf*Io over the switching time, repeated each
@@ -53,10 +53,10 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DiodeLoss
             currentRms = ((vf * Io) * diode.TimeSwitching * inputs.FrequencySwitching) * 0.5;
             TotalLoss += currentRms;
 
-            pReverseRecoveryChargeLoss = diode.ReverseRecoveryCharge * vf * inputs.FrequencySwitching;
+            pReverseRecoveryChargeLoss = diode.ReverseRecoveryCharge * vSwitch * inputs.FrequencySwitching;
             TotalLoss += pReverseRecoveryChargeLoss;
 
-            pJuncitonCapacitanceLoss = diode.JunctionCapacitance * Math.Pow(vf, 2) * inputs.FrequencySwitching * 0.5;
+            pJuncitonCapacitanceLoss = diode.JunctionCapacitance * Math.Pow(vSwitch, 2) * inputs.FrequencySwitching * 0.5;
             TotalLoss += pJuncitonCapacitanceLoss;
 
 
