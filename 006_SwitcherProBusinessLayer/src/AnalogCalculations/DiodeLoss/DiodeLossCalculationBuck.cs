@@ -58,10 +58,10 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DiodeLoss
             PdiodeSW = Vdiode * IoutPerPhase * diode.TimeSwitching * inputs.FrequencySwitching * 2.0 / 3.0;
             PdiodeTotal = PdiodeTotal + PdiodeSW;
 
-            PdiodeReverseRecovery = (diode.ReverseRecoveryCharge * Vdiode * inputs.FrequencySwitching);
+            PdiodeReverseRecovery = (diode.ReverseRecoveryCharge * Vin * inputs.FrequencySwitching);
             PdiodeTotal = PdiodeTotal + PdiodeReverseRecovery;
 
-            PdiodeOffTimeCapacitance = diode.JunctionCapacitance * Math.Pow(Vdiode,2) * inputs.FrequencySwitching / 2;
+            PdiodeOffTimeCapacitance = diode.JunctionCapacitance * Math.Pow(Vin,2) * inputs.FrequencySwitching / 2;
             PdiodeTotal = PdiodeTotal + PdiodeOffTimeCapacitance;
 
 
