@@ -74,9 +74,9 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle
             // value.
             Double F = inputs.FrequencySwitching;
             Double InductorRipple = 0.2;
-            // The numerator uses inputsCh.VinMax whatever Vin is passed. Example: Vin=5, Vout=12,
-            // VinMax=5, L=10e-6 gives 5·7/(12·10e-6·0.2) ≈ 291,667 Hz.
-            F = Vin * (inputsCh.Vout - inputsCh.VinMax) / (inputsCh.Vout * L * InductorRipple);
+            // The numerator uses the Vin that is passed. Example: Vin=5, Vout=12,
+            // L=10e-6 gives 5·7/(12·10e-6·0.2) ≈ 1,458,333 Hz.
+            F = Vin * (inputsCh.Vout - Vin) / (inputsCh.Vout * L * InductorRipple);
             return F;
         }
 
@@ -128,7 +128,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle
 
                 //Calculate using Continuous Calculation.
 
-                return CalculateDutyCycleContinuousCurrentModeMin(inputs, elChannels, channelNum, ResistanceHighSide, ResistanceCurrentSense);
+                return CalculateDutyCycleContinuousCurrentModeMax(inputs, elChannels, channelNum, ResistanceHighSide, ResistanceCurrentSense);
             }
         }
         #endregion
