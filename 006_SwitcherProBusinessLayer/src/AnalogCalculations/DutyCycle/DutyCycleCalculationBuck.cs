@@ -207,12 +207,12 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle
             double outputCalc;
 
 
-            // Both FET drops come off the input before dividing; a sum of exactly zero gives -1
-            // instead of a division by zero.
-            double vIN_DropsSum = vIn - (voltageDropUpperFET + voltageDropLowerFet);
+            // The upper FET drop comes off the input and the lower FET drop is added back before
+            // dividing; a sum of exactly zero gives -1 instead of a division by zero.
+            double vIN_DropsSum = vIn - voltageDropUpperFET + voltageDropLowerFet;
             if (vIN_DropsSum != 0)
             {
-                // Example: Vout 3.3, Vin 12, drops 0.1 and 0.1 give 3.4 / 11.8, about 0.288.
+                // Example: Vout 3.3, Vin 12, drops 0.1 and 0.1 give 3.4 / 12.0, about 0.283.
                 outputCalc = (vOut + voltageDropLowerFet) / vIN_DropsSum;
             }
             else
