@@ -54,11 +54,12 @@ namespace SwitcherPro.Tests.BusinessLayer.Analytic
             // D = (3.3 + 5 (10m + 10m)) / (Vin - 5 (20m - 10m)): 3.4 / 9.95 = 0.34171, 3.4 / 13.95 = 0.24373.
             Assert.Equal(0.34171, channel.DutyCycleMax, 5);
             Assert.Equal(0.24373, channel.DutyCycleMin, 5);
-            // Ilpp = 0.34171 (10 - 3.3 - 5 * 20m) / (4.7 uH * 300 kHz) = 1.59949 A.
-            Assert.Equal(1.59949, inductor.ActualCalulatedWithVinMin.PeakToPeakCurrent, 5);
-            // Switch: sqrt((5^2 + 1.59949^2 / 12) 0.34171) = 2.93523 A; inductor: sqrt(25 + 0.21320) = 5.02127 A.
-            Assert.Equal(2.93523, new RMSCurrentSwitchCalculationBuck().CalculateRMSCurrentSwitchVinMin(inputs, calcs, channels, 0), 5);
-            Assert.Equal(5.02127, new RMSCurrentInductorCalculationBuck().CalculateRMSCurrentForInductorVinMin(inputs, calcs, channels, 0), 5);
+            // The on time drops Iout over the high-side FET and the inductor: Ilpp = 0.34171 (10 - 3.3
+            // - 5 (20m + 10m)) / (4.7 uH * 300 kHz) = 1.58737 A, the off-time ramp (1 - D) 3.4 V / (L f).
+            Assert.Equal(1.58737, inductor.ActualCalulatedWithVinMin.PeakToPeakCurrent, 5);
+            // Switch: sqrt((5^2 + 1.58737^2 / 12) 0.34171) = 2.93504 A; inductor: sqrt(25 + 0.20998) = 5.02095 A.
+            Assert.Equal(2.93504, new RMSCurrentSwitchCalculationBuck().CalculateRMSCurrentSwitchVinMin(inputs, calcs, channels, 0), 5);
+            Assert.Equal(5.02095, new RMSCurrentInductorCalculationBuck().CalculateRMSCurrentForInductorVinMin(inputs, calcs, channels, 0), 5);
         }
 
         [Fact]

@@ -33,7 +33,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.InductorPeakToPeak
             {
                 // Ripple = D * (Vin - Vout - Iout * losses) / (L * f). For example, 0.5 * (12 - 5)
                 // / (10 uH * 300 kHz) is about 1.17 A.
-                result = (_channel.DutyCycleMax * (_iChannel.VinMin - _iChannel.Vout - (_iChannel.IoutMax * (ResitanceLowSide + _elementInductor.DCR + RsenseValue)))) 
+                result = (_channel.DutyCycleMax * (_iChannel.VinMin - _iChannel.Vout - (_iChannel.IoutMax * (ResistanceHighSide + _elementInductor.DCR + RsenseValue)))) 
                     / (_elementInductor.Value * designCalcs.FrequencySwitchingMin);
             }
             else
@@ -73,7 +73,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.InductorPeakToPeak
             {
                 // This uses the minimum switching frequency for both the Vin-max and Vin-min
                 // cases.
-                result = (_channel.DutyCycleMin * (_iChannel.VinMax - _iChannel.Vout - (_iChannel.IoutMax * (ResitanceLowSide + _elementInductor.DCR + RsenseValue)))) / (_elementInductor.Value * designCalcs.FrequencySwitchingMin);
+                result = (_channel.DutyCycleMin * (_iChannel.VinMax - _iChannel.Vout - (_iChannel.IoutMax * (ResistanceHighSide + _elementInductor.DCR + RsenseValue)))) / (_elementInductor.Value * designCalcs.FrequencySwitchingMin);
 
             }
             else
