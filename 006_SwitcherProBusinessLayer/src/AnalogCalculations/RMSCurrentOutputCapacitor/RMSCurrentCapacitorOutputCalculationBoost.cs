@@ -89,13 +89,13 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentOutputCapacitor
 
 		/// <summary>
 		/// During the on time the capacitor supplies Iout, which gives Iout^2*D. During the off
-		/// time it carries the inductor current minus Iout. The last term in sqterm2 is neither
-		/// squared nor multiplied by the slope twice, unlike the rectifier formula.
+		/// time it carries the inductor current minus Iout. The last term in sqterm2 is the
+		/// squared ramp divided by three, as in the rectifier formula.
 		/// </summary>
 		public double CalculateRMSCurrentOutputCap(double SlopeOfCurrentOffTime, double CurrentFallTime, double Ioffset, double FreqSw, double Iout, double DutyCycle)
 		{
 			double sqterm1 = Math.Pow(Iout, 2) * DutyCycle;
-			double sqterm2 = Math.Pow((Ioffset - Iout), 2) + ((((Ioffset - Iout) * CurrentFallTime) * Math.Abs(SlopeOfCurrentOffTime)) + (((Math.Abs(SlopeOfCurrentOffTime) * CurrentFallTime) / 3)));
+			double sqterm2 = Math.Pow((Ioffset - Iout), 2) + ((((Ioffset - Iout) * CurrentFallTime) * Math.Abs(SlopeOfCurrentOffTime)) + ((Math.Pow(Math.Abs(SlopeOfCurrentOffTime) * CurrentFallTime, 2) / 3)));
 			double sqterm3 = Math.Sqrt(sqterm1 + (CurrentFallTime * FreqSw * sqterm2));
 			return sqterm3;
 
