@@ -25,9 +25,9 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentRectifier
 			{
 				return CalculateRMSCurrentRectifier(inputs.GetChannel(channelNum).IoutMax, elChannels.getSocket(channelNum, ElementRoles.Inductor).ActualCalulatedWithVinMin.PeakToPeakCurrent, 1 - elChannels.getCalculation(channelNum).DutyCycleMax);
 			}
-			// This non-synchronous path uses DutyCycleMin, the same as the VinMax method, while
-			// the synchronous branch above uses DutyCycleMax.
-			return inputs.GetChannel(channelNum).IoutMax * (1 - elChannels.getCalculation(channelNum).DutyCycleMin);
+			// This non-synchronous path uses DutyCycleMax, the same as
+			// the synchronous branch above.
+			return inputs.GetChannel(channelNum).IoutMax * (1 - elChannels.getCalculation(channelNum).DutyCycleMax);
 		}
 
 
