@@ -55,7 +55,7 @@ namespace SwitcherPro.BusinessLayer.CustomMessages
                 // Without both timing parts the required-capacitance formula cannot be evaluated.
                 if ((R1 == null) || (C4 == null))
                 {
-                    _DesignMessages.Add("Output Capacitance is too small. Increase the value for " + outputCapBulk.RefDes, DesignMessage.DesignMessageTypes.Error, DesignMessage.DesignMesssageCategory.Capacitor, 0);
+                    _DesignMessages.Add("Output Capacitance is too small. Increase the value for " + (outputCapBulk ?? outputCapHighFreq).RefDes, DesignMessage.DesignMessageTypes.Error, DesignMessage.DesignMesssageCategory.Capacitor, 0);
                     return;
                 }
                 double r1Value = R1.Value;
@@ -66,7 +66,7 @@ namespace SwitcherPro.BusinessLayer.CustomMessages
                 {
                     _DesignMessages.Add("In order to insure stability the total Output Capacitance must exceed " +
                                         Formatter.ConvertToUserFriendlyValue(sumCCapNeed, ElectricalUnitTypes.Farads) +
-                                        " for this design. Increase the value for " + outputCapBulk.RefDes, DesignMessage.DesignMessageTypes.Error, DesignMessage.DesignMesssageCategory.Capacitor, 0);
+                                        " for this design. Increase the value for " + (outputCapBulk ?? outputCapHighFreq).RefDes, DesignMessage.DesignMessageTypes.Error, DesignMessage.DesignMesssageCategory.Capacitor, 0);
 
                 }
             }
@@ -85,12 +85,12 @@ namespace SwitcherPro.BusinessLayer.CustomMessages
             bool bulkCap = false;
             bool HighFreqCap = false;
             // A virtual capacitor counts as ceramic; an empty socket does not.
-            bulkCap = ((outputCapBulk.ElementType == ElementTypes.CapCeramic || outputCapBulk.ElementType == ElementTypes.VirtualCapacitor) && !outputCapBulk.isEmpty());
-            HighFreqCap = ((outputCapHighFreq.ElementType == ElementTypes.CapCeramic || outputCapHighFreq.ElementType == ElementTypes.VirtualCapacitor) && !outputCapHighFreq.isEmpty());
+            bulkCap = (outputCapBulk != null && (outputCapBulk.ElementType == ElementTypes.CapCeramic || outputCapBulk.ElementType == ElementTypes.VirtualCapacitor) && !outputCapBulk.isEmpty());
+            HighFreqCap = (outputCapHighFreq != null && (outputCapHighFreq.ElementType == ElementTypes.CapCeramic || outputCapHighFreq.ElementType == ElementTypes.VirtualCapacitor) && !outputCapHighFreq.isEmpty());
             // With one socket empty, the answer depends only on the other socket.
-            if (outputCapHighFreq.isEmpty())
+            if (outputCapHighFreq == null || outputCapHighFreq.isEmpty())
                 return bulkCap;
-            if (outputCapBulk.isEmpty())
+            if (outputCapBulk == null || outputCapBulk.isEmpty())
                 return HighFreqCap;
             if (bulkCap)
                 return HighFreqCap;
