@@ -25,8 +25,10 @@ namespace SwitcherPro.BusinessLayer.CustomMessages
             }
             
             //Check voltage on EN pin.
-            double resTopEn = ((Resistor)elChannels.getSocketComponent(0, ElementRoles.ResistorUVLOTopDivider)).Value;
-            double resBotEn = ((Resistor)elChannels.getSocketComponent(0, ElementRoles.ResistorUVLOBotDivider)).Value;
+            Resistor resTopEnComp = (Resistor)elChannels.getSocketComponent(0, ElementRoles.ResistorUVLOTopDivider);
+            Resistor resBotEnComp = (Resistor)elChannels.getSocketComponent(0, ElementRoles.ResistorUVLOBotDivider);
+            double resTopEn = resTopEnComp != null ? resTopEnComp.Value : double.NaN;
+            double resBotEn = resBotEnComp != null ? resBotEnComp.Value : double.NaN;
 
             // This is the EN voltage at maximum input. Example: top 100k, bottom 20k and VinMax 36
             // give 6 V, which is above 5 V and raises the message.
