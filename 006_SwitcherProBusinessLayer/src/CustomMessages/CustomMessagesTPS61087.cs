@@ -8,8 +8,10 @@ namespace SwitcherPro.BusinessLayer.CustomMessages
 
         public void GetCustomMessages(DesignInput inputs, ElementChannels elChannels, int channelNum, ref DesignMessages _DesignMessages)
         {
-            // The inductor always comes from channel 0, and a null inductor is not checked for.
+            // The inductor always comes from channel 0; with no inductor there is nothing to check.
             Inductor inductorOfChannel = (Inductor)elChannels.getSocketComponent(0, ElementRoles.Inductor);
+            if (inductorOfChannel == null)
+                return;
             // Only exact frequencies of 650000 and 1200000 are checked. Any other frequency gives
             // no inductor warning.
             if (inputs.FrequencySwitching == 650000) 
