@@ -170,12 +170,12 @@ namespace SwitcherPro.BusinessLayer.Design
             if (Quantity >= 1)
             {
                 Complex capImpedance;
-                // A zero capacitance drops the capacitive term, which leaves only the ESR and ESL
-                // path.
+                // A zero capacitance is an open socket, modelled as a very large reactance so the
+                // position acts as an open circuit.
                 if (Value != 0) 
                     capImpedance = 1 / (s * Value * (double)Quantity);
                 else  //open socket
-                    capImpedance = new Complex(0, 0);
+                    capImpedance = new Complex(0, 1e19);
 
                 // MaxESR is used as the worst case, and MinESR does not enter the impedance.
                 double trEsr = _MaxESR;
