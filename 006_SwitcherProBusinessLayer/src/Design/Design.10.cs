@@ -69,13 +69,14 @@ namespace SwitcherPro.BusinessLayer.Design
                 for (int ChannelCount = 0; ChannelCount < NumChannels; ChannelCount++)
                 {
                     DesignInputChannelNullable channel = DesignSpec.GetChannel(ChannelCount);
+                    var IoutMaxToSave = channel.IoutMax;
                     if (DesignSpec.NumberOfPhases > 1)
                     {
                         // For multiphase designs the stored output current is the per-phase
                         // current times the phase count, e.g. 10 A with 3 phases is saved as 30 A.
-                        // This changes the channel object itself, not only the value written to
-                        // the table.
-                        channel.IoutMax = channel.IoutMax * DesignSpec.NumberOfPhases;
+                        // Only the value written to the table changes; the channel object keeps
+                        // the per-phase current.
+                        IoutMaxToSave = channel.IoutMax * DesignSpec.NumberOfPhases;
                     }
                     daDesignInput.Insert(
                         _DesignID,
@@ -86,7 +87,7 @@ namespace SwitcherPro.BusinessLayer.Design
                         (decimal?)channel.VinMax,
                         (byte?)channel.TransientStepVoltageMax,
                         (byte?)channel.WorstCaseTransientStep,
-                        (decimal?)channel.IoutMax,
+                        (decimal?)IoutMaxToSave,
                         (decimal?)channel.IoutMin,
                         (decimal?)channel.IoutCurrentLimit,
                         (decimal?)channel.VoRipple,
@@ -724,7 +725,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
             if (this._DesignCalcs.IsSynchronous)
             {
-                RetrieveWhatIfComponent(ChannelNum, TestCase, "HighSideSwitch", ElementRoles.MosFETLowSide);
+                RetrieveWhatIfComponent(ChannelNum, TestCase, "LowSideRectifier", ElementRoles.MosFETLowSide);
             }
             else
             {
@@ -809,7 +810,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
             if (this._DesignCalcs.IsSynchronous)
             {
-                SetWhatIfComponent(ChannelNum, TestCase, "HighSideSwitch", ElementRoles.MosFETLowSide);
+                SetWhatIfComponent(ChannelNum, TestCase, "LowSideRectifier", ElementRoles.MosFETLowSide);
             }
             else
             {
