@@ -145,19 +145,12 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public double? UVLOVinStartThreshold
         {
-            // The getter replaces null with 0 and stores it. Because of this, the property never
-            // returns null, and the non-null conversion always takes this value and never the
-            // default threshold.
+            // Null means the default threshold is used by the non-null conversion.
             get
             {
-                ///Set the value to 0 if its null
-                if (_UVLOVinStartThreshold == null)
-                {
-                    _UVLOVinStartThreshold = 0;
-                }
-
                 return _UVLOVinStartThreshold;
             }
+            set { _UVLOVinStartThreshold = value; }
         }
 
         /// <summary>
@@ -431,12 +424,11 @@ namespace SwitcherPro.BusinessLayer.Design
             }
            
             // The channel count comes from this object's array, not from NumberOfOutputs. The
-            // phase count always comes from the defaults, so the user's NumberOfPhases is not
-            // passed through here.
+            // phase count comes from the user's NumberOfPhases, or from the defaults when null.
             DesignInput tmpInput = new DesignInput(_channels.Length, Priority, outputCaps,UseSheildedInductorOnly,
                 SynchronousSwitchingOnly, SurfaceMountOnly, InternalSoftStart, SoftStartTime, InternalUVLO,
                 HeightMax, FrequencySwitching, ControllerApplicationType,
-                UVLOVinStartThreshold, DefaultsInput.NumberOfPhases);
+                UVLOVinStartThreshold, this.NumberOfPhases ?? DefaultsInput.NumberOfPhases);
 
             // Every channel slot must have been set before this call. The loop reads each slot's
             // fields without a null check, so an unset slot throws a NullReferenceException.
