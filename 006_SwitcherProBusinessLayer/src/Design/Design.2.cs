@@ -166,7 +166,7 @@ namespace SwitcherPro.BusinessLayer.Design
             MosFETDataSetTableAdapters.MosFETViewTableAdapter FETTableAdapter = new MosFETDataSetTableAdapters.MosFETViewTableAdapter();
 
             FETsSelected.Columns.Add("QuantityApproved");
-            FETsSelected.Columns.Add("CombinedArea");
+            FETsSelected.Columns.Add("CombinedArea", typeof(int));
 
             // The query filters on type, voltage rating and height only. Gate charge, forward
             // current and mount are passed as null.
