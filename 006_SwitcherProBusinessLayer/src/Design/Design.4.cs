@@ -143,8 +143,11 @@ namespace SwitcherPro.BusinessLayer.Design
             {
                 //Rectifier Diode
                 soc = Channels.getSocket(ChannelNum, ElementRoles.DiodeRectifier);
-                // soc.Component is dereferenced before soc is tested, so a null socket throws
-                // here; the second test never decides the outcome.
+                // A missing socket is reported as a failure before its component is read.
+                if (soc == null)
+                {
+                    return new OperationResult(false, "Failed to update design calcs because the rectifier diode socket is missing.");
+                }
                 if (soc.Component == null || (soc == null))
                 {
                     // With no diode chosen, a fixed 0.7 V forward drop is assumed. Resistance is
@@ -307,9 +310,9 @@ namespace SwitcherPro.BusinessLayer.Design
                     if (((MosFET)soc.Component).NumChannels > 1)
                     {
                         Socket soc_high_side = Channels.getSocket(ChannelNum, ElementRoles.MosFETHighSide);
-                        // soc_high_side.Component is dereferenced without a null check, so a
-                        // multi-channel low-side part needs a part in the high-side socket too.
-                        if (soc_high_side.Component.GUID == soc.Component.GUID)
+                        // A high-side socket with no part is skipped, since no package is shared
+                        // with the low-side part.
+                        if (soc_high_side.Component != null && soc_high_side.Component.GUID == soc.Component.GUID)
                         {
                             double total_loss_vinmax = soc_high_side.ActualCalulatedWithVinMax.Loss + soc.ActualCalulatedWithVinMax.Loss;
                             double total_loss_vinmin = soc_high_side.ActualCalulatedWithVinMin.Loss + soc.ActualCalulatedWithVinMin.Loss;
