@@ -172,19 +172,25 @@ namespace SwitcherPro.BusinessLayer.Design
                 // equivalent model for out capacitor
                 if (GainPhaseAnalysis.UseMixedCapacitorModel)
                 {
-                    // The mixed model reads the bulk and high-frequency sockets directly, so both
-                    // must be filled whenever the calculator asks for this model.
+                    // The mixed model reads the bulk and high-frequency sockets directly. A missing
+                    // socket or part stays an empty capacitor (quantity zero), an open position.
                     Capacitor outBulkCap = new Capacitor();
-                    outBulkCap.Value = capDerivedFromOutBulkSocket.ValueDerated(c_OutBulk.Target.VoltageMax);
-                    outBulkCap.MaxESR = capDerivedFromOutBulkSocket.MaxESR;
-                    outBulkCap.MinESR = capDerivedFromOutBulkSocket.MinESR;
-                    outBulkCap.Quantity = capDerivedFromOutBulkSocket.Quantity;
+                    if (c_OutBulk != null && capDerivedFromOutBulkSocket != null)
+                    {
+                        outBulkCap.Value = capDerivedFromOutBulkSocket.ValueDerated(c_OutBulk.Target.VoltageMax);
+                        outBulkCap.MaxESR = capDerivedFromOutBulkSocket.MaxESR;
+                        outBulkCap.MinESR = capDerivedFromOutBulkSocket.MinESR;
+                        outBulkCap.Quantity = capDerivedFromOutBulkSocket.Quantity;
+                    }
 
                     Capacitor outHighFreqCap = new Capacitor();
-                    outHighFreqCap.Value = capDerivedFromOutHighFreqSocket.ValueDerated(c_OutHighFreq.Target.VoltageMax);
-                    outHighFreqCap.MaxESR = capDerivedFromOutHighFreqSocket.MaxESR;
-                    outHighFreqCap.MinESR = capDerivedFromOutHighFreqSocket.MinESR;
-                    outHighFreqCap.Quantity = capDerivedFromOutHighFreqSocket.Quantity;
+                    if (c_OutHighFreq != null && capDerivedFromOutHighFreqSocket != null)
+                    {
+                        outHighFreqCap.Value = capDerivedFromOutHighFreqSocket.ValueDerated(c_OutHighFreq.Target.VoltageMax);
+                        outHighFreqCap.MaxESR = capDerivedFromOutHighFreqSocket.MaxESR;
+                        outHighFreqCap.MinESR = capDerivedFromOutHighFreqSocket.MinESR;
+                        outHighFreqCap.Quantity = capDerivedFromOutHighFreqSocket.Quantity;
+                    }
 
                     GainPhaseAnalysis.InitializeMixedCapacitorForLoop(outBulkCap, outHighFreqCap);
                 }
