@@ -18,7 +18,7 @@ namespace SwitcherPro.BusinessLayer.Design
             OperationResult _opResult;
             DesignInput _ds = _DesignSpecToUse;
             DesignInputChannel _dc = _ds.GetChannel(0);
-            GainPhaseCalculator gp = RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, ChannelNum);
+            GainPhaseCalculator gp = RetrievePopulatedGainPhaseCalculator(ContType, ChannelNum);
 
             // A null calculator means too few parts are selected to build one; this is reported as
             // a message rather than by throwing.
