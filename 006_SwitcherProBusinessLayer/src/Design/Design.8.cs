@@ -386,7 +386,7 @@ namespace SwitcherPro.BusinessLayer.Design
                                 // With dual FETs, the low-side RefDes is added to the label,
                                 // because the separate low-side row is not shown.
                                 Socket Rsocket = Channels.getSocket(i, ElementRoles.MosFETLowSide);
-                                if (Rsocket != null)
+                                if (Rsocket != null && Rsocket.Component != null)
                                 {
                                     dr["Device"] = TempVar.RefDes + "/" + Rsocket.Component.RefDes + " (Switch/Rectifier)";
                                 }
