@@ -42,7 +42,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
 		protected virtual double AnalysisCalculateUVLOVinStopMin()
 		{
-			double value = _Controller.UVLOInternalNomStop;
+			double value = _Controller.UVLOInternalMinStop;
 			return value;
 		}
 
@@ -421,6 +421,9 @@ namespace SwitcherPro.BusinessLayer.Design
 			_DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMax(LoadCondition);
 			_DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMin(LoadCondition);
 
+			try
+			{
+
 			if (_DesignMode == DesignOperationMode.MultiPhase)
 			{
 				_DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMax(LoadCondition / _DesignSpecToUse.NumberOfPhases);
@@ -657,14 +660,17 @@ namespace SwitcherPro.BusinessLayer.Design
 			var totalPower = OutputPower + TotalLoss;
 			returnValue = (OutputPower / totalPower);
 
-			//Setting the User's data back
-			_DesignSpecToUse.GetChannel(ChannelNum).OverrideVinMax(VinMaxDefault);
-			_DesignSpecToUse.GetChannel(ChannelNum).OverrideVinMin(VinMinDefault);
-			_DesignSpecToUse.GetChannel(ChannelNum).OverridedVout(VoutDefault);
-			_DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMax(IoutMaxDefault);
-			_DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMin(IoutMinDefault);
-
 			return returnValue;
+			}
+			finally
+			{
+				//Setting the User's data back
+				_DesignSpecToUse.GetChannel(ChannelNum).OverrideVinMax(VinMaxDefault);
+				_DesignSpecToUse.GetChannel(ChannelNum).OverrideVinMin(VinMinDefault);
+				_DesignSpecToUse.GetChannel(ChannelNum).OverridedVout(VoutDefault);
+				_DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMax(IoutMaxDefault);
+				_DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMin(IoutMinDefault);
+			}
 		}
 
 		#endregion
@@ -818,7 +824,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
 				if (UsersInputSpec.GetChannel(ChannelNum).Vout != null) inputSpecToUse.VoRipple = (inputSpecRaw.Vout.Value) * 0.02;
 
-				if (((inputSpecRaw.IoutCurrentLimit < inputSpecRaw.IoutMax) && (inputSpecRaw.IoutCurrentLimit != null) && (inputSpecRaw.IoutMax != null)) || _DesignSpecDefaults.GetChannel(ChannelNum).IoutCurrentLimit == 0)
+				if ((((inputSpecRaw.IoutCurrentLimit < inputSpecRaw.IoutMax) && (inputSpecRaw.IoutCurrentLimit != null)) || _DesignSpecDefaults.GetChannel(ChannelNum).IoutCurrentLimit == 0) && (inputSpecRaw.IoutMax != null))
 				{
 					var iOutILim = (inputSpecRaw.IoutMax.Value) * (1.30);
 					var tmpVal = Math.Round(iOutILim, 0);//Channel Value is in Amps
@@ -832,7 +838,7 @@ namespace SwitcherPro.BusinessLayer.Design
 					{
 						var iOutILim = (inputSpecRaw.IoutMax.Value) * (1.50);
 						var tmpVal = Math.Round(iOutILim, 3);//Channel Value is in Amps
-						if (tmpVal < iOutILim) tmpVal++;
+						if (tmpVal < iOutILim) tmpVal += 0.001;
 						_DesignSpecDefaults.GetChannel(ChannelNum).IoutCurrentLimit = tmpVal;
 					}
 				}
