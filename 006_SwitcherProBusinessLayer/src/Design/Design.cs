@@ -734,10 +734,10 @@ namespace SwitcherPro.BusinessLayer.Design
             // so that the second pass query does not break any IC, interface, or ESR requirements.
             if (rmsCurrentReQ < 0.5 || SATCurrentReq < 0.5)
             {
-                rmsCurrentReQ = 0.75;
-                rmsCurrentMaxMultiple = 1.5;
-                SATCurrentReq = 0.75;
-                SATCurrentMaxMultiple = 1.5;
+                rmsCurrentReQ = Math.Max(rmsCurrentReQ, 0.75);
+                rmsCurrentMaxMultiple = Math.Max(rmsCurrentMaxMultiple, 1.5);
+                SATCurrentReq = Math.Max(SATCurrentReq, 0.75);
+                SATCurrentMaxMultiple = Math.Max(SATCurrentMaxMultiple, 1.5);
             }
 
             // set height from design requirements
