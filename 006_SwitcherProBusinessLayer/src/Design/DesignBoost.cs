@@ -193,10 +193,10 @@ namespace SwitcherPro.BusinessLayer.Design
                 lValue = theInductor.DCR;
             }
 
-            // When Vout does not exceed VinMax the duty cycle is pinned at 1, which later forces
+            // When Vout does not exceed VinMin the duty cycle is pinned at 1, which later forces
             // the peak-to-peak ripple at that corner to zero instead of calling the ripple
             // calculation.
-            if (Vout <= Vinmax)
+            if (Vout <= Vinmin)
             {                
                 dutyMax = 1;
             }
@@ -663,7 +663,8 @@ namespace SwitcherPro.BusinessLayer.Design
 
             // Duty and ripple must be computed before the crossover and LC targets and before
             // IoMin, which read them.
-            this.UpdateDutyCycleAndIlpp(ChannelNum);
+            OperationResult dutyResult = this.UpdateDutyCycleAndIlpp(ChannelNum);
+            if (dutyResult.Success == false) return dutyResult;
 
             //NOTE THAT DUTY MIN AND MAX ARE CALCULTED BASED ON ASSUMED CONDUCTION LOSSES
             // 6. Compute target corssover and free frequencies using previous information for duty cycle
