@@ -510,6 +510,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 if (vinDelta <= 1.0)
                 {//analyze only at the middle of the input range
                     double vinMid = (tempChannelInput.VinMax + tempChannelInput.VinMin) / 2;
+                    vinTemp = vinMid;
                     resistanceMosFetHsTemp = mosFetHiSocket.ActualCalulatedWithVinMax.Resistance;
                     if (_DesignCalcs.IsSynchronous)
                         resistanceMosFetLsTemp = mosFetLoSocket.ActualCalulatedWithVinMax.Resistance;
