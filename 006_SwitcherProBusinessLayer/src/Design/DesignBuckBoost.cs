@@ -1170,7 +1170,7 @@ namespace SwitcherPro.BusinessLayer.Design
             //
             Socket designSocketFET_High = this.Channels.getSocket(ChannelNum, ElementRoles.MosFETHighSide);
             designSocketFET_High.ActualCalulatedWithVinMin.RMSCurrent =
-                this.RMSSwitchCalculation.CalculateRMSCurrentSwitchVinMin(desIn, this._DesignCalcs, this.Channels, ChannelNum);
+                this.RMSSwitchCalculationBoost.CalculateRMSCurrentSwitchVinMin(desIn, this._DesignCalcs, this.Channels, ChannelNum);
 
             Socket designSocketFET_Low = this.Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide);
             Socket designSocketDiode = this.Channels.getSocket(ChannelNum, ElementRoles.DiodeRectifier);
@@ -1254,7 +1254,7 @@ namespace SwitcherPro.BusinessLayer.Design
             DesignChannelCalculation designCalc = this.Channels.getCalculation(ChannelNum);
             if (_DesignCalcs.IsSynchronous == true)
             {
-                slopeCurrent = AnalogCalculations.GenericRMSCurrentHelper.RMSCurrentHelper.CalculateSlopeCurrentOffTimeBoost(desInCh.VinMax, desInCh.Vout, desInCh.IoutMax, designCalc.DutyCycleMax, inductor.DCR, inductor.Value, Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide).ActualCalulatedWithVinMin.Voltage);
+                slopeCurrent = AnalogCalculations.GenericRMSCurrentHelper.RMSCurrentHelper.CalculateSlopeCurrentOffTimeBoost(desInCh.VinMax, desInCh.Vout, desInCh.IoutMax, designCalc.DutyCycleMin, inductor.DCR, inductor.Value, Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide).ActualCalulatedWithVinMax.Voltage);
             }
             else
             {
