@@ -378,7 +378,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 Quantity = 1;
 
                 // A missing on-resistance defaults to 10 ohms. CalcMosFETRdson reads 10 or more as
-                // "not specified" and uses it only where a gate voltage matches exactly.
+                // "not specified" and does not return it as a valid on-resistance.
                 if (row.IsNull("MosFETRDson10"))
                     RDSon10 = 10;
                 else
@@ -627,7 +627,7 @@ namespace SwitcherPro.BusinessLayer.Design
             }
 
             // This rejects a negative result, which steep extrapolation can produce.
-            if (MosFET_RdsOn > 10 || MosFET_RdsOn < 0)
+            if (MosFET_RdsOn >= 10 || MosFET_RdsOn < 0)
             {
                 Message = "Calculated rdson at 25 deg C was no good.";
                 return -1;
