@@ -245,6 +245,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double RTopDividerValue,
             double RBotDividerValue)	
 		{
+            _inductor = new Inductor();
+            _capacitor = new Capacitor();
             SetInputParameters(
 				Vin,
 				Vout, 
@@ -542,14 +544,14 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 return new OperationResult(false, DesignMessageResource.IncorrectCapacitorQuantity);
             }
 
-            // Non-positive divider values are clamped to 1e-17 here, so the socket lookup below,
-            // which only fills values exactly equal to 0, does not replace them.
-            if (compensationComponents.ResistorCompTopDivider.Value <= 0)
+            // Negative divider values are clamped to 1e-17 here; values of exactly 0 are left for
+            // the socket lookup below to fill.
+            if (compensationComponents.ResistorCompTopDivider.Value < 0)
             {
                 compensationComponents.ResistorCompTopDivider.Value = 1e-17;
             }
 
-            if (compensationComponents.ResistorCompBotDivider.Value <= 0)
+            if (compensationComponents.ResistorCompBotDivider.Value < 0)
             {
                 compensationComponents.ResistorCompBotDivider.Value = 1e-17;
             }
@@ -603,6 +605,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 			_numberOfPhases = powerstageComponents.Controller.NumberOfPhases;
 
 			PopulateCompValuesFromDesignSockets(elChannels, channelNum, compensationComponents);
+			_R1 = compensationComponents.ResistorCompTopDivider.Value;
+			_R2 = compensationComponents.ResistorCompBotDivider.Value;
 			return new OperationResult(true, DesignMessageResource.ProcessInputParameterComplete);
 		}
 
