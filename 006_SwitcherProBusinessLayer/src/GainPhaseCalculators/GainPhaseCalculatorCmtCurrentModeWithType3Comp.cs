@@ -269,7 +269,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
 		/// <summary>
 		/// Redesigns the compensator and lowers the crossover by 10% each pass until the phase
-		/// margin beats _phaseMarginTarget. If the target is never met, the loop does not end.
+		/// margin beats _phaseMarginTarget. If the target is never met before the crossover reaches
+		/// zero, the result reports failure.
 		/// </summary>
 		public override OperationResult CalcType3CompensationValuesForNewDesign()
 		{
@@ -287,7 +288,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 				currentPhaseMargin = gainMarginPhaseMarginCheck + realPhaseMarginForCrossoverFrequency;
 				f2PhaseMarginTarget = .9 * f2PhaseMarginTarget;
 			}
-			while (currentPhaseMargin <= this._phaseMarginTarget);
+			while (currentPhaseMargin <= this._phaseMarginTarget && f2PhaseMarginTarget > 0);
+
+			if (currentPhaseMargin <= this._phaseMarginTarget)
+				return new OperationResult(false, "Phase margin target not reached");
 
 			// Undoes the final 0.9 step so the crossover is the frequency that was actually
 			// checked. For example, a check at 90 kHz leaves 81 kHz, and 81 / 0.9 gives back 90
