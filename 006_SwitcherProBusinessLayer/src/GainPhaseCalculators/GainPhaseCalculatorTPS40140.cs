@@ -98,11 +98,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 // give T/4 and 3T/4.
                 X5tau = (-T() * (2 * currentPhase - 1)) / (2 * nPh) * s;
 
-                x4del = Complex.Exp(X5tau);
+                Complex phaseTerm = Complex.Exp(X5tau);
 
-                // Each pass doubles only that pass's exponential and discards earlier values, so
-                // the result is twice the term for the last phase, not a sum over phases.
-                x4del += x4del;
+                // Each pass adds that phase's exponential, so the result is the sum over phases.
+                x4del += phaseTerm;
 
             }
 
