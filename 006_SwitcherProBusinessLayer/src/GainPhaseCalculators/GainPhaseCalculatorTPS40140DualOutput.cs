@@ -26,7 +26,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Complex numerator = (s * _capacitor.Value * _capacitor.MaxESR + 1) * Rout() * _voltsIn;
 
             Complex denominator = vf2i * (Rout() + _capacitor.MaxESR) * _inductor.Value * _capacitor.Value * (s * s) +
-                                  (vf2i * (Rout() * _capacitor.MaxESR * _capacitor.Value - _inductor.Value) + _voltsIn * _inductor.DCR * Ac * (Rout() + _capacitor.MaxESR) * _capacitor.Value) * s +
+                                  (vf2i * (Rout() * _capacitor.MaxESR * _capacitor.Value + _inductor.Value) + _voltsIn * _inductor.DCR * Ac * (Rout() + _capacitor.MaxESR) * _capacitor.Value) * s +
                                   _voltsIn * _inductor.DCR * Ac + vf2i * Rout();
 
 
