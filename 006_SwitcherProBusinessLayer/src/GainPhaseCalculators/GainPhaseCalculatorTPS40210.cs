@@ -623,7 +623,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             }
 
             // At most 20 passes. If none returns early, the last designed values stay and the
-            // result still reports success.
+            // result reports failure.
             for (int i = 0; i < 20; i++)
             {
                 _guessFreq.Freq = _highFreq.Freq * 0.9;
@@ -678,7 +678,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                     }
                 }
             }
-            return new OperationResult(true, "type 2 compensation calculated.");
+            return new OperationResult(false, "Unable to calculate type 2 compensation that passes the stability checks.");
         }
         protected override void CalcValueForC7Type2Comp()
         {
