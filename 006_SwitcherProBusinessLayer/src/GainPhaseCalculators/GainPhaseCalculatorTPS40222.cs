@@ -67,10 +67,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // depend on the current input parameters.
             Vvramp = Vramp * Avr * Rint;
             Di = (_voltsOut + _currentOut * _inductor.DCR + _voltageDropDiode) / (_voltsIn - _currentOut * _resistanceFETtop + _voltageDropDiode);
-            DeltaI = (_voltsIn - _voltsOut - _currentOut * (_resistanceFETtop + _inductor.DCR)) * Di * Tsw / _inductor.DCR;
+            DeltaI = (_voltsIn - _voltsOut - _currentOut * (_resistanceFETtop + _inductor.DCR)) * Di * Tsw / _inductor.Value;
             Viramp = ACS * Rint * DeltaI;
             Se = Vvramp / (Tsw - TonConst);
-            Sn = Viramp / (Tsw - Di);
+            Sn = Viramp / (Tsw * Di);
             tDelay = 70 * Math.Pow(10, -9);
 
             // Gd uses Sn and Se from just above, so it must follow them; if Sn + Se is zero this
