@@ -219,8 +219,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             }
 
 
-            CapReactance = S(freq) * _capacitor1.Value;
-            Z1 = 1 / CapReactance + _capacitor1.MaxESR;
+            CapReactance = S(freq) * (_capacitor1.Value * _capacitor1.Quantity);
+            Z1 = 1 / CapReactance + _capacitor1.MaxESR / _capacitor1.Quantity;
 
             return Z1;
         }
