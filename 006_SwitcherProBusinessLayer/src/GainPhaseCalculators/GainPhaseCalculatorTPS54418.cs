@@ -345,7 +345,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // stay well inside it.
             int _phase_Convertion = Convert.ToInt16(Math.Round(_phase_Power_Stage));
 
-            while (_phase_Convertion <= _Phase_MAX_MIN_Freq_High && i < 20)
+            while (i < 20)
             {
                 i++;
 
