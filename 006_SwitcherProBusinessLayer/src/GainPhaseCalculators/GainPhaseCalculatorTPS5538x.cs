@@ -157,10 +157,9 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             }
 
             int gainInt = Convert.ToInt16(Math.Round(gain));
-            // Both the loop test and the exit rely on the rounded phase: once it rounds above
-            // LowLimit the loop ends, so the result is only as precise as a whole degree.
+            // The loop runs the full 20 passes unless a phase lands exactly on LowLimit.
             // Convert.ToInt16 throws if the rounded phase falls outside the Int16 range.
-            while (gainInt <= LowLimit && iterator < 20) 
+            while (iterator < 20) 
             { 
                 iterator++;                                
                 // Bisection between 1 kHz and the upper limit. Each pass halves the interval, so
@@ -183,7 +182,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                     break;
                 }
             }
-            // After the loop ends, whether by the rounded test or by reaching 20 passes, the last
+            // After the loop ends, whether by an exact match or by reaching 20 passes, the last
             // frequency tried becomes the target.
             _freqCrossOverTarget = freq;
         }
