@@ -225,6 +225,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // The diode drop must be stored before the frequency calculations below, since Gvd and
             // Gid read it.
             _voltageDropDiode = LowSideDiodeVoltage;
+            Vd = _voltageDropDiode;
 
             // Order matters: the crossover target is derived from the ESR zero, and the dominant
             // pole uses the crossover state.
