@@ -189,7 +189,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // This is negative for any D below 1. D reaches 1 only when Vin is zero, which
             // validation rejects.
-            return (1.0 / ((D - 1.0) * Ro));
+            return (Vap() / ((D - 1.0) * Ro));
         }
 
              
