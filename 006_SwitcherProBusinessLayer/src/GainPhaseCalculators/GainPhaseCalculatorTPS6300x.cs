@@ -386,8 +386,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             //RHP zero
             var Frhpz = (_resistanceLoad * (1 - Duty) * (1 - Duty) / (2 * Math.PI * _inductor.Value));
-            // Scales the RHP zero frequency before it is used below.
-            Frhpz *= 1000.0;
             var RHPzero = (1 - s / (Frhpz * 2 * Math.PI));
 
             var retVal = (_voltsReference / _voltsOut) * (1 - Duty) * RHPzero;
