@@ -230,14 +230,14 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             }
 
             // Math.Round before Convert.ToInt16 keeps the conversion from throwing on fractional
-            // phases, but a phase outside the Int16 range would still overflow; the loop test uses
-            // this rounded value while the branch tests below use the unrounded one.
+            // phases, but a phase outside the Int16 range would still overflow; the branch tests
+            // below use the unrounded value.
             short intGainTest = Convert.ToInt16((Math.Round(dblGainTest)));
 
             // Bisection between Flow and Fhigh, capped at 20 halvings. With Flow 1000 and Fhigh
             // 0.25 * 500000 = 125000, the bracket shrinks to about 124000 / 2^20, roughly 0.12 Hz,
             // before the cap stops it.
-            while ((intGainTest <= phaseMarginMinimum) && (tmp < 20))
+            while (tmp < 20)
             {
                 tmp++;
                 crossOverGuess = (Flow + Fhigh) / 2;
