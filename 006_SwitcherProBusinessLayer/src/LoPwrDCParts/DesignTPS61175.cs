@@ -492,10 +492,10 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             GainPhaseCalculator tempCalculator = this.RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, ChannelNum);
             for (int i = 0; i < FreqTable.Rows.Count; i++)
             {
-                // Rows are parsed with the invariant culture, so values stored with a comma
-                // decimal separator fail to parse.
+                // Values are turned to text with the current culture, so they are parsed with
+                // the current culture as well.
                 tempFT = (FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                tempValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                tempValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.CurrentCulture);
                 // Frequency types other than first pole, first zero and crossover are ignored; the
                 // calculator keeps its current values for those.
                 if (tempFT != FrequencyTypes.NotDefined)
