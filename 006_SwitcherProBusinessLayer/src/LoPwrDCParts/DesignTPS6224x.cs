@@ -482,6 +482,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 	    protected override double AnalysisCalculateVoutMin(int ChannelNum)
 	    {
 	        var tmpSocketMH = Channels.getSocket(ChannelNum, ElementRoles.MosFETHighSide);
+	        if (tmpSocketMH == null) return (base.AnalysisCalculateVoutMin(ChannelNum));
 			var tmpSocketInd = Channels.getSocket(ChannelNum, ElementRoles.Inductor);
 			var tmpDesignCalCurrentValues = Channels.getCalculation(ChannelNum);
 
@@ -509,6 +510,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         protected override double AnalysisCalculateVoutMax(int ChannelNum)
         {
             var tmpSocketMH = Channels.getSocket(ChannelNum, ElementRoles.MosFETHighSide);
+            if (tmpSocketMH == null) return (base.AnalysisCalculateVoutMax(ChannelNum));
             var tmpSocketInd = Channels.getSocket(ChannelNum, ElementRoles.Inductor);
             var tmpDesignCalCurrentValues = Channels.getCalculation(ChannelNum);
 
