@@ -675,7 +675,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             double tssVal = _DesignSpecDefaults.SoftStartTime * Math.Pow(10.0, 3.0);
             if (_DesignSpecUserInput.SoftStartTime != null && _DesignSpecUserInput.SoftStartTime > 0.0)
             {
-                tssVal = ((double)_DesignSpecUserInput.SoftStartTime * Math.Pow(10.0, -3.0));
+                tssVal = ((double)_DesignSpecUserInput.SoftStartTime * Math.Pow(10.0, 3.0));
             }
             else if (_DesignSpecToUse.SoftStartTime > 0)
             {
