@@ -76,8 +76,8 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Fm
             double Sf = this.Sf(base.Vout, base.Inductor, base.CurrentSenseResistor);
 
 
-            // Sf is negative, so this sum reaches zero when Se equals Vout·Rsense/L exactly; only
-            // exact equality is flagged.
+            // Sf is the positive magnitude Vout·Rsense/L, so this sum reaches zero only when both
+            // slopes are zero; only exact equality is flagged.
             if (Sf + Se == 0)
             {
                 IsDenominatorZero = true;                
@@ -112,7 +112,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Fm
                         CurrentSenseResistor);
 
             // The terms are ordered differently from the trailing-edge class, but the result is
-            // the same: fs/(Se+Sf). When Se is less than |Sf| the gain is negative.
+            // the same: fs/(Se+Sf). Sf is taken as a positive magnitude, so the gain is positive.
             double d = FreqSwitching/(se + sf);
             return (new Complex(d,0));
 
@@ -127,9 +127,9 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Fm
         /// <returns></returns>
         protected double Sf(double vout, double inductor, double resistor)
         {
-            // The off-time slope is negative, −Vout·Rsense/L; for example, 3.3·0.01/1e-6 gives
-            // −33,000 V/s.
-            double inductorCurrentSlope = - vout * resistor / inductor;  
+            // The off-time slope magnitude is Vout·Rsense/L; for example, 3.3·0.01/1e-6 gives
+            // 33,000 V/s.
+            double inductorCurrentSlope = vout * resistor / inductor;  
             return inductorCurrentSlope;
         }        
 
