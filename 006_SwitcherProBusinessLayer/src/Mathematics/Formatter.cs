@@ -439,7 +439,7 @@ namespace SwitcherPro.BusinessLayer.Mathematics
 
         /// <summary>
         /// Uses the same steps and rounding as the watt formatter, with the degree sign appended.
-        /// Negative temperatures fall through every test and show as "0˚C".
+        /// Negative temperatures are shown in degrees with one decimal.
         /// </summary>
         private static string FormatDegreesCValueUserFriendly(string _DegreeValue)
         {
@@ -483,6 +483,11 @@ namespace SwitcherPro.BusinessLayer.Mathematics
                 result = d * Math.Pow(10.0, 6.0);
                 result = Math.Round(result);
                 return result.ToString(CultureInfo.InvariantCulture) + "u˚C";
+            }
+            else if (d < 0)
+            {
+                result = Math.Round(d, 1);
+                return result.ToString(CultureInfo.InvariantCulture) + "˚C";
             }
             else
                 return "0˚C";
