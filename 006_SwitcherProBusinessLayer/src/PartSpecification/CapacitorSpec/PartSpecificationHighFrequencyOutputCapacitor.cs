@@ -75,9 +75,9 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 			Socket socket = null;
 			if (result.Success)
 			{
-				// The inductor and bulk cap are read from channel 0, while the result is written
+				// The inductor and bulk cap are read from _channelNumber, and the result is written
 				// to _channelNumber.
-				socket = _channels.getSocket(0, ElementRoles.Inductor);
+				socket = _channels.getSocket(_channelNumber, ElementRoles.Inductor);
 				if (socket != null && socket.Component != null)
 				{
 					Inductor aInductor = (Inductor)socket.Component;
@@ -116,7 +116,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 			Capacitor aCapacitor = null;
 			if (result.Success)
 			{
-				socket = _channels.getSocket(0, ElementRoles.CapacitorOutBulk);
+				socket = _channels.getSocket(_channelNumber, ElementRoles.CapacitorOutBulk);
 				if (socket != null)
 				{
 					if (socket.Component != null)
@@ -197,7 +197,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 
 			if (result.Success)
 			{
-				if (_channels.getSocket(0, ElementRoles.CapacitorOutHighFreq) != null)
+				if (_channels.getSocket(_channelNumber, ElementRoles.CapacitorOutHighFreq) != null)
 				{
 					ElementSpecification capSpec = new ElementSpecification();
 					if (!needHighFrequencyCap)
