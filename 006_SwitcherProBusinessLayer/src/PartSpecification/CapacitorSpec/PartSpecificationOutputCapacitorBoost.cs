@@ -174,7 +174,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 
             // A controller output-capacitance ceiling caps the total: singleCap is lowered so
             // singleCap times the count does not exceed it.
-            if (_Controller.CapacitanceOutputMax < (singleCap * targetNumOutCaps))
+            if (_Controller.CapacitanceOutputMax > 0 && _Controller.CapacitanceOutputMax < (singleCap * targetNumOutCaps))
             {
                 singleCap = _Controller.CapacitanceOutputMax / targetNumOutCaps;
             }
