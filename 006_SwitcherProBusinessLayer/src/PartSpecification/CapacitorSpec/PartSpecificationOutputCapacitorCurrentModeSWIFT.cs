@@ -87,8 +87,8 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 				{
 					//calculated by VO ripple spec used.
 					//This is overwriting the ESR Max spec
-					ESRMax = ESR_Based_On_Trans_Spec * targetNumOutCaps;
-					ESRMaxTarget = ESR_Based_On_Trans_Spec;
+					ESRMax = ESR_Based_On_Trans_Spec;
+					ESRMaxTarget = ESR_Based_On_Trans_Spec * targetNumOutCaps;
 
 					if (oc != ElementTypes.CapPolymerAluminum)
 					{
@@ -115,7 +115,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 
 			// The per-cap minimum is clamped into the controller's total output capacitance range.
 			// The minimum clamp runs second, so it wins if the range is inverted.
-			if (_Controller.CapacitanceOutputMax < CapacitanceMax_Reducted * targetNumOutCaps)
+			if (_Controller.CapacitanceOutputMax > 0 && _Controller.CapacitanceOutputMax < CapacitanceMax_Reducted * targetNumOutCaps)
 			{
 				CapacitanceMax_Reducted = _Controller.CapacitanceOutputMax / targetNumOutCaps;
 			}
