@@ -173,7 +173,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 
             // The total capacitance is clamped into [CapacitanceOutputMin, CapacitanceOutputMax].
             // The minimum is applied second, so it wins if the two conflict.
-            if (_Controller.CapacitanceOutputMax < capacitanceMinPerCap * targetNumOutCaps)
+            if (_Controller.CapacitanceOutputMax > 0 && _Controller.CapacitanceOutputMax < capacitanceMinPerCap * targetNumOutCaps)
             {
                 capacitanceMinPerCap = _Controller.CapacitanceOutputMax / targetNumOutCaps;
             }
