@@ -167,7 +167,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
             outSocket.Target.ResistanceMax = esrOut / targetNumOutCaps;
             outSocket.Target.QtyMax = targetNumOutCaps;
             // Keeps the minimum total within the controller's maximum capacitance.
-            if ((_Controller.CapacitanceOutputMax < (outSocket.Target.ValueMin * outSocket.Target.QtyMax)))
+            if (_Controller.CapacitanceOutputMax > 0 && (_Controller.CapacitanceOutputMax < (outSocket.Target.ValueMin * outSocket.Target.QtyMax)))
             {
                 outSocket.Target.ValueMin = _Controller.CapacitanceOutputMax / outSocket.Target.QtyMax;
             }
