@@ -174,8 +174,8 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
                 double capacitanceCrossOverBased = 1.0 / (2.0 * Math.PI *  CalChannel.FreqCrossOverTarget * target_Z_Impedance);
                 double CapacitanceMinIndividual = capacitanceCrossOverBased / targetNumOutCaps;
                 CapacitanceMinIndividual = DesignCalculations.FindStandardValueCapacitor(CapacitanceMinIndividual, SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindLarger);
-                // The type and ESR targets set in this block are later overwritten by the final
-                // assignments below, except the targetType choice.
+                // When the transient limit is tighter, the ESR and capacitance locals carry it to
+                // the final assignments below.
                 if (target_Z_Impedance > ESRMax)
                 {
                     // Then it is crossover based
@@ -197,6 +197,8 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
                         theOutputCapSocket.Target.ValueMin = CapacitanceMaxIndividual;
 
                     }
+                    TotalESRMax = theOutputCapSocket.Target.ResistanceMax;
+                    CapacitanceMaxIndividual = theOutputCapSocket.Target.ValueMin;
                     // Overwrite the cap type as needed
                     // Overrite Preferred Type if reequired
                     if (targetType != SwitcherPro.BusinessLayer.Enumerations.ElementTypes.CapPolymerAluminum)
@@ -236,7 +238,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 
             // The Max and then Min controller limits are applied to the total. If Min is greater
             // than Max, the Min limit wins.
-            if (_Controller.CapacitanceOutputMax < CapacitanceMaxIndividual * targetNumOutCaps)
+            if (_Controller.CapacitanceOutputMax != 0.0 && _Controller.CapacitanceOutputMax < CapacitanceMaxIndividual * targetNumOutCaps)
             {
                 CapacitanceMaxIndividual = _Controller.CapacitanceOutputMax / targetNumOutCaps;
             }
