@@ -27,7 +27,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
             {
                 // One switching period times the duty ratio Vout/VinMin. VinMin always comes from
                 // channel 0, whatever ChannelNum is.
-                double BOctave = 1 / inputs.FrequencySwitching * (inputs.GetChannel(ChannelNum).Vout / inputs.GetChannel(0).VinMin);
+                double BOctave = 1.0 / inputs.FrequencySwitching * (inputs.GetChannel(ChannelNum).Vout / inputs.GetChannel(0).VinMin);
                 // Throws if the inductor socket holds no Inductor.
                 double IndValue = ((Inductor)(elChannels.getSocketComponent(ChannelNum, ElementRoles.Inductor))).Value;
                 double RIPPLE_MULTIPLIER = Convert.ToDouble(15400);
