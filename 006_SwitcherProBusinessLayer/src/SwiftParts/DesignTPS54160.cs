@@ -428,12 +428,14 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             {
                 wFrequencyType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 wFrequencyValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                // Only FirstPole, FirstZero, SecondPole and FreqCrossOver are assigned here. Any
-                // other type is read but changes nothing.
+                // Only FreqIntCrossOver, FirstPole, FirstZero, SecondPole and FreqCrossOver are assigned
+                // here. Any other type is read but changes nothing.
                 if (wFrequencyType != DesignEngine.FrequencyTypes.NotDefined)
                 {
-                    if (wFrequencyType == DesignEngine.FrequencyTypes.FirstPole)
+                    if (wFrequencyType == DesignEngine.FrequencyTypes.FreqIntCrossOver)
                         wGPCalc.Fp1 = wFrequencyValue;
+                    else if (wFrequencyType == DesignEngine.FrequencyTypes.FirstPole)
+                        wGPCalc.Fp2 = wFrequencyValue;
                     else if (wFrequencyType == DesignEngine.FrequencyTypes.FirstZero)
                         wGPCalc.Fz1 = wFrequencyValue;
                     else if (wFrequencyType == DesignEngine.FrequencyTypes.SecondPole)
