@@ -536,7 +536,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             {
                 // SoftStartTime is in milliseconds; dividing by 1000 gives seconds.
                 capToUse = (double)_DesignSpecUserInput.SoftStartTime.Value / 1000; //SS time
-                ssOpAmp = 2; //Ss opamp 2 uA
+                ssOpAmp = 2 * Math.Pow(10, -6); //Ss opamp 2 uA
                 ssReference = _Controller.Vref; //Ss reference in V
                 sockSlowStartCap.Target.ValueMax = (capToUse * ssOpAmp / ssReference);
             }
