@@ -257,7 +257,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 				// Qrr in nanocoulombs is a polynomial in ln(Vinmax) and ln(Vout). Both voltages
 				// must be above zero, or Log yields NaN or negative infinity.
 				Qrr = 70.8875072766154 + -77.69519605387 * System.Math.Log(Vinmax) + -16.7897694317313 * System.Math.Log(Vout) + 36.6991584627355 * System.Math.Pow(System.Math.Log(Vinmax), 2) + 33.7625549365314 * System.Math.Pow(System.Math.Log(Vout), 2) + -5.76314946632343 * System.Math.Pow(System.Math.Log(Vinmax), 3) + -9.0500951151866 * System.Math.Pow(System.Math.Log(Vout), 3) + -11.6779338998092 * System.Math.Log(Vinmax) * System.Math.Log(Vout) + 8.99305201233625 * System.Math.Pow(System.Math.Log(Vinmax), 2) * System.Math.Log(Vout) + -8.90045421227334 * System.Math.Log(Vinmax) * System.Math.Pow(System.Math.Log(Vout), 2);
-				((MosFET)Channels.getSocketComponent(channelNumber, ElementRoles.MosFETHighSide)).ReverseRecoveryCharge = Qrr * 1e-9;
+				((MosFET)Channels.getSocketComponent(channelNumber, ElementRoles.MosFETLowSide)).ReverseRecoveryCharge = Qrr * 1e-9;
 			}
 
 			return base.UpdateVoltageCalculations(channelNumber);
