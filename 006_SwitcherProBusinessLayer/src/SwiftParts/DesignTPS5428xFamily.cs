@@ -622,18 +622,23 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             #region externalcompensationexternal
             // The resistor must be computed before the capacitor in both branches: the capacitor
             // uses Req, which includes the extra resistor's target value.
+            OperationResult compResult;
             if (AreAllOutputCapsCeramic(ChannelNum))
             {
-                CalculateExternalCompResistorExtraForCeramics(ChannelNum);
-                CalculateExternalCompCapacitorExtraForCeramics(ChannelNum, VoltageOnCompCaps);
+                compResult = CalculateExternalCompResistorExtraForCeramics(ChannelNum);
+                if (compResult.Success)
+                    compResult = CalculateExternalCompCapacitorExtraForCeramics(ChannelNum, VoltageOnCompCaps);
             }
             else
             {
                 
-                CalculateExternalCompResistorExtra(ChannelNum);
-                CalculateExternalCompCapacitorExtra(ChannelNum, VoltageOnCompCaps);
+                compResult = CalculateExternalCompResistorExtra(ChannelNum);
+                if (compResult.Success)
+                    compResult = CalculateExternalCompCapacitorExtra(ChannelNum, VoltageOnCompCaps);
 
             }
+            if (!compResult.Success)
+                return compResult;
             //round to standard values
             sock = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompExtraR);
             // Rounding happens here, after both sizing branches, so the gain-phase models and the
