@@ -756,11 +756,11 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             calc.C_1 = 0.00000001;
             calc.R_1 = 1 * Math.Pow(10, 20);
             // Both output capacitors must already be present; a null component throws here.
-            calc._capacitor1 = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk);
-            // Writing the derated value back onto the component changes that capacitor object, so
-            // each call derates a value that an earlier call may already have derated.
+            calc._capacitor1 = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk).Clone();
+            // The derated value is written onto a copy of each capacitor, so the component in the
+            // socket keeps its stored value.
             calc._capacitor1.Value = calc._capacitor1.ValueDerated(_DesignSpecToUse.GetChannel(ChannelNum).Vout);
-            calc._capacitor2 = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq);
+            calc._capacitor2 = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq).Clone();
             calc._capacitor2.Value = calc._capacitor2.ValueDerated(_DesignSpecToUse.GetChannel(ChannelNum).Vout);
 
 
