@@ -487,10 +487,10 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
 
             double RatingTargetForCompCaps = Capacitor.FindReasonableVoltageRatingForVoltage(VoltageMaxForCompCaps);
             for (int i = 0; i < FreqTable.Rows.Count; i++) {
-                // The table values are parsed with the invariant culture, so rows must hold
-                // culture-neutral numbers. A non-numeric cell throws here.
+                // The type is parsed with the invariant culture and the value with the current
+                // culture, matching how the cell text is produced. A non-numeric cell throws here.
                 theType = (FrequencyTypes)(Int32.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture));
-                theValue = Double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                theValue = Double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.CurrentCulture);
 
                 // Rows of type None are skipped, and any type not listed below is ignored, leaving
                 // that calculator field at its populated value.
