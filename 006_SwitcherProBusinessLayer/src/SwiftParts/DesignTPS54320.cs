@@ -805,9 +805,9 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                          */
 
                         numerator = rt * nomStop;
-                        // Zero only when rt*(Ip+Ih) exactly equals Ven - Ven_Hyst, 0.5 V here;
+                        // Zero only when rt*(Ip+Ih) exactly equals nomStop - Ven_Hyst;
                         // that case is reported to the user instead of dividing.
-                        denominator = (Ven_Hyst - Ven + rt * (Ip + Ih));
+                        denominator = (Ven_Hyst - nomStop + rt * (Ip + Ih));
                         if (denominator != 0)
                         {
                             double rb = numerator / denominator;
