@@ -439,7 +439,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
                     valRtop = ((Resistor)sock.Component).Value;
                 }
                 if (valRbot != 0 && valRtop != 0)
-                    returnVal = (UVLOStartThresholdNom * (RUvloTop * valRtop / (RUvloTop + valRtop)) + RUvloBot * valRbot / (RUvloBot + valRbot)) / (RUvloBot * RUvloBot / (RUvloBot + RUvloBot));
+                    returnVal = UVLOStartThresholdNom * (RUvloTop * valRtop / (RUvloTop + valRtop) + RUvloBot * valRbot / (RUvloBot + valRbot)) / (RUvloBot * valRbot / (RUvloBot + valRbot));
                 else
                     returnVal = 0;
             }
@@ -469,7 +469,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
                 // Mirrors the start calculation, differing only in the 1.1 V stop threshold; a
                 // missing resistor again yields 0.
                 if (valRbot != 0 && valRtop != 0)
-                    returnVal = (UVLOStopThresholdNom * (RUvloTop * valRtop / (RUvloTop + valRtop)) + RUvloBot * valRbot / (RUvloBot + valRbot)) / (RUvloBot * RUvloBot / (RUvloBot + RUvloBot));
+                    returnVal = UVLOStopThresholdNom * (RUvloTop * valRtop / (RUvloTop + valRtop) + RUvloBot * valRbot / (RUvloBot + valRbot)) / (RUvloBot * valRbot / (RUvloBot + valRbot));
                 else
                     returnVal = 0;
             }
