@@ -692,12 +692,12 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             OperationResult ProcStepResult = new OperationResult(true, "\nDecouple Routine Started.");
             double PeakOutputVoltage = CalculatePeakOutputVoltage(ChannelNum);
             double PeakInputVoltage = CalculatePeakInputVoltage(ChannelNum);
-            double AdjustedVoltageRating = Capacitor.FindReasonableVoltageRatingForVoltage(PeakOutputVoltage);
+            double AdjustedVoltageRating = Capacitor.FindReasonableVoltageRatingForVoltage(PeakInputVoltage);
 
             #region BootCapacitor
 
             // The boot capacitor is fixed at 100 nF with 10% tolerance. Its voltage rating follows
-            // the output voltage, not the input.
+            // the input voltage, which sets the gate drive across it.
             SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorBoot, Math.Pow(10, -7), AdjustedVoltageRating,
                                                      Enumerations.ToleranceSpecifications.TenPercent);
 
