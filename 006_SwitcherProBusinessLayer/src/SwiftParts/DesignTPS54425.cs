@@ -501,7 +501,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             {
                 // The soft-start time is entered in milliseconds and converted to seconds here.
                 Iss = ((Double)_DesignSpecUserInput.SoftStartTime.Value / (1000.0));//SoftStart Time in Seconds 
-                Vbias = 2.0;
+                Vbias = 2.0e-6;
 
                 Vref = _Controller.Vref;
 
@@ -512,7 +512,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                     return new OperationResult(false, "Soft start time calculation failed. Vref <= 0.");
                 }
                 // Capacitance is the time in seconds times Vbias over Vref; for example, 4 ms with
-                // Vref 0.765 gives 0.004 * 2 / 0.765, about 10.5 nF.
+                // Vref 0.765 gives 0.004 * 2e-6 / 0.765, about 10.5 nF.
                 socket.Target.ValueMax = (Iss * Vbias) / Vref;
             }
             else
