@@ -313,7 +313,12 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             {
                 double NomStopOverMinStart = ExtEnableNomStop / ExtEnableMinStart;
                 //values to pull
-                double R2 = ((Resistor)Channels.getSocketComponent(ChannelZero, ElementRoles.ResistorUVLOTopDivider)).Value;
+                Resistor R2Part = (Resistor)Channels.getSocketComponent(ChannelZero, ElementRoles.ResistorUVLOTopDivider);
+                if (R2Part == null)
+                {
+                    return double.NaN;
+                }
+                double R2 = R2Part.Value;
                 
                 // Start voltage is built from the stop voltage plus the hysteresis the divider
                 // sees; this needs a populated top resistor socket.
