@@ -24,9 +24,9 @@ namespace SwitcherPro.BehaviorDebug
         {
             _effDebug = false;
             _loopDebug = false;
-            // Returns null if the section is absent, and then each accessor below throws on its
-            // indexer.
-            section = (NameValueCollection)ConfigurationManager.GetSection("DebugOnlyForEfficiency");
+            // An absent section is treated as empty, so each accessor below falls back to its
+            // default.
+            section = (NameValueCollection)ConfigurationManager.GetSection("DebugOnlyForEfficiency") ?? new NameValueCollection();
         }
 
         public bool DebugForEfficiency
