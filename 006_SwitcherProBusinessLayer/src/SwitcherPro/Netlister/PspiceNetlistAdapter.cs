@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using MelviDor.ModelLibrary;
 
 namespace SwitcherPro.Netlister
@@ -99,7 +100,7 @@ namespace SwitcherPro.Netlister
             writer.WriteLine(".OPTION ITL1=1500 ITL2=400 ITL4=400");
             // The end time is the slow-start time plus 0.5 with an m suffix, so a slow start of 2
             // gives a 2.5 ms run with a 20 ns step ceiling.
-            writer.WriteLine(String.Format(".TRAN 0 {0}m 0 20n", slowStartTime + 0.5m));
+            writer.WriteLine(String.Format(CultureInfo.InvariantCulture, ".TRAN 0 {0}m 0 20n", slowStartTime + 0.5m));
             writer.WriteLine(".PROBE V(*)");
             writer.Flush();
             writer.Close();
