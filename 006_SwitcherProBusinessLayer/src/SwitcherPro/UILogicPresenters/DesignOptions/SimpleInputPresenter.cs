@@ -102,14 +102,14 @@ namespace SwitcherPro.UILogicPresenters.DesignOptions
             this.controllerDataTable = new SwitcherPro2008.DataSets.Core.ControllerSimpleDataSet.ControllerSimpleDataTable();
             this.view.Controller_GUID = table[0].ElementGUID;
             this.controllerDataTable = adapter2.GetDataByID(new Guid?(table[0].ElementGUID));
-            // The limits are formatted invariantly and parsed with the current culture, so a
-            // comma-decimal culture may misread them.
-            this.view.Controller_VinMin = Convert.ToDecimal(this.controllerDataTable[0].VinMin.ToString(CultureInfo.InvariantCulture));
-            this.view.Controller_VinMax = Convert.ToDecimal(this.controllerDataTable[0].VinMax.ToString(CultureInfo.InvariantCulture));
-            this.view.Controller_VoutMin = Convert.ToDecimal(this.controllerDataTable[0].VoutMin.ToString(CultureInfo.InvariantCulture));
-            this.view.Controller_VoutMax = Convert.ToDecimal(this.controllerDataTable[0].VoutMax.ToString(CultureInfo.InvariantCulture));
-            this.view.Controller_IoutMin = Convert.ToDecimal(this.controllerDataTable[0].IoutMin.ToString(CultureInfo.InvariantCulture));
-            this.view.Controller_IoutMax = Convert.ToDecimal(this.controllerDataTable[0].IoutMax.ToString(CultureInfo.InvariantCulture));
+            // The limits are formatted and parsed invariantly, so the server culture does not
+            // change them.
+            this.view.Controller_VinMin = Convert.ToDecimal(this.controllerDataTable[0].VinMin.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            this.view.Controller_VinMax = Convert.ToDecimal(this.controllerDataTable[0].VinMax.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            this.view.Controller_VoutMin = Convert.ToDecimal(this.controllerDataTable[0].VoutMin.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            this.view.Controller_VoutMax = Convert.ToDecimal(this.controllerDataTable[0].VoutMax.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            this.view.Controller_IoutMin = Convert.ToDecimal(this.controllerDataTable[0].IoutMin.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            this.view.Controller_IoutMax = Convert.ToDecimal(this.controllerDataTable[0].IoutMax.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         }
 
         /// <summary>
