@@ -113,7 +113,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         protected override double AnalysisCalculateCurrentLimitNom(int ChannelNum)
         {
             double Rdson = 0;
-            Socket SktLowerFET = this.Channels.getSocket(ChannelNum, ElementRoles.MosFETHighSide);
+            Socket SktLowerFET = this.Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide);
 
             if (SktLowerFET != null)
             {
