@@ -592,7 +592,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 				// Cells are stored as objects and parsed through their invariant-culture string
 				// form, so the decimal separator does not depend on the user locale.
 				var freqType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-				var freqValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+				var freqValue = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
 
 				// Rows of an unknown type are ignored. Frequencies missing from the table keep
 				// whatever the populated calculator already held.
