@@ -727,12 +727,12 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             GainCalc.R_1 = 1e+20;
 
             // Both output capacitors must be present. Their values are used without a null check.
-            GainCalc._capacitor1 = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk);
+            GainCalc._capacitor1 = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk).Clone();
             // Value is replaced by the capacitance derated at the channel's output voltage, so the
             // calculator sees the effective capacitance rather than the nominal one.
             GainCalc._capacitor1.Value = GainCalc._capacitor1.ValueDerated(_DesignSpecToUse.GetChannel(ChannelNum).Vout);
 
-            GainCalc._capacitor2 = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq);
+            GainCalc._capacitor2 = (Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq).Clone();
             GainCalc._capacitor2.Value = GainCalc._capacitor2.ValueDerated(_DesignSpecToUse.GetChannel(ChannelNum).Vout);
 
             return GainCalc;
