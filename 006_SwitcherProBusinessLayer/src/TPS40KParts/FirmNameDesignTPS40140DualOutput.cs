@@ -852,9 +852,9 @@ switch (Role)
         socket.Target.WattageMax = 1.0 / 16.0;
 
         // Example: at a 300 kHz switching frequency, 39200 * 300^-1.041 is about 104, minus 7 is
-        // about 97, and times 1.33 is about 129. The result is then snapped to the closest
+        // about 97, and times 1.33 is about 129 kΩ. The result is then snapped to the closest
         // standard resistor value, so the formula takes kHz while the stored frequency is in Hz.
-        socket.Target.ValueMax = 1.33 * (39200 * Math.Pow((_DesignSpecToUse.FrequencySwitching/1000.0), -1.041) - 7);
+        socket.Target.ValueMax = 1000.0 * 1.33 * (39200 * Math.Pow((_DesignSpecToUse.FrequencySwitching/1000.0), -1.041) - 7);
         socket.Target.ValueMax = Design.DesignCalculations.FindStandardValueResistor(
             socket.Target.ValueMax, Enumerations.StandardValueOptions.FindClosest);
         return new Design.
@@ -886,7 +886,7 @@ switch (Role)
 
          // This value goes to the ResistorCurrentLimitBot socket. It uses the inductor's DCR and
          // value from the same channel, so the inductor has to be selected before this runs.
-         RSLIM = ((((1.0 / (2.0 * Vd)) + Vs/Vin) * KP) + DCR * Vo * ((Vin - (Vout / 2.0) * L) * (Vout / (Vin * _DesignSpecToUse.FrequencySwitching)) + Le)) / ((1 - KP / Vin) * Io);
+         RSLIM = ((((1.0 / (2.0 * Vd)) + Vs/Vin) * KP) + DCR * Vo * (((Vin - Vout) / (2.0 * L)) * (Vout / (Vin * _DesignSpecToUse.FrequencySwitching)) + Le)) / ((1 - KP / Vin) * Io);
 
         // The cap keeps a very large or infinite result out of the standard-value lookup. For
         // example, VinMax = 0 makes Vs/Vin infinite.
@@ -904,7 +904,7 @@ switch (Role)
 
         // This value goes to the ResistorCurrentLimit socket. Both results are capped at 1 MΩ and
         // then snapped to the closest standard value.
-        double RSLIMBOT = (1.0 / (2.0 * Vd) + Vs / Vin) * KP + DCR * Vo * ((Vin - (Vout / 2) * L) * (Vout / (Vin * _DesignSpecToUse.FrequencySwitching)) + Le) / KP * (Vin / Io);
+        double RSLIMBOT = (1.0 / (2.0 * Vd) + Vs / Vin) * KP + DCR * Vo * (((Vin - Vout) / (2.0 * L)) * (Vout / (Vin * _DesignSpecToUse.FrequencySwitching)) + Le) / KP * (Vin / Io);
         if (RSLIMBOT > 1e6) { RSLIMBOT = 1e6; }
         RSLIMBOT = Design.DesignCalculations.FindStandardValueResistor(RSLIMBOT, Enumerations.StandardValueOptions.FindClosest);
 
