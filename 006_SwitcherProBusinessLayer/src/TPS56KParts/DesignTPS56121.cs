@@ -74,10 +74,6 @@ namespace SwitcherPro.BusinessLayer.TPS56KParts
         {
             SwitcherPro.BusinessLayer.Design.OperationResult result;
 
-            // Base calculations run first; the fall time and gate charge below then overwrite
-            // whatever values the base left on the FETs.
-            result = base.UpdateVoltageCalculations(channelNum);
-
             double vinMax = _DesignSpecToUse.GetChannel(channelNum).VinMax;
             double vinMin = _DesignSpecToUse.GetChannel(channelNum).VinMin;
             // For example, VinMin 8 and VinMax 14 give a VinNom of 11.
@@ -88,6 +84,21 @@ namespace SwitcherPro.BusinessLayer.TPS56KParts
             // Casts to MosFET, so a non-MosFET component in this socket throws instead of giving
             // null.
             MosFET upperSwitch = (MosFET)Channels.getSocketComponent(channelNum, ElementRoles.MosFETHighSide);
+            MosFET lowerSwitch = (MosFET)Channels.getSocketComponent(channelNum, ElementRoles.MosFETLowSide);
+            if (upperSwitch != null)
+            {
+                upperSwitch.FallTime = _TPS56121FallTimeCalculator.CalculateFallTime();
+                upperSwitch.GateCharge = _TPSGateChargeCalculator.CalculateGateCharge();
+            }
+            if (lowerSwitch != null)
+            {
+                lowerSwitch.FallTime = _TPS56121FallTimeCalculator.CalculateFallTime();
+                lowerSwitch.GateCharge = _TPSGateChargeCalculator.CalculateGateCharge();
+            }
+
+            // Base calculations run after the fall time and gate charge are set on the FETs.
+            result = base.UpdateVoltageCalculations(channelNum);
+
             if (upperSwitch == null)
             {
                 result.Success = false;
@@ -105,7 +116,6 @@ namespace SwitcherPro.BusinessLayer.TPS56KParts
 
             // The low side is still handled when the high side is missing; both failures are added
             // to the same result.
-            MosFET lowerSwitch = (MosFET)Channels.getSocketComponent(channelNum, ElementRoles.MosFETLowSide);
             if (lowerSwitch == null)
             {
                 result.Success = false;
