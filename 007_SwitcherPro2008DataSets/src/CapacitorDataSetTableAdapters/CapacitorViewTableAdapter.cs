@@ -156,7 +156,7 @@ namespace SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters
                         case "Cost1M":
                             if (cap.Cost1M == null)
                                 break;
-                            rowInDataTable.Cost1M = (decimal)(short)cap.Cost1M.Value;
+                            rowInDataTable.Cost1M = (decimal)cap.Cost1M.Value;
                             break;
                         case "ElementNotRecommendForNewDesign":
                             rowInDataTable.ElementNotRecommendForNewDesign = cap.ElementNotRecommendForNewDesign;
@@ -596,6 +596,8 @@ namespace SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters
                 Guid virtualCapGUID = InsertVirtualCapacitor(Value.Value, pkgid, Tolerance.Value, Voltage.Value);
                 // The row is added straight to the cached table, so later calls see the new part
                 // until the cache is cleared.
+                lock (locker)
+                {
                 DataRow rowInDataTable = GetCapacitorDataTableInstance.NewRow();
 
 
@@ -644,6 +646,7 @@ namespace SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters
                 // The filter is run again by GUID so the result holds only the newly created part.
                 rows = GetCapacitorDataTableInstance.Select("GUID='" + virtualCapGUID.ToString("D", System.Globalization.CultureInfo.InvariantCulture) + "'");
                 table = (CapacitorDataSet.CapacitorViewDataTable )SwitcherPro2008.DataSets.Utilities.Utilities.BuildTableFromRows(rows, SwitcherPro2008.DataSets.Utilities.BuildTableType.CapacitorViewDataTable);
+                }
                 return table;
             }
             return table;
