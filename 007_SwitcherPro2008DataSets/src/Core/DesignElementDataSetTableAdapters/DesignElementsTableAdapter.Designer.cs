@@ -93,7 +93,7 @@ namespace SwitcherPro2008.DataSets.Core.DesignElementDataSetTableAdapters {
             global::System.Data.Common.DataTableMapping tableMapping = new global::System.Data.Common.DataTableMapping();
             tableMapping.SourceTable = "Table";
             tableMapping.DataSetTable = "DesignElements";
-            tableMapping.ColumnMappings.Add("ElementID", "ElementGUID");
+            tableMapping.ColumnMappings.Add("ElementID", "ElementID");
             tableMapping.ColumnMappings.Add("ElementPosition", "ElementPosition");
             tableMapping.ColumnMappings.Add("Quantity", "Quantity");
             tableMapping.ColumnMappings.Add("ElementName", "ElementName");
