@@ -538,14 +538,14 @@ namespace SwitcherPro2008.DataSets.DiodeDataSetTableAdapters {
         }
 
         /// <summary>
-        /// This uses the same repository call as GetData on the shared LibraryManager instance.
+        /// This uses the repository's user-friendly read on the shared LibraryManager instance.
         /// </summary>
         public virtual DiodeDataSet.DiodeViewDataTable GetDataUserFriendlyValues()
         {
             DiodeDataSet.DiodeViewDataTable dataTable = new DiodeDataSet.DiodeViewDataTable();
             System.Collections.Generic.List<JalroBex.ProTools.Elements.Diode> diodeList = null;
 
-            diodeList = JalroBex.ProTools.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetData();
+            diodeList = JalroBex.ProTools.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetDataUserFriendlyValues();
 
             FillDataTableFromJalroBexDiodeList(ref dataTable, diodeList);
 
