@@ -24,10 +24,18 @@ namespace SwitcherPro2008.DataSets.PackageDataSetTableAdapters
 
                 cmd.Connection = new VistaDB.Provider.VistaDBConnection();
                 cmd.Connection.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SwitcherProConnectionStringDbo"].ConnectionString;
-                cmd.Connection.Open();
-                VistaDB.Provider.VistaDBDataAdapter adpt = new VistaDB.Provider.VistaDBDataAdapter(cmd);
                 DataTable table = new DataTable();
-                adpt.Fill(table);
+                try
+                {
+                    cmd.Connection.Open();
+                    using (VistaDB.Provider.VistaDBDataAdapter adpt = new VistaDB.Provider.VistaDBDataAdapter(cmd))
+                        adpt.Fill(table);
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                    cmd.Dispose();
+                }
                 // An entry added this way may still be dropped under memory pressure; the next
                 // access reloads it.
                 System.Web.HttpRuntime.Cache.Insert(VIRTUALPACKAGEVIEWDATATABLEINSTANCE, table);
