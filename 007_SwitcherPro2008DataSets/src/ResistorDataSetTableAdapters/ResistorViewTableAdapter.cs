@@ -14,6 +14,7 @@ namespace SwitcherPro2008.DataSets.ResistorDataSetTableAdapters
     public class ResistorViewTableAdapter : Core.ResistorDataSetTableAdapters.ResistorViewTableAdapter
     {
         private static string RESISTORDATATABLEINSTANCE = "RESISTORDATATABLEINSTANCE";
+        private static readonly object resistorTableLock = new object();
 
         internal static void ClearCache()
         {
@@ -73,8 +74,11 @@ namespace SwitcherPro2008.DataSets.ResistorDataSetTableAdapters
             // Requires ElementGUID to have a value; a null Guid throws here rather than matching
             // nothing. The "D" format gives the hyphenated form that the GUID column filter
             // compares against.
-            DataRow[] tempRows = GetResistorDataTableInstance.Select("GUID='" + ElementGUID.Value.ToString("D", CultureInfo.InvariantCulture) + "'");
-            tempDataTbale = (ResistorDataSet.ResistorViewDataTable)Utilities.Utilities.BuildTableFromRows(tempRows, BuildTableType.ResistorViewDataTable);
+            lock (resistorTableLock)
+            {
+                DataRow[] tempRows = GetResistorDataTableInstance.Select("GUID='" + ElementGUID.Value.ToString("D", CultureInfo.InvariantCulture) + "'");
+                tempDataTbale = (ResistorDataSet.ResistorViewDataTable)Utilities.Utilities.BuildTableFromRows(tempRows, BuildTableType.ResistorViewDataTable);
+            }
 
             return tempDataTbale;
         }
@@ -168,6 +172,8 @@ namespace SwitcherPro2008.DataSets.ResistorDataSetTableAdapters
 
             // Only resistors in the chosen package count as a match; a stored resistor with the
             // same value and tolerance in a different package still leads to a new insert.
+            lock (resistorTableLock)
+            {
             DataRow[] tempRows = GetResistorDataTableInstance.Select(query.ToString());
             if (tempRows.Length > 0)
             {
@@ -208,6 +214,7 @@ namespace SwitcherPro2008.DataSets.ResistorDataSetTableAdapters
                     tempRows = GetResistorDataTableInstance.Select("GUID='" + ResistorGUID.ToString("D", CultureInfo.InvariantCulture) + "'");
 
                     return (ResistorDataSet.ResistorViewDataTable)Utilities.Utilities.BuildTableFromRows(tempRows, BuildTableType.ResistorViewDataTable);
+            }
         }
 
     }
