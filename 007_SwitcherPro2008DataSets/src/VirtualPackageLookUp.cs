@@ -61,10 +61,10 @@ namespace SwitcherPro2008.DataSets
             // Each supplied limit adds one condition; a null limit leaves that column unbounded.
             // Example: MaxWatts 5 and MaxVolts 12 give MaximumWatts >=5 and MaximumVolts >= 12.
             CustomStringBuilder sb = new CustomStringBuilder();
-            if (MaxWatts.HasValue) sb.Append("MaximumWatts >=" + MaxWatts.ToString());
-            if (MaxVolts.HasValue) sb.Append("MaximumVolts >= " + MaxVolts.ToString());
-            if (MaxResistance.HasValue) sb.Append("MaximumResistance >=" + MaxResistance.ToString());
-            if (MaxCapacitance.HasValue) sb.Append("MaximumCapacitance >=" + MaxCapacitance.ToString());
+            if (MaxWatts.HasValue) sb.Append("MaximumWatts >=" + MaxWatts.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            if (MaxVolts.HasValue) sb.Append("MaximumVolts >= " + MaxVolts.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            if (MaxResistance.HasValue) sb.Append("MaximumResistance >=" + MaxResistance.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            if (MaxCapacitance.HasValue) sb.Append("MaximumCapacitance >=" + MaxCapacitance.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             // Filtering runs in memory on the cached table, not against the database.
             var rows = VirtualPackageLookUp.GetVirtualPackageLookUpDataTableInstance.Select(sb.ToString());
