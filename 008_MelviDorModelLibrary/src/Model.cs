@@ -403,10 +403,9 @@ namespace MelviDor.ModelLibrary
                 // one that has a tab after it, is skipped.
                 if (line.StartsWith(".SUBCKT ", StringComparison.OrdinalIgnoreCase))
                 {
-                    // Splitting on a single space gives an empty token when spaces repeat. For
-                    // ".SUBCKT  X", splits[1] is empty, so this line is taken and the loop stops
-                    // with no name found.
-                    string[] splits = line.Split(' ');
+                    // Empty tokens from repeated spaces are dropped, so for ".SUBCKT  X",
+                    // splits[1] is the name.
+                    string[] splits = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if (splits.Length > 1)
                     {
                         // Only the first matching .SUBCKT line is used.
