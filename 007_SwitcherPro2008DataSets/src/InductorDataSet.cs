@@ -465,8 +465,10 @@ namespace SwitcherPro2008.DataSets.InductorDataSetTableAdapters
             StringBuilder sb = new StringBuilder();
             if (currentRating != null)
             {
-                sb.Append("InductorRMSCurrentRating > " + currentRating + "and InductorRMSCurrentRating <=" + currentRatingHigherLim);
-                sb.Append("and InductorSATCurrentRating > " + currentRating + " and InductorSATCurrentRating <=" + currentRatingHigherLim);
+                sb.Append("InductorRMSCurrentRating > " + currentRating);
+                if (currentRatingHigherLim != null) sb.Append(" and InductorRMSCurrentRating <=" + currentRatingHigherLim);
+                sb.Append(" and InductorSATCurrentRating > " + currentRating);
+                if (currentRatingHigherLim != null) sb.Append(" and InductorSATCurrentRating <=" + currentRatingHigherLim);
 
                 DataRow[] productDataRow = GetDataUserFriendlyValuesFromLibrary(library).Select(sb.ToString());
 
