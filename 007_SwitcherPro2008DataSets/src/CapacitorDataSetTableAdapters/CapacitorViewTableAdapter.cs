@@ -558,7 +558,7 @@ namespace SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters
 
             Utilities.CustomStringBuilder sb = new Utilities.CustomStringBuilder();
      
-            sb.Append("ElementValue = " + Value.ToString());
+            sb.Append("ElementValue = " + Value.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sb.Append("TypeID = 7");
 
             
@@ -577,7 +577,7 @@ namespace SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters
 
             sb.Append("PackageID in ( " + strPkgs + " )");
             sb.Append("CapacitorTolerance = " + Tolerance.ToString());
-            sb.Append("CapacitorVoltageRating = " + Voltage.ToString());
+            sb.Append("CapacitorVoltageRating = " + Voltage.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
 
             DataRow[] rows = GetCapacitorDataTableInstance.Select(sb.ToString());

@@ -167,7 +167,7 @@ namespace SwitcherPro2008.DataSets.ResistorDataSetTableAdapters
             CustomStringBuilder query = new CustomStringBuilder();
             query.Append("ElementType=6");
             query.Append("ElementPackageID=" + tempVirtualPackageID.ToString());
-            query.Append("Value=" + Value.ToString());
+            query.Append("Value=" + Value.Value.ToString(CultureInfo.InvariantCulture));
             query.Append("Tolerance=" + Tolerance.ToString());
 
             // Only resistors in the chosen package count as a match; a stored resistor with the
