@@ -308,7 +308,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 // culture so they must be stored in that format.
                 rType = (DesignEngine.FrequencyTypes)
                     int.Parse(FreqTable.Rows[RowIndex]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                oVal = double.Parse(FreqTable.Rows[RowIndex]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                oVal = double.Parse(Convert.ToString(FreqTable.Rows[RowIndex]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                 switch (rType)
                 {
                     case DesignEngine.FrequencyTypes.FreqCrossOver:

@@ -512,7 +512,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 // skipped. For a repeated type, the last row wins.
                 FreqType = (FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(),
                     System.Globalization.CultureInfo.InvariantCulture);
-                FreqHertz = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                FreqHertz = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                 // Rows of an unlisted type, other than NotDefined, fall through every branch and
                 // change nothing.
                 if (FreqType != FrequencyTypes.NotDefined)

@@ -436,7 +436,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 aFreqRowType = (FrequencyTypes)
                                int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
 
-                aFreqinHertz = double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                aFreqinHertz = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                 // Only first pole, first zero and integrator crossover are used. Other types are
                 // ignored, and a later row of the same type overwrites an earlier one.

@@ -528,7 +528,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 // values must be written in invariant format. A cell that does not parse throws a
                 // FormatException.
                 frequencyType = (SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[rowLoop]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                val = double.Parse(FreqTable.Rows[rowLoop]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                val = double.Parse(Convert.ToString(FreqTable.Rows[rowLoop]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
 
                 // Rows of Unknown type, or of any type other than FirstPole, FirstZero or
                 // FreqIntCrossOver, leave the calculator unchanged.

@@ -427,7 +427,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             for (int i = 0; i < FreqTable.Rows.Count; i++)
             {
                 wFrequencyType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                wFrequencyValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                wFrequencyValue = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                 // Only FreqIntCrossOver, FirstPole, FirstZero, SecondPole and FreqCrossOver are assigned
                 // here. Any other type is read but changes nothing.
                 if (wFrequencyType != DesignEngine.FrequencyTypes.NotDefined)

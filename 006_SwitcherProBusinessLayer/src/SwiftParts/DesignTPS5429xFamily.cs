@@ -785,7 +785,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 // Table cells are parsed with the invariant culture, so decimal points must be '.'
                 // whatever the user's locale is.
                 thisFreqType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
-                thisFreqValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                thisFreqValue = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 // Only the first pole, first zero and integrator crossover are used; any other
                 // frequency type in the table is ignored, and a missing row leaves that value as
                 // the base retriever set it.

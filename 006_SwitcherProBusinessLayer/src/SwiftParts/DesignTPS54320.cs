@@ -547,7 +547,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                     // Both parses use the invariant culture, so the table must hold plain integers
                     // and dot-decimal numbers whatever the user's locale.
                     SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes frequencyType = (SwitcherPro.BusinessLayer.Design.DesignEngine.FrequencyTypes)(int.Parse(frequencyTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture));
-                    double freq = double.Parse((frequencyTable.Rows[i]["Value"].ToString()), CultureInfo.InvariantCulture);
+                    double freq = double.Parse(Convert.ToString(frequencyTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                         switch (frequencyType)
                         {

@@ -392,7 +392,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 				// them. Hidden rows and unrecognised frequency types leave the calculator
 				// unchanged.
 				freqType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[Row]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
-				value = double.Parse(FreqTable.Rows[Row]["Value"].ToString(), CultureInfo.InvariantCulture);
+				value = double.Parse(Convert.ToString(FreqTable.Rows[Row]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 				if (freqType != DesignEngine.FrequencyTypes.NotDefined)
 				{
 					if (freqType == DesignEngine.FrequencyTypes.FirstPole)

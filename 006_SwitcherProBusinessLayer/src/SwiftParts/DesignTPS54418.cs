@@ -403,7 +403,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 // a FormatException here.
                 FrequencyType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[RowIndex]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
 
-                FrequencyValue = double.Parse(FreqTable.Rows[RowIndex]["Value"].ToString(), CultureInfo.InvariantCulture);
+                FrequencyValue = double.Parse(Convert.ToString(FreqTable.Rows[RowIndex]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                 if (FrequencyType != DesignEngine.FrequencyTypes.NotDefined)
                 {

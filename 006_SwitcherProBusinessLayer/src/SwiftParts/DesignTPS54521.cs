@@ -288,7 +288,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                         (DesignEngine.FrequencyTypes)Int32.Parse(frequencyTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
 
                     double value =
-                        double.Parse(frequencyTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                        double.Parse(Convert.ToString(frequencyTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                     switch (frequencyTypeNumber)
                     {

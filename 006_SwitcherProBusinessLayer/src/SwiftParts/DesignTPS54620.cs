@@ -463,7 +463,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 // Rows are parsed with the invariant culture, so the table must hold values
                 // formatted the same way.
                 theFrequencyType = (DesignEngine.FrequencyTypes)Int32.Parse(FreqTable.Rows[k]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                theValue = Double.Parse(FreqTable.Rows[k]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                theValue = Double.Parse(Convert.ToString(FreqTable.Rows[k]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
 
                 switch (theFrequencyType)
                 {

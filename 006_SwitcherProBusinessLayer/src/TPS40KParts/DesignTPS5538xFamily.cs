@@ -754,7 +754,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 // invariant culture so that decimal separators do not depend on the machine
                 // locale. Text that does not parse throws.
                 FType = (FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                FreqValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                FreqValue = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                 // Unknown or None types are ignored. When a type appears more than once, the last
                 // row wins. Frequencies absent from the table keep the calculator's current
                 // values.
