@@ -518,7 +518,7 @@ namespace SwitcherPro.BusinessLayer.Design
                         resistanceMosFetLsTemp = diodeSocket.ActualCalulatedWithVinMax.Resistance;
 
                     dutyMinVinMax = DutyCycleCalculation.CalculateDutyCycleMinWorst(inputs, Channels, channelNum, resistanceMosFetHsTemp, resistanceMosFetLsTemp, vinMid);
-                    inductorPeakToPeakCurrentVinMax = dutyMinVinMax * (vinMid - tempChannelInput.Vout - tempChannelInput.IoutMax * (resistanceMosFetLsTemp + inductor.DCR)) / (inductor.Value * _DesignCalcs.FrequencySwitchingMin);
+                    inductorPeakToPeakCurrentVinMax = dutyMinVinMax * (vinMid - tempChannelInput.Vout - tempChannelInput.IoutMax * (resistanceMosFetHsTemp + inductor.DCR)) / (inductor.Value * _DesignCalcs.FrequencySwitchingMin);
                     inputHighFrequencyRipple = SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInputCapacitor.RMSCurrentCapacitorInputCalculationBuck.CalculateRMSCurrentInputCaps(tempChannelInput.IoutMax, inductorPeakToPeakCurrentVinMax, dutyMinVinMax);
                 }
                 else if (vinDelta > 1.0)
@@ -563,11 +563,11 @@ namespace SwitcherPro.BusinessLayer.Design
                         }
 
                         dutyMinVinMax = DutyCycleCalculation.CalculateDutyCycleMinWorst(inputs, Channels, channelNum, resistanceMosFetHsTemp, resistanceMosFetLsTemp, vinTemp);
-                        // Ripple from the buck relation ΔI = D·(Vin − Vout − Iout·(Rlow + DCR)) /
+                        // Ripple from the buck relation ΔI = D·(Vin − Vout − Iout·(Rhigh + DCR)) /
                         // (L·fsw), using the minimum switching frequency. For example, D = 0.4,
                         // Vin = 12, Vout = 5, Iout = 2, R = 0.05, L = 10 µH and fsw = 300 kHz give
                         // about 0.92 A.
-                        inductorPeakToPeakCurrentVinMax = dutyMinVinMax * (vinTemp - tempChannelInput.Vout - tempChannelInput.IoutMax * (resistanceMosFetLsTemp + inductor.DCR)) / (inductor.Value * _DesignCalcs.FrequencySwitchingMin);
+                        inductorPeakToPeakCurrentVinMax = dutyMinVinMax * (vinTemp - tempChannelInput.Vout - tempChannelInput.IoutMax * (resistanceMosFetHsTemp + inductor.DCR)) / (inductor.Value * _DesignCalcs.FrequencySwitchingMin);
                         RMSPoint tempResult = new RMSPoint();
                         tempResult.RMSValue = SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInputCapacitor.RMSCurrentCapacitorInputCalculationBuck.CalculateRMSCurrentInputCaps(tempChannelInput.IoutMax, inductorPeakToPeakCurrentVinMax, dutyMinVinMax);
 

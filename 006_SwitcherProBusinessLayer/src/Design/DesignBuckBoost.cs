@@ -1529,11 +1529,11 @@ namespace SwitcherPro.BusinessLayer.Design
 
                         duty = DutyCycleCalculation.CalculateDutyCycleMinWorst(desIn, Channels, ChannelNum, fetHighRes, fetLowRes, vinVal);
                         // Ripple estimate for this sweep point: ILpp = D*(Vin - Vout -
-                        // IoutMax*(Rlow + DCR)) / (L * FrequencySwitchingMin). It uses the lowest
+                        // IoutMax*(Rhigh + DCR)) / (L * FrequencySwitchingMin). It uses the lowest
                         // switching frequency, so the result is the largest ripple. Example:
-                        // D=0.5, Vin=12, Vout=5, Iout=2, Rlow=0.01, DCR=0.08, L=10e-6, f=500e3
+                        // D=0.5, Vin=12, Vout=5, Iout=2, Rhigh=0.01, DCR=0.08, L=10e-6, f=500e3
                         // gives 0.5*(7-0.18)/5 ≈ 0.68 A.
-                        ILpp = duty * (vinVal - desInCh.Vout - (desInCh.IoutMax * (fetLowRes + inductor.DCR))) / (inductor.Value * this._DesignCalcs.FrequencySwitchingMin);
+                        ILpp = duty * (vinVal - desInCh.Vout - (desInCh.IoutMax * (fetHighRes + inductor.DCR))) / (inductor.Value * this._DesignCalcs.FrequencySwitchingMin);
                         socketInputCapHF.WorstCaseRMS.RMSCurrent = AnalogCalculations.RMSCurrentInputCapacitor.RMSCurrentCapacitorInputCalculationBuck.CalculateRMSCurrentInputCaps(
                            desInCh.IoutMax, ILpp, duty);
                         socketInputCapHF.WorstCaseRMS.Vin = vinVal;
@@ -1606,7 +1606,7 @@ namespace SwitcherPro.BusinessLayer.Design
                             }
 
                             duty = DutyCycleCalculation.CalculateDutyCycleMinWorst(desIn, this.Channels, ChannelNum, fetHighRes, fetLowRes, vinVal);
-                            ILpp = duty * (vinVal - desInCh.Vout - (desInCh.IoutMax * (fetLowRes + inductor.DCR))) / (inductor.Value * this._DesignCalcs.FrequencySwitchingMin);
+                            ILpp = duty * (vinVal - desInCh.Vout - (desInCh.IoutMax * (fetHighRes + inductor.DCR))) / (inductor.Value * this._DesignCalcs.FrequencySwitchingMin);
 
                             RMSPoint tempResult = new RMSPoint();
                             tempResult.RMSValue = AnalogCalculations.RMSCurrentInputCapacitor.RMSCurrentCapacitorInputCalculationBuck.CalculateRMSCurrentInputCaps(
