@@ -1271,7 +1271,7 @@ namespace SwitcherPro.BusinessLayer.Design
             //
             Socket designSocketFET_High = this.Channels.getSocket(ChannelNum, ElementRoles.MosFETHighSide);
             designSocketFET_High.ActualCalulatedWithVinMax.RMSCurrent =
-                this.RMSSwitchCalculation.CalculateRMSCurrentSwitchVinMax(desIn, this._DesignCalcs, this.Channels, ChannelNum);
+                this.RMSSwitchCalculationBoost.CalculateRMSCurrentSwitchVinMax(desIn, this._DesignCalcs, this.Channels, ChannelNum);
 
             Socket designSocketFET_Low = this.Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide);
             Socket designSocketDiode = this.Channels.getSocket(ChannelNum, ElementRoles.DiodeRectifier);
