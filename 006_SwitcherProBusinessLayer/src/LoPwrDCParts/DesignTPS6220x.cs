@@ -556,7 +556,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
             var gp =
                 (GainPhaseCalculatorTPS6220x)
-                RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, ChannelNum);
+                RetrievePopulatedGainPhaseCalculator(ContType, ChannelNum);
 
             // Unlike the table method, this one checks the component itself for null before the
             // cast.
