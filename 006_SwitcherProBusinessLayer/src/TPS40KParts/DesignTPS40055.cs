@@ -99,7 +99,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
             //User OverCurrentResponse is 1.2 for 55
 
-            _DesignSpecDefaults.GetChannel(ChannelNum).IoutCurrentLimit = UsersInputSpec.GetChannel(ChannelNum).IoutMax.Value * 1.2;
+            if (UsersInputSpec.GetChannel(ChannelNum).IoutMax != null)
+                _DesignSpecDefaults.GetChannel(ChannelNum).IoutCurrentLimit = UsersInputSpec.GetChannel(ChannelNum).IoutMax.Value * 1.2;
 
         }
 

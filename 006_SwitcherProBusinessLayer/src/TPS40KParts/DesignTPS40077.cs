@@ -110,7 +110,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
             // Sets the current limit to 1.2 times the user's IoutMax, for example 10 A gives 12 A.
             // It goes into _DesignSpecDefaults, not into the user's input.
-            this._DesignSpecDefaults.GetChannel(0).IoutCurrentLimit = ((double)(UsersInputSpec.GetChannel(0).IoutMax) * 1.2);
+            if (UsersInputSpec.GetChannel(0).IoutMax != null)
+                this._DesignSpecDefaults.GetChannel(0).IoutCurrentLimit = ((double)(UsersInputSpec.GetChannel(0).IoutMax) * 1.2);
 
         }
         /// <summary>
