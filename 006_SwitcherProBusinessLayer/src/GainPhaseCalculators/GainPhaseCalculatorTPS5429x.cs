@@ -267,7 +267,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // at 1 pF for every later calculation.
             if (_capacitor1.Value == 0) { _capacitor1.Value = 0.000000000001; }//capacitance cannot be zero... else divide by zero error
             Complex ZC1; Complex Sresult = S(freq);
-            ZC1 = ((1) / (Sresult * _capacitor1.Value)) + (_capacitor1.MaxESR);
+            ZC1 = ((1) / (Sresult * (_capacitor1.Value * _capacitor1.Quantity))) + (_capacitor1.MaxESR / _capacitor1.Quantity);
             return ZC1;
         }
         protected Complex ZC2(double freq)

@@ -278,7 +278,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 _capacitor1.Value = 1E-12;
             }
             Complex s = S(freq);
-            Complex ZC = 1 / (s * _capacitor1.Value) + _capacitor1.MaxESR;   
+            Complex ZC = 1 / (s * (_capacitor1.Value * _capacitor1.Quantity)) + _capacitor1.MaxESR / _capacitor1.Quantity;
             return ZC;
         }
         protected Complex ZC2(double freq)
