@@ -393,11 +393,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             }
             else
             {
-                // The loop test uses rounded phase while the branches use exact phase, so near the
-                // target the loop may stop on rounding alone.
+                // The loop runs all MaxIterations halvings unless a phase lands exactly on the target.
                 eval = Convert.ToInt16(Math.Round(PhaseAtTarget));
                 //Find a crossover frequency up high.
-                while (eval <= PhaseTargetLocal && numiter < MaxIterations)
+                while (numiter < MaxIterations)
                 {
                     numiter++;
                     XOver_center = (XOver_low + XOver_high) / 2;
