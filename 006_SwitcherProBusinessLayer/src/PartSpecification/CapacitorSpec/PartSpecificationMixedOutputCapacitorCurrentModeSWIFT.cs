@@ -176,7 +176,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
 
             // Clamps the total to the controller range; the minimum is applied last, so it wins if
             // the range is inverted.
-            if (_Controller.CapacitanceOutputMax < targetCapacitorValue2 * targetNumOutCaps)
+            if (_Controller.CapacitanceOutputMax > 0 && _Controller.CapacitanceOutputMax < targetCapacitorValue2 * targetNumOutCaps)
             {
                 targetCapacitorValue2 = _Controller.CapacitanceOutputMax / targetNumOutCaps;
             }

@@ -164,7 +164,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec {
 
             // The order of these checks matters: the controller's minimum is checked last, so it
             // wins if the two limits conflict.
-            if ((_Controller.CapacitanceOutputMax < (outCapSocket.Target.ValueMin * (double)outCapSocket.Target.QtyMax)))
+            if (_Controller.CapacitanceOutputMax > 0 && (_Controller.CapacitanceOutputMax < (outCapSocket.Target.ValueMin * (double)outCapSocket.Target.QtyMax)))
             {
                 outCapSocket.Target.ValueMin = (_Controller.CapacitanceOutputMax / (outCapSocket.Target.QtyMax));
             }
