@@ -661,7 +661,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         /// <summary>
         /// Sizes the timing resistor from the switching frequency in kHz as 1.33 * (39200 *
         /// f^-1.041 - 7), then snaps it to the closest standard value. At the default 300 kHz:
-        /// 300^-1.041 ≈ 0.00264, 39200 * 0.00264 ≈ 103.5, minus 7 gives 96.5, times 1.33 ≈ 128.3
+        /// 300^-1.041 ≈ 0.00264, 39200 * 0.00264 ≈ 103.5, minus 7 gives 96.5, times 1.33 ≈ 128.3 kΩ
         /// before snapping. Channel 0 is always read, whatever ChannelNum is.
         /// </summary>
         protected override OperationResult CalculateResistorSpecForTimingResistor(int ChannelNum)
@@ -670,7 +670,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             RTSocket = Channels.getSocket(0, ElementRoles.ResistorTiming);
             RTSocket.Target.IsNeeded = true;
             RTSocket.Target.WattageMax = 0.0625;
-            RTSocket.Target.ValueMax = 1.33 * (39200 * Pow(_DesignSpecToUse.FrequencySwitching / 1000, -1.041) - 7);
+            RTSocket.Target.ValueMax = 1000.0 * 1.33 * (39200 * Pow(_DesignSpecToUse.FrequencySwitching / 1000, -1.041) - 7);
             RTSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(RTSocket.Target.ValueMax, StandardValueOptions.FindClosest);
 
             return new OperationResult(true, "Timing Resistor is selected.");
@@ -710,7 +710,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             NumberOfStepsInLoad = 8; //number of transient steps
             T1 = 13; //us cycle off time
             T2 = 0.5;
-            CTemp = (1 / (2 * NumberOfStepsInLoad) + SwitchPeriod / Vin) * T2 + InductorDCR * T1 * ((Vin - Vout / 2 * InductorValue) * (Vout / (Vin * _DesignSpecToUse.FrequencySwitching)) + BW);
+            CTemp = (1 / (2 * NumberOfStepsInLoad) + SwitchPeriod / Vin) * T2 + InductorDCR * T1 * (((Vin - Vout) / (2 * InductorValue)) * (Vout / (Vin * _DesignSpecToUse.FrequencySwitching)) + BW);
             // With T2 = 0.5 and Vin = 12 this is (1 - 0.5/12) * 2e-5 ≈ 1.917e-5.
             RTemp = (1 - T2 / Vin) * 0.00002;
 
@@ -736,7 +736,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             SocketR15.Target.IsNeeded = true;
             SocketR15.Target.WattageMax = 0.0625; // setting _test_ wattage for trying to select a component, would then be refined if there is one
 
-            double TargetR15 = (1 / (2 * NumberOfStepsInLoad) + SwitchPeriod / Vin) * T2 + InductorDCR * T1 * (((Vin - Vout / 2 * InductorValue) * (Vout / (Vin * _DesignSpecToUse.FrequencySwitching)) + BW) / T2) * (Vin / 0.00002);
+            double TargetR15 = (1 / (2 * NumberOfStepsInLoad) + SwitchPeriod / Vin) * T2 + InductorDCR * T1 * ((((Vin - Vout) / (2 * InductorValue)) * (Vout / (Vin * _DesignSpecToUse.FrequencySwitching)) + BW) / T2) * (Vin / 0.00002);
 
             if (TargetR15 > 1000000)
             {
