@@ -4,6 +4,7 @@ using System.Text;
 using System.Xml;
 using System.IO;
 using System.Reflection;
+using System.Globalization;
 using MelviDor.ModelLibrary;
 
 namespace SwitcherPro.Netlister
@@ -226,12 +227,12 @@ namespace SwitcherPro.Netlister
                   // its value is nonzero, so a zero-value placeholder adds no line.
                   if ((!component.isEmpty()) && (component.ElementType != BusinessLayer.Enumerations.ElementTypes.VirtualCapacitor))
                   {
-                     netLine = netListAdapter.ConvertCapacitorNetListLine(netLine, ((BusinessLayer.Design.Capacitor)component).Value.ToString());
+                     netLine = netListAdapter.ConvertCapacitorNetListLine(netLine, ((BusinessLayer.Design.Capacitor)component).Value.ToString(CultureInfo.InvariantCulture));
                      builder.AppendLine(netLine);
                   }
                   else if (component.ElementType == BusinessLayer.Enumerations.ElementTypes.VirtualCapacitor && ((BusinessLayer.Design.Capacitor)component).Value != 0)
                   {
-                     netLine = netListAdapter.ConvertCapacitorNetListLine(netLine, ((BusinessLayer.Design.Capacitor)component).Value.ToString());
+                     netLine = netListAdapter.ConvertCapacitorNetListLine(netLine, ((BusinessLayer.Design.Capacitor)component).Value.ToString(CultureInfo.InvariantCulture));
                      builder.AppendLine(netLine);
                   }
                }
@@ -244,7 +245,7 @@ namespace SwitcherPro.Netlister
                   // short.
                   if (((BusinessLayer.Design.Resistor)component).Value != 0)
                   {
-                     netLine = netListAdapter.ConvertResistorNetListLine(netLine, ((BusinessLayer.Design.Resistor)component).Value.ToString());
+                     netLine = netListAdapter.ConvertResistorNetListLine(netLine, ((BusinessLayer.Design.Resistor)component).Value.ToString(CultureInfo.InvariantCulture));
 
                      builder.AppendLine(netLine);
                   }
@@ -265,8 +266,8 @@ namespace SwitcherPro.Netlister
                      netLine = netListAdapter.ConvertESRMultiCapNetListLine(netLine,
                                                                             subCircutName,
                                                                             refDes,
-                                                                            ((BusinessLayer.Design.Capacitor)component).Value.ToString(),
-                                                                            ((BusinessLayer.Design.Capacitor)component).MaxESR.ToString(),
+                                                                            ((BusinessLayer.Design.Capacitor)component).Value.ToString(CultureInfo.InvariantCulture),
+                                                                            ((BusinessLayer.Design.Capacitor)component).MaxESR.ToString(CultureInfo.InvariantCulture),
                                                                             component.Quantity,
                                                                             ref dicVirtualParallelElementsADNetlines);
 
@@ -367,8 +368,8 @@ namespace SwitcherPro.Netlister
                   netLine = netListAdapter.ConvertDCRInductorNetListLine(netLine,
                                                                          subCircutName,
                                                                          refDes,
-                                                                         ((BusinessLayer.Design.Inductor)component).Value.ToString(),
-                                                                         ((BusinessLayer.Design.Inductor)component).DCR.ToString(),
+                                                                         ((BusinessLayer.Design.Inductor)component).Value.ToString(CultureInfo.InvariantCulture),
+                                                                         ((BusinessLayer.Design.Inductor)component).DCR.ToString(CultureInfo.InvariantCulture),
                                                                          ref dicVirtualParallelElementsADNetlines);
 
                   builder.AppendLine(netLine);
@@ -413,7 +414,7 @@ namespace SwitcherPro.Netlister
 
          // Load resistance is Vout / IoutMax, so 3.3 V at 2 A gives a 1.65 ohm load; an IoutMax of
          // zero makes this division fail.
-         builder.AppendLine(string.Format(@"R_Load VOUT 0 {0}", (input.GetChannel(0).Vout / input.GetChannel(0).IoutMax).ToString()));
+         builder.AppendLine(string.Format(CultureInfo.InvariantCulture, @"R_Load VOUT 0 {0}", input.GetChannel(0).Vout / input.GetChannel(0).IoutMax));
          
          builder.AppendLine(@"********************************");
          builder.AppendLine("*** IF THERE IS VARIABLE FREQUENCY SETTINGS PIN (e.g RT/CLK)");
@@ -426,7 +427,7 @@ namespace SwitcherPro.Netlister
          {
              // Only the PSpice adapter gets this input source: a pulse from 0 V to VinMin with
              // zero delay, 100 us rise and fall, 1.6 ms width and a 1 s period.
-             builder.AppendLine(string.Format("V0 VIN 0 PULSE 0 {0} 0 100u 100u 1.6m 1", input.GetChannel(0).VinMin.ToString()));
+             builder.AppendLine(string.Format(CultureInfo.InvariantCulture, "V0 VIN 0 PULSE 0 {0} 0 100u 100u 1.6m 1", input.GetChannel(0).VinMin));
 
          }
 
