@@ -32,6 +32,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataWithThreadPoolCallBack(object library)
         {
+            try
+            {
             // Reset so that a library that is not connected yields null instead of earlier rows.
             resultSet = null;
             this.library = (Library)library;
@@ -44,7 +46,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 myCommand.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = sqlHelper.ExecuteCommandReturnDataSet(myCommand);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -52,6 +62,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByIDWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -71,7 +83,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 myCommand.Parameters.Add(paramGUID);
                 resultSet = sqlHelper.ExecuteCommandReturnDataSet(myCommand);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -79,6 +99,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByRecommendedCapacitorsWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -95,7 +117,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 myCommand.Parameters.Add(paramVoltageRating);
                 resultSet = sqlHelper.ExecuteCommandReturnDataSet(myCommand);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -105,6 +135,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataBySelectCapacitorOutputWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -234,8 +266,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 myCommand.Parameters.Add(paramRegionID);
                 resultSet = sqlHelper.ExecuteCommandReturnDataSet(myCommand);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -243,6 +282,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataUserFriendlyValuesWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -252,11 +293,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 myCommand.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = sqlHelper.ExecuteCommandReturnDataSet(myCommand);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByPartNumberWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -278,7 +329,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 myCommand.Parameters.Add(paramPartNumber);
                 resultSet = sqlHelper.ExecuteCommandReturnDataSet(myCommand);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
         #endregion
     }

@@ -47,6 +47,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// <param name="library">The library reference in which to do the query</param>
         internal override void GetDataByPartNumberWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -80,9 +82,16 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new ControllerViewDataTable();
                 dataAdapter.Fill(resultSet);
             }
-
-            // Signal that this thread is finished.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                // Signal that this thread is finished.
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -92,6 +101,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// <param name="library">The library reference in which to do the query</param>        
         internal override void GetDataControllerViewWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -108,9 +119,16 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new ControllerViewDataTable();
                 dataAdapter.Fill(resultSet);
             }
-
-            // Signal that this thread is finished.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                // Signal that this thread is finished.
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -120,6 +138,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// <param name="library">The library reference in which to do the query</param>
         internal override void GetDataSelectControllersByIDWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             resultSet = null;
 
             this.library = (Library)library;
@@ -151,9 +171,16 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new ControllerViewDataTable();
                 dataAdapter.Fill(resultSet);
             }
-
-            // Signal that this thread is finished.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                // Signal that this thread is finished.
+                _doneEvent.Set();
+            }
         }
     }
 }

@@ -29,6 +29,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
         protected override void GetDataByPartNumberWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.library = (Library)library;
             resultSet = null;
 
@@ -54,11 +56,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = sqlceDatabaseHelper.ExecuteCommandReturnDataSet(
                     cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         protected override void GetDataByElementTypeWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.library = (Library)library;
             resultSet = null;
 
@@ -81,7 +93,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = sqlceDatabaseHelper.ExecuteCommandReturnDataSet(
                     cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -89,6 +109,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         protected override void GetDataAllWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.library = (Library)library;
             resultSet = null;
 
@@ -107,12 +129,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = sqlceDatabaseHelper.ExecuteCommandReturnDataSet(
                     cmd);
             }
-
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         protected override void GetDataWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.library = (Library)library;
             resultSet = null;
 
@@ -130,16 +161,24 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 SqlCeParameter param_ID = new SqlCeParameter("GUID", SqlDbType.UniqueIdentifier);
                 // Reading .Value on a GUID with no value throws, so the GUID must be set first;
-                // the exception also skips the done event.
+                // the exception leaves resultSet null and the done event is still set.
                 param_ID.Value = SQLParameter_GUID.Value;
                 cmd.Parameters.Add(param_ID);
 
                 resultSet = sqlceDatabaseHelper.ExecuteCommandReturnDataSet(
                     cmd);
             }
-            // Set whether or not the query ran, so waiting callers are released even when the
-            // library is disconnected.
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                // Set whether or not the query ran, so waiting callers are released even when the
+                // library is disconnected.
+                _doneEvent.Set();
+            }
         }
     }
 }

@@ -79,6 +79,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// <param name="library">The library reference in which to do the query</param>
         protected override void GetDataByElementTypeWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             this.library = (Library)library;
 
             resultSet = null;
@@ -101,9 +103,16 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(command);
                 dataAdapter.Fill(resultSet);
             }
-
-            // Signal that this thread is finished.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                // Signal that this thread is finished.
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -112,6 +121,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         protected override void GetDataAllWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             this.library = (Library)library;
 
             resultSet = null;
@@ -127,13 +138,22 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(command);
                 dataAdapter.Fill(resultSet);
             }
-
-            // Signal that this thread is finished.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                // Signal that this thread is finished.
+                _doneEvent.Set();
+            }
         }
 
         protected override void GetDataWithThreadPoolCallBack(Object library)
         {
+            try
+            {
             this.library = (Library)library;
 
             resultSet = null;
@@ -146,8 +166,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 command.Connection = (SqlConnection)this.library._connection;
 
                 SqlParameter parameter = new SqlParameter("GUID", SqlDbType.UniqueIdentifier);
-                // Value throws when the GUID has not been set, before any command runs, and the
-                // event is then never set.
+                // Value throws when the GUID has not been set, before any command runs; resultSet
+                // is then null and the event is still set.
                 parameter.Value = SQLParameter_GUID.Value;
 
                 command.Parameters.Add(parameter);
@@ -156,9 +176,16 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(command);
                 dataAdapter.Fill(resultSet);
             }
-
-            // Signal that this thread is finished.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                // Signal that this thread is finished.
+                _doneEvent.Set();
+            }
         }
 
     }

@@ -79,7 +79,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 SqlDataAdapter da = new SqlDataAdapter(command);
                 resultSet = new DataTable();
-                da.Fill(resultSet);
+                try
+                {
+                    da.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             // Signals completion. Once this is set, the caller may read resultSet.
             _doneEvent.Set();
@@ -111,7 +118,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 SqlDataAdapter da = new SqlDataAdapter(command);
                 resultSet = new DataTable();
-                da.Fill(resultSet);
+                try
+                {
+                    da.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             // Signals completion for the recommended query, including when the library is not
             // connected.
@@ -216,7 +230,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 SqlDataAdapter ad = new SqlDataAdapter(command);
                 resultSet = new DataTable();
-                ad.Fill(resultSet);
+                try
+                {
+                    ad.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             // Signals even when nothing was queried, so the caller's wait finishes.
             _doneEvent.Set();
@@ -324,7 +345,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 SqlDataAdapter ad = new SqlDataAdapter(command);
                 resultSet = new DataTable();
-                ad.Fill(resultSet);
+                try
+                {
+                    ad.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             // Signals completion for the DCR query.
             _doneEvent.Set();
@@ -347,7 +375,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 SqlDataAdapter da = new SqlDataAdapter(command);
                 resultSet = new DataTable();
-                da.Fill(resultSet);
+                try
+                {
+                    da.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             // Signals completion, so the caller may now read this instance's resultSet.
             _doneEvent.Set();

@@ -76,6 +76,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataMosFETviewWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -88,7 +90,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 myAdapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -96,6 +106,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByIDWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -111,7 +123,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 myAdapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -119,6 +139,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByPartNumberWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -134,7 +156,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 myAdapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -143,6 +173,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByTypeAndVoltageAndGateChargeAndForwardCurrentAndHeightAndMountWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -227,7 +259,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 myAdapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -235,6 +275,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByUserFriendlyWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -248,7 +290,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new DataTable();
                 myAdapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -257,6 +307,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetInternalMosFETsDataByControllerIDWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -273,7 +325,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 myAdapter.Fill(resultSet);
 
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -282,6 +342,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetInternalMosFETsDataByControllerIDAndPositionWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -301,7 +363,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 myAdapter.Fill(resultSet);
 
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -310,6 +380,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetInternalMosFETsDataByControllerIDAndPositionAndChannelWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -332,7 +404,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 myAdapter.Fill(resultSet);
 
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         #endregion

@@ -35,11 +35,13 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         }
 
         /// <summary>
-        /// Thread pool callback: the state object must be a Library, otherwise the cast throws
-        /// before the done event is set and a waiting caller never wakes.
+        /// Thread pool callback: the state object must be a Library, otherwise the cast throws;
+        /// the done event is still set and resultSet stays null.
         /// </summary>
         internal override void GetDataWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
 
@@ -63,9 +65,16 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 // afterwards; an already open connection is left open.
                 adapter.Fill(resultSet);
             }
-            // An exception thrown by the query leaves this line unreached, so the event is not
-            // set.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                // Set even when the query throws; resultSet is then null.
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -74,6 +83,8 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
         /// </summary>
         internal override void GetDataByWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
 
@@ -139,11 +150,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByIDWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
 
@@ -172,11 +193,21 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByNumberWithThreadPoolCallBack(object library)
         {
+            try
+            {
             resultSet = null;
             this.library = (Library)library;
 
@@ -205,7 +236,15 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
     }
 }

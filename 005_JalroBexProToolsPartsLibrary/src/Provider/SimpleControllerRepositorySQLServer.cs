@@ -55,11 +55,17 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 this.resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 // Fill opens and closes the connection itself if it is closed, and leaves it open
                 // if it was already open.
-                data_adapter.Fill(this.resultSet);
+                try
+                {
+                    data_adapter.Fill(this.resultSet);
+                }
+                catch (Exception)
+                {
+                    this.resultSet = null;
+                }
             }
 
-            // Set only after Fill returns; if Fill throws, this line is not reached and a waiter
-            // blocked on the event keeps waiting.
+            // Set whether or not Fill succeeded; a failed Fill leaves resultSet null.
             this._doneEvent.Set();
         }
 
@@ -142,7 +148,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 var data_adapter = new SqlDataAdapter(command);
                 this.resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
-                data_adapter.Fill(this.resultSet);
+                try
+                {
+                    data_adapter.Fill(this.resultSet);
+                }
+                catch (Exception)
+                {
+                    this.resultSet = null;
+                }
             }
 
             this._doneEvent.Set();
@@ -179,7 +192,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 var data_adapter = new SqlDataAdapter(command);
                 this.resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
-                data_adapter.Fill(this.resultSet);
+                try
+                {
+                    data_adapter.Fill(this.resultSet);
+                }
+                catch (Exception)
+                {
+                    this.resultSet = null;
+                }
             }
 
             this._doneEvent.Set();
@@ -218,7 +238,14 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 var data_adapter = new SqlDataAdapter(command);
                 this.resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
-                data_adapter.Fill(this.resultSet);
+                try
+                {
+                    data_adapter.Fill(this.resultSet);
+                }
+                catch (Exception)
+                {
+                    this.resultSet = null;
+                }
             }
 
             this._doneEvent.Set();
