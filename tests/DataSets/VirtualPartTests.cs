@@ -41,5 +41,22 @@ namespace SwitcherPro.Tests.DataSets
             Assert.Equal(made[0].GUID, capacitors.GetDataBySelectCapacitorVirtualByValueAndVoltageAndTolerance(0.00001m, 6.3m, 10)[0].GUID);
             Assert.Equal(0, capacitors.GetDataBySelectCapacitorVirtualByValueAndVoltageAndTolerance(0.001m, 6.3m, 10).Count);
         }
+
+        [Fact]
+        public void VirtualCeramicCapacitorIsFoundUnderACultureWithADecimalComma()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var made = new CapacitorViewTableAdapter().GetDataBySelectCapacitorVirtualByValueAndVoltageAndTolerance(0.0000047m, 6.3m, 10);
+                Assert.Equal(7, made[0].TypeID);
+                Assert.Equal(0.0000047m, made[0].ElementValue);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using JalroBex.ProTools.Elements;
 using JalroBex.ProTools.PartsLibrary;
@@ -96,6 +97,29 @@ namespace SwitcherPro.Tests.PartsLibrary
             var fit = manager.SimpleControllerRepository.GetDataBy(3.3m, 5m, 8m, 17m);
             Assert.Equal(new[] { "TPS40055", "TPS40170", "TPS54620" }, fit.Cast<ControllerSimpleDataSet.ControllerSimpleRow>().Select(r => r.ElementPartNumber).OrderBy(n => n));
             Assert.Equal(5m, manager.SimpleControllerRepository.GetDataByNumber("TPS61240")[0].VoutMax);
+        }
+
+        [Fact]
+        public void AUserLibraryWhoseFileIsGoneIsSkippedAndTheSystemLibraryStillAnswers()
+        {
+            // The library was connected when added; its file is moved away afterwards, so every
+            // query on it throws on its pool thread.
+            string path = PartsLibraryFiles.NewUserLibrary("Gone.plib");
+            manager.AddUserLibrary(path);
+            File.Move(path, path + ".gone");
+            try
+            {
+                Assert.Equal("Schottky", manager.DiodeRepository.GetDataByPartNumber("BAT54").Single().DiodeTypeName);
+                Assert.Equal(4.7e-6m, manager.CapacitorRepository.GetDataByPartNumber("JMK105BJ475MV-F").Single().ElementValue);
+                Assert.Equal(0.0055m, manager.MosFETRepository.GetDataByPartNumber("Si4866DY").Single().MosFETRDson4_5);
+                Element element = manager.ElementRepository.GetDataByPartNumber("MDT2012-CH1R0AN").Single();
+                Assert.Equal(1.25m, manager.InductorRepository.GetDataByID(element.GUID).Single().InductorRMSCurrentRating);
+                Assert.Contains(manager.SimpleControllerRepository.GetData().Cast<ControllerSimpleDataSet.ControllerSimpleRow>(), r => r.ElementPartNumber == "TPS54620");
+            }
+            finally
+            {
+                File.Move(path + ".gone", path);
+            }
         }
 
         private Guid GuidOf(string partNumber)

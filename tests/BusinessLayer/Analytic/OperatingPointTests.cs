@@ -1,6 +1,7 @@
 using SwitcherPro.BusinessLayer.AnalogCalculations.DutyCycle;
 using SwitcherPro.BusinessLayer.AnalogCalculations.InductorPeakToPeak;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor;
+using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentRectifier;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
@@ -91,6 +92,22 @@ namespace SwitcherPro.Tests.BusinessLayer.Analytic
             // 50 mA is below the critical 0.104 A: discontinuous, D = sqrt(2 L 7.9 V 500 kHz 0.05 A)
             // / (4.5 - 12.4 (0.05 / 4.5) 0.12) = 1.98746 / 4.48347 = 0.44329.
             Assert.Equal(0.44329, duty.CalculateDutyCycleMax(Inputs(500e3, 12, 4.5, 5.5, 0.05), channels, 0, 0.05, 0.02), 5);
+        }
+
+        [Fact]
+        public void NonSynchronousBuckRectifierCurrentPairsEachInputCornerWithItsDutyCycle()
+        {
+            // 10..14 V to 3.3 V / 5 A with a rectifier diode, which carries Iout for the off time.
+            DesignInput inputs = Inputs(300e3, 3.3, 10, 14, 5);
+            ElementChannels channels = Channels(4.7e-6, 0.01);
+            DesignChannelCalculation channel = channels.getCalculation(0);
+            channel.DutyCycleMax = 0.34171;
+            channel.DutyCycleMin = 0.24373;
+            var rectifier = new RMSCurrentRectifierCalculationBuck();
+
+            // VinMin takes the maximum duty cycle: 5 (1 - 0.34171) = 3.29145 A; VinMax 5 (1 - 0.24373) = 3.78135 A.
+            Assert.Equal(3.29145, rectifier.CalculateRMSCurrentRectifierVinMin(inputs, new DesignCalculations(), channels, 0), 5);
+            Assert.Equal(3.78135, rectifier.CalculateRMSCurrentRectifierVinMax(inputs, new DesignCalculations(), channels, 0), 5);
         }
     }
 }

@@ -55,6 +55,25 @@ namespace SwitcherPro.Tests.BusinessLayer.Analytic
         }
 
         [Fact]
+        public void OutputCapacitorSpecKeepsItsMinimumWhenTheControllerSetsNoMaximum()
+        {
+            // The input of OutputCapacitorSpecFollowsRippleAndLcTarget with a controller row that has
+            // no output capacitance limits (both 0, as a NULL column is read).
+            DesignInput inputs = OperatingPointTests.Inputs(300e3, 3.3, 10, 14, 5);
+            ElementChannels channels = OperatingPointTests.Channels(4.7e-6, 0.01, ElementRoles.CapacitorOutBulk);
+            channels.getSocket(0, ElementRoles.Inductor).ActualCalulatedWithVinMax.PeakToPeakCurrent = 1.2;
+            channels.getCalculation(0).FreqCrossOverTarget = 30e3;
+            channels.getCalculation(0).FreqLCTarget = 3e3;
+
+            Assert.True(new PartSpecificationOutputCapacitorGeneral().CalculateSpecForOutputCapacitor(out ElementSpecification target,
+                new ControllerRow(0, 0), 2, inputs, new DesignCalculations(), channels, 0, ElementRoles.CapacitorOutBulk).Success);
+
+            // 330 uF each as before; with no maximum the upper value is three times that, 990 uF.
+            Assert.Equal(330e-6, target.ValueMin, 9);
+            Assert.Equal(990e-6, target.ValueMax, 9);
+        }
+
+        [Fact]
         public void DividerBottomResistorIsTheStandardValueAtOrBelowTheExactOne()
         {
             // 5 V from 0.8 V with 10k on top: 10k / (5 / 0.8 - 1) = 1904.8 Ohm -> 1.87k (E96, at or

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using MelviDor.ModelLibrary;
@@ -61,6 +62,24 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
             Assert.Contains("R_Load VOUT 0 0.825", netlist);
             Assert.Contains(".include ./TPS54620ControlStatements.cir", netlist);
             Assert.DoesNotContain("X_C1 ", netlist);
+        }
+
+        [Fact]
+        public void BuildControlStatementFileWritesTheEndTimeWithAPointUnderACommaCulture()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "control-" + Path.GetRandomFileName());
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                new PspiceNetlistAdapter().BuildControlStatementFile(file, 2m);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Contains(".TRAN 0 2.5m 0 20n", File.ReadAllText(file));
         }
     }
 }
