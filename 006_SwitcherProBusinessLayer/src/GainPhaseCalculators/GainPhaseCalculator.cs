@@ -2113,8 +2113,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 			double ret;
 			try
 			{
-				Complex lala = Wpt(s);
-				ret =  (20 * Math.Log10(Math.Abs(lala.mag)));
+				Complex powerStageResponse = Wpt(s);
+				ret =  (20 * Math.Log10(Math.Abs(powerStageResponse.mag)));
 			}
 			catch (Exception)
 			{
@@ -2205,8 +2205,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 			try
 			{
                 Complex s = 2 * Math.PI * freq * I;
-                Complex lala = WerrorAmp(s);
-                ret = (20 * Math.Log10(Math.Abs(lala.mag)));
+                Complex errorAmpResponse = WerrorAmp(s);
+                ret = (20 * Math.Log10(Math.Abs(errorAmpResponse.mag)));
             }
 			catch (Exception)
 			{
@@ -2242,9 +2242,9 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 return new OperationResult(true, "Gain CMT Compensation calculated");
 			}
             Complex s = 2 * Math.PI * freq * I;
-			Complex lala = Wcomp(s);
+			Complex compensationResponse = Wcomp(s);
 
-			double ret = (20 * Math.Log10(Math.Abs(lala.mag)));
+			double ret = (20 * Math.Log10(Math.Abs(compensationResponse.mag)));
 			gain = ret;
 			return new OperationResult(true, "CalcAmplitudeCompensation Complete.");
 		}
@@ -2272,9 +2272,9 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 			// power-stage methods, which use -j.
 			I = new Complex(0,1);
             Complex s = 2 * Math.PI * freq * I;
-			Complex lala = Wcomp(s);
+			Complex compensationResponse = Wcomp(s);
 
-            double deg = lala.Angle(true, false);
+            double deg = compensationResponse.Angle(true, false);
 			
 			double ret = deg;
             // Folds the compensation angle into the range this class reports: an angle above 90
