@@ -21,7 +21,7 @@ namespace SwitcherPro.BusinessLayer.Design
             // Runs the MOSFET checks for one channel and role. The candidate is placed in the
             // design while checking, and messages are added to one result in order.
             ValidationResult Results;
-            OperationResult Oops;
+            OperationResult stepResult;
             string Message = "";
 
             Socket ThisSocket = Channels.getSocket(ChannelNum, Role);
@@ -54,12 +54,12 @@ namespace SwitcherPro.BusinessLayer.Design
                         Results = new ValidationResult(ValidationResult.DialogType.DontAllowChange, "This Multi-Channel MOSFET will not work in this position because it's a N-type and the socket requires a P-type", "Error:", ValidationResult.IconType.error, -1);
 
                 UpperFET = TempFET;
-                Oops = Update_Basic_Design_Calculations(ChannelNum, false, false);
+                stepResult = Update_Basic_Design_Calculations(ChannelNum, false, false);
 
-                if (!Oops.Success)
+                if (!stepResult.Success)
                 {
                     Results = new ValidationResult(ValidationResult.DialogType.DontAllowChange, "This Multi-Channel MOSFET caused the basic design calculations to fail!", "Error:", ValidationResult.IconType.error);
-                    Results.MessageText = Results.MessageText + "\n" + Oops.UserMessage;
+                    Results.MessageText = Results.MessageText + "\n" + stepResult.UserMessage;
 
                     return Results;
                 }
@@ -164,12 +164,12 @@ namespace SwitcherPro.BusinessLayer.Design
             // and temperature values read below come from this part. The socket keeps the
             // candidate whatever the result.
             Channels.setSocketComponent(ChannelNum, Role, TempFET);
-            Oops = Update_Basic_Design_Calculations(ChannelNum, false, false);
+            stepResult = Update_Basic_Design_Calculations(ChannelNum, false, false);
 
-            if (!Oops.Success)
+            if (!stepResult.Success)
             {
                 Results = new ValidationResult(ValidationResult.DialogType.DontAllowChange, "This MOSFET caused the basic design calculations to fail!", "Error:", ValidationResult.IconType.error);
-                Results.MessageText = Results.MessageText + "\n" + Oops.UserMessage;
+                Results.MessageText = Results.MessageText + "\n" + stepResult.UserMessage;
 
                 return Results;
             }
@@ -543,11 +543,11 @@ namespace SwitcherPro.BusinessLayer.Design
                         // The socket keeps the candidate whatever the result.
                         TempInductor.Quantity = 1;
                         ThisSocket.Component = TempInductor;
-                        var Oops = Update_Basic_Design_Calculations(ChannelNum, false, false);
-                        if (!Oops.Success)
+                        var stepResult = Update_Basic_Design_Calculations(ChannelNum, false, false);
+                        if (!stepResult.Success)
                         {
                             Results = new ValidationResult(ValidationResult.DialogType.DontAllowChange, "This inductor caused the basic design calculations to fail!", "Error:", ValidationResult.IconType.error);
-                            Results.MessageText = Results.MessageText + "\n" + Oops.UserMessage;
+                            Results.MessageText = Results.MessageText + "\n" + stepResult.UserMessage;
                             return Results;
                         }
 
@@ -679,10 +679,10 @@ namespace SwitcherPro.BusinessLayer.Design
         {
             // The element is changed first. If the role has no schematic position, the change
             // stays in memory but nothing is saved, and failure is returned.
-            OperationResult Oops = UpdateElementByRole(channel, theRole, NewElement);
+            OperationResult stepResult = UpdateElementByRole(channel, theRole, NewElement);
 
-            if (!Oops.Success)
-                return Oops;
+            if (!stepResult.Success)
+                return stepResult;
 
             var SchematicPosition = GetPartPositionByRole(channel, theRole);
 
@@ -716,49 +716,49 @@ namespace SwitcherPro.BusinessLayer.Design
             Results = new OperationResult(true, "Started compensation design change");
 
             /// Calculate compensation based on current design
-            OperationResult Oops = CalculateSpecForCompensationSelection(_DesignSpecToUse, ChannelNum, _DesignPref);
+            OperationResult stepResult = CalculateSpecForCompensationSelection(_DesignSpecToUse, ChannelNum, _DesignPref);
 
-            if (!Oops.Success)
+            if (!stepResult.Success)
             {
                 Results.AddToUserMessage("Error in compensation calculation.");
-                Results.AddToUserMessage(Oops.UserMessage);
+                Results.AddToUserMessage(stepResult.UserMessage);
                 Results.AddToUserMessage("Design change halted.");
                 Results.Success = false;
 
                 return Results;
             }
 
-            Results.AddToUserMessage(Oops.UserMessage);
+            Results.AddToUserMessage(stepResult.UserMessage);
 
             /// Select components for the compensation network
-            Oops = SelectCompensationComponents(_DesignSpecToUse, ChannelNum, _DesignCalcs);
+            stepResult = SelectCompensationComponents(_DesignSpecToUse, ChannelNum, _DesignCalcs);
 
-            if (!Oops.Success)
+            if (!stepResult.Success)
             {
                 Results.AddToUserMessage("Error in selecting compensation components.");
-                Results.AddToUserMessage(Oops.UserMessage);
+                Results.AddToUserMessage(stepResult.UserMessage);
                 Results.AddToUserMessage("Design change halted.");
                 Results.Success = false;
 
                 return Results;
             }
 
-            Results.AddToUserMessage(Oops.UserMessage);
+            Results.AddToUserMessage(stepResult.UserMessage);
 
             ///Save the compensation network to the design
-            Oops = SaveUpdateDesignElementsInDesignElementXRefTable();
+            stepResult = SaveUpdateDesignElementsInDesignElementXRefTable();
 
-            if (!Oops.Success)
+            if (!stepResult.Success)
             {
                 Results.AddToUserMessage("Error in updating parts from Design Element Xref table.");
-                Results.AddToUserMessage(Oops.UserMessage);
+                Results.AddToUserMessage(stepResult.UserMessage);
                 Results.AddToUserMessage("Design change halted.");
                 Results.Success = false;
 
                 return Results;
             }
 
-            Results.AddToUserMessage(Oops.UserMessage);
+            Results.AddToUserMessage(stepResult.UserMessage);
 
             return Results;
         }
@@ -773,53 +773,53 @@ namespace SwitcherPro.BusinessLayer.Design
             OperationResult Results = new OperationResult(true, "Started Snubber Circuit Design Change");
 
             //Calculate the Spec for Snubber Circuit
-            OperationResult Oops = CalculateSpecForSnubberRCCircuit(ChannelNum, Enable);
+            OperationResult stepResult = CalculateSpecForSnubberRCCircuit(ChannelNum, Enable);
 
-            if (!Oops.Success)
+            if (!stepResult.Success)
             {
                 Results.AddToUserMessage("Error in Snubber Circuit Calculation.");
-                Results.AddToUserMessage(Oops.UserMessage);
+                Results.AddToUserMessage(stepResult.UserMessage);
                 Results.AddToUserMessage("Design change halted.");
                 Results.Success = false;
 
                 return Results;
             }
 
-            Results.AddToUserMessage(Oops.UserMessage);
+            Results.AddToUserMessage(stepResult.UserMessage);
 
             /// Select components for the Snubber Circuit
-            Oops = SelectSnubberRCCircuit(ChannelNum);
+            stepResult = SelectSnubberRCCircuit(ChannelNum);
 
-            if (!Oops.Success)
+            if (!stepResult.Success)
             {
                 Results.AddToUserMessage("Error in selecting snubber components.");
-                Results.AddToUserMessage(Oops.UserMessage);
+                Results.AddToUserMessage(stepResult.UserMessage);
                 Results.AddToUserMessage("Design change halted.");
                 Results.Success = false;
 
                 return Results;
             }
 
-            Results.AddToUserMessage(Oops.UserMessage);
+            Results.AddToUserMessage(stepResult.UserMessage);
 
             //Select the Name and Value for the Resistor and Capacitor
             this.Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorSnubber).RefDes = NewResitorName;
             this.Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorSnubber).RefDes = NewCapacitorName;
 
             //Save the snubber circuit to the design
-            Oops = SaveUpdateDesignElementsInDesignElementXRefTable();
+            stepResult = SaveUpdateDesignElementsInDesignElementXRefTable();
 
-            if (!Oops.Success)
+            if (!stepResult.Success)
             {
                 Results.AddToUserMessage("Error in updating parts from Design Element Xref table.");
-                Results.AddToUserMessage(Oops.UserMessage);
+                Results.AddToUserMessage(stepResult.UserMessage);
                 Results.AddToUserMessage("Design change halted.");
                 Results.Success = false;
 
                 return Results;
             }
 
-            Results.AddToUserMessage(Oops.UserMessage);
+            Results.AddToUserMessage(stepResult.UserMessage);
 
             return Results;
         }
