@@ -161,11 +161,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             double Fm = FmPowerStage();
             //Smart Gain
-            Complex purple = Fm * Gvd(s) ;
+            Complex numerator = Fm * Gvd(s) ;
             // Closes the current loop: Gvd is divided by 1 + Gid·Ri·He·Fm, so a larger Ri means
             // more current feedback.
-            Complex pink = 1 + Gid(s) * Ri * He(s)*Fm;
-            result = purple / pink;
+            Complex denominator = 1 + Gid(s) * Ri * He(s)*Fm;
+            result = numerator / denominator;
             return result;
         }
         /// <summary>
@@ -187,7 +187,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double tmpRdsonKvolt = _voltsOut / _currentOut;
 
             //TPS61087
-            //purple...
+            //numerator...
             Complex tmp1 = tmpRdsonKvolt * (_capacitor.Value * _capacitor.MaxESR * s + 1); //kvolt = (Vo / Io)
             double V_DropDiodeLowSide = V_DropLowSide();
             // Boost duty cycle including the diode drop. Example: Vin 5, Vout 12, drop 0.5 gives D
@@ -205,7 +205,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Complex tmp8 = tmp2 + tmp4 + tmp6 + tmp7;                               //t5 = t1 + t2 + t3 + t4         
             Complex tmpNum = tmp1 * tmp8;                                            //t6 = t5 * kVoltPlusVcesatDonD2 
 
-            //pink...
+            //denominator...
             Complex tmp1D = _capacitor.Value * _inductor.Value * (tmpRdsonKvolt + _capacitor.MaxESR) * Complex.Pow(s, 2); //t1 = (Cout * Lo) * (kVolt +Resr) * (s^2)
             double tmp2D = _inductor.Value + (_capacitor.Value * (tmpRdsonKvolt + _capacitor.MaxESR) * _inductor.DCR);  //t2 = (Lo + (Cout * (kVolt+Resr) * Rlk)
             double tmp3D = _capacitor.Value * Math.Pow((1 - DutyCycle), 2.0) * tmpRdsonKvolt * _capacitor.MaxESR;                   //t3 = Cout * ((1 - Dc)^2) * kvolt * Resr
@@ -243,7 +243,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double tmp3 = 2 * _capacitor.Value * DutyCycle * tmp1 * kVoltPRcesr * _resistanceFETtop;
             Complex tmpNum = s * kVolttimesVoutPKVoltPRcesr + tmp2 - tmp3;
 
-            //purple for bottom
+            //numerator, continued (tmpNumBottom)
             double tmpSecTerm = (1 - DutyCycle);
             double tmp2D = tmpSecTerm * tmp1 * kVolt;
             double tmp3D = DutyCycle * 2.0;
@@ -252,7 +252,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double tmp6D = tmp2D - tmp5D + _voltsOut;
             Complex tmpNumBottom = tmpNum + tmp6D;
 
-            //Pink *************
+            //Denominator *************
             Complex tmp1D = _capacitor.Value * _inductor.Value * kVoltPRcesr * Complex.Pow(s, 2); //t1 = (Cout * Lo) * (kVolt +Resr) * (s^2)
             double tmp2DD = _inductor.Value + (_capacitor.Value * kVoltPRcesr * _inductor.DCR);  //t2 = (Lo + (Cout * (kVolt+Resr) * Rlk)
             double tmp3DD = _capacitor.Value * Math.Pow((1 - DutyCycle), 2.0) * kVolt * _capacitor.MaxESR;                   //t3 = Cout * ((1 - Dc)^2) * kvolt * Resr
