@@ -298,12 +298,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
 
             // Parallel impedance at the amplifier output: C7 in parallel with Coc, the R3–C6
-            // series branch, Roc and Rac. The output current gma·pink flows into it.
+            // series branch, Roc and Rac. The output current gma·dividerFraction flows into it.
             Complex ins = 1 / (1 / (1 / (S * (_C7 + Coc))) + (1 / (_R3 + 1 / (S * _C6)) + 1 / Roc + 1 / Rac));
             // Fraction of the input that reaches the amplifier through the R1/R2 divider, with
             // Rac/Cac loading R1.
-            Complex pink = _R2 / (_R2 + 1 / ((1 / _R1 + 1 / ((Rac + 1 / (S * Cac))))));
-            result = gma * pink * ins;
+            Complex dividerFraction = _R2 / (_R2 + 1 / ((1 / _R1 + 1 / ((Rac + 1 / (S * Cac))))));
+            result = gma * dividerFraction * ins;
             return result;
         }
 
