@@ -299,11 +299,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             // Parallel impedance at the amplifier output: C7 in parallel with Coc, the R3–C6
             // series branch, Roc and Rac. The output current gma·dividerFraction flows into it.
-            Complex ins = 1 / (1 / (1 / (S * (_C7 + Coc))) + (1 / (_R3 + 1 / (S * _C6)) + 1 / Roc + 1 / Rac));
+            Complex outputImpedance = 1 / (1 / (1 / (S * (_C7 + Coc))) + (1 / (_R3 + 1 / (S * _C6)) + 1 / Roc + 1 / Rac));
             // Fraction of the input that reaches the amplifier through the R1/R2 divider, with
             // Rac/Cac loading R1.
             Complex dividerFraction = _R2 / (_R2 + 1 / ((1 / _R1 + 1 / ((Rac + 1 / (S * Cac))))));
-            result = gma * dividerFraction * ins;
+            result = gma * dividerFraction * outputImpedance;
             return result;
         }
 
@@ -383,8 +383,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             //Ideal one will not have the internal elements that attach to 
             //the output node (R5, C5, Rac, Cac).
-            Complex ins = 1 / (1 / (1 / (S * Coc)) + 1 / (Roc));
-            result = gma * ins;
+            Complex outputImpedance = 1 / (1 / (1 / (S * Coc)) + 1 / (Roc));
+            result = gma * outputImpedance;
             return result;
         }
 
