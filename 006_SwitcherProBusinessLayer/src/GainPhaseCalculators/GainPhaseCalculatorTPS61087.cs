@@ -415,10 +415,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             double phase;
             // Uses -j instead of +j; this matches the -57.2958 (-180/π) scaling below.
-            Complex compSweeper = new Complex(0.0, -1.0);
+            Complex minusJ = new Complex(0.0, -1.0);
             try
             {
-                phase = Angpt(2 * Math.PI * freq * compSweeper);
+                phase = Angpt(2 * Math.PI * freq * minusJ);
                 //Nyquist
                 phase = (phase * (-57.29577951308232) + 180.0);
             }
