@@ -654,12 +654,12 @@ namespace SwitcherPro.BusinessLayer.Design
             {
                 string bFilename = System.IO.Path.Combine(this.getApplicationPath(), spe.ImageUrl);
                 BitmapSource img = GetBitmapSource(new Bitmap(bFilename));
-                double bottomLeft = spe.Position.X;
-                double peacockSpotY = (spe.Position.Y);
+                double positionX = spe.Position.X;
+                double positionY = (spe.Position.Y);
                 // Picture positions from the XAML are offsets relative to the schematic origin.
                 // They are placed relative to the work area's top-left, the same origin as the
                 // base image.
-                pointStart = new Point(workArea.TopLeft.X + bottomLeft, workArea.TopLeft.Y + peacockSpotY);
+                pointStart = new Point(workArea.TopLeft.X + positionX, workArea.TopLeft.Y + positionY);
                 pointStop = new Point(pointStart.X + img.Width, pointStart.Y + img.Height);
                 dc.DrawImage(img, new Rect(pointStart, pointStop));
             }
@@ -667,10 +667,10 @@ namespace SwitcherPro.BusinessLayer.Design
             foreach (SchematicNameValueLabel snvl in SchematicNameValueLabels)
             {
 
-                double bottomLeft = snvl.Value.Position.X;
-                double peacockSpotY = snvl.Value.Position.Y;
-                double valueNamePeacock = snvl.Name.Position.X;
-                double valueNamePeacockSpotY = snvl.Name.Position.Y;
+                double positionX = snvl.Value.Position.X;
+                double positionY = snvl.Value.Position.Y;
+                double nameX = snvl.Name.Position.X;
+                double nameY = snvl.Name.Position.Y;
 
                 FormattedText draw = new FormattedText(snvl.Value.Text,
                     System.Globalization.CultureInfo.CurrentCulture,
@@ -697,9 +697,9 @@ namespace SwitcherPro.BusinessLayer.Design
                         new Typeface(new FontFamily(Properties.Resources.DESIGN_REPORT_FONT_FAMILY), FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), 12,
                         new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 0, 0)));
                 }
-                pointStart = new Point(workArea.TopLeft.X + valueNamePeacock, workArea.TopLeft.Y + valueNamePeacockSpotY);
+                pointStart = new Point(workArea.TopLeft.X + nameX, workArea.TopLeft.Y + nameY);
                 dc.DrawText(appendix, pointStart);
-                pointStart = new Point(workArea.TopLeft.X + bottomLeft, workArea.TopLeft.Y + peacockSpotY);
+                pointStart = new Point(workArea.TopLeft.X + positionX, workArea.TopLeft.Y + positionY);
                 dc.DrawText(draw, pointStart);
             }
 
@@ -707,15 +707,15 @@ namespace SwitcherPro.BusinessLayer.Design
             foreach (XmlNode textNode in SchematicTextLabels)
             {
 
-                double bottomLeft = GetPosition(textNode).X;
-                double peacockSpotY = GetPosition(textNode).Y;
+                double positionX = GetPosition(textNode).X;
+                double positionY = GetPosition(textNode).Y;
                 FormattedText draw = new FormattedText(textNode.Attributes["Text"].Value,
                     System.Globalization.CultureInfo.CurrentCulture,
                     System.Windows.FlowDirection.LeftToRight,
                     new Typeface(new FontFamily(Properties.Resources.DESIGN_REPORT_FONT_FAMILY), FontStyles.Normal, FontWeights.Normal,
                         FontStretches.Normal), 12, new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 0, 0)));
 
-                pointStart = new Point(workArea.TopLeft.X + bottomLeft, workArea.TopLeft.Y + peacockSpotY);
+                pointStart = new Point(workArea.TopLeft.X + positionX, workArea.TopLeft.Y + positionY);
                 dc.DrawText(draw, pointStart);
             }
             // The context must be closed before setting the transform and returning. Otherwise the
