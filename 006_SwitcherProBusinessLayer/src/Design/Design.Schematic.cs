@@ -678,12 +678,12 @@ namespace SwitcherPro.BusinessLayer.Design
                     new Typeface(new FontFamily(Properties.Resources.DESIGN_REPORT_FONT_FAMILY), FontStyles.Normal, FontWeights.Normal,
                         FontStretches.Normal), 12, new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 0, 0)));
 
-                FormattedText appendix;
+                FormattedText nameText;
                 // As in the bitmap render, bold names are red and bold. Values use the regular
                 // black typeface.
                 if (snvl.Name.isBold)
                 {
-                    appendix = new FormattedText(snvl.Name.Text,
+                    nameText = new FormattedText(snvl.Name.Text,
                         System.Globalization.CultureInfo.CurrentCulture,
                         System.Windows.FlowDirection.LeftToRight,
                         new Typeface(new FontFamily(Properties.Resources.DESIGN_REPORT_FONT_FAMILY), FontStyles.Normal, FontWeights.Bold,
@@ -691,14 +691,14 @@ namespace SwitcherPro.BusinessLayer.Design
                 }
                 else
                 {
-                    appendix = new FormattedText(snvl.Name.Text,
+                    nameText = new FormattedText(snvl.Name.Text,
                         System.Globalization.CultureInfo.CurrentCulture,
                         System.Windows.FlowDirection.LeftToRight,
                         new Typeface(new FontFamily(Properties.Resources.DESIGN_REPORT_FONT_FAMILY), FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), 12,
                         new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 0, 0)));
                 }
                 pointStart = new Point(workArea.TopLeft.X + nameX, workArea.TopLeft.Y + nameY);
-                dc.DrawText(appendix, pointStart);
+                dc.DrawText(nameText, pointStart);
                 pointStart = new Point(workArea.TopLeft.X + positionX, workArea.TopLeft.Y + positionY);
                 dc.DrawText(draw, pointStart);
             }
