@@ -47,7 +47,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Se = SlopeComp(Slopestart);
         }
 
-        private double SeMiser()
+        private double SlopeCurrent()
         {
             // This replaces the base class slope compensation. Slopestart is passed in but not
             // used.
@@ -66,7 +66,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected override double SlopeComp(double Dstart)
         {
-            double Ift = SeMiser();
+            double Ift = SlopeCurrent();
             return Ift * Ri;
         }
 

@@ -102,8 +102,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             //Slope Compensation
 
-            double Islope = SeMiser();
-            // Dstart is not used here. The slope current comes from SeMiser and is converted to a
+            double Islope = SlopeCurrent();
+            // Dstart is not used here. The slope current comes from SlopeCurrent and is converted to a
             // voltage by multiplying by the sense gain Ri.
             return Islope * Ri;
 

@@ -700,7 +700,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             if (Duty >= 0.1) retVal = 1.111111111111111e-06; else retVal = 0;
             return retVal;
         }
-        protected double SeMiser()
+        protected double SlopeCurrent()
         {
             double retVal = 0;
             // Ramp current rate times the switching frequency gives the ramp current; SlopeComp
@@ -714,7 +714,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected override double SlopeComp(double Dstart)
         {
             double retVal = 0;
-            double islope_uA = SeMiser();
+            double islope_uA = SlopeCurrent();
             retVal = islope_uA * Ri;
             return retVal;
         }
@@ -759,7 +759,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// These private members hide the base versions, but because SlopeComp is overridden here
         /// as well, calls from this class use the local copies.
         /// </summary>
-        private double SeMiser()
+        private double SlopeCurrent()
         {
             return islope_3p0(Duty) * freqSwitching * 189e+03;
         }
@@ -769,7 +769,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         protected override double SlopeComp(double Dstart)
         {
-            double islope_uA = SeMiser();
+            double islope_uA = SlopeCurrent();
             return islope_uA * Ri;
 
         }
