@@ -454,8 +454,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
               // Undamped corner 1/sqrt(L*C), corrected by the ratio of DCR and ESR to the load;
               // for example, L 10 uH and C 100 uF give 10000 rad/s before the correction.
               double wo = 1 / Math.Pow(_inductor.Value * _capacitor.Value, 0.5);
-              double miser = Math.Pow((1 + _inductor.DCR / _resistanceLoad) / (1 + _capacitor.MaxESR / _resistanceLoad), 0.5);
-              retVal = wo * miser;
+              double parasiticCorrection = Math.Pow((1 + _inductor.DCR / _resistanceLoad) / (1 + _capacitor.MaxESR / _resistanceLoad), 0.5);
+              retVal = wo * parasiticCorrection;
 
               return retVal;
           }
