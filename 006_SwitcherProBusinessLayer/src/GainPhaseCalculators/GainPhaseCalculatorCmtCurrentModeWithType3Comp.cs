@@ -172,23 +172,23 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
 				double frequency = startFrequency;
 				double deltaFrequency = (stopFrequency - startFrequency) / fractionOfAngularFreqToMoveEachStep_divesor;
-				double phaseSerreCompensation;
+				double phaseOfCompensation;
 
-				CalcPhaseCompensation(frequency, out phaseSerreCompensation);
+				CalcPhaseCompensation(frequency, out phaseOfCompensation);
 
 				double phaseCompensation;
 				double phaseReal;
 
 				CalcPhasePowerStage(frequency, out phaseReal);
 
-				double total = phaseReal + phaseSerreCompensation;
+				double total = phaseReal + phaseOfCompensation;
 
 				frequency += deltaFrequency;
 				while (frequency < stopFrequency)
 				{
-					CalcPhaseCompensation(frequency, out phaseSerreCompensation);
+					CalcPhaseCompensation(frequency, out phaseOfCompensation);
 					CalcPhasePowerStage(frequency, out phaseReal);
-					phaseCompensation = phaseSerreCompensation;
+					phaseCompensation = phaseOfCompensation;
 
 					double newTotal = phaseReal + phaseCompensation;
 
@@ -231,22 +231,22 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
 				double frequency = startFrequency;
 				double deltaFrequency = (stopFrequency - startFrequency) / fractionOfAngularFreqToMoveEachStep_divesor;
-				double gainSerreCompensation;
+				double gainOfCompensation;
 
-				CalcAmplitudeCompensation(frequency, out gainSerreCompensation);
+				CalcAmplitudeCompensation(frequency, out gainOfCompensation);
 
 				double gainComp;
 				double gainReal;
 				CalcAmplitudePowerStage(frequency, out gainReal);
 
-				double total = gainReal + gainSerreCompensation;
+				double total = gainReal + gainOfCompensation;
 
 				frequency += deltaFrequency;
 				while (frequency < stopFrequency)
 				{
-					CalcAmplitudeCompensation(frequency, out gainSerreCompensation);
+					CalcAmplitudeCompensation(frequency, out gainOfCompensation);
 					CalcAmplitudePowerStage(frequency, out gainReal);
-					gainComp = gainSerreCompensation;
+					gainComp = gainOfCompensation;
 
 					double newTotal = gainReal + gainComp;
 
