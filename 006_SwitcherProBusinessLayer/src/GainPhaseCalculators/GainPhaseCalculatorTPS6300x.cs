@@ -364,8 +364,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             
             // The evaluation point is built from −j, so s = −j·2πf. The power stage phase uses the
             // same convention, which keeps the two phases comparable.
-            var Joom = new Complex(0.0, -1.0);
-            Complex taugQS = 2 * Math.PI * Joom * freq;
+            var minusJ = new Complex(0.0, -1.0);
+            Complex taugQS = 2 * Math.PI * minusJ * freq;
 
             z = G_VA(taugQS);
             retAngle = z.Angle(true);     // Returns angle in degrees.
@@ -461,12 +461,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected override OperationResult CalcPhasePowerStage(double freq, out double Phase)
         {
             double retAngelRads;
-            var Joom = new Complex(0.0, -1.0);
+            var minusJ = new Complex(0.0, -1.0);
             try
             {
                 // Exceptions from the complex math are turned into a failed result with Phase set
                 // to 0.
-                retAngelRads = Angpt(2 * Math.PI * freq * Joom);
+                retAngelRads = Angpt(2 * Math.PI * freq * minusJ);
             }
             catch (Exception)
             {
