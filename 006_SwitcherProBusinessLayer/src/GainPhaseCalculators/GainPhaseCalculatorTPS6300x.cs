@@ -443,18 +443,18 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             else
             { Gpowerstage = G_voltage_Loop_pwr_buck(s); }
 
-            var angvelbuck = Gpowerstage.Angle(true);     // Returns angle in degrees.
+            var powerStageAngle = Gpowerstage.Angle(true);     // Returns angle in degrees.
             // Angles above 180° are shifted into (−180, 180], so the power stage phase is measured
             // relative to 180°.
-            if (angvelbuck > 180.0)
-                angvelbuck = angvelbuck - 360.0;    // Make angles comparable and relative to 180 Deg.
+            if (powerStageAngle > 180.0)
+                powerStageAngle = powerStageAngle - 360.0;    // Make angles comparable and relative to 180 Deg.
 
             var GminFBDiv = Rdiv(s);                           // Equiv FBdiv (Ampl and Scale)
             var angFBdiv = GminFBDiv.Angle(true);       // Returns angle in degrees.
             // The divider phase is treated as subtracted. Taking 360 minus the angle flips its
             // sign, matching the amplifier's phase convention.
             angFBdiv = 360 - angFBdiv;      // angFBdiv with negative sign, make it comparable to Gva
-            var angleGain = angvelbuck - angFBdiv;
+            var angleGain = powerStageAngle - angFBdiv;
             return angleGain;
         }
 
