@@ -460,13 +460,13 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected override OperationResult CalcPhasePowerStage(double freq, out double Phase)
         {
-            double retAngelRads;
+            double phaseDegrees;
             var minusJ = new Complex(0.0, -1.0);
             try
             {
                 // Exceptions from the complex math are turned into a failed result with Phase set
                 // to 0.
-                retAngelRads = Angpt(2 * Math.PI * freq * minusJ);
+                phaseDegrees = Angpt(2 * Math.PI * freq * minusJ);
             }
             catch (Exception)
             {
@@ -474,7 +474,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 return new OperationResult(false, "Failed attempting to calculate Phase of Power Stage");
             }
             
-            Phase = retAngelRads;
+            Phase = phaseDegrees;
             return new OperationResult(true, "");
         }
     }
