@@ -152,8 +152,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         override protected OperationResult CalcAmplitudePowerStage(double freq, out double Gain)
         {
-            Complex joemega = new Complex(0, 1);
-            Complex omega = 2.0 * Math.PI * joemega * freq;
+            Complex j = new Complex(0, 1);
+            Complex omega = 2.0 * Math.PI * j * freq;
 
             double gain;
             try
