@@ -2476,8 +2476,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 			// and LC corner frequencies. The ESR zero must be computed beforehand, or a stale
 			// value is used.
 			double denomC = Math.Pow(Wpt_frequency, 2) * Math.Pow(b_value, 2) - 4 * Math.Pow(a_value, 2) + 4 * Math.Pow(a_value, 2) * Wpt_frequency;
-			double swipe_calcc = (Wpt_frequency * b_value) + Math.Sqrt(denomC);
-			_freqPowerStageCrossOver = denomA * swipe_calcc * b_value / (2 * Math.PI);
+			double rootSum = (Wpt_frequency * b_value) + Math.Sqrt(denomC);
+			_freqPowerStageCrossOver = denomA * rootSum * b_value / (2 * Math.PI);
 			return _freqPowerStageCrossOver;
 		}
 
