@@ -2086,8 +2086,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 		protected virtual double Angpt(Complex s)
 		{
 			Complex Wpt_Eval = Wpt(s);
-			double laplace = Wpt_Eval.Angle(false, false);  
-			return laplace;
+			double angle = Wpt_Eval.Angle(false, false);  
+			return angle;
 		}
 
 		/// <summary>
