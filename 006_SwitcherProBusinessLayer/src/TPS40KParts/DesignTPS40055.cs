@@ -649,9 +649,9 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                         // C = Q / Vth, rounded up so the capacitor is never smaller than the
                         // computed value. For example, 4.75 nC scaled Qgd and 3 nC Qgs give 1.25 *
                         // 4.75 - 3 = 2.94 nC; at Vth = 1.5 V that is about 1.96 nF.
-                        double capycap = Qoss / LowFet.ThresholdVoltage;
-                        capycap = DesignCalculations.FindStandardValueCapacitor(capycap, StandardValueOptions.FindLargerOrEqual);
-                        result = SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorOptional5, capycap, vin, ToleranceSpecifications.TwentyPercent);
+                        double gateCapacitance = Qoss / LowFet.ThresholdVoltage;
+                        gateCapacitance = DesignCalculations.FindStandardValueCapacitor(gateCapacitance, StandardValueOptions.FindLargerOrEqual);
+                        result = SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorOptional5, gateCapacitance, vin, ToleranceSpecifications.TwentyPercent);
                         finalresult.AddToUserMessage(result.UserMessage);
                         if (result.Success)
                         {
