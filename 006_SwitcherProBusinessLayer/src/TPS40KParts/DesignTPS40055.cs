@@ -630,22 +630,22 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 MosFET LowFet = (MosFET)LowFetSocket.Component;
                 // The bias is estimated as half the breakdown voltage, and the clamp as one third
                 // of that. For example, a 30 V FET gives 15 V and 5 V.
-                double HighSideBiasVoltageToday = LowFet.BreakdownVoltage * 0.5;
-                double clampedGateVoltageToday = HighSideBiasVoltageToday / 3;
+                double HighSideBiasVoltageEstimate = LowFet.BreakdownVoltage * 0.5;
+                double clampedGateVoltageEstimate = HighSideBiasVoltageEstimate / 3;
                 // The checks rule out division by zero in the charge scaling and in the capacitor
                 // size below.
-                if (HighSideBiasVoltageToday + clampedGateVoltageToday != 0 && LowFet.GateSourceCharge != 0 && LowFet.ThresholdVoltage != 0)
+                if (HighSideBiasVoltageEstimate + clampedGateVoltageEstimate != 0 && LowFet.GateSourceCharge != 0 && LowFet.ThresholdVoltage != 0)
                 {
                     double vin = _DesignSpecToUse.GetChannel(ChannelNum).VinMax;
                     double GateDrainCharge = LowFet.GateDrainCharge;
                     // Scales the datasheet Qgd from the test voltage to VinMax. For example, Qgd =
                     // 5 nC, VinMax = 14 V, 15 V bias and 5 V clamp give 5 * 19 / 20 = 4.75 nC.
-                    double GateDrainChargeToday = GateDrainCharge * (vin + clampedGateVoltageToday) / (HighSideBiasVoltageToday + clampedGateVoltageToday);
+                    double GateDrainChargeAtVinMax = GateDrainCharge * (vin + clampedGateVoltageEstimate) / (HighSideBiasVoltageEstimate + clampedGateVoltageEstimate);
                     double GateSourceCharge = LowFet.GateSourceCharge;
                     // A gate capacitor is only added when the scaled Qgd is larger than Qgs.
-                    if (GateDrainChargeToday / GateSourceCharge > 1.0)
+                    if (GateDrainChargeAtVinMax / GateSourceCharge > 1.0)
                     {
-                        double Qoss = 1.25 * GateDrainChargeToday - GateSourceCharge;
+                        double Qoss = 1.25 * GateDrainChargeAtVinMax - GateSourceCharge;
                         // C = Q / Vth, rounded up so the capacitor is never smaller than the
                         // computed value. For example, 4.75 nC scaled Qgd and 3 nC Qgs give 1.25 *
                         // 4.75 - 3 = 2.94 nC; at Vth = 1.5 V that is about 1.96 nF.
