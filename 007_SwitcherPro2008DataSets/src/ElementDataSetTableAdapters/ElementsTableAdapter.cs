@@ -21,7 +21,7 @@ namespace SwitcherPro2008.DataSets.ElementDataSetTableAdapters
         /// Copies each library element into a new row by switching on the table's column names; any
         /// column without a case throws, so a new column in ElementsDataTable needs a case here.
         /// </summary>
-        private static void FillDataTableFromProframWorkElementList(ref SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable elementViewDataTable, List<JalroBex.ProTools.Elements.Element> elementList)
+        private static void FillDataTableFromJalroBexElementList(ref SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable elementViewDataTable, List<JalroBex.ProTools.Elements.Element> elementList)
         {
             // first empty the data table
             elementViewDataTable.Rows.Clear();
@@ -217,7 +217,7 @@ namespace SwitcherPro2008.DataSets.ElementDataSetTableAdapters
 
         /// <summary>
         /// Same pattern as the virtual table, but built from the parts library repository through
-        /// FillDataTableFromProframWorkElementList.
+        /// FillDataTableFromJalroBexElementList.
         /// </summary>
         internal static SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable GetPassiveElementDataTableInstance
         {
@@ -238,7 +238,7 @@ namespace SwitcherPro2008.DataSets.ElementDataSetTableAdapters
                         
                         // create empty data set
                         passiveElementDataTable = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
-                        FillDataTableFromProframWorkElementList(ref passiveElementDataTable, elementList);
+                        FillDataTableFromJalroBexElementList(ref passiveElementDataTable, elementList);
 
                         // insert into cache
                         System.Web.HttpRuntime.Cache.Insert(PASSIVEELEMENTDATATABLE, (SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable)passiveElementDataTable);
@@ -340,7 +340,7 @@ namespace SwitcherPro2008.DataSets.ElementDataSetTableAdapters
             if (elements.Count > 0)
             {
                 SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable dataTable = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
-                FillDataTableFromProframWorkElementList(ref dataTable, elements);
+                FillDataTableFromJalroBexElementList(ref dataTable, elements);
 
                 return dataTable;
             }
