@@ -387,11 +387,11 @@ namespace SwitcherPro.BusinessLayer.Design
             double rmsMax = socket.Target.CurrentRmsMax;
             // The first query allows current ratings up to 20% above target, but never below the
             // configured floor.
-            double rmsMaxLooseStep1 = rmsMax * 1.2;
-            rmsMaxLooseStep1 = Math.Max(rmsMaxLooseStep1, this._defaultMinRmsCurrent);
+            double rmsMaxLoose = rmsMax * 1.2;
+            rmsMaxLoose = Math.Max(rmsMaxLoose, this._defaultMinRmsCurrent);
             double satMax = socket.Target.CurrentSatMax;
-            double satMaxLooseStep1 = satMax * 1.2;
-            satMaxLooseStep1 = Math.Max(satMaxLooseStep1, this._defaultMinSatCurrent);
+            double satMaxLoose = satMax * 1.2;
+            satMaxLoose = Math.Max(satMaxLoose, this._defaultMinSatCurrent);
             // The cast to short truncates any fractional height.
             Nullable<short> maxHeightConstraint = (short)this._inputSpec.HeightMax;
             SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable inductors = new SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable();
@@ -412,8 +412,8 @@ namespace SwitcherPro.BusinessLayer.Design
                         indSelectionSteps = InductorSelectionSteps.RmsAndSat150Percent;
                         break;
                     case InductorSelectionSteps.RmsAndSat150Percent:
-                        satMaxLooseStep1 = satMax * 1.5;
-                        rmsMaxLooseStep1 = rmsMax * 1.5;
+                        satMaxLoose = satMax * 1.5;
+                        rmsMaxLoose = rmsMax * 1.5;
                         indSelectionSteps = InductorSelectionSteps.LargerInductanceAndRmsAndSat180Percent;
                         break;
                     case InductorSelectionSteps.LargerInductanceAndRmsAndSat180Percent:
@@ -425,8 +425,8 @@ namespace SwitcherPro.BusinessLayer.Design
                             valueMinExact = valueMax;
                         }
                         valueMinLoose = valueMinExact;
-                        satMaxLooseStep1 = satMax * 1.8;
-                        rmsMaxLooseStep1 = rmsMax * 1.8;
+                        satMaxLoose = satMax * 1.8;
+                        rmsMaxLoose = rmsMax * 1.8;
                         indSelectionSteps = InductorSelectionSteps.LargerInductanceAndRmsAndSat200Percent;
                         break;
                     case InductorSelectionSteps.LargerInductanceAndRmsAndSat200Percent:
@@ -437,8 +437,8 @@ namespace SwitcherPro.BusinessLayer.Design
                             valueMinExact = valueMax;
                         }
                         valueMinLoose = valueMinExact;
-                        satMaxLooseStep1 = satMax * 2;
-                        rmsMaxLooseStep1 = rmsMax * 2;
+                        satMaxLoose = satMax * 2;
+                        rmsMaxLoose = rmsMax * 2;
                         indSelectionSteps = InductorSelectionSteps.LargerInductanceAndRmsAndSat500Percent;
                         break;
                     case InductorSelectionSteps.LargerInductanceAndRmsAndSat500Percent:
@@ -448,8 +448,8 @@ namespace SwitcherPro.BusinessLayer.Design
                             valueMinExact = valueMax;
                         }
                         valueMinLoose = valueMinExact;
-                        satMaxLooseStep1 = satMax * 5;
-                        rmsMaxLooseStep1 = rmsMax * 5;
+                        satMaxLoose = satMax * 5;
+                        rmsMaxLoose = rmsMax * 5;
                         indSelectionSteps = InductorSelectionSteps.Failure;
                         break;
                     // Reached only after all loosened queries return nothing; the message reports
@@ -460,9 +460,9 @@ namespace SwitcherPro.BusinessLayer.Design
                                                               Formatter.ConvertToUserFriendlyValue(valueMin.ToString(CultureInfo.InvariantCulture), ElementTypes.Inductor),
                                                               Formatter.ConvertToUserFriendlyValue(valueMinExact.ToString(CultureInfo.InvariantCulture), ElementTypes.Inductor),
                                                               String.Format("{0:0.000}", (object)rmsMax),
-                                                              String.Format("{0:0.000}", (object)rmsMaxLooseStep1),
+                                                              String.Format("{0:0.000}", (object)rmsMaxLoose),
                                                               String.Format("{0:0.000}", (object)satMax),
-                                                              String.Format("{0:0.000}", (object)satMaxLooseStep1),
+                                                              String.Format("{0:0.000}", (object)satMaxLoose),
                                                               String.Format("{0:0.0000}", (object)targetDCRMax)));
                         break;
                     default:
@@ -480,9 +480,9 @@ namespace SwitcherPro.BusinessLayer.Design
                                                                                                 (decimal)valueMinLoose,
                                                                                                 (decimal)valueMin,
                                                                                                 (decimal)rmsMax,
-                                                                                                (decimal)rmsMaxLooseStep1,
+                                                                                                (decimal)rmsMaxLoose,
                                                                                                 (decimal)satMax,
-                                                                                                (decimal)satMaxLooseStep1,
+                                                                                                (decimal)satMaxLoose,
                                                                                                 maxHeightConstraint,
                                                                                                 null,
                                                                                                 (decimal)targetDCRMax);
