@@ -22,9 +22,9 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
             // The value is filled in through the ref argument. If the lookup returns null, the
             // cast to int throws InvalidOperationException.
-            int? iBasiepartRef = 0;
-            SchematicsTableAdapter.GetDataByBasePartReference("TPS55386", ref iBasiepartRef);
-            _SchematicID = (int)iBasiepartRef;
+            int? schematicId = 0;
+            SchematicsTableAdapter.GetDataByBasePartReference("TPS55386", ref schematicId);
+            _SchematicID = (int)schematicId;
 
             // The schematic file is loaded after _SchematicID has been set, since that ID is what
             // identifies the schematic.

@@ -70,10 +70,10 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
             // Determine SchematicID for this Design.
             SwitcherPro2008.DataSets.Core.DesignDataSetTableAdapters.SchematicsTableAdapter SchematicsTableAdapters
                 = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
-            int? iBasiepartRef = 0;
-            SchematicsTableAdapters.GetDataByBasePartReference("TPS40305", ref iBasiepartRef);
+            int? schematicId = 0;
+            SchematicsTableAdapters.GetDataByBasePartReference("TPS40305", ref schematicId);
             // A null result from the lookup makes this cast throw.
-            _SchematicID = (int)iBasiepartRef;
+            _SchematicID = (int)schematicId;
 
             LoadSchematicXamlFile();
 
