@@ -22,10 +22,10 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
 			// The schematic is looked up by the base part name. The result is read through Value,
 			// so a schematic row for this part must exist.
-			SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter mytaable = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
-			System.Nullable<int> mysch = 0;
-			mytaable.GetDataByBasePartReference("TPS40210", ref mysch);
-			this._SchematicID = (int)mysch.Value;
+			SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicsAdapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
+			System.Nullable<int> schematicId = 0;
+			schematicsAdapter.GetDataByBasePartReference("TPS40210", ref schematicId);
+			this._SchematicID = (int)schematicId.Value;
 			LoadSchematicXamlFile();
 
 			// Assumes 30 nC gate charge for both FET positions until actual parts are chosen.
