@@ -488,8 +488,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             OperationResult oRes = new OperationResult(true, "\nDecouple Routine Started.");
             OperationResult opRes;
             ElementRoles ERole = ElementRoles.CapacitorBoot;
-            Socket Sok = Channels.getSocket(ChannelNum, ERole);
-            if (Sok != null)
+            Socket socket = Channels.getSocket(ChannelNum, ERole);
+            if (socket != null)
             {
                 // 47 nF boot capacitor, 10 % tolerance, rated 16 V.
                 double capValue = 4.7 * Math.Pow(10, -8);
@@ -505,8 +505,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 oRes.AddToUserMessage("Boot Cap Selected.");
             }
             ERole = ElementRoles.CapacitorBoost;
-            Sok = Channels.getSocket(ChannelNum, ERole);
-            if (Sok != null)
+            socket = Channels.getSocket(ChannelNum, ERole);
+            if (socket != null)
             {
                 // 470 pF switch-node capacitor.
                 double capValue = 470 * Math.Pow(10, -12);
@@ -522,8 +522,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 oRes.AddToUserMessage("SwitchNode Cap Selected.");
             }
             ERole = ElementRoles.ResistorSwitchNode;
-            Sok = Channels.getSocket(ChannelNum, ERole);
-            if (Sok != null)
+            socket = Channels.getSocket(ChannelNum, ERole);
+            if (socket != null)
             {
                 // 10 Ω switch-node resistor, 1 %, 1/16 W.
                 double resValue = 10;
@@ -539,8 +539,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 oRes.AddToUserMessage("SwitchNode Resistor Selected.");
             }
             ERole = ElementRoles.ResistorBoost;
-            Sok = Channels.getSocket(ChannelNum, ERole);
-            if (Sok != null)
+            socket = Channels.getSocket(ChannelNum, ERole);
+            if (socket != null)
             {
                 //In the semi-washed out TPS5538X family the boost resistor isn't used.
                 //As of 7-3-2011 the customer has asked for this to be zero ohms.
@@ -548,13 +548,13 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 // The boost resistor socket always receives the empty resistor element instead of
                 // a selected value.
                 res.PopulateFromElementID(EmptyElementGUIDs.EmptyResistor);
-                Sok.Component = res;
+                socket.Component = res;
             }
             ERole = ElementRoles.CapacitorByPass;
             // Only channel 0 has a bypass socket, so the 4.7 µF bypass capacitor is chosen once
             // per design.
-            Sok = Channels.getSocket(ChannelNum, ERole);
-            if (Sok != null)
+            socket = Channels.getSocket(ChannelNum, ERole);
+            if (socket != null)
             {
                 double capValue = 4.7 * Math.Pow(10, -6);
                 ToleranceSpecifications cToleranceSpec = ToleranceSpecifications.TenPercent;
