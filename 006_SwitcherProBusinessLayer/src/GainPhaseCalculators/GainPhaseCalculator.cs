@@ -1660,7 +1660,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             return _R3;
         }
 
-        #region magento: This is a must read if you forget gain graph<1>
+        #region Gain and phase graphs: This is a must read if you forget gain graph<1>
 
         /// <summary>
         /// the whole enchilada.
