@@ -667,7 +667,7 @@ namespace SwitcherPro.BusinessLayer.Enumerations
         TwentyPercent = 20
     }
 
-#region DES-324
+#region Design manager objects and loop-response charts
 
     /// <summary>
     /// DesignManagerObjectCategories
