@@ -43,7 +43,7 @@ namespace SwitcherPro.BusinessLayer.Design
             // Returns a fresh output carrying -1 instead of _designOutput, so the start message is
             // not part of this failure result.
             if (!result.Success)
-                return new DesignOutput((int)-1, "Failed to load the original design from the database");
+                return new DesignOutput(-1, "Failed to load the original design from the database");
 
             int NumChannels = Channels.Count;
             
@@ -52,7 +52,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
             // Channels are designed in order and the whole redesign stops at the first failing
             // step, so later channels keep whatever state they loaded with and nothing is saved.
-            for (int DesignChNum = (int)0; DesignChNum < NumChannels; DesignChNum++)
+            for (int DesignChNum = 0; DesignChNum < NumChannels; DesignChNum++)
             {
                 // Status is reset first so a halt leaves the channel marked NotStarted or
                 // StartedComponentSelection rather than DesignComplete from the loaded design.

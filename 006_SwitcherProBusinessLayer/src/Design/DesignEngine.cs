@@ -1783,7 +1783,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				return new OperationResult(false, "SelectVirtualResistor Failed due invalid inputs");
 			}
 
-			if (DesiredResValue > (double)1000000000)
+			if (DesiredResValue > 1000000000)
 			{
 				ReturnRes = null;
 				return new OperationResult(false, "SelectVirtualResistor Failed due a large value of resistor.");

@@ -352,7 +352,7 @@ namespace SwitcherPro.BusinessLayer.Design
             int pos;
             // The controller is looked up by its schematic position on channel zero. The filter
             // string uses the invariant culture so the number has no group separators.
-            pos = this.GetPartPositionByRole((int)0, ElementRoles.Controller);
+            pos = this.GetPartPositionByRole(0, ElementRoles.Controller);
             string selectString = "ElementPosition =" + pos.ToString(CultureInfo.InvariantCulture);
             SwitcherPro2008.DataSets.Core.DesignElementDataSet.DesignElementsRow[] _Rows = (SwitcherPro2008.DataSets.Core.DesignElementDataSet.DesignElementsRow[])_DBElements.Select(selectString);
             if (_Rows.Length == 0)

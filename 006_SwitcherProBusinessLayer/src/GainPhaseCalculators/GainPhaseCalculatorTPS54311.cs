@@ -16,7 +16,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         public GainPhaseCalculatorTPS54311()
         {
             // Error-amplifier pole at 2 MHz (2 x 10^6 Hz), used by Wcomp.
-            this._ErrorAmpPole = 2.0 * Math.Pow((double) 10.0, (double) 6.0);
+            this._ErrorAmpPole = 2.0 * Math.Pow(10.0, 6.0);
         }
 
         /// <summary>

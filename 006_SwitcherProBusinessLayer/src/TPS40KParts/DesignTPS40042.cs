@@ -119,7 +119,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             {
                 // Taking the larger resistance gives the lower, more conservative current limit.
                 Rdson = DesignCalculations.GetLarger(SktLowerFET.ActualCalulatedWithVinMin.Resistance, SktLowerFET.ActualCalulatedWithVinMax.Resistance);
-                this._Controller.SetCurrentLimitThresholdNom((double)0.198 / (double)Rdson);
+                this._Controller.SetCurrentLimitThresholdNom(0.198 / Rdson);
             }
 
             return (this._Controller.CurrentLimitThresholdNom);

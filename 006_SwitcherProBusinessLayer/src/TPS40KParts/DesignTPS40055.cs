@@ -517,8 +517,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 tempSocket.Target.QtyMax = 1;
                 tempSocket.Target.Tolerance = ToleranceSpecifications.TenPercent;
                 // Fixed at exactly 1 kOhm; setting both min and max pins the value.
-                tempSocket.Target.ValueMax = (double)1000;//no redesign, just set rsync; the red line will not be shown if value is given.
-                tempSocket.Target.ValueMin = (double)1000;
+                tempSocket.Target.ValueMax = 1000;//no redesign, just set rsync; the red line will not be shown if value is given.
+                tempSocket.Target.ValueMin = 1000;
                 tempSocket.Target.WattageMax = Resistor.SixteenthWatt;
                 tempSocket.Target.IsNeeded = true;
             }

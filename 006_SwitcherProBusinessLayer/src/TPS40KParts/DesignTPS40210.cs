@@ -25,7 +25,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 			SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicsAdapter = new SwitcherPro2008.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
 			System.Nullable<int> schematicId = 0;
 			schematicsAdapter.GetDataByBasePartReference("TPS40210", ref schematicId);
-			this._SchematicID = (int)schematicId.Value;
+			this._SchematicID = schematicId.Value;
 			LoadSchematicXamlFile();
 
 			// Assumes 30 nC gate charge for both FET positions until actual parts are chosen.

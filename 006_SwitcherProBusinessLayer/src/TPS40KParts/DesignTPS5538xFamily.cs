@@ -460,10 +460,10 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             PartSocket = new Socket();
             // The high-side MOSFET has no board position in this family, so its socket gets -1.
             // Lookups by that position then yield RoleNotDefined and "NoRefDes".
-            PartSocket.Position = (int)-1;
+            PartSocket.Position = -1;
             this.Channels.setSocket(0, ElementRoles.MosFETHighSide, PartSocket);
             PartSocket = new Socket();
-            PartSocket.Position = (int)-1;
+            PartSocket.Position = -1;
             this.Channels.setSocket(1, ElementRoles.MosFETHighSide, PartSocket);
             oRes.Success = true;
             return oRes;
