@@ -12,38 +12,32 @@ namespace SwitcherPro.BusinessLayer.Design
 
 		protected virtual double AnalysisCalculateUVLOVinStartMax()
 		{
-			double value = _Controller.UVLOInternalMaxStart;
-			return value;
+			return _Controller.UVLOInternalMaxStart;
 		}
 
 		protected virtual double AnalysisCalculateUVLOVinStartNom()
 		{
-			double value = _Controller.UVLOInternalNomStart;
-			return value;
+			return _Controller.UVLOInternalNomStart;
 		}
 
 		protected virtual double AnalysisCalculateUVLOVinStartMin()
 		{
-			double value = _Controller.UVLOInternalMinStart;
-			return value;
+			return _Controller.UVLOInternalMinStart;
 		}
 
 		protected virtual double AnalysisCalculateUVLOVinStopMax()
 		{
-			double value = _Controller.UVLOInternalMaxStop;
-			return value;
+			return _Controller.UVLOInternalMaxStop;
 		}
 
 		protected virtual double AnalysisCalculateUVLOVinStopNom()
 		{
-			double value = _Controller.UVLOInternalNomStop;
-			return value;
+			return _Controller.UVLOInternalNomStop;
 		}
 
 		protected virtual double AnalysisCalculateUVLOVinStopMin()
 		{
-			double value = _Controller.UVLOInternalMinStop;
-			return value;
+			return _Controller.UVLOInternalMinStop;
 		}
 
 
@@ -875,9 +869,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
 		public virtual bool GetSocketReadOnlyInfoByPosition(int Pos)
 		{
-			bool HasReadOnlyInfo = false;
-
-			return HasReadOnlyInfo;
+			return false;
 		}
 
 		public string ControllerPartNumber

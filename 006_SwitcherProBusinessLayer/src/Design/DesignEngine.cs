@@ -1012,8 +1012,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
 			if (!OpResult.Success)
 			{
-				Bitmap RetBitMap = null;
-				return RetBitMap;
+				return null;
 			}
 
 			Bitmap BitMapToReturn;

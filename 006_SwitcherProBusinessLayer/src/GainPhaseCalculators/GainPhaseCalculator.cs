@@ -2224,8 +2224,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// </summary>
         protected virtual Complex WerrorAmp(Complex s)
         {
-            Complex lala = _errorAmplifier.GainInVoltsPerVolt(s);
-            return lala;
+            return _errorAmplifier.GainInVoltsPerVolt(s);
         }
 		/// <summary>
 		/// Called only by Compensation OpAmp or Compensation TransAmp (in this file)
