@@ -267,11 +267,11 @@ namespace SwitcherPro.BusinessLayer.Design
                         SetVoltageDividerValues(DesignChNum, out divTop, out divBot);
                         Socket R7 = Channels.getSocket(DesignChNum, ElementRoles.ResistorCompTopDivider);
                         R7.Target.ValueMax = divTop;
-                        R7.Target.WattageRatingTarget = 0.0625;
+                        R7.Target.WattageRatingTarget = Resistor.SixteenthWatt;
                         R7.Target.Tolerance = ToleranceSpecifications.OnePercent;
                         Socket R8 = Channels.getSocket(DesignChNum, ElementRoles.ResistorCompBotDivider);
                         R8.Target.ValueMax = divBot;
-                        R8.Target.WattageRatingTarget = 0.0625;
+                        R8.Target.WattageRatingTarget = Resistor.SixteenthWatt;
                         R8.Target.Tolerance = ToleranceSpecifications.OnePercent; 
                     }
                 }

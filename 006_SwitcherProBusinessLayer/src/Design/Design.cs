@@ -413,7 +413,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
             // Requests under 1/16 W are rounded up to Resistor.SixteenthWatt, which sets the
             // smallest rating that is ever asked for.
-            if (ResWattage < 0.0625)
+            if (ResWattage < Resistor.SixteenthWatt)
             { ResWattage = Resistor.SixteenthWatt; }
 
             retVal = DesignEngine._SelectVirtualResistor(ResValue, ResWattage, ResTol, out theR);

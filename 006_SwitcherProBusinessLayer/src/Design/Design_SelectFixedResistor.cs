@@ -28,8 +28,8 @@ namespace SwitcherPro.BusinessLayer.Design
             double resStandardValue = DesignCalculations.FindStandardValueResistor(ResValue, StandardValueOptions.FindClosest);
 
             // make 1/16 W the smallest allowable wattage.
-            if (ResWattage < 0.0625)
-                ResWattage = 0.0625;
+            if (ResWattage < Resistor.SixteenthWatt)
+                ResWattage = Resistor.SixteenthWatt;
 
             // Find a Resistor with this resistance and at this wattage. The resistor will have tolerance based on caller.
             result = DesignEngine._SelectVirtualResistor(resStandardValue, ResWattage, ResTol, out resistorForRole);

@@ -632,20 +632,20 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             tempRet = SelectVirtualCapacitorForRole(0, ElementRoles.CapacitorIn, 1E-6, 50.0, ToleranceSpecifications.TenPercent);
             ret.AddToUserMessage(tempRet.UserMessage);
             //24) R6 = 2k resistor
-            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorRst, 2000, 0.0625, ToleranceSpecifications.OnePercent);
+            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorRst, 2000, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             ret.AddToUserMessage(tempRet.UserMessage);
 
             //0)      R10 = 30.1k resistor
             tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorSlew, 30100, 0.5, ToleranceSpecifications.OnePercent);
             ret.AddToUserMessage(tempRet.UserMessage);
             //31)      R7 = 82.5k resistor
-            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorTh1, 82500, 0.0625, ToleranceSpecifications.OnePercent);
+            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorTh1, 82500, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             ret.AddToUserMessage(tempRet.UserMessage);
             //33)      R8 = 2.32k resistor
-            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorTh2, 2320, 0.0625, ToleranceSpecifications.OnePercent);
+            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorTh2, 2320, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             ret.AddToUserMessage(tempRet.UserMessage);
             //35)      R9 = 15k resistor
-            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorTh3, 15000, 0.0625, ToleranceSpecifications.OnePercent);
+            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorTh3, 15000, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             ret.AddToUserMessage(tempRet.UserMessage);
 
 

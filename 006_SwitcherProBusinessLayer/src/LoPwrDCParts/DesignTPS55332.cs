@@ -441,7 +441,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             //RST timing Resistor
             double RRst = 2000;
             ToleranceSpecifications Tol4 = ToleranceSpecifications.OnePercent;
-            double Watts4 = 0.0625;
+            double Watts4 = Resistor.SixteenthWatt;
             AdditionOpRes = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorRst, RRst, Watts4, Tol4);
             if (!AdditionOpRes.Success) { return (OpRes = OpRes + AdditionOpRes); }
             OpRes.AddToUserMessage("RST Res Selected.");
@@ -450,7 +450,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             //Slew timing resistor
             double RSlew = 4990;
             ToleranceSpecifications Tol5 = ToleranceSpecifications.OnePercent;
-            double Watts5 = 0.0625;
+            double Watts5 = Resistor.SixteenthWatt;
             AdditionOpRes = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSlew, RSlew, Watts5, Tol5);
             if (!AdditionOpRes.Success) { return (OpRes = OpRes + AdditionOpRes); }
             OpRes.AddToUserMessage("Slew Res Selected.");
@@ -459,7 +459,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             //RST divider bottom
             double RDivBot = 10000;
             ToleranceSpecifications Tol6 = ToleranceSpecifications.OnePercent;
-            double Watts6 = 0.0625;
+            double Watts6 = Resistor.SixteenthWatt;
             AdditionOpRes = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorRSTBotDivider, RDivBot, Watts6, Tol6);
             if (!AdditionOpRes.Success) { return (OpRes = OpRes + AdditionOpRes); }
             OpRes.AddToUserMessage("RST Bottom Divider Resistor Selected.");
@@ -468,7 +468,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             //RST Divider top
             double RDivtop = 10000 * ((_DesignSpecToUse.GetChannel(0).Vout / (0.8)) - 1);
             ToleranceSpecifications Tol7 = ToleranceSpecifications.OnePercent;
-            double Watts7 = 0.0625;
+            double Watts7 = Resistor.SixteenthWatt;
             AdditionOpRes = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorRSTTopDivider, RDivtop, Watts7, Tol7);
             if (!AdditionOpRes.Success) { return (OpRes = OpRes + AdditionOpRes); }
             OpRes.AddToUserMessage("RST Top Divider Resistor Selected.");
@@ -558,7 +558,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 //update design data about compensation components...R1 part of RDivider!
                 Socket SockTarget = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
                 SockTarget.Target.ValueMax = Gpc.R1;
-                SockTarget.Target.WattageMax = 0.0625;
+                SockTarget.Target.WattageMax = Resistor.SixteenthWatt;
 
                 SockTarget = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
                 SockTarget.Target.ValueMax = Gpc.R2;
@@ -566,7 +566,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 // not above it. R1 above is left unrounded.
                 SockTarget.Target.ValueMax = DesignCalculations.FindStandardValueResistor(
                     SockTarget.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-                SockTarget.Target.WattageMax = 0.0625;
+                SockTarget.Target.WattageMax = Resistor.SixteenthWatt;
 
                 SockTarget = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
                 SockTarget.Target.ValueMax = Gpc.R3;
@@ -574,7 +574,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 // the same parts to the next smaller value instead.
                 SockTarget.Target.ValueMax = DesignCalculations.FindStandardValueResistor(
                     SockTarget.Target.ValueMax, StandardValueOptions.FindClosest);
-                SockTarget.Target.WattageMax = 0.0625;
+                SockTarget.Target.WattageMax = Resistor.SixteenthWatt;
 
                 Socket Sock6 = this.Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
                 Sock6.Target.ValueMax = Gpc.C6;
@@ -641,7 +641,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             double Val = DesignCalculations.FindStandardValueResistor(Gpc.R3, StandardValueOptions.FindSmaller);
             Sock = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             Sock.Target.ValueMax = Val;
-            Sock.Target.WattageMax = 0.0625;
+            Sock.Target.WattageMax = Resistor.SixteenthWatt;
 
             //Cap 6
             Socket Sock6 = this.Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
@@ -677,7 +677,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 Val = DesignCalculations.FindStandardValueResistor(Gpc.R5, StandardValueOptions.FindSmaller);
                 Sock = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR5);
                 Sock.Target.ValueMax = Val;
-                Sock.Target.WattageMax = 0.0625;
+                Sock.Target.WattageMax = Resistor.SixteenthWatt;
             }
 
             return new OperationResult(true, "\nCompensation Calculation Complete.");
@@ -770,7 +770,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             FSet = FSet * 1000;
             Val = DesignCalculations.FindStandardValueResistor(FSet, StandardValueOptions.FindClosest);
             Sock.Target.ValueMax = Val;
-            Sock.Target.WattageMax = 0.0625;
+            Sock.Target.WattageMax = Resistor.SixteenthWatt;
             return new OperationResult(true, "Timing Resistor is selected.");
         }
 

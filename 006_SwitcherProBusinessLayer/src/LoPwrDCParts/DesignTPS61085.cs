@@ -304,7 +304,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                     Design.DesignCalculations.FindStandardValueResistor(mySocketR3.Target.ValueMax,
                                                                         Enumerations.StandardValueOptions.FindSmaller);
                 // R3 power rating target is 1/16 W.
-                mySocketR3.Target.WattageMax = 0.0625;
+                mySocketR3.Target.WattageMax = Design.Resistor.SixteenthWatt;
 
                 Design.Socket mySocketC6 = Channels.getSocket(ChannelNum, Design.ElementRoles.CapacitorCompC6);
                 // C6 is sized from the already rounded R3, so R3 must be settled first. Vout *

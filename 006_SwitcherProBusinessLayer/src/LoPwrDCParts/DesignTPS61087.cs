@@ -398,7 +398,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             tmpValue = DesignCalculations.FindStandardValueResistor(gainPhaseTPS61087.R3, StandardValueOptions.FindSmaller);
             tmpSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             tmpSocket.Target.ValueMax = tmpValue;
-            tmpSocket.Target.WattageMax = 0.0625;      //wattage rating
+            tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;      //wattage rating
 
             tmpValue = gainPhaseTPS61087.C6;
             tmpSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
@@ -549,17 +549,17 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // The top divider takes the raw computed R1 with no standard-value rounding. R2 is
             // rounded down to a standard value or equal.
             tmpSocket.Target.ValueMax = gainPhaseTMP.R1;
-            tmpSocket.Target.WattageMax = 0.0625;      //wattage rating
+            tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;      //wattage rating
 
             tmpSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             tmpSocket.Target.ValueMax = gainPhaseTMP.R2;
             tmpSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(tmpSocket.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-            tmpSocket.Target.WattageMax = 0.0625;      //wattage rating
+            tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;      //wattage rating
 
             tmpSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             tmpSocket.Target.ValueMax = gainPhaseTMP.R3;
             tmpSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(tmpSocket.Target.ValueMax, StandardValueOptions.FindClosest);
-            tmpSocket.Target.WattageMax = 0.0625;      //wattage rating
+            tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;      //wattage rating
 
             tmpSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             tmpSocket.Target.ValueMax = gainPhaseTMP.C6;

@@ -368,7 +368,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             theRValue = DesignCalculations.FindStandardValueResistor(GainPhaseCalculator40210.R3, StandardValueOptions.FindSmaller);
             SocketR3 = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             SocketR3.Target.ValueMax = theRValue;
-            SocketR3.Target.WattageMax = 0.0625;
+            SocketR3.Target.WattageMax = Resistor.SixteenthWatt;
 
             // Copy in the new C6 and C7 values for compensation
             Socket SocketC6 = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
@@ -462,19 +462,19 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // Set the dependent values
             Socket SocketR1 = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
             SocketR1.Target.ValueMax = LocalLoopResponses.R1;
-            SocketR1.Target.WattageMax = 0.0625;
+            SocketR1.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket SocketR2 = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             SocketR2.Target.ValueMax = LocalLoopResponses.R2;
             // R2 rounds down or equal, while R3, C6 and C7 round to the closest value. R1 is left
             // unrounded.
             SocketR2.Target.ValueMax = DesignCalculations.FindStandardValueResistor(SocketR2.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-            SocketR2.Target.WattageMax = 0.0625;
+            SocketR2.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket SocketR3 = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             SocketR3.Target.ValueMax = LocalLoopResponses.R3;
             SocketR3.Target.ValueMax = DesignCalculations.FindStandardValueResistor(SocketR3.Target.ValueMax, StandardValueOptions.FindClosest);
-            SocketR3.Target.WattageMax = 0.0625;
+            SocketR3.Target.WattageMax = Resistor.SixteenthWatt;
 
             // Copy in the new C6 and C7 values for compensation
             Socket SocketC6 = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);

@@ -364,7 +364,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // c*ln f). With c near -1, Rt falls roughly in inverse proportion to frequency.
             double RtMax = Math.Exp(a+b/X+ c*Math.Log(X, Math.E));
 
-             tempSocket.Target.WattageRatingTarget = 0.0625;   //by inspection of critical points.
+             tempSocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;   //by inspection of critical points.
              tempSocket.Target.ValueMax = RtMax;
 
              // Rounded to the closest standard value, so the chosen resistor may lie slightly
@@ -393,7 +393,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             double tempVal = DesignCalculations.FindStandardValueResistor(thisCalculator.R3, StandardValueOptions.FindSmaller);
             tempSocket = Channels.getSocket(ChannelNum,ElementRoles.ResistorCompR3);
             tempSocket.Target.ValueMax = tempVal;
-            tempSocket.Target.WattageRatingTarget = 0.0625;
+            tempSocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 
             tempSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             tempSocket.Target.ValueMax = thisCalculator.C6;
@@ -523,17 +523,17 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // The top divider value is stored unrounded, while the bottom divider is rounded down
             // to the next smaller or equal standard value.
             tempSocket.Target.ValueMax = tempCalculator.R1;
-            tempSocket.Target.WattageRatingTarget = 0.0625;   //by inspection of critical points.
+            tempSocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;   //by inspection of critical points.
 
             tempSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             tempSocket.Target.ValueMax = tempCalculator.R2;
             tempSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(tempSocket.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-            tempSocket.Target.WattageRatingTarget = 0.0625;   //by inspection of critical points.
+            tempSocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;   //by inspection of critical points.
 
             tempSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             tempSocket.Target.ValueMax = tempCalculator.R3;
             tempSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(tempSocket.Target.ValueMax, StandardValueOptions.FindClosest);
-            tempSocket.Target.WattageRatingTarget = 0.0625;   //by inspection of critical points.
+            tempSocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;   //by inspection of critical points.
 
             tempSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             tempSocket.Target.ValueMax = tempCalculator.C6;

@@ -110,11 +110,11 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
             // The socket's limits are set before the virtual resistor is selected: 0.0625 W
             // maximum, and the standard value closest to 180000 Ω.
-            thePGoodResSocket.Target.WattageMax = 0.0625;
+            thePGoodResSocket.Target.WattageMax = Resistor.SixteenthWatt;
             double PGoodWattage = 180000; //=DesignCalculations!$N$137
             thePGoodResSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(PGoodWattage, StandardValueOptions.FindClosest);
 
-            result = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorPowerGood, thePGoodResSocket.Target.ValueMax, 0.0625, ToleranceSpecifications.OnePercent);
+            result = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorPowerGood, thePGoodResSocket.Target.ValueMax, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             result.AddToUserMessage("R3 resistor selected");
 
             // Always returns success with an empty message. The selection result and its "R3" note

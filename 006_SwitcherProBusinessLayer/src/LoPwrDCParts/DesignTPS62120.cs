@@ -305,8 +305,8 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // resistor.
             SetVoltageDividerValues(ChannelNum, out RtopActual, out RbottomActual, null, ResistorDividerBotValueDefault);
 
-            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompTopDivider, RtopActual, 0.0625, ToleranceSpecifications.OnePercent);
-            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompBotDivider, RbottomActual, 0.0625, ToleranceSpecifications.OnePercent);
+            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompTopDivider, RtopActual, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
+            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompBotDivider, RbottomActual, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             //RcompBottomDivider and RcompTopDiver
 
             theResult.AddToUserMessage("Top and bottom divider calculated successfully");
@@ -322,7 +322,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
             // theResult is replaced by the pull-up result, so earlier messages are dropped; the
             // method still returns a new success result with an empty message.
-            theResult = SelectStandardValueVirtualResistorForRole(ChannelNum, ElementRoles.ResistorENABLEPullUp, 100E3, 0.0625, ToleranceSpecifications.OnePercent);
+            theResult = SelectStandardValueVirtualResistorForRole(ChannelNum, ElementRoles.ResistorENABLEPullUp, 100E3, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             theResult.AddToUserMessage("R3 resistor selected");
             
             return new OperationResult(true, String.Empty);

@@ -232,8 +232,8 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             double RbottomActual;
             SetVoltageDividerValues(ChannelNum, out RtopActual, out RbottomActual, null, ResistorDividerBotValueDefault);
 
-            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompTopDivider, RtopActual, 0.0625, ToleranceSpecifications.OnePercent);
-            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompBotDivider, RbottomActual, 0.0625, ToleranceSpecifications.OnePercent);
+            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompTopDivider, RtopActual, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
+            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompBotDivider, RbottomActual, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             //RcompBottomDivider and RcompTopDiver
 
             theResult.AddToUserMessage("Top and bottom divider calculated successfully");

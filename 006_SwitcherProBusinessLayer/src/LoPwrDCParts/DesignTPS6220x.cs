@@ -302,11 +302,11 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 var RResTop = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
                 RResTop.Target.ValueMax = NewValue1;
                 // 0.0625 W is a 1/16 W rating, used for both divider resistors.
-                RResTop.Target.WattageMax=0.0625;
+                RResTop.Target.WattageMax=Resistor.SixteenthWatt;
                 RResTop.Target.Tolerance = ToleranceSpecifications.OnePercent;
                 var RResBot = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
                 RResBot.Target.ValueMax = NewValue2;
-                RResBot.Target.WattageMax = 0.0625;
+                RResBot.Target.WattageMax = Resistor.SixteenthWatt;
                 RResBot.Target.Tolerance = ToleranceSpecifications.OnePercent;
                         
                     // The top feedback capacitor puts the zero of R1 and this capacitor at 10 kHz:

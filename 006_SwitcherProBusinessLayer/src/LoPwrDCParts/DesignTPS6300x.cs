@@ -278,9 +278,9 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 Socket R2Sock = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
                 // Both divider resistors get a 0.0625 W cap before their values are set, so later
                 // selection filters on power as well as resistance.
-                R2Sock.Target.WattageMax = 0.0625;
+                R2Sock.Target.WattageMax = Resistor.SixteenthWatt;
                 Socket R3Sock = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
-                R3Sock.Target.WattageMax = 0.0625;
+                R3Sock.Target.WattageMax = Resistor.SixteenthWatt;
 
                 // The bottom resistor is fixed at 200000 ohms, and the top value is derived from
                 // it. The bottom target is used as is, while the top is rounded to a standard

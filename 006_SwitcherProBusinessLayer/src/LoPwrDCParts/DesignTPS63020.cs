@@ -336,7 +336,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             //--------
             // Select R3 - Power Good Pull up resistor
             //--------
-            Design.OperationResult selResult2 = SelectVirtualResistorForRole(ChannelNum, Design.ElementRoles.ResistorPowerGood, 1E6, 0.0625,
+            Design.OperationResult selResult2 = SelectVirtualResistorForRole(ChannelNum, Design.ElementRoles.ResistorPowerGood, 1E6, Design.Resistor.SixteenthWatt,
                        Enumerations.ToleranceSpecifications.OnePercent);
             // 1 MΩ at 0.0625 W with one percent tolerance.
             SelectionResult.AddToUserMessage(selResult2.UserMessage);
@@ -345,7 +345,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // Add pull-up to default socket and select it on decoupling to have it defined versus having a blank design.
             // ENABLE is active high
             //--------
-            Design.OperationResult selResult3 = SelectVirtualResistorForRole(ChannelNum, Design.ElementRoles.ResistorENABLEPullUp, 1E6, 0.0625,
+            Design.OperationResult selResult3 = SelectVirtualResistorForRole(ChannelNum, Design.ElementRoles.ResistorENABLEPullUp, 1E6, Design.Resistor.SixteenthWatt,
                        Enumerations.ToleranceSpecifications.OnePercent);
             // The ENABLE pull-up is not among ElementPositions, so it has no socket index or
             // default reference designator here.

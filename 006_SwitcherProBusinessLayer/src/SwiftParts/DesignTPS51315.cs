@@ -423,7 +423,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // is passed to the standard-value lookup unchanged.
             double RTon = 1.5 * ((tonVal - (5 * Math.Pow(10, -8))) / (1.9 * Math.Pow(10, -11))) * (vinMin / (vout + .15));
 
-            tmpSocket.Target.WattageMax = 1.0 / 16;
+            tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;
             tmpSocket.Target.Tolerance = ToleranceSpecifications.OnePercent;
             tmpSocket.Target.IsNeeded = true;
             tmpSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(RTon, StandardValueOptions.FindClosest);
@@ -497,14 +497,14 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 ChannelNum,
                 ElementRoles.ResistorRst,
                 10,
-                1.0 / 16, //arbitrary
+                Resistor.SixteenthWatt, //arbitrary
                 ToleranceSpecifications.FivePercent);
 
             SelectVirtualResistorForRole(
                 ChannelNum,
                 ElementRoles.ResistorPowerGood,
                 100000,
-                1.0 / 16, //arbitrary
+                Resistor.SixteenthWatt, //arbitrary
                 ToleranceSpecifications.FivePercent);
 
 
@@ -548,7 +548,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 // schematic code later labels these sockets "0Ω" and "Open".
                 tmpSocket.Target.ValueMax = 0;
                 tmpSocket.Target.ValueMax = 0;
-                tmpSocket.Target.WattageMax = 1.0 / 16;
+                tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;
             }
             else
             {
@@ -559,7 +559,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
                 tmpSocket.Target.ValueMax = r5;
                 tmpSocket.Target.ValueMax = r5;
-                tmpSocket.Target.WattageMax = 1.0 / 16;
+                tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
                 tmpSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
                 // The bottom resistor is fixed at 10 kOhm and the top one solved from Vout and
@@ -567,7 +567,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 // slightly low.
                 tmpSocket.Target.ValueMax = DesignCalculations.CalculateResistorDividerTopResistor(r5, _DesignSpecToUse.GetChannel(0).Vout, _Controller.Vref);
                 tmpSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(tmpSocket.Target.ValueMax, StandardValueOptions.FindSmaller);
-                tmpSocket.Target.WattageMax = 1.0 / 16;
+                tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;
             }
 
             OperationResult ret = new OperationResult(true, "\nCompensation Calculation Complete.");
@@ -602,7 +602,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             Socket tmpSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCurrentLimit);
             tmpSocket.Target.IsNeeded = true;
             tmpSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(resistorvalue, StandardValueOptions.FindClosest); ;
-            tmpSocket.Target.WattageMax = 1.0 / 16;
+            tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             return new OperationResult(true,
                 string.Format("current limit set point = {0}, resistor value calculated as {1}",
@@ -670,7 +670,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             capC = (resistorValue * capCc) / (resistorValue + equivResistor) * .8;
             capC = DesignCalculations.FindStandardValueCapacitor(capC, StandardValueOptions.FindSmallerOrEqual);
 
-            SelectVirtualResistorForRole(0, ElementRoles.ResistorTh1, resistorValue, 1.0 / 16, ToleranceSpecifications.OnePercent);
+            SelectVirtualResistorForRole(0, ElementRoles.ResistorTh1, resistorValue, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             SelectVirtualCapacitorForRole(0, ElementRoles.CapacitorOvth1, capCc, voltageRating, ToleranceSpecifications.TenPercent);
             SelectVirtualCapacitorForRole(0, ElementRoles.CapacitorOvth2, capC, voltageRating, ToleranceSpecifications.TenPercent);
 

@@ -356,7 +356,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double wValue = (206033 / Math.Pow((_DesignSpecToUse.FrequencySwitching / 1000), 1.0888)); // In kOhms
             wValue = wValue * 1000;
             wSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(wValue, StandardValueOptions.FindClosest);
-            wSocket.Target.WattageMax = 0.0625;
+            wSocket.Target.WattageMax = Resistor.SixteenthWatt;
             return new OperationResult(true,"Timing Resistor is selected.");
         }
 
@@ -449,17 +449,17 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             wGPCalc.CalcType2CompensationValuesForWhatIfCaseBasedOnFreq();
             Socket wSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
             wSocket.Target.ValueMax = wGPCalc.R1;
-            wSocket.Target.WattageMax = 0.0625;
+            wSocket.Target.WattageMax = Resistor.SixteenthWatt;
             wSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             wSocket.Target.ValueMax = wGPCalc.R2;
             // R2 is rounded down to a standard value. R3, C6 and C7 are rounded to the closest
             // value.
             wSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(wSocket.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-            wSocket.Target.WattageMax = 0.0625;
+            wSocket.Target.WattageMax = Resistor.SixteenthWatt;
             wSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             wSocket.Target.ValueMax = wGPCalc.R3;
             wSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(wSocket.Target.ValueMax, StandardValueOptions.FindClosest);
-            wSocket.Target.WattageMax = 0.0625;
+            wSocket.Target.WattageMax = Resistor.SixteenthWatt;
             wSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             wSocket.Target.ValueMax = wGPCalc.C6;
             wSocket.Target.ValueMax = DesignCalculations.FindStandardValueCapacitor(wSocket.Target.ValueMax, StandardValueOptions.FindClosest);
@@ -644,7 +644,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // The rounded value is read back so the bottom resistor is computed from the part
             // actually chosen.
             wUVLOMaxRUV1 = Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.ValueMax;
-            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = 0.0625;
+            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = Resistor.SixteenthWatt;
 
             // Use selected component to calculate the target for bottom divider.
             double wUVLOMaxRUV2 = wVuvloStart / ((wVinStart - wVuvloStart) / wUVLOMaxRUV1 + (0.9 * Math.Pow(10, -6)));
@@ -652,7 +652,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // Select bottom divider value from standard values
             wUVLOMaxRUV2 = DesignCalculations.FindStandardValueResistor(wUVLOMaxRUV2, StandardValueOptions.FindClosest);
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.ValueMax = wUVLOMaxRUV2;
-            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = 0.0625;
+            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = Resistor.SixteenthWatt;
           
             // EN voltage at maximum input, from the unloaded divider. With the defaults,
             // 28*80.4k/425.2k is about 5.3 V, which triggers the informational message below and
@@ -694,7 +694,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // The boot capacitor is fixed at 100 nF, 16 V, 10%, and the power-good pull-up at 10
             // kOhm, 1%. Neither depends on the design inputs.
             SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorBoot, Math.Pow(10, -7), 16, ToleranceSpecifications.TenPercent);
-            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorPowerGood, Math.Pow(10, 4), 0.0625, ToleranceSpecifications.OnePercent);
+            SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorPowerGood, Math.Pow(10, 4), Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             wOpResult.AddToUserMessage("Standard Parts Selection Complete.");
             return wOpResult;
         }
@@ -723,7 +723,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             wTargetValue = DesignCalculations.FindStandardValueResistor(wGPCalc.R3, StandardValueOptions.FindSmaller);
             wSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             wSocket.Target.ValueMax = wTargetValue;
-            wSocket.Target.WattageMax = 0.0625;
+            wSocket.Target.WattageMax = Resistor.SixteenthWatt;
             wSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             wSocket.Target.ValueMax = wGPCalc.C6;
             wSocket.Target.ValueMax = DesignCalculations.FindStandardValueCapacitor(wSocket.Target.ValueMax, StandardValueOptions.FindSmaller);
@@ -745,7 +745,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 wTargetValue = DesignCalculations.FindStandardValueResistor(wGPCalc.R5, StandardValueOptions.FindSmaller);
                 wSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR5);
                 wSocket.Target.ValueMax = wTargetValue;
-                wSocket.Target.WattageMax = 0.0625;
+                wSocket.Target.WattageMax = Resistor.SixteenthWatt;
             }
             else
             {

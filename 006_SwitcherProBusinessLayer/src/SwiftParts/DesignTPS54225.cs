@@ -362,7 +362,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             OperationResult theCapSelectUserMessage = SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorOptional2, 0.1 * Math.Pow(10, -6), 16, ToleranceSpecifications.TenPercent);
             ReturnResult.AddToUserMessage(theCapSelectUserMessage.UserMessage);
 
-            OperationResult theResistorSelectUserMessage = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSlew, 100000, 0.0625, ToleranceSpecifications.OnePercent);
+            OperationResult theResistorSelectUserMessage = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSlew, 100000, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             ReturnResult.AddToUserMessage(theResistorSelectUserMessage.UserMessage);
 
             // 1 µF at 50 V, 10%.
@@ -429,7 +429,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 // Snaps the default bottom resistor to the closest standard value; 22100 Ω is
                 // fixed in the constructor.
                 sockResistorBotDivider.Target.ValueMax = DesignCalculations.FindStandardValueResistor((double)ResistorDividerBotValueDefault, StandardValueOptions.FindClosest);
-                sockResistorBotDivider.Target.WattageMax = 0.0625;
+                sockResistorBotDivider.Target.WattageMax = Resistor.SixteenthWatt;
                 sockResistorBotDivider.Target.Tolerance = ToleranceSpecifications.OnePercent;
             }
 
@@ -464,7 +464,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                     // ratio.
                     sockResistorTopDivider.Target.ValueMax = DesignCalculations.FindStandardValueResistor(resistorTopDividerValue, StandardValueOptions.FindClosest);
 
-                    sockResistorTopDivider.Target.WattageMax = 0.0625;
+                    sockResistorTopDivider.Target.WattageMax = Resistor.SixteenthWatt;
                     sockResistorTopDivider.Target.Tolerance = ToleranceSpecifications.OnePercent;
                 }
             }

@@ -47,7 +47,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             OperationResult theCapSelectUserMessage = SelectVirtualCapacitorForRole(channelNum, ElementRoles.CapacitorOptional2, 0.1 * Math.Pow(10, -6), 16, ToleranceSpecifications.TenPercent);
             ReturnResult.AddToUserMessage(theCapSelectUserMessage.UserMessage);
 
-            OperationResult theResistorSelectUserMessage = SelectVirtualResistorForRole(channelNum, ElementRoles.ResistorSlew, 100000, 0.0625, ToleranceSpecifications.OnePercent);
+            OperationResult theResistorSelectUserMessage = SelectVirtualResistorForRole(channelNum, ElementRoles.ResistorSlew, 100000, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             ReturnResult.AddToUserMessage(theResistorSelectUserMessage.UserMessage);
 
             OperationResult theCapSelectUserMessage2 = SelectVirtualCapacitorForRole(channelNum, ElementRoles.CapacitorOptional1, 1.0 * Math.Pow(10, -06), 50, ToleranceSpecifications.TenPercent);

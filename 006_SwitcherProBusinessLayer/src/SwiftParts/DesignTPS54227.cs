@@ -86,7 +86,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			innerResult = SelectVirtualCapacitorForRole(channelNum, ElementRoles.CapacitorBoot, uF(.1), 50, ToleranceSpecifications.TenPercent);
 			result.AddToUserMessage(innerResult.UserMessage);
 
-			innerResult = SelectVirtualResistorForRole(channelNum, ElementRoles.ResistorENABLEPullUp, 10000, 0.0625, ToleranceSpecifications.OnePercent);
+			innerResult = SelectVirtualResistorForRole(channelNum, ElementRoles.ResistorENABLEPullUp, 10000, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
 			result.AddToUserMessage(innerResult.UserMessage);
 
 			// The enable pull-up message is appended twice.

@@ -92,13 +92,13 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // botR must use the rounded standard top value, or the real thresholds drift from the
             // targets.
             topR = socTopR.Target.ValueMax;//We need to use the updated value in the calculation of botR
-            socTopR.Target.WattageMax = 0.0625;
+            socTopR.Target.WattageMax = Resistor.SixteenthWatt;
 
             double botR = height / ((VinStop - height) / topR + 0.9 * Math.Pow(10, -6));
 
             Socket socBotR = Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider);
             socBotR.Target.ValueMax = DesignCalculations.FindStandardValueResistor(botR, StandardValueOptions.FindClosest);
-            socBotR.Target.WattageMax = 0.0625;
+            socBotR.Target.WattageMax = Resistor.SixteenthWatt;
 
             return new OperationResult(true, "UVLO Component values Calculated.");
         }

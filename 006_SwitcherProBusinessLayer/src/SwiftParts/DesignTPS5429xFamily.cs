@@ -562,7 +562,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 // Switch-node snubber resistor: 10 ohm, 1 %, 1/16 W.
                 Double thisValueTarget = 10;
                 ToleranceSpecifications tolerance = ToleranceSpecifications.OnePercent;
-                Double thisWattageTarget = 1.0 / 16;
+                Double thisWattageTarget = Resistor.SixteenthWatt;
                 thisResult = SelectVirtualResistorForRole(ChannelNum, socketRole, thisValueTarget, thisWattageTarget, tolerance);
 
                 if (thisResult.Success == false)
@@ -630,21 +630,21 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             Socket thisSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
             // Top divider takes the calculated value as is, with no rounding to a standard value.
             thisSocket.Target.ValueMax = TPS_calculator.R1;
-            thisSocket.Target.WattageMax = 1.0 / 16;
+            thisSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             thisSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             thisSocket.Target.ValueMax = TPS_calculator.R2;
             // Bottom divider rounds down to a standard value, and so the output voltage set by the
             // divider can only rise from the calculated one.
             thisSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(thisSocket.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-            thisSocket.Target.WattageMax = 1.0 / 16;
+            thisSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             // R3 rounds strictly smaller here, unlike the frequency-table path below, which rounds
             // to the closest value.
             double R3Std = DesignCalculations.FindStandardValueResistor(TPS_calculator.R3, StandardValueOptions.FindSmaller);
             thisSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             thisSocket.Target.ValueMax = R3Std;
-            thisSocket.Target.WattageMax = 1.0 / 16;
+            thisSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             thisSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             thisSocket.Target.ValueMax = TPS_calculator.C6;
@@ -814,19 +814,19 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
             Socket thisSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
             thisSocket.Target.ValueMax = TPS_calculator.R1;
-            thisSocket.Target.WattageMax = 1.0 / 16;
+            thisSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             thisSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             thisSocket.Target.ValueMax = TPS_calculator.R2;
             thisSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(thisSocket.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-            thisSocket.Target.WattageMax = 1.0 / 16;
+            thisSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             thisSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             thisSocket.Target.ValueMax = TPS_calculator.R3;
             // In this what-if path, R3, C6 and C7 round to the closest standard value, so the
             // result can be slightly above the calculated value.
             thisSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(thisSocket.Target.ValueMax, StandardValueOptions.FindClosest);
-            thisSocket.Target.WattageMax = 1.0 / 16;
+            thisSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             thisSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             thisSocket.Target.ValueMax = TPS_calculator.C6;

@@ -332,11 +332,11 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 ThePart.Target.ValueMax = ValueHighMin;
                 // The top and bottom resistors get the same 1/16 W rating and 1% tolerance.
                 // SelectCompensationComponents then selects against these maxima.
-                ThePart.Target.WattageMax = 0.0625;
+                ThePart.Target.WattageMax = Resistor.SixteenthWatt;
                 ThePart.Target.Tolerance = ToleranceSpecifications.OnePercent;
                 ThePart = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
                 ThePart.Target.ValueMax = Value1LowMax;
-                ThePart.Target.WattageMax = 0.0625;
+                ThePart.Target.WattageMax = Resistor.SixteenthWatt;
                 ThePart.Target.Tolerance = ToleranceSpecifications.OnePercent;
 
                 OperationResult RetVal = new OperationResult(true, "\nCompensation Calculation Complete.");

@@ -435,7 +435,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
             // The closest standard value is used, so the real frequency can land a little either
             // side of the request.
             socket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(targetValue, StandardValueOptions.FindClosest);
-            socket.Target.WattageMax = 0.0625;
+            socket.Target.WattageMax = Resistor.SixteenthWatt;
             socket.Target.Tolerance = ToleranceSpecifications.OnePercent;
 
             return new OperationResult(true, "Timing Resistor is selected.");
@@ -515,17 +515,17 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
             // R1 is taken unrounded, while R2 is rounded down so the divider keeps its ratio close
             // to the computed one.
             socketOutR1.Target.ValueMax = gpCalc.R1;
-            socketOutR1.Target.WattageMax = 0.0625;
+            socketOutR1.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket socketOutR2 = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             socketOutR2.Target.ValueMax = gpCalc.R2;
             socketOutR2.Target.ValueMax = DesignCalculations.FindStandardValueResistor(socketOutR2.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-            socketOutR2.Target.WattageMax = 0.0625;
+            socketOutR2.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket socketR3 = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             socketR3.Target.ValueMax = gpCalc.R3;
             socketR3.Target.ValueMax = DesignCalculations.FindStandardValueResistor(socketR3.Target.ValueMax, StandardValueOptions.FindClosest);
-            socketR3.Target.WattageMax = 0.0625;
+            socketR3.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket socketC6 = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             socketC6.Target.ValueMax = gpCalc.C6;
@@ -696,14 +696,14 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
             // The bottom resistor must be computed from the rounded top value, otherwise the stop
             // threshold would drift from min_uvlo.
             targetUVLOTopDivider = Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.ValueMax; //refresh var with the standard value;
-            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = 0.0625;
+            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = Resistor.SixteenthWatt;
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.Tolerance = ToleranceSpecifications.OnePercent;
 
             // Rbot = Rtop × 1.18 / (Vstop − 1.18 + Rtop × 3.2 µA). This is the inverse of the
             // stop-voltage formula at line 665, so both constants must change together.
             double targetUVLOBottomDivider = targetUVLOTopDivider * 1.18 / (min_uvlo - 1.18 + targetUVLOTopDivider * .0000032);
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.ValueMax = DesignCalculations.FindStandardValueResistor(targetUVLOBottomDivider, StandardValueOptions.FindClosest);
-            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = 0.0625;
+            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = Resistor.SixteenthWatt;
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.Tolerance = ToleranceSpecifications.OnePercent;
 
             return new OperationResult(true, "UVLO Component values Calculated.");
@@ -781,7 +781,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
             double valueToUse = DesignCalculations.FindStandardValueResistor(gpCalc.R3, StandardValueOptions.FindSmaller);
             Socket socketR3 = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             socketR3.Target.ValueMax = valueToUse;
-            socketR3.Target.WattageMax = 0.0625;
+            socketR3.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket socketC6 = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             socketC6.Target.ValueMax = gpCalc.C6;
@@ -807,7 +807,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
                 valueToUse = DesignCalculations.FindStandardValueResistor(gpCalc.R5, StandardValueOptions.FindSmaller);
                 Socket socketR5 = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR5);
                 socketR5.Target.ValueMax = valueToUse;
-                socketR5.Target.WattageMax = 0.0625;
+                socketR5.Target.WattageMax = Resistor.SixteenthWatt;
             } else {
                 Socket socketC8 = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC8);
                 if (socketC8 != null) {

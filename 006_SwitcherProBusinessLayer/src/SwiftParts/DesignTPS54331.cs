@@ -424,18 +424,18 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			Socket sock = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
 			// R1 is taken unrounded, while R2, R3, C6 and C7 are snapped to standard values.
 			sock.Target.ValueMax = GPCalculator.R1;
-			sock.Target.WattageMax = 0.0625;
+			sock.Target.WattageMax = Resistor.SixteenthWatt;
 
 			sock = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
 			sock.Target.ValueMax = GPCalculator.R2;
 			// R2 rounds down; R3, C6 and C7 round to the closest value.
 			sock.Target.ValueMax = DesignCalculations.FindStandardValueResistor(sock.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-			sock.Target.WattageMax = 0.0625;
+			sock.Target.WattageMax = Resistor.SixteenthWatt;
 
 			sock = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
 			sock.Target.ValueMax = GPCalculator.R3;
 			sock.Target.ValueMax = DesignCalculations.FindStandardValueResistor(sock.Target.ValueMax, StandardValueOptions.FindClosest);
-			sock.Target.WattageMax = 0.0625;
+			sock.Target.WattageMax = Resistor.SixteenthWatt;
 
 			sock = this.Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
 			sock.Target.ValueMax = GPCalculator.C6;
@@ -652,14 +652,14 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			//Now lets recalculate Ihysterisis, using the found standard resistor in place of theoretical.
 			Ihysteris = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.ValueMax;
 			// The UVLO resistors use 1/16 W, as do the compensation resistors.
-			this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = 0.0625; //default res wattage for TPS54331
+			this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = Resistor.SixteenthWatt; //default res wattage for TPS54331
 			//Calculate R6 based on Top Part of UVLO
 			double R6 = VinStopMin / ((VinStart - VinStopMin) / Ihysteris + (0.9 * Math.Pow(10, -6)));
 
 			this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.ValueMax =
 				DesignCalculations.FindStandardValueResistor(R6, StandardValueOptions.FindClosest);
 
-			this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = 0.0625; //default res wattage for TPS54331
+			this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = Resistor.SixteenthWatt; //default res wattage for TPS54331
 			return new OperationResult(true, "UVLO Component values Calculated.");
 
 		}//END-method
@@ -730,7 +730,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 				StandardValueOptions.FindSmaller);
 			Sock = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
 			Sock.Target.ValueMax = roundedValue;
-			Sock.Target.WattageMax = 0.0625;
+			Sock.Target.WattageMax = Resistor.SixteenthWatt;
 
 			Sock = this.Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
 			Sock.Target.ValueMax = thisGainPhaseCalculator.C6;
@@ -757,7 +757,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 					StandardValueOptions.FindSmaller);
 				Sock = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR5);
 				Sock.Target.ValueMax = roundedValue;
-				Sock.Target.WattageMax = 0.0625;
+				Sock.Target.WattageMax = Resistor.SixteenthWatt;
 			}
 			else
 			{

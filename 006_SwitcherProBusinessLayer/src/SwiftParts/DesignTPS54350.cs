@@ -504,7 +504,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
             // The result of either call is not checked.
             if (this is DesignTPS54550)
             {
-                SelectVirtualResistorForRole(0, ElementRoles.ResistorBoost, 24, 0.0625, ToleranceSpecifications.OnePercent);
+                SelectVirtualResistorForRole(0, ElementRoles.ResistorBoost, 24, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             }
             else
             {
@@ -578,7 +578,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
 
             sock_res.Target.IsNeeded = true;
             sock_res.Target.ValueMax = 2 * 1000.0;
-            sock_res.Target.WattageMax = 0.0625;
+            sock_res.Target.WattageMax = Resistor.SixteenthWatt;
             return new OperationResult(true, "Slow Start Component values Calculated.");
         }
         protected override OperationResult SelectSlowStartComponents(int ChannelNum)
@@ -628,10 +628,10 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
             // value and wattage.
             sock_top.Target.ValueMax = (_DesignSpecToUse.UVLOVinStartThreshold * 1000.0 / 1.24) - 1000.0;
             sock_top.Target.ValueMax = DesignCalculations.FindStandardValueResistor(sock_top.Target.ValueMax, StandardValueOptions.FindClosest);
-            sock_top.Target.WattageMax = 0.0625;
+            sock_top.Target.WattageMax = Resistor.SixteenthWatt;
             Socket sock_bot = Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider);
             sock_bot.Target.ValueMax = 1000;
-            sock_bot.Target.WattageMax = 0.0625;
+            sock_bot.Target.WattageMax = Resistor.SixteenthWatt;
             return new OperationResult(true, "UVLO Component values Calculated.");
         }
         protected override OperationResult CalculateResistorSpecForTimingResistor(int ChannelNum)

@@ -408,7 +408,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 // The bottom resistor is the fixed default rounded to the nearest standard value,
                 // independent of Vout.
                 socketDividerBot.Target.ValueMax = DesignCalculations.FindStandardValueResistor(((Double)ResistorDividerBotValueDefault), StandardValueOptions.FindClosest);
-                socketDividerBot.Target.WattageMax = 0.0625;
+                socketDividerBot.Target.WattageMax = Resistor.SixteenthWatt;
                 socketDividerBot.Target.Tolerance = ToleranceSpecifications.OnePercent;
             }
 
@@ -435,7 +435,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 if (socketDividerTop != null)
                 {
                     socketDividerTop.Target.ValueMax = DesignCalculations.FindStandardValueResistor(valueTopDivider, StandardValueOptions.FindClosest);
-                    socketDividerTop.Target.WattageMax = 0.0625;
+                    socketDividerTop.Target.WattageMax = Resistor.SixteenthWatt;
                     socketDividerTop.Target.Tolerance = ToleranceSpecifications.OnePercent;
                 }
             }

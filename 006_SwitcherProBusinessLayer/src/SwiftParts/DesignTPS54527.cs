@@ -274,7 +274,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             {
                 // Default 22100 snaps to the nearest standard value.
                 resistorBottomDividerSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor((double)this.ResistorDividerBotValueDefault, StandardValueOptions.FindClosest);
-                resistorBottomDividerSocket.Target.WattageMax = 0.0625;
+                resistorBottomDividerSocket.Target.WattageMax = Resistor.SixteenthWatt;
                 resistorBottomDividerSocket.Target.Tolerance = ToleranceSpecifications.OnePercent;
             }
 
@@ -299,7 +299,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             if (resistorTopDividerSocket != null)
             {
                 resistorTopDividerSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(topResistance, StandardValueOptions.FindClosest);
-                resistorTopDividerSocket.Target.WattageMax = 0.0625;
+                resistorTopDividerSocket.Target.WattageMax = Resistor.SixteenthWatt;
                 resistorTopDividerSocket.Target.Tolerance = ToleranceSpecifications.OnePercent;
             }
             else

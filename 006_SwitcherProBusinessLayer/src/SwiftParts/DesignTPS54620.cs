@@ -377,7 +377,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             Rt = Rt * 1000;
 
             theSocket.Target.ValueMax = SwitcherPro.BusinessLayer.Design.DesignCalculations.FindStandardValueResistor(Rt, SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindClosest);
-            theSocket.Target.WattageMax = 0.0625;
+            theSocket.Target.WattageMax = Resistor.SixteenthWatt;
             
             return new SwitcherPro.BusinessLayer.Design.OperationResult(true, "Timing Resistor is selected.");
 
@@ -494,19 +494,19 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // The top divider keeps the calculator's exact value, while the other parts are
             // snapped to standard values.
             theSocketR3.Target.ValueMax = theQuery.R1;
-            theSocketR3.Target.WattageMax = 0.0625;
+            theSocketR3.Target.WattageMax = Resistor.SixteenthWatt;
 
             //Set the r6 value
             SwitcherPro.BusinessLayer.Design.Socket theSocketR6 = this.Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorCompBotDivider);
             theSocketR6.Target.ValueMax = theQuery.R2;
             theSocketR6.Target.ValueMax = DesignCalculations.FindStandardValueResistor(theSocketR6.Target.ValueMax, SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindSmallerOrEqual);
-            theSocketR6.Target.WattageMax = 0.0625;
+            theSocketR6.Target.WattageMax = Resistor.SixteenthWatt;
 
             //Set the r5 value
             SwitcherPro.BusinessLayer.Design.Socket theSocketR5 = this.Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorCompR3);
             theSocketR5.Target.ValueMax = theQuery.R3;
             theSocketR5.Target.ValueMax = DesignCalculations.FindStandardValueResistor(theSocketR5.Target.ValueMax, SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindClosest);
-            theSocketR5.Target.WattageMax = 0.0625;
+            theSocketR5.Target.WattageMax = Resistor.SixteenthWatt;
 
             //set the c7 value
             SwitcherPro.BusinessLayer.Design.Socket theSocketC7 = this.Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.CapacitorCompC6);
@@ -705,7 +705,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // The bottom resistor is computed from the rounded top value, so the pair stays
             // consistent with the standard part actually chosen.
             theUVLOTopDividerResistorValue = Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorUVLOTopDivider).Target.ValueMax;
-            Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = 0.0625;
+            Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = Resistor.SixteenthWatt;
 
             // The bottom resistor is sized so that the stop voltage is met. A stop voltage near
             // the enable threshold pushes the denominator toward zero.
@@ -713,7 +713,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
             //[Ohm] Pick up a standard value for bottom resistor.      
             Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorUVLOBotDivider).Target.ValueMax = Design.DesignCalculations.FindStandardValueResistor(theUVLOBotDividerResistorValue, SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindClosest);
-            Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = 0.0625;
+            Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = Resistor.SixteenthWatt;
 
 
             return new SwitcherPro.BusinessLayer.Design.OperationResult(true, "UVLO Component values Calculated.");
@@ -815,7 +815,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double theComponentValue = DesignCalculations.FindStandardValueResistor(theQuery.R3, SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindSmaller);
             SwitcherPro.BusinessLayer.Design.Socket theSocket = this.Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorCompR3);
             theSocket.Target.ValueMax = theComponentValue;
-            theSocket.Target.WattageMax = 0.0625;
+            theSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             theSocket = this.Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.CapacitorCompC6);
             theSocket.Target.ValueMax = theQuery.C6;
@@ -841,7 +841,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 theComponentValue = DesignCalculations.FindStandardValueResistor(theQuery.R5, SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindSmaller);
                 theSocket = this.Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.ResistorCompR5);
                 theSocket.Target.ValueMax = theComponentValue;
-                theSocket.Target.WattageMax = 0.0625;
+                theSocket.Target.WattageMax = Resistor.SixteenthWatt;
             }
             else
             {

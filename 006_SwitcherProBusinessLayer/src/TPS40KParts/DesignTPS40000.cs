@@ -493,8 +493,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
             double ResDesignValueNode = 3.3;
             ToleranceSpecifications ResToleranceNode = ToleranceSpecifications.OnePercent;
-            // Cast to double so 1/16 gives 0.0625 W; integer division would give 0.
-            double ResPowerConstraintNode = (double)1 / 16;
+            double ResPowerConstraintNode = Resistor.SixteenthWatt;
             InternalResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, ResDesignValueNode, ResPowerConstraintNode, ResToleranceNode);
             if (!InternalResult.Success)
             {

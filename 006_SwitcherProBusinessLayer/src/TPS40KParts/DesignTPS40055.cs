@@ -122,7 +122,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             // Rounded to the nearest standard value; the UVLO resistor formula later reads this
             // component's value, so this step must come first.
             timingResSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(timingResistance, StandardValueOptions.FindClosest);
-            timingResSocket.Target.WattageMax = 0.0625;
+            timingResSocket.Target.WattageMax = Resistor.SixteenthWatt;
             return new OperationResult(true, "Timing Resistor is selected.");//empty string if success
         }
 
@@ -464,7 +464,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             ResKff = (_DesignSpecToUse.GetChannel(ChannelNum).VinMin - 3.5) * (58.14 * ((Resistor)Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorTiming)).Value / 1000 + 1340);
             tempSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(ResKff, StandardValueOptions.FindClosest);
 
-            tempSocket.Target.WattageMax = 0.0625;
+            tempSocket.Target.WattageMax = Resistor.SixteenthWatt;
             return new OperationResult(true, "R kff is selected.");
         }
         protected override OperationResult CalculateSpecForSnubberRCCircuit(int ChannelNum, bool Enable)
@@ -582,7 +582,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
             resValue = 243000;
 
-            result = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorHysteresis, resValue, 0.0625, ToleranceSpecifications.OnePercent);
+            result = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorHysteresis, resValue, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             if (!result.Success) { return (finalresult += result); }
             finalresult.AddToUserMessage("Hysteresis Res Selected.");
 
@@ -613,9 +613,9 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
             // These results are only added as messages; a failure here does not change
             // finalresult.Success.
-            result = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoost, 8.2, 0.0625, ToleranceSpecifications.OnePercent);
+            result = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoost, 8.2, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             finalresult.AddToUserMessage(result.UserMessage);
-            result = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 0, 0.0625, ToleranceSpecifications.OnePercent);
+            result = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 0, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             finalresult.AddToUserMessage(result.UserMessage);
 
 
@@ -765,7 +765,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             // Wattage is set before the value; the order between these two settings does not
             // matter.
             Socket CurResSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCurrentLimit);
-            CurResSocket.Target.WattageMax = 0.0625;
+            CurResSocket.Target.WattageMax = Resistor.SixteenthWatt;
             CurResSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(TimingResistance, StandardValueOptions.FindClosest);
             return new OperationResult(true, "Current Limit Resistor Spec Calculated.");
         }

@@ -135,7 +135,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             socket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(x, StandardValueOptions.FindClosest);
 
             // Fixed 1/16 W rating, independent of the computed value.
-            socket.Target.WattageMax = 0.0625;
+            socket.Target.WattageMax = Resistor.SixteenthWatt;
 
             return new OperationResult(true, "Timing Resistor is selected.");
         }

@@ -669,7 +669,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             Socket RTSocket;
             RTSocket = Channels.getSocket(0, ElementRoles.ResistorTiming);
             RTSocket.Target.IsNeeded = true;
-            RTSocket.Target.WattageMax = 0.0625;
+            RTSocket.Target.WattageMax = Resistor.SixteenthWatt;
             RTSocket.Target.ValueMax = 1000.0 * 1.33 * (39200 * Pow(_DesignSpecToUse.FrequencySwitching / 1000, -1.041) - 7);
             RTSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(RTSocket.Target.ValueMax, StandardValueOptions.FindClosest);
 
@@ -717,7 +717,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             //Select the R for Current Limit Set from Vcesns threshold calculations
             Socket SocketR14 = Channels.getSocket(0, ElementRoles.ResistorCurrentLimitBot2);
             SocketR14.Target.IsNeeded = true;
-            SocketR14.Target.WattageMax = 0.0625; // setting _test_ wattage for trying to select a component, would then be refined if there is one
+            SocketR14.Target.WattageMax = Resistor.SixteenthWatt; // setting _test_ wattage for trying to select a component, would then be refined if there is one
 
             //calculate the targeted value
             double TargetR14 = CTemp / RTemp;
@@ -734,7 +734,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             //select R for R15
             Socket SocketR15 = Channels.getSocket(0, ElementRoles.ResistorCurrentLimit);
             SocketR15.Target.IsNeeded = true;
-            SocketR15.Target.WattageMax = 0.0625; // setting _test_ wattage for trying to select a component, would then be refined if there is one
+            SocketR15.Target.WattageMax = Resistor.SixteenthWatt; // setting _test_ wattage for trying to select a component, would then be refined if there is one
 
             double TargetR15 = (1 / (2 * NumberOfStepsInLoad) + SwitchPeriod / Vin) * T2 + InductorDCR * T1 * ((((Vin - Vout) / (2 * InductorValue)) * (Vout / (Vin * _DesignSpecToUse.FrequencySwitching)) + BW) / T2) * (Vin / 0.00002);
 
@@ -797,7 +797,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             TempResult = SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorVdd, 1 * Pow(10, -6), 16, ToleranceSpecifications.TenPercent);
             retValue.AddToUserMessage(TempResult.UserMessage);
 
-            TempResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorDIFFO, 20, 0.0625, ToleranceSpecifications.TenPercent);
+            TempResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorDIFFO, 20, Resistor.SixteenthWatt, ToleranceSpecifications.TenPercent);
             retValue.AddToUserMessage(TempResult.UserMessage);
 
             TempResult = SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorSlowStart, 22 * Pow(10, -9), 16, ToleranceSpecifications.OnePercent);

@@ -419,7 +419,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             result.AddToUserMessage(op.UserMessage);
 
             //select SwitchNode (choose 0 ohms)
-            op = this.SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 0, 0.0625, ToleranceSpecifications.OnePercent);
+            op = this.SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 0, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             result.AddToUserMessage(op.UserMessage);
 
 
@@ -428,7 +428,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             result.AddToUserMessage(op.UserMessage);
 
             //select Vdd RC filter store RC under supply socket
-            op = this.SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorVddFilter, 0, 0.0625, ToleranceSpecifications.OnePercent);
+            op = this.SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorVddFilter, 0, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             result.AddToUserMessage(op.UserMessage);
 
             //select the cap to be 0.1uF 16 V

@@ -187,7 +187,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             loResult.AddToUserMessage(temp.UserMessage);
 
             //Res Boot
-            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoot, 0, 0.0625  /*1/16 watt*/, ToleranceSpecifications.OnePercent);
+            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoot, 0, Resistor.SixteenthWatt  /*1/16 watt*/, ToleranceSpecifications.OnePercent);
             loResult.AddToUserMessage(temp.UserMessage);
             loResult.Success = loResult.Success && temp.Success;
 
@@ -197,22 +197,22 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             loResult.Success = loResult.Success && temp.Success;
 
             //Resistor Vdd Filter
-            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorVddFilter, 0, 0.0625, ToleranceSpecifications.OnePercent);
+            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorVddFilter, 0, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             loResult.AddToUserMessage(temp.UserMessage);
             loResult.Success = loResult.Success && temp.Success;
 
             //Resistor Power Good
-            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorPowerGood, 100e3, 0.0625, ToleranceSpecifications.OnePercent);
+            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorPowerGood, 100e3, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             loResult.AddToUserMessage(temp.UserMessage);
             loResult.Success = loResult.Success && temp.Success;
 
             //ENABLE PULL UP Resistor
-            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorENABLEPullUp, 100e3, 0.0625, ToleranceSpecifications.OnePercent);
+            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorENABLEPullUp, 100e3, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             loResult.AddToUserMessage(temp.UserMessage);
             loResult.Success = loResult.Success && temp.Success;
             
             //Thermal Shut Down Programming Resistor
-            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorTh1, 3.90e3, 0.0625, ToleranceSpecifications.OnePercent);
+            temp = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorTh1, 3.90e3, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             loResult.AddToUserMessage(temp.UserMessage);
             loResult.Success = loResult.Success && temp.Success;
 

@@ -594,7 +594,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         ChannelNum,
         ElementRoles.ResistorBoot,
         0,
-        0.0625,
+        Resistor.SixteenthWatt,
         ToleranceSpecifications.OnePercent);
       returnResult.AddToUserMessage(busResult.UserMessage);
 
@@ -615,7 +615,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         ChannelNum,
         ElementRoles.ResistorVddFilter,
         0,
-        0.0625,
+        Resistor.SixteenthWatt,
         ToleranceSpecifications.OnePercent);
       returnResult.AddToUserMessage(busResult.UserMessage);
       returnResult.Success = returnResult.Success && busResult.Success;
@@ -625,7 +625,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         ChannelNum,
         ElementRoles.ResistorPowerGood,
         100 * Math.Pow(10, 3),
-        0.0625,
+        Resistor.SixteenthWatt,
         ToleranceSpecifications.OnePercent);
       returnResult.AddToUserMessage(busResult.UserMessage);
       returnResult.Success = returnResult.Success && busResult.Success;
@@ -635,7 +635,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         ChannelNum,
         ElementRoles.ResistorENABLEPullUp,
         100 * Math.Pow(10, 3),
-        0.0625,
+        Resistor.SixteenthWatt,
         ToleranceSpecifications.OnePercent);
       returnResult.AddToUserMessage(busResult.UserMessage);
       returnResult.Success = returnResult.Success && busResult.Success;
@@ -645,7 +645,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         ChannelNum,
         ElementRoles.ResistorTh1,
         3.9 * Math.Pow(10, 3),
-        0.0625,
+        Resistor.SixteenthWatt,
         ToleranceSpecifications.OnePercent);
       returnResult.AddToUserMessage(busResult.UserMessage);
       returnResult.Success = returnResult.Success && busResult.Success;

@@ -464,7 +464,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             fromSub = SelectVirtualCapacitorForRole(0, ElementRoles.CapacitorVddFilter, .0001 * .001, 50.0, ToleranceSpecifications.TenPercent);
             result.AddToUserMessage(fromSub.UserMessage);
 
-            fromSub = SelectVirtualResistorForRole(0, ElementRoles.ResistorVddFilter, 10.0, 0.0625, ToleranceSpecifications.OnePercent);
+            fromSub = SelectVirtualResistorForRole(0, ElementRoles.ResistorVddFilter, 10.0, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             result.AddToUserMessage(fromSub.UserMessage);
 
             //CurrentSenseFilter
@@ -481,7 +481,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
             double dbValue = 2000;
             ToleranceSpecifications toler = ToleranceSpecifications.OnePercent;
-            double dbWattage = 0.0625;
+            double dbWattage = Resistor.SixteenthWatt;
             fromSub = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCurrentSenseFilter, dbValue, dbWattage, toler);
             if (!fromSub.Success)
             {

@@ -416,9 +416,9 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 				// A floor of 0.0625 W means even low-current designs ask for at least that wattage
 				// rating. Example: 2 A RMS through 10 mΩ gives 0.04 W, which is raised to 0.0625
 				// W.
-				if (Power < 0.0625)
+				if (Power < Resistor.SixteenthWatt)
 				{
-					Power = 0.0625;
+					Power = Resistor.SixteenthWatt;
 				}
 				mySocket.Target.ValueMax = Value;
 				mySocket.Target.ValueMin = Value;
@@ -513,7 +513,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             
             double ChipValueRes = 3.3;
             ToleranceSpecifications ChipToleranceRes = ToleranceSpecifications.OnePercent;
-            double ChipVoltageRes = 0.0625;
+            double ChipVoltageRes = Resistor.SixteenthWatt;
             myRes = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorGateTop, ChipValueRes, ChipVoltageRes, ChipToleranceRes);
             if (myRes.Success == false)
             {
@@ -527,7 +527,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             //Current Sense Filter Res
             double ChipValueCSFilterRes = 1000;
             ToleranceSpecifications ChipToleranceCSFilterRes = ToleranceSpecifications.OnePercent;
-            double ChipVoltageCSFilterRes = 0.0625;
+            double ChipVoltageCSFilterRes = Resistor.SixteenthWatt;
             myRes = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCurrentSenseFilter, ChipValueCSFilterRes, ChipVoltageCSFilterRes, ChipToleranceCSFilterRes);
             if (myRes.Success == false)
             {
@@ -633,17 +633,17 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
 				var mySocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
 				mySocket.Target.ValueMax = CompCalculator.R1;
-				mySocket.Target.WattageRatingTarget = 0.0625;
+				mySocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 				mySocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
 				mySocket.Target.ValueMax = CompCalculator.R2;
 				// The bottom divider rounds down to a standard value, while the top divider keeps
 				// its raw calculated value.
 				mySocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(mySocket.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-				mySocket.Target.WattageRatingTarget = 0.0625;
+				mySocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 				mySocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
 				mySocket.Target.ValueMax = CompCalculator.R3;
 				mySocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(mySocket.Target.ValueMax, StandardValueOptions.FindClosest);
-				mySocket.Target.WattageRatingTarget = 0.0625;
+				mySocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 				mySocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
 				mySocket.Target.ValueMax = CompCalculator.C6;
 				mySocket.Target.ValueMax = DesignCalculations.FindStandardValueCapacitor(mySocket.Target.ValueMax, StandardValueOptions.FindClosest);
@@ -720,7 +720,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 			SwitcherPro.BusinessLayer.Design.Socket mySocket;
             mySocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
 			mySocket.Target.ValueMax = CompCalculator.R3;
-			mySocket.Target.WattageRatingTarget = 0.0625;
+			mySocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 
 
 			mySocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
@@ -743,7 +743,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 tmpDesignValue = DesignCalculations.FindStandardValueResistor(CompCalculator.R5, StandardValueOptions.FindSmaller);
 				mySocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR5);
 				mySocket.Target.ValueMax = tmpDesignValue;
-				mySocket.Target.WattageRatingTarget = 0.0625;
+				mySocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 			}
 			else
 			{
@@ -912,7 +912,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 			}
 
 			ChipRes.Target.ValueMax = DesignCalculations.FindStandardValueResistor(calTimResVal, StandardValueOptions.FindClosest);
-			ChipRes.Target.WattageRatingTarget = 0.0625;
+			ChipRes.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 
 			return new OperationResult(true, "Timing Resistor is selected.");
 		}
@@ -950,7 +950,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 			// empty, the schematic drops its handle and label.
 			SSResistor.Target.IsNeeded = false;
 			SSResistor.Target.ValueMax = 10000.0;
-			SSResistor.Target.WattageRatingTarget = 0.0625;
+			SSResistor.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 
 			var SSTimeE = this._DesignSpecToUse.SoftStartTime;
 			var Iss = 500000.0;

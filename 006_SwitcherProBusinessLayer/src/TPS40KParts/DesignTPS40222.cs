@@ -378,12 +378,12 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             SetVoltageDividerValues(ChannelNum, out R1Max, out R2Max);
             theR1 = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
             theR1.Target.ValueMax = R1Max;
-            theR1.Target.WattageMax = 0.0625;
+            theR1.Target.WattageMax = Resistor.SixteenthWatt;
             theR1.Target.Tolerance = ToleranceSpecifications.OnePercent;
             Socket theR2;
             theR2 = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             theR2.Target.ValueMax = R2Max;
-            theR2.Target.WattageMax = 0.0625;
+            theR2.Target.WattageMax = Resistor.SixteenthWatt;
             theR2.Target.Tolerance = ToleranceSpecifications.OnePercent;
             OperationResult op = new OperationResult(true, "\nCompensation Calculation Complete.");
             return op;

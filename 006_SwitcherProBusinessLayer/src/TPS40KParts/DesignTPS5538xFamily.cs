@@ -597,7 +597,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             // R1 is used as computed, with no standard-value rounding. It comes from the top
             // divider part already in the socket when one is present.
             OutputCompensationDividerTopResistorSocket.Target.ValueMax = _GainPhaseCalculator.R1;
-            OutputCompensationDividerTopResistorSocket.Target.WattageMax = 0.0625;
+            OutputCompensationDividerTopResistorSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket OutputCompensationDividerBottomResistorSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             OutputCompensationDividerBottomResistorSocket.Target.ValueMax = _GainPhaseCalculator.R2;
@@ -605,7 +605,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             // exceeds the computed R2.
             OutputCompensationDividerBottomResistorSocket.Target.ValueMax =
               SwitcherPro.BusinessLayer.Design.DesignCalculations.FindStandardValueResistor(OutputCompensationDividerBottomResistorSocket.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-            OutputCompensationDividerBottomResistorSocket.Target.WattageMax = 0.0625;
+            OutputCompensationDividerBottomResistorSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             // R3 is rounded to the next smaller standard resistor value.
             double C3StandardValue =
@@ -613,7 +613,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
             Socket GainStabilizingResistorSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             GainStabilizingResistorSocket.Target.ValueMax = C3StandardValue;
-            GainStabilizingResistorSocket.Target.WattageMax = 0.0625;
+            GainStabilizingResistorSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket GainStabilizingCapacitorSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             GainStabilizingCapacitorSocket.Target.ValueMax = _GainPhaseCalculator.C6;
@@ -779,13 +779,13 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             GainCalc.CalcType2CompensationValuesForWhatIfCaseBasedOnFreq();
             Socket OutputCompensationDividerTopResistorSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
             OutputCompensationDividerTopResistorSocket.Target.ValueMax = GainCalc.R1;
-            OutputCompensationDividerTopResistorSocket.Target.WattageMax = 0.0625;
+            OutputCompensationDividerTopResistorSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket OutputCompensationDividerBottomResistorSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             OutputCompensationDividerBottomResistorSocket.Target.ValueMax = GainCalc.R2;
             OutputCompensationDividerBottomResistorSocket.Target.ValueMax =
               SwitcherPro.BusinessLayer.Design.DesignCalculations.FindStandardValueResistor(OutputCompensationDividerBottomResistorSocket.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
-            OutputCompensationDividerBottomResistorSocket.Target.WattageMax = 0.0625;
+            OutputCompensationDividerBottomResistorSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
 
             Socket GainStabilizingResistorSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
@@ -794,7 +794,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             GainStabilizingResistorSocket.Target.ValueMax = GainCalc.R3;
             GainStabilizingResistorSocket.Target.ValueMax =
                 SwitcherPro.BusinessLayer.Design.DesignCalculations.FindStandardValueResistor(GainStabilizingResistorSocket.Target.ValueMax, StandardValueOptions.FindClosest);
-            GainStabilizingResistorSocket.Target.WattageMax = 0.0625;
+            GainStabilizingResistorSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             Socket GainStabilizingCapacitorSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             GainStabilizingCapacitorSocket.Target.ValueMax = GainCalc.C6;

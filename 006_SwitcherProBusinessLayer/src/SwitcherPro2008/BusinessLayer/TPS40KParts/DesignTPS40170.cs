@@ -250,12 +250,12 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
             returnResult = this.SelectVirtualCapacitorForRole(channelNumber, ElementRoles.CapacitorCurrentLimit, 1.0E-9, 50, ToleranceSpecifications.TenPercent);
             retObj.AddToUserMessage(returnResult.UserMessage);
 
-            // 1 Ohm filter resistor rated 0.0625 W, the same as Resistor.SixteenthWatt elsewhere.
+            // 1 Ohm filter resistor rated 0.0625 W.
             returnResult = this.SelectVirtualResistorForRole(
                 channelNumber, 
                 ElementRoles.ResistorVddFilter, 
                 1,
-                0.0625, 
+                Resistor.SixteenthWatt, 
                 ToleranceSpecifications.OnePercent);
             retObj.AddToUserMessage(returnResult.UserMessage);
 

@@ -183,7 +183,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
             result.AddToUserMessage(res.UserMessage);
 
             //R9
-            res = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoot, 2.0, 0.0625, ToleranceSpecifications.OnePercent);
+            res = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoot, 2.0, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             result.AddToUserMessage(res.UserMessage);
 
             result.AddToUserMessage("Standard Parts Selection Complete.");

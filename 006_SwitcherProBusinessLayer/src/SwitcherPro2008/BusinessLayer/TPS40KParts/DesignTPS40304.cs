@@ -204,13 +204,13 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
 			r = SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorBoot, (0.1 * Math.Pow(10, -6)), 6.3, ToleranceSpecifications.TenPercent);
 			Result.AddToUserMessage(r.UserMessage);
 
-			r = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 3240, 0.0625, ToleranceSpecifications.OnePercent);
+			r = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 3240, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
 			Result.AddToUserMessage(r.UserMessage);
 
 			r = SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorByPass, (1 * Math.Pow(10, -6)), 10, ToleranceSpecifications.TenPercent);
 			Result.AddToUserMessage(r.UserMessage);
 
-			r = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoot, 2, 0.0625, ToleranceSpecifications.OnePercent);
+			r = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoot, 2, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
 			Result.AddToUserMessage(r.UserMessage);
 
 			Result.AddToUserMessage("Standard Parts Selection Complete.");

@@ -158,7 +158,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
             overAllResult.AddToUserMessage(opResult.UserMessage);
 
             //R4/((*Resistor*)) (3240 ohm) decouples the pulsed output (SW) from the compensation network.
-            opResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 3240, 0.0625, Enumerations.ToleranceSpecifications.OnePercent);
+            opResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 3240, Resistor.SixteenthWatt, Enumerations.ToleranceSpecifications.OnePercent);
             overAllResult.AddToUserMessage(opResult.UserMessage);
 
             // Bypass capacitor (1 uF)
@@ -167,7 +167,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
 
             //R9/((*Resistor*)) (2 ohm) is placed between BOOT (pin 5) and Cboot ( 0.1 uF) to damp SW ringing
             //Standard value Parts
-            opResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoot, 2, 0.0625, Enumerations.ToleranceSpecifications.OnePercent);
+            opResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorBoot, 2, Resistor.SixteenthWatt, Enumerations.ToleranceSpecifications.OnePercent);
             overAllResult.AddToUserMessage(opResult.UserMessage);
 
             overAllResult.AddToUserMessage("Standard Parts Selection Complete.");
