@@ -637,7 +637,7 @@ namespace SwitcherPro.BusinessLayer.Design
 					// the caller but is not stored in any socket.
 					c_RTop.Target.ValueMax = TopDividerValue;
 					c_RTop.Target.Tolerance = ToleranceSpecifications.OnePercent;
-					c_RTop.Target.WattageRatingTarget = 1.0 / 16.0;
+					c_RTop.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 			    }
 			}
 
@@ -652,7 +652,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			    {
 			        c_RBot.Target.ValueMax = BotDividerValue;
 			        c_RBot.Target.Tolerance = ToleranceSpecifications.OnePercent;
-			        c_RBot.Target.WattageRatingTarget = 1.0/16.0;
+			        c_RBot.Target.WattageRatingTarget = Resistor.SixteenthWatt;
 			    }
 			}
         }

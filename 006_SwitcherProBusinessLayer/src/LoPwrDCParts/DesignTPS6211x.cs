@@ -322,10 +322,10 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 // Both divider resistors are limited to 1/16 W here. SelectCompensationComponents
                 // later reads the WattageMax and ValueMax set in this method, so this method must
                 // run first.
-                Sck.Target.WattageMax = 1d / 16d;
+                Sck.Target.WattageMax = Resistor.SixteenthWatt;
 
                 Sck = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
-                Sck.Target.WattageMax = 1d / 16d;
+                Sck.Target.WattageMax = Resistor.SixteenthWatt;
 
 
                 double SerOption = 100000;
@@ -572,7 +572,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // The LBI top resistor starts at 100 kΩ. The bottom resistor is then derived from it.
             double resistVal = Math.Pow(10, 5);
             ToleranceSpecifications Tol = ToleranceSpecifications.OnePercent;
-            double Wattage = 1.0d / 16.0d;
+            double Wattage = Resistor.SixteenthWatt;
 
 
             r = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorLBITopDivider, resistVal, Wattage, Tol);
@@ -588,7 +588,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             double Vref = 1.256;
 
             Tol = ToleranceSpecifications.OnePercent;
-            Wattage = 1.0d / 16.0d;
+            Wattage = Resistor.SixteenthWatt;
 
             resistVal = DesignCalculations.CalculateResistorDividerBottomResistor(resistVal, Vin, Vref);
             resistVal = DesignCalculations.FindStandardValueResistor(resistVal, StandardValueOptions.FindSmaller);
@@ -598,7 +598,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // The enable pull-up is 1 MΩ at 1/16 W.
             resistVal = Math.Pow(10, 6);
             Tol = ToleranceSpecifications.OnePercent;
-            Wattage = 1.0d / 16.0d;
+            Wattage = Resistor.SixteenthWatt;
 
             r = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorENABLEPullUp, resistVal, Wattage, Tol);
             if (!r.Success) return ret += r;

@@ -110,7 +110,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			if (socket != null)
 			{
 				socket.Target.ValueMax = DesignCalculations.FindStandardValueResistor((double)ResistorDividerBotValueDefault, StandardValueOptions.FindClosest);
-				socket.Target.WattageMax = 0.0625f;
+				socket.Target.WattageMax = Resistor.SixteenthWatt;
 				socket.Target.Tolerance = ToleranceSpecifications.OnePercent;
 			}
 			DesignInput designInput = _DesignSpecToUse;
@@ -135,7 +135,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 				if (socket != null)
 				{
 					socket.Target.ValueMax = closestStdValue;
-					socket.Target.WattageMax = 0.0625f;
+					socket.Target.WattageMax = Resistor.SixteenthWatt;
 					socket.Target.Tolerance = ToleranceSpecifications.OnePercent;
 				}
 			}

@@ -557,7 +557,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 // 10 Ω switch-node resistor, 1 %, at least 1/16 W.
                 double DesiredValue = 10.0;
                 ToleranceSpecifications Tolerance = ToleranceSpecifications.OnePercent;
-                double WattageMin = 1.0E0 / 16;
+                double WattageMin = Resistor.SixteenthWatt;
 
                 Result = SelectVirtualResistorForRole(ChannelNum, Role, DesiredValue, WattageMin, Tolerance);
                 if (!Result.Success)
@@ -721,7 +721,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             if (sock != null)
             {
                 sock.Target.ValueMax = R3_1;
-                sock.Target.WattageMax = 1.0E0 / 16;
+                sock.Target.WattageMax = Resistor.SixteenthWatt;
             }
 
             return new OperationResult(true, "success");
@@ -847,7 +847,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 if (sock != null)
                 {
                     sock.Target.ValueMax = R9_1;
-                    sock.Target.WattageMax = 1.0E0 / 16;
+                    sock.Target.WattageMax = Resistor.SixteenthWatt;
                 }
             }
             else
@@ -856,7 +856,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 if (sock != null)
                 {
                     sock.Target.ValueMax = 1e13;
-                    sock.Target.WattageMax = 1.0E0 / 16;
+                    sock.Target.WattageMax = Resistor.SixteenthWatt;
                 }
             }
 

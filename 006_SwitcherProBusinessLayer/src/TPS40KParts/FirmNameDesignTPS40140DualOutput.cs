@@ -849,7 +849,7 @@ switch (Role)
         Design.Socket socket = Channels.getSocket(0,
             Design.ElementRoles.ResistorTiming);
         socket.Target.IsNeeded = true;
-        socket.Target.WattageMax = 1.0 / 16.0;
+        socket.Target.WattageMax = Design.Resistor.SixteenthWatt;
 
         // Example: at a 300 kHz switching frequency, 39200 * 300^-1.041 is about 104, minus 7 is
         // about 97, and times 1.33 is about 129 kΩ. The result is then snapped to the closest
@@ -878,7 +878,7 @@ switch (Role)
         Design.Socket socket = Channels.getSocket
             (ChannelNum, Design.ElementRoles.ResistorCurrentLimitBot);
         socket.Target.IsNeeded = true;
-        socket.Target.WattageMax = 1.0 / 16.0;
+        socket.Target.WattageMax = Design.Resistor.SixteenthWatt;
         socket.Target.Tolerance =
             Enumerations.ToleranceSpecifications.OnePercent;
 
@@ -898,7 +898,7 @@ switch (Role)
         socket = Channels.getSocket(ChannelNum,
             Design.ElementRoles.ResistorCurrentLimit);
         socket.Target.IsNeeded = true;
-        socket.Target.WattageMax = 1.0 / 16.0;
+        socket.Target.WattageMax = Design.Resistor.SixteenthWatt;
         socket.Target.Tolerance =
             Enumerations.ToleranceSpecifications.OnePercent;
 
