@@ -324,7 +324,7 @@ namespace Jalrobex.DesignReport
         private static double cos(double thetha)
         {
 
-            return Math.Cos(thetha * 3.141592653589793 / 180);
+            return Math.Cos(thetha * Math.PI / 180);
 
         }
 
@@ -335,7 +335,7 @@ namespace Jalrobex.DesignReport
         private static double sin(double thetha)
         {
 
-            return Math.Sin(thetha * 3.141592653589793 / 180);
+            return Math.Sin(thetha * Math.PI / 180);
 
         }
 

@@ -202,7 +202,7 @@ namespace Jalrobex.DesignReport
         {
 
             // The angle is in degrees and is converted to radians here.
-            return Math.Cos(thetha * 3.141592653589793 / 180);
+            return Math.Cos(thetha * Math.PI / 180);
 
         }
 
@@ -213,7 +213,7 @@ namespace Jalrobex.DesignReport
         private static double sin(double thetha)
         {
 
-            return Math.Sin(thetha * 3.141592653589793 / 180);
+            return Math.Sin(thetha * Math.PI / 180);
 
         }
 
