@@ -378,7 +378,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Complex MinusTd = -1.0 * TdIsense * s;
             // The term e^(-s·TdIsense) models the current-sense delay. He adds the sampling gain,
             // and Fm adds the modulator delay and slope.
-            Numerator = Vin * Acs * Complex.Pow(2.718281828459045, MinusTd) * He(freq) * Fm(Vin, Iout, freq);
+            Numerator = Vin * Acs * Complex.Pow(Math.E, MinusTd) * He(freq) * Fm(Vin, Iout, freq);
 
             Denominator = ZLoad(freq) + ZL(freq) + Zin(Vin, Iout);
 
@@ -640,7 +640,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             // Sampling gain sTs/(e^(sTs) - 1), whose magnitude tends to 1 at low frequency. At
             // exactly 0 Hz it evaluates to 0/0, so the frequency must be nonzero.
-            HeTemp = S * Ts / (Complex.Pow(2.718281828459045, TsS) - 1);
+            HeTemp = S * Ts / (Complex.Pow(Math.E, TsS) - 1);
 
             return HeTemp;
         }
@@ -667,7 +667,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             S = this.S(Freq);
             ExpoTemp = -1.0 * S * tDelay(Vin, Iout);
-            aA = Complex.Pow(2.718281828459045, ExpoTemp);
+            aA = Complex.Pow(Math.E, ExpoTemp);
             // The modulator gain is 1/((Mc + Mn)·Ts), using the compensating and natural slopes
             // together, delayed by tDelay.
             aB = (Mc(Vin, Iout) + Mn(Vin, Iout)) * Ts;
@@ -695,10 +695,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double c;
 
             a = 3.483333333333334E-05;
-            b = Math.Pow(2.718281828459045, 562500.0 * (Ton(Vin, Iout) + Tdc(Vin, Iout)));
+            b = Math.Pow(Math.E, 562500.0 * (Ton(Vin, Iout) + Tdc(Vin, Iout)));
             // A finite-difference derivative of e^(562500·t) evaluated at the start, scaled by the
             // exponential at Ton + Tdc to give the ramp slope at that instant.
-            c = (Math.Pow(2.718281828459045, 562500.0 * Tinterval) - 1) / Tinterval;
+            c = (Math.Pow(Math.E, 562500.0 * Tinterval) - 1) / Tinterval;
             MnTemp = a * b * c;
 
             return MnTemp;

@@ -50,7 +50,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// </summary>
         protected override Complex Wcomp(Complex s)
         {
-            Complex c = 1.0 + (s / (6.2831853071795862 * this._ErrorAmpPole));
+            Complex c = 1.0 + (s / (2 * Math.PI * this._ErrorAmpPole));
             return this.WerrorAmp(s) * (1.0 / c);
         }
     }

@@ -313,7 +313,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                     // C = 1/(2π·R1·10000). With the default R1 of 470 kΩ this gives about 33.9 pF
                     // before rounding.
                     CapacitorDividerFeedbackTopValue = 1.0/
-                                                       (6.283185307179586*RResTop.Target.ValueMax*10000.0);
+                                                       (2*Math.PI*RResTop.Target.ValueMax*10000.0);
                     // Scaling by R1/R2 makes R2·Cbot equal R1·Ctop, so both halves of the divider
                     // have the same time constant. For example, R1/R2 = 2 gives about 67.7 pF for
                     // a 33.9 pF top value.
