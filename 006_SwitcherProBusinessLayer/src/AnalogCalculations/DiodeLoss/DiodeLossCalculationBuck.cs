@@ -51,7 +51,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DiodeLoss
             PdiodeOnTime = Vdiode * IoutPerPhase * (1.0 - DutyCycle);
             PdiodeTotal = PdiodeTotal + PdiodeOnTime;
 
-            PdiodeLeak = Vin * diode.LeakageCurrent * (1 - DutyCycle);
+            PdiodeLeak = Vin * diode.LeakageCurrent * DutyCycle;
             PdiodeTotal = PdiodeTotal + PdiodeLeak;
 
             // Models the switching losses as two transitions per period, weighted by 1/3.
