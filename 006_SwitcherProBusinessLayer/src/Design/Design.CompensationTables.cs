@@ -369,7 +369,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 // resistor is rounded down to a standard value that is smaller or equal.
                 cSocket.Target.ValueMax = GainPhaseCalc.R1;
                 // Resistor targets use a 0.0625 W rating.
-                cSocket.Target.WattageRatingTarget = .0625;
+                cSocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
             }
 
             cSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
@@ -381,7 +381,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     DesignCalculations.FindStandardValueResistor(
                         cSocket.Target.ValueMax,
                         SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindSmallerOrEqual);
-                cSocket.Target.WattageRatingTarget = .0625;
+                cSocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
             }
 
             cSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
@@ -394,7 +394,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     DesignCalculations.FindStandardValueResistor(
                         cSocket.Target.ValueMax,
                         SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindClosest);
-                cSocket.Target.WattageRatingTarget = .0625;
+                cSocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
             }
 
             cSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR5);
@@ -405,7 +405,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     DesignCalculations.FindStandardValueResistor(
                         cSocket.Target.ValueMax,
                         SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindClosest);
-                cSocket.Target.WattageRatingTarget = .0625;
+                cSocket.Target.WattageRatingTarget = Resistor.SixteenthWatt;
             }
 
             cSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);

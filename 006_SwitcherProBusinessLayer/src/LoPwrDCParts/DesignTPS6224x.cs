@@ -311,10 +311,10 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                     #region setting max values
 
                     var top = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
-                    top.Target.WattageMax = .0625;
+                    top.Target.WattageMax = Resistor.SixteenthWatt;
 
                     var bot = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
-                    bot.Target.WattageMax = .0625;
+                    bot.Target.WattageMax = Resistor.SixteenthWatt;
 
                     var gpCalcVal = RetrievePopulatedGainPhaseCalculator(ControllerTypes.TPS62240, ChannelNum);
                     // Bottom resistor from Vout; for 1.8 V: (90*1.8 + 432)/2.7*1000 = 220 kOhm.

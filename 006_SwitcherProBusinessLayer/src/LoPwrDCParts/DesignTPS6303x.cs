@@ -294,11 +294,11 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             {
                 Socket socketCompensation_R2 = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
                 // Both divider resistors are limited to a 1/16 W rating.
-                socketCompensation_R2.Target.WattageMax = .0625;
+                socketCompensation_R2.Target.WattageMax = Resistor.SixteenthWatt;
 
                 
                 Socket socketCompensation_R1 = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
-                socketCompensation_R1.Target.WattageMax = .0625;
+                socketCompensation_R1.Target.WattageMax = Resistor.SixteenthWatt;
 
                 //TPS63030 specific design settings.
                 //fixed resistor to defined value.

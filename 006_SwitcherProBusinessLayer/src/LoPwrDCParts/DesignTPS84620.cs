@@ -410,7 +410,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             OperationResult or = new OperationResult(true, "\nDecouple Routine Started.");
 
             Socket s = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
-            s.Target.WattageMax = .0625;
+            s.Target.WattageMax = Resistor.SixteenthWatt;
             // This starting value is replaced on every path, because the branches below cover all
             // Vout values.
             double rBiasVal = 330000.0;
@@ -467,7 +467,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             s.Target.ValueMax = DesignCalculations.FindStandardValueResistor(rBiasVal, StandardValueOptions.FindClosest);
                 
             //find actual
-            or = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompTopDivider, s.Target.ValueMax , .0625, ToleranceSpecifications.OnePercent);
+            or = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompTopDivider, s.Target.ValueMax , Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             or.AddToUserMessage("RSet resistor selected");
 
             return new OperationResult(true, "");
@@ -478,7 +478,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             OperationResult or = new OperationResult(true, "\nCalculateResistorSpecForTimingResistor Routine Started.");
             Socket s = Channels.getSocket(ChannelNum, ElementRoles.ResistorTiming);
 
-            s.Target.WattageMax = .0625;
+            s.Target.WattageMax = Resistor.SixteenthWatt;
             // The socket is marked as needed even when the resistor is later made open for a low
             // Vout.
             s.Target.IsNeeded = true;
@@ -520,7 +520,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 s.Target.ValueMax = DesignCalculations.FindStandardValueResistor(rTval, StandardValueOptions.FindClosest);
                 
                 //find actual
-                or = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorTiming, s.Target.ValueMax, .0625, ToleranceSpecifications.OnePercent);
+                or = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorTiming, s.Target.ValueMax, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             }
             or.AddToUserMessage("RT resistor selected");
 
@@ -657,10 +657,10 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
 
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.ValueMax = DesignCalculations.FindStandardValueResistor(rTop, StandardValueOptions.FindClosest);
-            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = .0625;
+            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = Resistor.SixteenthWatt;
 
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.ValueMax = DesignCalculations.FindStandardValueResistor(rBot, StandardValueOptions.FindClosest);
-            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = .0625;
+            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = Resistor.SixteenthWatt;
 
  
             or.AddToUserMessage("UVLO component values calculated.");

@@ -316,7 +316,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
             TimingResistorSocket.Target.ValueMax = Design.DesignCalculations.FindStandardValueResistor(Value,
                 SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindClosest);
-            TimingResistorSocket.Target.WattageMax = .0625;
+            TimingResistorSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             return new OperationResult(true, "Timing Resistor is selected.");
         }
@@ -430,21 +430,21 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             Socket s = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);
             // R1 is stored unrounded, while the other parts below are snapped to standard values.
             s.Target.ValueMax = gpc.R1;
-            s.Target.WattageMax = .0625;
+            s.Target.WattageMax = Resistor.SixteenthWatt;
 
             s = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
             s.Target.ValueMax = gpc.R2;
             // R2 is rounded down, which keeps the bottom divider at or below the calculated value.
             s.Target.ValueMax = DesignCalculations.FindStandardValueResistor(s.Target.ValueMax,
                 SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindSmallerOrEqual);
-            s.Target.WattageMax = .0625;
+            s.Target.WattageMax = Resistor.SixteenthWatt;
 
 
             s = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             s.Target.ValueMax = gpc.R3;
             s.Target.ValueMax = DesignCalculations.FindStandardValueResistor(s.Target.ValueMax,
                 SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindClosest);
-            s.Target.WattageMax = .0625;
+            s.Target.WattageMax = Resistor.SixteenthWatt;
 
 
             s = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
@@ -645,14 +645,14 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             RTop = Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.ValueMax;
 
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax =
-                                .0625;
+                                Resistor.SixteenthWatt;
 
             // Set the bottom resistor to the right value and determine watts.
             double RBot = (RTop * 1.18) / (VinPlus - 1.18 + (RTop * 3.2e-6));
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.ValueMax =
                                 DesignCalculations.FindStandardValueResistor(RBot, 
                                     SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindClosest);
-            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = .0625;
+            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = Resistor.SixteenthWatt;
 
 
             #endregion Assuming typical values
@@ -732,7 +732,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
             s = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR3);
             s.Target.ValueMax = Val;
-            s.Target.WattageMax = .0625;
+            s.Target.WattageMax = Resistor.SixteenthWatt;
 
             s = Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC6);
             s.Target.ValueMax = gpc.C6;

@@ -358,7 +358,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
             //Resistor Slew
             thisMessage = SelectVirtualResistorForRole(channelNum,
-                ElementRoles.ResistorSlew, 100e3, .0625, ToleranceSpecifications.OnePercent);
+                ElementRoles.ResistorSlew, 100e3, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             userMessage.AddToUserMessage(thisMessage.UserMessage);
 
             /*Capacitor Optional1*/

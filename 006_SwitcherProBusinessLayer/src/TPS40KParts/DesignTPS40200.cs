@@ -527,7 +527,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             //The target value for the resistor is 68k.
             Socket timingResistorTarget = Channels.getSocket(ChannelNum, ElementRoles.ResistorTiming);
             timingResistorTarget.Target.ValueMax = 68100;
-            timingResistorTarget.Target.WattageMax = .0625;
+            timingResistorTarget.Target.WattageMax = Resistor.SixteenthWatt;
 
             double calcTimingCapValue = 1 / (timingResistorTarget.Target.ValueMax * .105 * _DesignSpecToUse.FrequencySwitching);
 

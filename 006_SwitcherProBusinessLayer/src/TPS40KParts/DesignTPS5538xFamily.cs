@@ -528,7 +528,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 // 10 Ω switch-node resistor, 1 %, 1/16 W.
                 double resValue = 10;
                 ToleranceSpecifications cToleranceSpec = ToleranceSpecifications.OnePercent;
-                double Wattage = .0625;
+                double Wattage = Resistor.SixteenthWatt;
 
                 //Select Resistor Based On Criteria
                 opRes = SelectVirtualResistorForRole(ChannelNum, ERole, resValue, Wattage, cToleranceSpec);

@@ -174,7 +174,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
             result.AddToUserMessage(res.UserMessage);
 
             //R4-------------------
-            res = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 3.24e3, .0625, ToleranceSpecifications.OnePercent
+            res = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorSwitchNode, 3.24e3, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent
                 );
             result.AddToUserMessage(res.UserMessage);
 
