@@ -685,22 +685,22 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         {
 
 
-            Socket Resistor = Channels.getSocket(ChannelNum, ElementRoles.ResistorTiming);
+            Socket timingResistorSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorTiming);
             // An exponential fit of the timing resistor against switching frequency, in two
             // branches split at 750 kHz. For example, at 500 kHz the lower branch gives 1073052.57
             // * e^-1.5566, about 226 kOhm.
             if (_DesignSpecToUse.FrequencySwitching < 750000)
             {
-                Resistor.Target.ValueMax = 1073052.574108496 * Math.Exp(-0.0000031132468693141897 * _DesignSpecToUse.FrequencySwitching);
+                timingResistorSocket.Target.ValueMax = 1073052.574108496 * Math.Exp(-0.0000031132468693141897 * _DesignSpecToUse.FrequencySwitching);
 
             }
             else
             {
                 // At 1 MHz this branch gives 246129.34 * e^-0.8212, about 108 kOhm. At 750 kHz the
                 // two branches give about 103 kOhm and 133 kOhm, so the value jumps at the split.
-                Resistor.Target.ValueMax = 246129.33919424942 * Math.Exp(-0.000000821179024663411 * _DesignSpecToUse.FrequencySwitching);
+                timingResistorSocket.Target.ValueMax = 246129.33919424942 * Math.Exp(-0.000000821179024663411 * _DesignSpecToUse.FrequencySwitching);
             }
-            Resistor.Target.WattageMax = 0.0625;
+            timingResistorSocket.Target.WattageMax = Resistor.SixteenthWatt;
 
             return new OperationResult(true, "Timing Resistor specked.");
         }
@@ -720,10 +720,10 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
             // Only the target value is read here, so CalculateResistorSpecForTimingResistor must
             // run first.
-            Socket Resistor = Channels.getSocket(ChannelNum, ElementRoles.ResistorTiming);
+            Socket timingResistorSocket = Channels.getSocket(ChannelNum, ElementRoles.ResistorTiming);
 
-            // Resistor.Target.ValueMax is calculated in the CalculateResistorSpecForTimingResistor method.
-            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorTiming, Resistor.Target.ValueMax, Resistor.Target.WattageMax, ToleranceSpecifications.OnePercent);
+            // timingResistorSocket.Target.ValueMax is calculated in the CalculateResistorSpecForTimingResistor method.
+            tempRet = SelectVirtualResistorForRole(0, ElementRoles.ResistorTiming, timingResistorSocket.Target.ValueMax, timingResistorSocket.Target.WattageMax, ToleranceSpecifications.OnePercent);
             ret.AddToUserMessage(tempRet.UserMessage);
 
             ret.AddToUserMessage("Timing Resistor Selection Complete.");
