@@ -559,8 +559,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected double t2(double Vin, double Iout)
         {
-            // The constant 1e-8 has the same value as QgSw.
-            double t2a = (1.0E-8 / VgateDrv(Vin)) * ((VgsMiller(Vin, Iout) - (Vthreshold)) / Ig2(Vin, Iout));
+            double t2a = (QgSw / VgateDrv(Vin)) * ((VgsMiller(Vin, Iout) - (Vthreshold)) / Ig2(Vin, Iout));
             return t2a;
         }
 
@@ -591,7 +590,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected double t1(double Vin)
         {
-            double t1a = (VgateDrv(Vin) - Vthreshold) * 1.0E-8 / (Vthreshold * Ig1(Vin));
+            double t1a = (VgateDrv(Vin) - Vthreshold) * QgSw / (Vthreshold * Ig1(Vin));
             return t1a;
         }
 
@@ -608,7 +607,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // minus 0.5 V, so lower inputs slow the switching times.
             if (5.5 < Vin)
             {
-                VgateD = 5.0;
+                VgateD = Vbias;
             }
             else
             {
@@ -708,7 +707,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             double TdcTemp;
 
-            TdcTemp = this.tDelay(Vin, Iout) + 10E-9;
+            TdcTemp = this.tDelay(Vin, Iout) + TdIsense;
 
             return TdcTemp;
         }

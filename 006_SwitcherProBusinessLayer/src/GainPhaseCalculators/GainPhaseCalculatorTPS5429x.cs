@@ -567,7 +567,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // so at Vin = 1.6 V it falls to 1.1 V, equal to Vthreshold, and Ig1 becomes 0.
             if (5.5 < Vin)
             {
-                VgateDrv = 5.0;
+                VgateDrv = Vbias;
             }
             else
             {
@@ -644,7 +644,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected double Tdc(double Vin, double Iout)
         {
             double Tdc;
-            Tdc = (tDelay(Vin, Iout) + 10e-9);
+            Tdc = (tDelay(Vin, Iout) + TdIsense);
             return Tdc;
         }
         protected Complex XeaOl(double freq) //CHECKED, looks good

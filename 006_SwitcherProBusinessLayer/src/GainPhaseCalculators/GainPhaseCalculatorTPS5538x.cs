@@ -378,7 +378,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Complex s = S(freq);
             Complex Ts;
             Complex ZsL;
-            Complex TDEL = -10e-9 * s;
+            Complex TDEL = -TdIsense * s;
             // The current loop includes a fixed 10 ns delay, e^(-s·10ns), and the He sampling
             // term, which models sampling once per switching period.
             Ts = Vin * Acs * Complex.Pow(Math.E, TDEL) * He(freq) * Fm(Vin, Iout, freq);
