@@ -113,7 +113,7 @@ namespace SwitcherPro.BusinessLayer.Design
 					// The error message is queued before returning, so the user sees it even
 					// though the calculation stops here. Nothing after this point runs for the
 					// channel.
-					return new OperationResult(false, checkVinMinResult.UserMessage); //AR21777
+					return new OperationResult(false, checkVinMinResult.UserMessage);
 				}
 				operResult = UpdateDutyCycleAndIlpp(ChannelNum);
 				if (operResult.Success == false)
@@ -364,7 +364,7 @@ namespace SwitcherPro.BusinessLayer.Design
 					// Set Extra Components
 					this.SetExtraComponents();
 					// Return stress data to design
-					DataTable tblStress; //SPR 568979 - A variable was added in order to collect tblStress from the results of the function
+					DataTable tblStress; // collects tblStress from the results of the function
 					// The stress table output is not used further in this method.
 					this.CalculateStress(ControllerTypes.UnsupportedDevice, out tblStress);
 				}

@@ -65,7 +65,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
         }
 
         /// <summary>
-        /// iu9885 - element position is used to access the database,
+        /// Element position is used to access the database,
         /// we use it in designers to be sure that we are updating/searching data for the 
         /// right element
         /// </summary>
@@ -216,7 +216,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
         }
 
         /// <summary>
-        /// iu9929
+        /// Highest controller junction temperature, in degrees C, that the design accepts.
         /// </summary>
         public override int MaxAllowableControllerTemperature
         {
@@ -740,7 +740,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
         }
 
         /// <summary>
-        /// iu38855 - return the reference designator for the element at the position
+        /// Returns the reference designator for the element at the position
         /// </summary>
         /// <param name="position">position being passed in</param>
         /// <returns>
@@ -772,7 +772,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
         }
 
         /// <summary>
-        /// iu9968 - takes in an int position based on ElementPositions and
+        /// Takes in an int position based on ElementPositions and
         /// determines whether the element allows the spec grid to be enabled or 
         /// not
         /// 
