@@ -180,8 +180,8 @@ namespace SwitcherPro.BusinessLayer.Design
                 // MaxESR is used as the worst case, and MinESR does not enter the impedance.
                 double trEsr = _MaxESR;
                 var rEsr = new Complex(trEsr/Quantity, 0);
-                var ELLSL = (s * (ESL)) / Quantity;
-                impedance = (capImpedance + rEsr + ELLSL);
+                var eslImpedance = (s * (ESL)) / Quantity;
+                impedance = (capImpedance + rEsr + eslImpedance);
                 
             }
             else

@@ -292,7 +292,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			var socket = Channels.getSocket(0, ElementRoles.CapacitorInHighFreq);
 			var vin = socket.WorstCaseRMS.Vin;
 			var dtyRMS = socket.WorstCaseRMS.DutyCycle;
-			var PkPkRdMs = socket.WorstCaseRMS.PeakToPeakCurrent;
+			var peakToPeakCurrent = socket.WorstCaseRMS.PeakToPeakCurrent;
 
 			var fsMin = _DesignCalcs.FrequencySwitchingMin;
 			double C = 0;
@@ -358,7 +358,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			}
 
 			var Iout = _DesignSpecToUse.GetChannel(0).IoutMax;
-			var Vinrmsmax = (Iout * dtyRMS * (1 - dtyRMS) / (fsMin * C)) + (ESR * (Iout + (PkPkRdMs / 2)));
+			var Vinrmsmax = (Iout * dtyRMS * (1 - dtyRMS) / (fsMin * C)) + (ESR * (Iout + (peakToPeakCurrent / 2)));
 			return Vinrmsmax;
 		}
 
@@ -490,8 +490,8 @@ namespace SwitcherPro.BusinessLayer.Design
 
 					if (TempLoss >= 0)
 					{
-						var diodx = (Diode)socket.Component;
-						TotalLoss += TempLoss * diodx.Quantity * diodx.NumChannels;
+						var diode = (Diode)socket.Component;
+						TotalLoss += TempLoss * diode.Quantity * diode.NumChannels;
 					}
 					else
 					{

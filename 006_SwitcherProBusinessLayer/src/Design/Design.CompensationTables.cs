@@ -119,10 +119,10 @@ namespace SwitcherPro.BusinessLayer.Design
             // The element cross-reference rows are written only after the design and all its
             // inputs are saved; on failure both results are combined so the caller sees the full
             // message history.
-            OperationResult oOState = SaveNewDesignElementsToDesignElementXRefTable();
-            if (!oOState.Success)
+            OperationResult xRefSaveResult = SaveNewDesignElementsToDesignElementXRefTable();
+            if (!xRefSaveResult.Success)
             {
-                return oResult + oOState;
+                return oResult + xRefSaveResult;
             }
 
             oResult.AddToUserMessage("Design successfully saved.");

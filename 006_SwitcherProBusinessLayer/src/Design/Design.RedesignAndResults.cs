@@ -621,9 +621,9 @@ namespace SwitcherPro.BusinessLayer.Design
             // The smallest duty cycle is the switching frequency times the minimum on-time, e.g.
             // 500 kHz and 100 ns give 0.05; the lower Vout limit is that times VinMin, and never
             // below the controller's VoutMin.
-            double DutyCycleSpecAmpleSwitching = _DesignSpecToUse.FrequencySwitching * _Controller.MinimumControllableOnTime;
+            double minimumDutyCycle = _DesignSpecToUse.FrequencySwitching * _Controller.MinimumControllableOnTime;
             
-            VoltageOutputMinLimit = _DesignSpecToUse.GetChannel(ChannelNum).VinMin * DutyCycleSpecAmpleSwitching;
+            VoltageOutputMinLimit = _DesignSpecToUse.GetChannel(ChannelNum).VinMin * minimumDutyCycle;
             if (_Controller.VoutMin > VoltageOutputMinLimit)
                 VoltageOutputMinLimit = _Controller.VoutMin;
 

@@ -482,7 +482,7 @@ namespace SwitcherPro.BusinessLayer.Design
             Socket s = Channels.getSocket(channelNum, ElementRoles.MosFETLowSide);
             // In non-synchronous designs the rectifier diode socket supplies the low-side
             // resistance instead of the low-side FET.
-            Socket snyc = Channels.getSocket(channelNum, ElementRoles.DiodeRectifier);
+            Socket rectifierSocket = Channels.getSocket(channelNum, ElementRoles.DiodeRectifier);
 
             if (_DesignCalcs.IsSynchronous)
             {
@@ -499,10 +499,10 @@ namespace SwitcherPro.BusinessLayer.Design
             }
             else
             {
-                if (snyc != null)
+                if (rectifierSocket != null)
                 {
-                    resistanceAtVinMin = snyc.ActualCalulatedWithVinMin.Resistance;
-                    resistanceAtVinMax = snyc.ActualCalulatedWithVinMax.Resistance;
+                    resistanceAtVinMin = rectifierSocket.ActualCalulatedWithVinMin.Resistance;
+                    resistanceAtVinMax = rectifierSocket.ActualCalulatedWithVinMax.Resistance;
                 }
                 else
                 {
