@@ -3073,8 +3073,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // Note the negative exponent: Go here is the inverse of the power-stage gain, unlike
             // the method above.
             double Go = Math.Pow(10, -gainPowerStageAtCrossOver / 20); //Go == "Gain at Crossover Frequency"
-            double GeMid = ((AmplifierTransAmp)_errorAmplifier).Gm;
-            _R3 = Go * Math.Sqrt(_voltsOut / (_voltsReference)) / GeMid;
+            double errorAmpGm = ((AmplifierTransAmp)_errorAmplifier).Gm;
+            _R3 = Go * Math.Sqrt(_voltsOut / (_voltsReference)) / errorAmpGm;
         }
 
         /// <summary>

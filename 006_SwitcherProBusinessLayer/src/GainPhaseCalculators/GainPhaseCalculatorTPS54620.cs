@@ -445,8 +445,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             //Output function of frequency.
 
-            Complex S = new Complex(0.0, -1);
-            Complex _S = (2 * Math.PI) * S * freq;
+            Complex minusJ = new Complex(0.0, -1);
+            Complex _S = (2 * Math.PI) * minusJ * freq;
 
             try
             {
@@ -471,8 +471,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected override OperationResult CalcPhasePowerStage(double freq, out double Phase)
         {
             double m_phase;
-            Complex S = new Complex(0.0, -1);
-            Complex _S = (2 * Math.PI) * S * freq;
+            Complex minusJ = new Complex(0.0, -1);
+            Complex _S = (2 * Math.PI) * minusJ * freq;
             try
             {
                 Complex vmc = buckdvo_cmc(_S);

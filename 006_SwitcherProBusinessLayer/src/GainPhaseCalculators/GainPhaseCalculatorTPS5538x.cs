@@ -608,11 +608,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // The slope compensation grows exponentially with the on time plus the delay terms.
             // Because of this, Mc depends on the duty cycle as well as the delays.
             double ExponentOfE = k1 / 6.4e-7 * (tON + tDlyTerms);
-            double NumeratorOfE = Math.Pow(Math.E, ExponentOfE);
+            double slopeExp = Math.Pow(Math.E, ExponentOfE);
             // As Tinterval approaches zero, this fraction approaches k1/6.4e-7, which is the
             // derivative of the exponent.
-            double FractWithDwarfedDivisor = (Math.Pow(Math.E, k1 / 6.4e-7 * Tinterval) - 1) / Tinterval;
-            Mc = StepSizeFactors * NumeratorOfE * FractWithDwarfedDivisor;
+            double slopeStep = (Math.Pow(Math.E, k1 / 6.4e-7 * Tinterval) - 1) / Tinterval;
+            Mc = StepSizeFactors * slopeExp * slopeStep;
             return Mc;
         }
         protected double Tdc(double Vin, double Iout)

@@ -478,10 +478,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double phaseVal;
             // s = 2πf·(−j), so the power stage is evaluated at negative frequency. The sign flip
             // and +180 below account for this.
-            Complex num = new Complex(0, -1);
+            Complex minusJ = new Complex(0, -1);
             try
             {
-                phaseVal = Angpt(2 * Math.PI * freq * num);
+                phaseVal = Angpt(2 * Math.PI * freq * minusJ);
                 // Multiplies by 180/π to turn radians into degrees.
                 phaseVal = (phaseVal * -57.2957795130823208) + 180;
             }

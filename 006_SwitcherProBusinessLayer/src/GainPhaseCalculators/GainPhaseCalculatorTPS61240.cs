@@ -429,12 +429,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double phase;
             // The imaginary unit here is negative, and the result is negated again at the next
             // step, which together give the phase sign the caller expects.
-            Complex s = new Complex(0.0, -1);
+            Complex minusJ = new Complex(0.0, -1);
 
             try
             {
                
-                phase = Angpt(2.0 * Math.PI * freq * s);
+                phase = Angpt(2.0 * Math.PI * freq * minusJ);
 
                 // Converts radians to degrees and flips the sign.
                 phase *= -(180 / Math.PI);

@@ -365,9 +365,9 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // The evaluation point is built from −j, so s = −j·2πf. The power stage phase uses the
             // same convention, which keeps the two phases comparable.
             var minusJ = new Complex(0.0, -1.0);
-            Complex taugQS = 2 * Math.PI * minusJ * freq;
+            Complex s = 2 * Math.PI * minusJ * freq;
 
-            z = G_VA(taugQS);
+            z = G_VA(s);
             retAngle = z.Angle(true);     // Returns angle in degrees.
             Phase = retAngle;
             return new OperationResult(true, "CalcPhaseCompensation Complete.");

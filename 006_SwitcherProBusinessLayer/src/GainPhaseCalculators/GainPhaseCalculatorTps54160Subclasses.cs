@@ -209,7 +209,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// </summary>
         protected override void calcFreqCrossover()
         {
-            double dblGainTest;
+            double phaseTest;
             double Flow = 1000;
             double Fhigh = _kAgressive * freqSwitching;
             double crossOverGuess = Fhigh;
@@ -220,10 +220,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double phaseMarginMinimum = -175 + _phaseMarginTarget;
             int tmp = 0;
 
-            CalcPhasePowerStage(crossOverGuess, out dblGainTest);
+            CalcPhasePowerStage(crossOverGuess, out phaseTest);
 
             // Special case where test freq exceeds what is Absolutely needed to drive the power stage to the required freq sweet spot
-            if (dblGainTest > phaseMarginMinimum)
+            if (phaseTest > phaseMarginMinimum)
             {
                 _freqCrossOverTarget = crossOverGuess;
                 return;
@@ -232,7 +232,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // Math.Round before Convert.ToInt16 keeps the conversion from throwing on fractional
             // phases, but a phase outside the Int16 range would still overflow; the branch tests
             // below use the unrounded value.
-            short intGainTest = Convert.ToInt16((Math.Round(dblGainTest)));
+            short roundedPhaseTest = Convert.ToInt16((Math.Round(phaseTest)));
 
             // Bisection between Flow and Fhigh, capped at 20 halvings. With Flow 1000 and Fhigh
             // 0.25 * 500000 = 125000, the bracket shrinks to about 124000 / 2^20, roughly 0.12 Hz,
@@ -243,14 +243,14 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 crossOverGuess = (Flow + Fhigh) / 2;
 
 
-                CalcPhasePowerStage(crossOverGuess, out dblGainTest);
-                intGainTest = Convert.ToInt16((Math.Round(dblGainTest)));
+                CalcPhasePowerStage(crossOverGuess, out phaseTest);
+                roundedPhaseTest = Convert.ToInt16((Math.Round(phaseTest)));
 
                 // A guess whose phase is above the minimum still has margin, so the bracket's low
                 // edge moves up to it; a guess below the minimum lowers the high edge.
-                if (dblGainTest > phaseMarginMinimum)
+                if (phaseTest > phaseMarginMinimum)
                     Flow = crossOverGuess;
-                else if (dblGainTest < phaseMarginMinimum)
+                else if (phaseTest < phaseMarginMinimum)
                     Fhigh = crossOverGuess;
                 else
                 {
@@ -281,8 +281,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
           {
               // The imaginary unit is taken as -j here, so s = -j*2*pi*f; the sign convention is
               // matched by the phase unwrapping in CalcPhasePowerStage.
-              Complex test = new Complex(0, -1);
-              Complex sj = 2 * Math.PI * test * freq;
+              Complex minusJ = new Complex(0, -1);
+              Complex sj = 2 * Math.PI * minusJ * freq;
               double retVal;
 
               try
@@ -308,8 +308,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
           /// Returns the Phase in Degrees of the power stage, for specified freq value
           protected override OperationResult CalcPhasePowerStage(double freq, out double Phase)
           {
-              Complex test = new Complex(0, -1);
-              Complex aj = 2 * Math.PI * test * freq;
+              Complex minusJ = new Complex(0, -1);
+              Complex aj = 2 * Math.PI * minusJ * freq;
               double retVal;
               try
               {
