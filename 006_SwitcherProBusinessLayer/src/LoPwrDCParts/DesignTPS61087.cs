@@ -427,25 +427,25 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             //Reference Voltage
             double Vref = _Controller.Vref;
             //Soft Start Time
-            double TSS_msec = _DesignSpecDefaults.SoftStartTime;
+            double tssSeconds = _DesignSpecDefaults.SoftStartTime;
             // A user soft-start time given in microseconds is converted to seconds, for example
             // 12380 us * 1e-6 = 0.01238 s. A null or non-positive user value falls back to the
             // spec in use, then to the default.
             if (_DesignSpecUserInput.SoftStartTime != null && _DesignSpecUserInput.SoftStartTime > 0)
             {
-                TSS_msec = (double)(_DesignSpecUserInput.SoftStartTime * Math.Pow(10, -6)); //SoftStartTime is set in microseconds, but we need in seconds
+                tssSeconds = (double)(_DesignSpecUserInput.SoftStartTime * Math.Pow(10, -6)); //SoftStartTime is set in microseconds, but we need in seconds
             }
             else
             {
                 if (_DesignSpecToUse.SoftStartTime > 0)
                 {
-                    TSS_msec = (double)_DesignSpecToUse.SoftStartTime;
+                    tssSeconds = (double)_DesignSpecToUse.SoftStartTime;
                 }
             }
             //Charging Current
             double Iss = 10 * Math.Pow(10, -6); // 10uA
             //Formula:
-            double valueCss = (double)(Iss * TSS_msec / Vref); //The answer will be in Farads
+            double valueCss = (double)(Iss * tssSeconds / Vref); //The answer will be in Farads
 
             tmpSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorSlowStart);
             tmpSocket.Target.ValueMax = valueCss;

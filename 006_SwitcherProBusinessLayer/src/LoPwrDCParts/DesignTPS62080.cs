@@ -111,8 +111,8 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // The socket's limits are set before the virtual resistor is selected: 0.0625 W
             // maximum, and the standard value closest to 180000 Ω.
             thePGoodResSocket.Target.WattageMax = Resistor.SixteenthWatt;
-            double PGoodWattage = 180000; //=DesignCalculations!$N$137
-            thePGoodResSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(PGoodWattage, StandardValueOptions.FindClosest);
+            double pGoodResistance = 180000; //=DesignCalculations!$N$137
+            thePGoodResSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(pGoodResistance, StandardValueOptions.FindClosest);
 
             result = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorPowerGood, thePGoodResSocket.Target.ValueMax, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             result.AddToUserMessage("R3 resistor selected");

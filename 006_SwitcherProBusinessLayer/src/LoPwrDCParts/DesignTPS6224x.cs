@@ -434,9 +434,9 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             UpdateElementByRole(ChannelNum, ElementRoles.ResistorCompTopDivider, tempVirResistor);
             UpdateElementByRole(ChannelNum, ElementRoles.ResistorCompBotDivider, tempVirResistor);
 
-            var tmpCapTMS1153 = new Capacitor();
-            tmpCapTMS1153.PopulateFromElementID(EmptyElementGUIDs.EmptyCapacitor);
-            UpdateElementByRole(ChannelNum, ElementRoles.CapacitorFeedForward, tmpCapTMS1153);
+            var emptyFeedForwardCapacitor = new Capacitor();
+            emptyFeedForwardCapacitor.PopulateFromElementID(EmptyElementGUIDs.EmptyCapacitor);
+            UpdateElementByRole(ChannelNum, ElementRoles.CapacitorFeedForward, emptyFeedForwardCapacitor);
 
             #endregion
 

@@ -386,16 +386,16 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         {
             string partNo = "XFL4020-152ME";
             SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter theElementsTable = new SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
-            SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable invalidtheElementsData = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
+            SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable elementsData = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
             // The part is looked up by exact part number; if it is missing the selection fails
             // instead of falling back to a calculated part.
-            invalidtheElementsData = theElementsTable.GetDataByPartNumber(partNo);
-            if (invalidtheElementsData.Rows.Count > 0)
+            elementsData = theElementsTable.GetDataByPartNumber(partNo);
+            if (elementsData.Rows.Count > 0)
             {
                 Design.OperationResult selectedInductorPartNo = new Design.OperationResult(true, partNo + " recommended Inductor, found in the database.");
                 Design.Inductor selInductor = new Design.Inductor();
                 // Only the first matching row is used when the part number appears more than once.
-                selInductor.PopulateFromElementID(invalidtheElementsData[0].GUID);
+                selInductor.PopulateFromElementID(elementsData[0].GUID);
                 selInductor.Quantity = 1;
 
                 //--------
@@ -429,15 +429,15 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         {
             string partNo = "GRM155R60J225ME15D";
             SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter theElementsTable = new SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
-            SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable invalidtheElementsData = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
-            invalidtheElementsData = theElementsTable.GetDataByPartNumber(partNo);
-            if (invalidtheElementsData.Rows.Count > 0)
+            SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable elementsData = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
+            elementsData = theElementsTable.GetDataByPartNumber(partNo);
+            if (elementsData.Rows.Count > 0)
             {
                 // The same ceramic part number serves both input and output high-frequency
                 // sockets.
                 Design.OperationResult selectedOutputCapacitorHightFreqPartNo = new Design.OperationResult(true, partNo + " recommended Inductor, found in the database.");
                 Design.Capacitor selOutputCapacitorHightFreq = new Design.Capacitor();
-                selOutputCapacitorHightFreq.PopulateFromElementID(invalidtheElementsData[0].GUID);
+                selOutputCapacitorHightFreq.PopulateFromElementID(elementsData[0].GUID);
                 selOutputCapacitorHightFreq.Quantity = 1;
 
                 //--------
@@ -468,13 +468,13 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         {
             string partNo = "GRM155R60J225ME15D";
             SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter theElementsTable = new SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
-            SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable invalidtheElementsData = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
-            invalidtheElementsData = theElementsTable.GetDataByPartNumber(partNo);
-            if (invalidtheElementsData.Rows.Count > 0)
+            SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable elementsData = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
+            elementsData = theElementsTable.GetDataByPartNumber(partNo);
+            if (elementsData.Rows.Count > 0)
             {
                 Design.OperationResult selectedInputCapacitorHighFreqPartNo = new Design.OperationResult(true, partNo + " recommended Inductor, found in the database.");
                 Design.Capacitor selInputCapacitorHighFreq = new Design.Capacitor();
-                selInputCapacitorHighFreq.PopulateFromElementID(invalidtheElementsData[0].GUID);
+                selInputCapacitorHighFreq.PopulateFromElementID(elementsData[0].GUID);
                 selInputCapacitorHighFreq.Quantity = 1;
 
                 //--------
@@ -504,15 +504,15 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         {
             string partNo = "GRM188R60J226MEA0L";
             SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter theElementsTable = new SwitcherPro2008.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
-            SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable invalidtheElementsData = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
-            invalidtheElementsData = theElementsTable.GetDataByPartNumber(partNo);
-            if (invalidtheElementsData.Rows.Count > 0)
+            SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable elementsData = new SwitcherPro2008.DataSets.Core.ElementDataSet.ElementsDataTable();
+            elementsData = theElementsTable.GetDataByPartNumber(partNo);
+            if (elementsData.Rows.Count > 0)
             {
                 // Uses two input bulk capacitors; this is the same part number as the output bulk
                 // capacitor.
                 Design.OperationResult selectedInputCapacitorBulkPartNo = new Design.OperationResult(true, partNo + " recommended Inductor, found in the database.");
                 Design.Capacitor selInputCapacitorBulk = new Design.Capacitor();
-                selInputCapacitorBulk.PopulateFromElementID(invalidtheElementsData[0].GUID);
+                selInputCapacitorBulk.PopulateFromElementID(elementsData[0].GUID);
                 selInputCapacitorBulk.Quantity = 2;
 
                 //--------

@@ -235,17 +235,17 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                     // 100E-6 total output capacitance, coefficient 4 and 1.2E-6 s off-time: 2E-10
                     // / (2.2E-8 × 4 × 1.2E-6 × 0.9) ≈ 2.1 kΩ. It is then rounded down to a
                     // standard value.
-                    double cosOVTH12 = inductorVoltageSpan / timeConstant;
-                    cosOVTH12 = DesignCalculations.FindStandardValueResistor(cosOVTH12,
+                    double syncResistance = inductorVoltageSpan / timeConstant;
+                    syncResistance = DesignCalculations.FindStandardValueResistor(syncResistance,
                                                                              StandardValueOptions.FindSmaller);
-                    SelectVirtualResistorForRole(channelNumber, ElementRoles.ResistorSYNC, cosOVTH12,
+                    SelectVirtualResistorForRole(channelNumber, ElementRoles.ResistorSYNC, syncResistance,
                                                   Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
                     double vinMax = _DesignSpecToUse.GetChannel(channelNumber).VinMax;
                     double vout = _DesignSpecToUse.GetChannel(channelNumber).Vout;
                     double overcurrentCheck = (vinMax - vout)*dutyCycleOff;
                     // This check uses the rounded resistor, so the rounding at 221 must come
                     // first.
-                    double overcurrentPreCheck = tpsin*cosOVTH12;
+                    double overcurrentPreCheck = tpsin*syncResistance;
                     if ((overcurrentCheck/(overcurrentPreCheck))>0.05)
                     {
                         // tpsin is scaled so the ratio falls back to 0.05, with 10% added. With
@@ -493,12 +493,12 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             {
                 resistorValue = 39E3;
             }
-            var socket404 = Channels.getSocket(channelNumber, ElementRoles.ResistorSlowStart);
-            if (socket404 != null)
+            var slowStartResistorSocket = Channels.getSocket(channelNumber, ElementRoles.ResistorSlowStart);
+            if (slowStartResistorSocket != null)
             {
                 resistorValue = DesignCalculations.FindStandardValueResistor(resistorValue, StandardValueOptions.FindClosest);
                 SetResistorSocket (channelNumber, ElementRoles.ResistorSlowStart, resistorValue, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent, StandardValueOptions.FindClosest);
-                socket404.Target.IsNeeded = true;
+                slowStartResistorSocket.Target.IsNeeded = true;
                 result = new OperationResult(true, DesignMessageResource.SlowStartCalculationsComplete);
             }
 
@@ -508,14 +508,14 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
         protected override double AnalysisCalculateSoftStartNom()
         {
             double softStartSeconds = 0;
-            var socket405 = (Capacitor)Channels.getSocketComponent(0, ElementRoles.CapacitorSlowStart);
-            if (socket405 == null)
+            var slowStartCapacitor = (Capacitor)Channels.getSocketComponent(0, ElementRoles.CapacitorSlowStart);
+            if (slowStartCapacitor == null)
             {
                 softStartSeconds = Double.NaN;
             } 
             else
             {
-                double capacitorValueNanoFarads = socket405.Value / 1E-9;
+                double capacitorValueNanoFarads = slowStartCapacitor.Value / 1E-9;
                 // Nanofarads divided by 3 gives milliseconds, so 10 nF is about 3.33 ms. This
                 // always reads channel 0, and an empty socket returns NaN.
                 double slowStartMilliSeconds = capacitorValueNanoFarads / 3.0;
@@ -529,10 +529,10 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
         protected override OperationResult CalculateResistorSpecForTimingResistor (int channelNumber)
         {
             OperationResult result;
-            var socket103 = Channels.getSocket(channelNumber, ElementRoles.ResistorTiming);
-            if (socket103 != null)
+            var timingResistorSocket = Channels.getSocket(channelNumber, ElementRoles.ResistorTiming);
+            if (timingResistorSocket != null)
             {
-                socket103.Target.IsNeeded = true;
+                timingResistorSocket.Target.IsNeeded = true;
                 double fsw = _DesignSpecToUse.FrequencySwitching;
                 double resistorValue = 0;
                 // Within 300 to 850 kHz each band maps to a fixed resistor. Outside that range the

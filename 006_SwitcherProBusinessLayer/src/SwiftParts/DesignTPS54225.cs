@@ -507,16 +507,16 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 ChannelNumber,
                 thePrefs);
 
-            Socket AlmostDoneSocket = Channels.getSocket(ChannelNumber, ElementRoles.Inductor);
+            Socket inductorSocket = Channels.getSocket(ChannelNumber, ElementRoles.Inductor);
             // Raises to 2 A any current target under 1 A, so light-load designs still ask for a 2
             // A inductor.
-            if (AlmostDoneSocket.Target.CurrentRmsMax < 1)
+            if (inductorSocket.Target.CurrentRmsMax < 1)
             {
-                AlmostDoneSocket.Target.CurrentRmsMax = 2;
+                inductorSocket.Target.CurrentRmsMax = 2;
             }
-            if (AlmostDoneSocket.Target.CurrentSatMax < 1)
+            if (inductorSocket.Target.CurrentSatMax < 1)
             {
-                AlmostDoneSocket.Target.CurrentSatMax = 2;
+                inductorSocket.Target.CurrentSatMax = 2;
             }
 
             return new OperationResult(true, "Inductor specs calculated successfully");

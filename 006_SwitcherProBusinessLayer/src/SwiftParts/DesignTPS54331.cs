@@ -642,19 +642,19 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			VinStart = VinMin + 1.0;
 			double VinStopMin = 1.25; // Vref = 1.25 in the tps54331
 
-			// Despite its name, this variable holds the top divider resistance in ohms: 1.0 V /
+			// This variable holds the top divider resistance in ohms: 1.0 V /
 			// 2.9 µA ≈ 344.8 kΩ before rounding to a standard value.
-			double Ihysteris = (VinStart - VinMin) / (2.9 * Math.Pow(10, -6));
+			double uvloTopResistance = (VinStart - VinMin) / (2.9 * Math.Pow(10, -6));
 
 			this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.ValueMax =
-				DesignCalculations.FindStandardValueResistor(Ihysteris, StandardValueOptions.FindClosest);
+				DesignCalculations.FindStandardValueResistor(uvloTopResistance, StandardValueOptions.FindClosest);
 
-			//Now lets recalculate Ihysterisis, using the found standard resistor in place of theoretical.
-			Ihysteris = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.ValueMax;
+			//Now lets recalculate uvloTopResistance, using the found standard resistor in place of theoretical.
+			uvloTopResistance = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.ValueMax;
 			// The UVLO resistors use 1/16 W, as do the compensation resistors.
 			this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = Resistor.SixteenthWatt; //default res wattage for TPS54331
 			//Calculate R6 based on Top Part of UVLO
-			double R6 = VinStopMin / ((VinStart - VinStopMin) / Ihysteris + (0.9 * Math.Pow(10, -6)));
+			double R6 = VinStopMin / ((VinStart - VinStopMin) / uvloTopResistance + (0.9 * Math.Pow(10, -6)));
 
 			this.Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.ValueMax =
 				DesignCalculations.FindStandardValueResistor(R6, StandardValueOptions.FindClosest);

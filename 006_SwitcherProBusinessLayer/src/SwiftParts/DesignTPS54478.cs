@@ -424,9 +424,9 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 resComp = Channels.getSocket(channelNum, ElementRoles.ResistorCompBotDivider);
                 if (resComp != null)
                 {
-                    Resistor resim = new Resistor();
-                    resim.PopulateFromElementID(EmptyElementGUIDs.OpenResistor);
-                    this.UpdateElementByRole(channelNum, ElementRoles.ResistorCompBotDivider, resim);
+                    Resistor openResistor = new Resistor();
+                    openResistor.PopulateFromElementID(EmptyElementGUIDs.OpenResistor);
+                    this.UpdateElementByRole(channelNum, ElementRoles.ResistorCompBotDivider, openResistor);
                 }
             }
             else

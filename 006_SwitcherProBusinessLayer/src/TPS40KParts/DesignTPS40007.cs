@@ -43,20 +43,20 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 
 			// Sized for three times IoutMax through the switch resistance over 15 µA; e.g. 10 A
 			// and 8 mΩ gives 16 kΩ before rounding.
-			Double lbubd_max = (3 * UserSpecIoutMax * ResistanceValueMax) / 15.0E-6;
+			Double currentLimitResistance = (3 * UserSpecIoutMax * ResistanceValueMax) / 15.0E-6;
 
-			Double wattage;
+			Double limitCurrent;
 			// The current term depends on whether VinMax exceeds 3 V.
 			if (_DesignSpecToUse.GetChannel(ChannelNum).VinMax > 3)
-			{ wattage = 11E-6; }
+			{ limitCurrent = 11E-6; }
 			else
-			{ wattage = 9.5E-6; }
+			{ limitCurrent = 9.5E-6; }
 
-			lbubd_max = DesignCalculations.FindStandardValueResistor(lbubd_max, StandardValueOptions.FindClosest);
+			currentLimitResistance = DesignCalculations.FindStandardValueResistor(currentLimitResistance, StandardValueOptions.FindClosest);
 
-			Channels.getSocket(ChannelNum, ElementRoles.ResistorCurrentLimit).Target.ValueMax = lbubd_max;
+			Channels.getSocket(ChannelNum, ElementRoles.ResistorCurrentLimit).Target.ValueMax = currentLimitResistance;
 			// Power is I^2 * R with that current and the rounded resistor value.
-			Channels.getSocket(ChannelNum, ElementRoles.ResistorCurrentLimit).Target.WattageMax = (wattage*wattage) * lbubd_max;
+			Channels.getSocket(ChannelNum, ElementRoles.ResistorCurrentLimit).Target.WattageMax = (limitCurrent*limitCurrent) * currentLimitResistance;
 
 			return new OperationResult(true, "Current Limit Resistor Spec Calculated.");
 		}

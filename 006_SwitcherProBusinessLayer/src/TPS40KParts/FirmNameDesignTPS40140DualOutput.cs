@@ -186,9 +186,9 @@ Rsns2 = 67
 
 
 
-        int? nul = new int?(0);
-        sta.GetDataByBasePartReference("TPS40140DualOutput", ref nul);
-        _SchematicID = nul.Value;
+        int? schematicId = new int?(0);
+        sta.GetDataByBasePartReference("TPS40140DualOutput", ref schematicId);
+        _SchematicID = schematicId.Value;
 
         //Load XAML File
         LoadSchematicXamlFile();
