@@ -17,11 +17,11 @@ namespace SwitcherPro.BusinessLayer.CustomMessages
             // capacitance.
             if (!AreAllOutputCapsCeramic(elChannels,channelNum))
             {
-                double fESR = ReturnTotalOutputCapESR(elChannels, channelNum);
+                double totalEsr = ReturnTotalOutputCapESR(elChannels, channelNum);
                 double sumCCap = ReturnTotalOutputCapValue(elChannels, channelNum);
                 // ESR zero frequency. Example: 0.01 Ohm and 1 mF give about 15.9 kHz. A zero ESR
                 // or capacitance gives infinity.
-                double f0 = 1 / (2 * Math.PI * fESR * sumCCap);//fZESR
+                double f0 = 1 / (2 * Math.PI * totalEsr * sumCCap);//fZESR
                 double f_s = inputs.FrequencySwitching;
 
                 // Warns when f0 exceeds a quarter of Fs, e.g. above 125 kHz for 500 kHz switching.

@@ -10,7 +10,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
 
         public double CalculateRMSCurrentForInductorVinMin(DesignInput inputs, DesignCalculations designCalc, ElementChannels elChannels, int ChannelNum)
         {
-            DesignInputChannel badChannel = inputs.GetChannel(ChannelNum);
+            DesignInputChannel inputChannel = inputs.GetChannel(ChannelNum);
             DesignChannelCalculation channelCalc = elChannels.getCalculation(ChannelNum);
             Socket diodeSocket = elChannels.getSocket(ChannelNum,ElementRoles.DiodeRectifier);
             double RMSCurrentForDiodeWithVinMin = 0;
@@ -24,7 +24,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
             // Average inductor current Iout/(1-D) combined with the triangular ripple Vin*D/(f*L),
             // whose RMS adds ripple squared over 12. Example: 1 A, D=0.5, 2 A ripple gives sqrt(4
             // + 4/12), about 2.08 A.
-            double RMSCurrentForInductorAtVinMin = System.Math.Sqrt(System.Math.Pow(badChannel.IoutMax / (1 - channelCalc.DutyCycleMax), 2) + System.Math.Pow(badChannel.VinMin * channelCalc.DutyCycleMax / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
+            double RMSCurrentForInductorAtVinMin = System.Math.Sqrt(System.Math.Pow(inputChannel.IoutMax / (1 - channelCalc.DutyCycleMax), 2) + System.Math.Pow(inputChannel.VinMin * channelCalc.DutyCycleMax / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
 
 
             return RMSCurrentForInductorAtVinMin;
@@ -32,7 +32,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
 
         public double CalculateRMSCurrentForInductorVinMax(DesignInput inputs, DesignCalculations designCalc, ElementChannels elChannels, int ChannelNum)
         {   
-            DesignInputChannel badChannel = inputs.GetChannel(ChannelNum);
+            DesignInputChannel inputChannel = inputs.GetChannel(ChannelNum);
             DesignChannelCalculation channelCalc = elChannels.getCalculation(ChannelNum);
             Socket diodeSocket = elChannels.getSocket(ChannelNum, ElementRoles.DiodeRectifier);
             double RMSCurrentForDiodeWithVinMax = 0;
@@ -44,7 +44,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
 
             
             // Same formula at maximum Vin, using the minimum duty cycle.
-            double RMSCurrentForInductorAtVinMax = System.Math.Sqrt(System.Math.Pow(badChannel.IoutMax / (1 - channelCalc.DutyCycleMin), 2) + System.Math.Pow(badChannel.VinMax * channelCalc.DutyCycleMin / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
+            double RMSCurrentForInductorAtVinMax = System.Math.Sqrt(System.Math.Pow(inputChannel.IoutMax / (1 - channelCalc.DutyCycleMin), 2) + System.Math.Pow(inputChannel.VinMax * channelCalc.DutyCycleMin / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
             return RMSCurrentForInductorAtVinMax;
         }
 

@@ -65,10 +65,10 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch
         {
             // This is the RMS of a trapezoid that starts at Ioffset and rises by the full ripple:
             // Ioffset² + Ioffset·Ipp + Ipp²/3.
-            Double SquareRoot_Ioffset_IppInductorPlusIoffsetSquared = Math.Pow(Ioffset, 2) + Ioffset * InductorPeak_PeakCurrent + Math.Pow(InductorPeak_PeakCurrent, 2) / 3;
+            Double meanSquareSum = Math.Pow(Ioffset, 2) + Ioffset * InductorPeak_PeakCurrent + Math.Pow(InductorPeak_PeakCurrent, 2) / 3;
             // Example: Ioffset=1, Ipp=0.6, D=0.5 gives 1 + 0.6 + 0.12 = 1.72, so the result is
             // sqrt(0.86) ≈ 0.927 A.
-            Double result_Of_RMS_Current_CalculationBoost = Math.Sqrt(Duty_Cycle * SquareRoot_Ioffset_IppInductorPlusIoffsetSquared);
+            Double result_Of_RMS_Current_CalculationBoost = Math.Sqrt(Duty_Cycle * meanSquareSum);
             return result_Of_RMS_Current_CalculationBoost;
         }
 

@@ -90,21 +90,21 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec {
                     item = (item + 1);
                 }
                 GainPhaseCalculatorTPS543x gPCalc = new GainPhaseCalculatorTPS543x();
-                double rdson;
-                double rdsonp;
-                double Vsync;
+                double pwmGain;
+                double errorAmpDcGain;
+                double kAggressive;
 
-                rdson = 0;
-                rdsonp = 0;
-                Vsync = 0.2;
+                pwmGain = 0;
+                errorAmpDcGain = 0;
+                kAggressive = 0.2;
                 LoopResponseCurve[] curvesArrFinal;
                 curvesArrFinal = new LoopResponseCurve[1];
                 curvesArrFinal[0] = new LoopResponseCurve(LoopResponseChartTypes.Total, LoopResponseConditions.MinPhase);
                 curvesArrFinal[0].AddGraphData(new GainPhaseGraphData(-1, -1, -1));
-                rdson = 25;
+                pwmGain = 25;
                 // Converts the open-loop gain from dB to a linear ratio. For example, 80 dB gives
                 // 10^4.
-                rdsonp = System.Math.Pow(10, _Controller.ErrorAmpOpenLoopGain / 20);
+                errorAmpDcGain = System.Math.Pow(10, _Controller.ErrorAmpOpenLoopGain / 20);
                 DesignChannelCalculation calc1;
 
                 double voutDivTOp;
@@ -121,8 +121,8 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec {
                     // between sweep iterations.
                     gPCalc.SetInputParameters(dch.VinMin, dch.Vout, _Controller.Vref, dch.IoutMax, 0.11, di.FrequencySwitching, 
                         ind.Value, ind.DCR, capacitance, 1, ((SwitcherPro.BusinessLayer.Design.EsrPoint)(phaseArray[counter])).ESRValue, 
-                        rdson, new AmplifierOpAmp(_Controller.ErrorAmpGainBandwidthFreq,
-                        rdsonp), Vsync, (double)dch.PhaseMarginMin, 
+                        pwmGain, new AmplifierOpAmp(_Controller.ErrorAmpGainBandwidthFreq,
+                        errorAmpDcGain), kAggressive, (double)dch.PhaseMarginMin, 
                         0.2, _Controller, inputs.NumberOfPhases, voutDivTOp, voutDivBOT);
                     LoopDetails gPData;
                     gPCalc.GetAmplitudeAndPhaseGraph(out curvesArrFinal, out gPData);

@@ -291,10 +291,10 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
             theOutputCapSocket.Target.QtyMax = targetNumOutCaps;
             theOutputCapSocket.Target.ResistanceMax = TotalESRMax;
 
-            double hypo = Design.DesignCalculations.GetLarger(theOutputCapSocket.ActualCalulatedWithVinMax.RMSCurrent, theOutputCapSocket.ActualCalulatedWithVinMin.RMSCurrent);
+            double largerRmsCurrent = Design.DesignCalculations.GetLarger(theOutputCapSocket.ActualCalulatedWithVinMax.RMSCurrent, theOutputCapSocket.ActualCalulatedWithVinMin.RMSCurrent);
             // The larger RMS current of the VinMax and VinMin cases is split evenly across the
             // caps.
-            theOutputCapSocket.Target.CurrentRmsMax = hypo / targetNumOutCaps;
+            theOutputCapSocket.Target.CurrentRmsMax = largerRmsCurrent / targetNumOutCaps;
 
 
             // Assign default values for now

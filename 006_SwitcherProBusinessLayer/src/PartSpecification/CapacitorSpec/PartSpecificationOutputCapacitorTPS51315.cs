@@ -27,14 +27,14 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
             {
                 // One switching period times the duty ratio Vout/VinMin. VinMin always comes from
                 // channel 0, whatever ChannelNum is.
-                double BOctave = 1.0 / inputs.FrequencySwitching * (inputs.GetChannel(ChannelNum).Vout / inputs.GetChannel(0).VinMin);
+                double onTime = 1.0 / inputs.FrequencySwitching * (inputs.GetChannel(ChannelNum).Vout / inputs.GetChannel(0).VinMin);
                 // Throws if the inductor socket holds no Inductor.
                 double IndValue = ((Inductor)(elChannels.getSocketComponent(ChannelNum, ElementRoles.Inductor))).Value;
                 double RIPPLE_MULTIPLIER = Convert.ToDouble(15400);
                 double Coefficient = Convert.ToDouble(0.000000022);
                 // Adds a 1.5 margin. Dividing by the inductor value makes a zero inductance give
                 // infinity.
-                double capValue = RIPPLE_MULTIPLIER * Coefficient * BOctave / (2 * IndValue) * 1.5;
+                double capValue = RIPPLE_MULTIPLIER * Coefficient * onTime / (2 * IndValue) * 1.5;
                 // Splits the total capacitance evenly; a targetNumOutCaps of zero gives infinity.
                 capValue = capValue / targetNumOutCaps;
                 //VALUES FOR MAX CLASS 2 DERATED CAPACITORS
