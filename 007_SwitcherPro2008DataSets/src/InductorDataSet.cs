@@ -89,11 +89,11 @@ namespace SwitcherPro2008.DataSets.InductorDataSetTableAdapters
         /// </summary>
         internal static void LoadData()
         {
-            SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable _s;
-            SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable _d;
+            SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable inductorTable;
+            SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable userFriendlyTable;
 
-            _s = SwitcherPro2008.DataSets.InductorDataSetTableAdapters.InductorViewTableAdapter.GetInductorDataTableInstance;
-            _d = SwitcherPro2008.DataSets.InductorDataSetTableAdapters.InductorViewTableAdapter.GetInductorViewInstance_UserFriendly;
+            inductorTable = SwitcherPro2008.DataSets.InductorDataSetTableAdapters.InductorViewTableAdapter.GetInductorDataTableInstance;
+            userFriendlyTable = SwitcherPro2008.DataSets.InductorDataSetTableAdapters.InductorViewTableAdapter.GetInductorViewInstance_UserFriendly;
         }
 
         internal static void ClearCache()
