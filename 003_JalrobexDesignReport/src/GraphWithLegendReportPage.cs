@@ -74,7 +74,7 @@ namespace Jalrobex.DesignReport
                     // Scaling keeps the aspect ratio, and sizes are truncated so the result never
                     // exceeds the limit. For example, 800x680 against 340 uses ratio 0.5 and
                     // becomes 400x340.
-                    double ratio = (double)neededHeight / (double)bmp.Height;
+                    double ratio = neededHeight / (double)bmp.Height;
                     bmp = new Bitmap(bmp, new System.Drawing.Size((int)(bmp.Width * ratio), (int)(bmp.Height* ratio)));
                 }
 
@@ -83,7 +83,7 @@ namespace Jalrobex.DesignReport
                 // height further and both limits hold.
                 if (bmp.Width > neededWidth)
                 {
-                    double ratio = (double)neededWidth / (double)bmp.Width;
+                    double ratio = neededWidth / (double)bmp.Width;
                     bmp = new Bitmap(bmp, new System.Drawing.Size((int)(bmp.Width * ratio), (int)(bmp.Height* ratio)));
                 } 
                 #endregion
@@ -153,7 +153,7 @@ namespace Jalrobex.DesignReport
 
                 // A 15-wide swatch sits at mid-height of the name, with the name 5 to its right.
                 // Rows stack by text height without extra spacing.
-                dc.DrawLine(new Pen(clBrush, 2), new Point(headerPoint.X, headerPoint.Y + (double)formattedText.Height / 2), new Point(headerPoint.X + lineWidth, headerPoint.Y + (double)formattedText.Height / 2));
+                dc.DrawLine(new Pen(clBrush, 2), new Point(headerPoint.X, headerPoint.Y + formattedText.Height / 2), new Point(headerPoint.X + lineWidth, headerPoint.Y + formattedText.Height / 2));
 
                 dc.DrawText(formattedText, new Point(headerPoint.X + lineWidth + 5, headerPoint.Y));
 

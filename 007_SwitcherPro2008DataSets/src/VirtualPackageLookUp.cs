@@ -68,7 +68,7 @@ namespace SwitcherPro2008.DataSets
 
             // Filtering runs in memory on the cached table, not against the database.
             var rows = VirtualPackageLookUp.GetVirtualPackageLookUpDataTableInstance.Select(sb.ToString());
-            return (DataTable)Utilities.Utilities.BuildTableFromRows(rows, BuildTableType.DataTable);
+            return Utilities.Utilities.BuildTableFromRows(rows, BuildTableType.DataTable);
         }
 
 

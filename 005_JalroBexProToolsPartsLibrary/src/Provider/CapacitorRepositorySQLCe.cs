@@ -324,7 +324,7 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
                 }
                 else
                 {
-                    paramPartNumber.Value = (object)DBNull.Value;
+                    paramPartNumber.Value = DBNull.Value;
                 }
                 myCommand.Parameters.Add(paramPartNumber);
                 resultSet = sqlHelper.ExecuteCommandReturnDataSet(myCommand);

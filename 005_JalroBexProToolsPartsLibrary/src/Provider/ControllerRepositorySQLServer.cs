@@ -120,7 +120,7 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
                 try
                 {
-                    da.Fill((DataTable)resultSet);
+                    da.Fill(resultSet);
                 }
                 catch (Exception)
                 {

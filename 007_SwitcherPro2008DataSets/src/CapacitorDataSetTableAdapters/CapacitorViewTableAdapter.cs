@@ -156,7 +156,7 @@ namespace SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters
                         case "Cost1M":
                             if (cap.Cost1M == null)
                                 break;
-                            rowInDataTable.Cost1M = (decimal)cap.Cost1M.Value;
+                            rowInDataTable.Cost1M = cap.Cost1M.Value;
                             break;
                         case "ElementNotRecommendForNewDesign":
                             rowInDataTable.ElementNotRecommendForNewDesign = cap.ElementNotRecommendForNewDesign;
@@ -276,7 +276,7 @@ namespace SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters
         public static void LoadData()
         {
             CapacitorDataSet.CapacitorViewDataTable localData = GetCapacitorDataTableInstance;
-            CapacitorDataSet.CapacitorViewDataTable local2 = GetCapacitorFriendlyView;
+            CapacitorDataSet.CapacitorViewDataTable friendlyView = GetCapacitorFriendlyView;
         }
 
         public static void ClearCache()
