@@ -296,7 +296,7 @@ namespace SwitcherPro.BusinessLayer.Design
             // frequency: L = Vout·(VinMax − Vout) / (VinMax·fsw·Iout·K). For example, 5 V, 12 V,
             // 300 kHz, 1 A and K = 0.3 give about 32 µH.
             ret = (tempChannelInput.Vout * (tempChannelInput.VinMax - tempChannelInput.Vout)) /
-                  (tempChannelInput.VinMax * (double)_DesignCalcs.FrequencySwitchingMin * IoutToUse * Channels.getCalculation(ChannelNum).Kfactor);
+                  (tempChannelInput.VinMax * _DesignCalcs.FrequencySwitchingMin * IoutToUse * Channels.getCalculation(ChannelNum).Kfactor);
             //check input constraints
             if (_Controller.InductanceMin > ret)
                 ret = _Controller.InductanceMin;

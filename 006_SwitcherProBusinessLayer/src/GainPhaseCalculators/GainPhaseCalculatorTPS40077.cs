@@ -262,7 +262,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // R3 scales the output-to-reference divider ratio against the class constant Aol
             // (10000), the fixed Roc and the power-stage gain at the target crossover, so a larger
             // stage gain gives a smaller R3.
-            _R3 = (double)(_voltsOut * Roc / (Aol * _voltsReference * GainPstageRatio));
+            _R3 = _voltsOut * Roc / (Aol * _voltsReference * GainPstageRatio);
 
         }
 

@@ -473,7 +473,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             double a, a1_top, a1_bot, one, two, three;
             double M_dis = Mdis(Vin, Iout);
-            one = ((double)_capacitor1.MaxESR / (double)_capacitor1.Quantity + _resistanceLoad); //cannot put /N inside parantheses as z approaches 0, divide by zero result
+            one = (_capacitor1.MaxESR / (double)_capacitor1.Quantity + _resistanceLoad); //cannot put /N inside parantheses as z approaches 0, divide by zero result
             two = (_inductor.DCR + _resistanceLoad * (2.0 - M_dis));
             three = Math.Pow(_resistanceLoad, 2.0);
             a1_top = _inductor.Value + _capacitor1.Value * (double)_capacitor1.Quantity * ((one * two) - three); //recall, z1
@@ -712,9 +712,9 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             Complex Zin_ea;
             Complex S_result = S(freq);
-            double num1 = (double) _R1;
-            double rag = (double)_R_1;
-            double cag = (double)_C_1;
+            double num1 = _R1;
+            double rag = _R_1;
+            double cag = _C_1;
             // A zero _C_1 makes 1/(s·cag) infinite, and _R1 must be nonzero for 1/num1.
             Complex RagCag = (1 / (S_result * cag) + rag);
             Complex recip = 1 / RagCag;

@@ -728,8 +728,8 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             // cycle. Both must already be computed for this channel before this call.
             Gpc._inductorPeakToPeakCurrent = Channels.getSocket(ChannelNum, ElementRoles.Inductor).ActualCalulatedWithVinMin.PeakToPeakCurrent;
             // The offset comes from VinMin and IoutMax, the worst case for a boost input current.
-            Gpc._inductorCurrentOffset = AnalogCalculations.GenericRMSCurrentHelper.RMSCurrentHelper.IoffsetBoost((double)this._DesignSpecToUse.GetChannel(ChannelNum).VinMin,
-                                                                  (double)this._DesignSpecToUse.GetChannel(ChannelNum).IoutMax,
+            Gpc._inductorCurrentOffset = AnalogCalculations.GenericRMSCurrentHelper.RMSCurrentHelper.IoffsetBoost(this._DesignSpecToUse.GetChannel(ChannelNum).VinMin,
+                                                                  this._DesignSpecToUse.GetChannel(ChannelNum).IoutMax,
                                                                   Gpc._DutyCycle,
                                                                   Gpc._inductorPeakToPeakCurrent);
             

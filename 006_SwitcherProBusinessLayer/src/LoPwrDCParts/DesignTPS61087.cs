@@ -439,13 +439,13 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             {
                 if (_DesignSpecToUse.SoftStartTime > 0)
                 {
-                    tssSeconds = (double)_DesignSpecToUse.SoftStartTime;
+                    tssSeconds = _DesignSpecToUse.SoftStartTime;
                 }
             }
             //Charging Current
             double Iss = 10 * Math.Pow(10, -6); // 10uA
             //Formula:
-            double valueCss = (double)(Iss * tssSeconds / Vref); //The answer will be in Farads
+            double valueCss = Iss * tssSeconds / Vref; //The answer will be in Farads
 
             tmpSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorSlowStart);
             tmpSocket.Target.ValueMax = valueCss;
@@ -465,7 +465,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
             // The inverse of the soft-start sizing formula, Tss = Css * Vref / Iss. It always
             // reads channel 0, whatever channel was sized.
-            return (double)(Css * Vref / Iss);
+            return Css * Vref / Iss;
         }
 
         /// <summary>
@@ -651,7 +651,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             SwitcherPro.BusinessLayer.Design.DesignInputChannel theChannel = designSpec.GetChannel(0);
             // Switch current estimate with a 10% margin: Iout * Vout / VinMin * 1.1. With the
             // defaults, 0.001 A * 15 V / 0.5 V * 1.1 gives 0.033 A, well under the 3.2 A limit.
-            isw = 1.1 * (double)theChannel.IoutMax * theChannel.Vout / theChannel.VinMin;
+            isw = 1.1 * theChannel.IoutMax * theChannel.Vout / theChannel.VinMin;
 
             double iswLimit = 3.2;
             // The part number is matched exactly, so only the "TPS61085" controller gets the lower

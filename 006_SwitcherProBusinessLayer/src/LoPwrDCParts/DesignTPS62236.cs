@@ -17,7 +17,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             this.CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS62236EVM-574", false);
             // The hex switching value is 2,000,000; it overrides whatever default the base
             // constructor set.
-            this._DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, false, true, 0.0001, true, (double) 25.0, 0x1e8480, ControllerApplicationTypes.Simple, (double) 0.0);
+            this._DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, false, true, 0.0001, true, 25.0, 0x1e8480, ControllerApplicationTypes.Simple, 0.0);
             DesignInputChannel channel = new DesignInputChannel(1.85, 2.05, 6.0, 0.5, 0.06, 0.48, 0.05, 0.12, 10.0, 4.0, 10.0, 30.0, 0.0);
             // The channel must be set after the DesignInput is created, since the new DesignInput
             // replaces any channel the base class stored.

@@ -55,7 +55,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 true /*Restrict Applications*/,
                 0.00065,
                 true,
-                (double)25,
+                25,
                 2500000 /* Max frequency */,
                 ControllerApplicationTypes.Simple /* Restriction */,
                 0 /* Location Type */);
@@ -63,11 +63,11 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             //************DesignInput channel*****************
             DesignInputChannel ch0 = new DesignInputChannel(
                 1.2,     // Vout Channel 1
-                (double)2.5,
-                (double)5.5,
-                (double)3,
+                2.5,
+                5.5,
+                3,
                 0.001,
-                (double)3,
+                3,
                 1.755,
                 0.35,
                 10,

@@ -602,7 +602,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             double rBot = 0.0;
             // This uses the raw user input instead of the merged spec. It throws if VinMin was not
             // entered.
-            double userValue = (double)_DesignSpecUserInput.GetChannel(ChannelNum).VinMin.Value;
+            double userValue = _DesignSpecUserInput.GetChannel(ChannelNum).VinMin.Value;
             // The top resistor is always 68.1 k. The bottom resistor grows as the undervoltage
             // threshold falls, in 0.5 V steps from 10 V down to 5.5 V.
             if (userValue >= 10.0)

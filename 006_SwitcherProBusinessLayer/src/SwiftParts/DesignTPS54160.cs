@@ -577,7 +577,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             }
             else if (_DesignSpecToUse.SoftStartTime > 0)
             {
-                wTimeToUse = (double)_DesignSpecToUse.SoftStartTime;
+                wTimeToUse = _DesignSpecToUse.SoftStartTime;
             }
 
             Socket wSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorSlowStart);

@@ -535,7 +535,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             if (_DesignSpecUserInput.SoftStartTime != null)
             {
                 // SoftStartTime is in milliseconds; dividing by 1000 gives seconds.
-                capToUse = (double)_DesignSpecUserInput.SoftStartTime.Value / 1000; //SS time
+                capToUse = _DesignSpecUserInput.SoftStartTime.Value / 1000; //SS time
                 ssOpAmp = 2 * Math.Pow(10, -6); //Ss opamp 2 uA
                 ssReference = _Controller.Vref; //Ss reference in V
                 sockSlowStartCap.Target.ValueMax = (capToUse * ssOpAmp / ssReference);

@@ -184,7 +184,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			{
                 // The user soft-start time is divided by 1000 and then combined with Iss = 2 and
                 // Vref * 1.1. The 1E-9 factor returns the result in farads.
-                capValue = (double)_DesignSpecUserInput.SoftStartTime.Value / 1000;
+                capValue = _DesignSpecUserInput.SoftStartTime.Value / 1000;
 				Iss = 2;
 				Vref = _Controller.Vref;
 				if (Vref <= 0)

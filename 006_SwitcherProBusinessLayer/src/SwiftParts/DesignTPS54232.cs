@@ -21,9 +21,9 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 		public DesignTPS54232() : base()
 		{
 			SchematicsTableAdapter s = new SchematicsTableAdapter();
-			int? SchemNum = (int?)0;
+			int? SchemNum = 0;
 			s.GetDataByBasePartReference("TPS54232", ref SchemNum);  //BASE PART
-			this._SchematicID = (int)SchemNum.Value;
+			this._SchematicID = SchemNum.Value;
 
 			LoadSchematicXamlFile();
 

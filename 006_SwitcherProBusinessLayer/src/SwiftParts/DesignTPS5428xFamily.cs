@@ -675,7 +675,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                  return new OperationResult(false, "Req was negative in the compensation");
              }
              fcBoost = 2 * Math.PI * Req * 2e3;
-             if (_DesignSpecToUse.FrequencySwitching > Decimal.ToDouble(300000))
+             if (_DesignSpecToUse.FrequencySwitching > 300000)
              {
                  fcBoost = 2 * Math.PI * Req * 5e3;
              }

@@ -556,19 +556,19 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
             // Only the parts present on the schematic overwrite the calculator. A missing part
             // leaves the calculator's populated value in place.
             if (Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorCompTopDivider) != null)
-                gpCalc.R1 = (double)((Resistor)Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorCompTopDivider)).Value;
+                gpCalc.R1 = ((Resistor)Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorCompTopDivider)).Value;
 
             if (Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorCompBotDivider) != null)
-                gpCalc.R2 = (double)((Resistor)Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorCompBotDivider)).Value;
+                gpCalc.R2 = ((Resistor)Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorCompBotDivider)).Value;
 
             if (Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorCompR3) != null)
-                gpCalc.R3 = (double)((Resistor)Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorCompR3)).Value;
+                gpCalc.R3 = ((Resistor)Channels.getSocketComponent(ChannelNum, ElementRoles.ResistorCompR3)).Value;
 
             if (Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorCompC6) != null)
-                gpCalc.C6 = (double)((Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorCompC6)).Value;
+                gpCalc.C6 = ((Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorCompC6)).Value;
 
             if (Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorCompC7) != null)
-                gpCalc.C7 = (double)((Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorCompC7)).Value;
+                gpCalc.C7 = ((Capacitor)Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorCompC7)).Value;
 
             gpCalc.CalcPolesNZeroesType2BasedOnComponents();
 
@@ -626,7 +626,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
             } else {
                 // if there is not a user proposal for a ss, we will give a ss time that is the max of the defaults and a previously calculated value
                 if (_DesignSpecToUse.SoftStartTime > 0) {
-                    userSlowStartProposed = (double)_DesignSpecToUse.SoftStartTime;
+                    userSlowStartProposed = _DesignSpecToUse.SoftStartTime;
                 }
             }
 

@@ -679,14 +679,14 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                     {
                         // User soft-start time is held in microseconds, while the default and the
                         // design spec in use are already in seconds, so only this branch divides.
-                        softstart = ((double)_DesignSpecUserInput.SoftStartTime.Value) / 1E6;// convert us to secs.
+                        softstart = _DesignSpecUserInput.SoftStartTime.Value / 1E6;// convert us to secs.
                     }
                 }
                 else
                 {
                     if (this._DesignSpecToUse.SoftStartTime > 0)
                     {
-                        softstart = (double)_DesignSpecToUse.SoftStartTime;
+                        softstart = _DesignSpecToUse.SoftStartTime;
                     }
                 }
 

@@ -350,9 +350,9 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			// The inductor target is L = Vout × (VinMax − Vout) / (VinMax × fsw_min × Iout ×
 			// Kfactor). For example, Vout 3.3, VinMax 28, fsw 570 kHz, Iout 3 and K 0.3 give 3.3 ×
 			// 24.7 / (28 × 570000 × 3 × 0.3) ≈ 5.67 µH.
-			targetValue = ((double)channelDesignInput.Vout) *
-				(((double)channelDesignInput.VinMax) - ((double)channelDesignInput.Vout)) / 
-				(((double)(channelDesignInput.VinMax)) * this._DesignCalcs.FrequencySwitchingMin * IoutToUse
+			targetValue = channelDesignInput.Vout *
+				(channelDesignInput.VinMax - channelDesignInput.Vout) / 
+				(channelDesignInput.VinMax * this._DesignCalcs.FrequencySwitchingMin * IoutToUse
                 * Channels.getCalculation(ChannelNum).Kfactor);
 
 			if (this._Controller.InductanceMin > targetValue)
@@ -581,7 +581,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			else
 				if (this._DesignSpecToUse.SoftStartTime > 0)
 				{
-					SoftStartTime = (double)this._DesignSpecToUse.SoftStartTime;
+					SoftStartTime = this._DesignSpecToUse.SoftStartTime;
 				}
 
 			Socket SocketCSoftStart = this.Channels.getSocket(ChannelNum, ElementRoles.CapacitorSlowStart);

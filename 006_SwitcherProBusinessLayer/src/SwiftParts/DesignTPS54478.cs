@@ -191,9 +191,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double targetFsw = _DesignSpecDefaults.FrequencySwitching;
             ToleranceSpecifications tol = ToleranceSpecifications.FivePercent;
 
-            // The nullable user Fsw is cast to int? only to test for a value; the double value is
-            // used afterwards.
-            if ((int?)(_DesignSpecUserInput.FrequencySwitching) != null)
+            if (_DesignSpecUserInput.FrequencySwitching != null)
             {
                 targetFsw = (double)_DesignSpecUserInput.FrequencySwitching;
                 // Only user values from 200 kHz to 2 MHz are accepted; the default Fsw skips this
@@ -249,7 +247,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 //Need to default to a custom target here, the channel being used otherwise is not initialized yet
                 else if (_DesignSpecToUse.SoftStartTime > 0)
                 {
-                    rawTot = (double)_DesignSpecToUse.SoftStartTime;
+                    rawTot = _DesignSpecToUse.SoftStartTime;
                 }
 
                 Socket testCSS = Channels.getSocket(channelNumber, ElementRoles.CapacitorSlowStart);

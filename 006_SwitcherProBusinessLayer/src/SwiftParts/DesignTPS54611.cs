@@ -193,7 +193,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 3, //IoutMIN
                 6, //IpeakA
                 6, //Itran
-                (double)0.1, //Vin_Max
+                0.1, //Vin_Max
                 6.5, //Vin_Min
                 .066, //Vripple
                 .30, //Vtran

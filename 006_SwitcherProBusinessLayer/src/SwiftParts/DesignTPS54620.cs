@@ -631,11 +631,11 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double theSoftStartTime = this._DesignSpecDefaults.SoftStartTime;
             if ((this._DesignSpecUserInput.SoftStartTime != null) && (this._DesignSpecUserInput.SoftStartTime > 0))
             {
-                theSoftStartTime = ((double)this._DesignSpecUserInput.SoftStartTime.Value * Math.Pow(10, -6));
+                theSoftStartTime = (this._DesignSpecUserInput.SoftStartTime.Value * Math.Pow(10, -6));
             }
             else if (this._DesignSpecToUse.SoftStartTime > 0)
             {
-                theSoftStartTime = (double)this._DesignSpecToUse.SoftStartTime;
+                theSoftStartTime = this._DesignSpecToUse.SoftStartTime;
             }
 
             SwitcherPro.BusinessLayer.Design.Socket theCSS = this.Channels.getSocket(ChannelNum, SwitcherPro.BusinessLayer.Design.ElementRoles.CapacitorSlowStart);

@@ -130,11 +130,11 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             //Set the design input information for transient channels
             DesignInputChannel tempChannel = new DesignInputChannel(
                 3.3,                                //Output Voltage
-                Convert.ToDouble(4.5),              //Minimum Input Voltage 
-                Convert.ToDouble(5.5),              //Maximum Input Voltage
-                Convert.ToDouble(3.0),              //Maximum Output Current
-                Convert.ToDouble(0.1),              //Minimum Output Current
-                Convert.ToDouble(6.5),              //Maximum Input Current
+                4.5,              //Minimum Input Voltage 
+                5.5,              //Maximum Input Voltage
+                3.0,              //Maximum Output Current
+                0.1,              //Minimum Output Current
+                6.5,              //Maximum Input Current
                 0.066,                              //Output Ripple (Peak to Peak) as % of Vout
                 0.3,                              //Allowable Transient Voltage (if zero, then transient criteria ignored)
                 TRANSIENT_SWIFT_CURRENT_STEP,       //Load Step as % of Output Current

@@ -699,8 +699,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             double SwitchPeriod = 1.8;
 
             //Figure out the current limit threshold and store into the Socket for the Current Limit resistors
-            InductorDCR = Convert.ToDouble(((Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).DCR);
-            InductorValue = Convert.ToDouble(((Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).Value);
+            InductorDCR = ((Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).DCR;
+            InductorValue = ((Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).Value;
 
             Vin = _DesignSpecToUse.GetChannel(0).VinMax;
             Vout = _DesignSpecToUse.GetChannel(0).Vout;

@@ -18,7 +18,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             this._SchematicID = pIDSchematic.Value;
             this.LoadSchematicXamlFile();
             // Two channels, and the hex switching value is 310,000.
-            this._DesignSpecDefaults = new DesignInput(2, DesignPriorities.Efficiency, ElementTypes.CapPolymerAluminum, false, true, false, true, 0.0021, true, (double) 25.0, 0x4baf0, ControllerApplicationTypes.Simple, (double) 0.0);
+            this._DesignSpecDefaults = new DesignInput(2, DesignPriorities.Efficiency, ElementTypes.CapPolymerAluminum, false, true, false, true, 0.0021, true, 25.0, 0x4baf0, ControllerApplicationTypes.Simple, 0.0);
             DesignInputChannel channel = new DesignInputChannel(5.0, 9.6, 13.2, 3.0, 0.1, 4.5, 0.1, 0.3, 10.0, 4.0, 10.0, 45.0, 0.0);
             // Channel 2 equals channel 1 except for the 3.3 V output instead of 5 V.
             DesignInputChannel channel2 = new DesignInputChannel(3.3, 9.6, 13.2, 3.0, 0.1, 4.5, 0.1, 0.3, 10.0, 4.0, 10.0, 45.0, 0.0);

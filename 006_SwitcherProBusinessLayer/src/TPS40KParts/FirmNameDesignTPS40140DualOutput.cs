@@ -1089,8 +1089,8 @@ role = Design.ElementRoles.ResistorSnubber;
         // VinMax 12 V, 300 kHz and 10 A, the ripple current is 3 A, and L = 1.8 * 10.2 / (12 *
         // 300000 * 3), which is about 1.7 µH.
         IoutToUse = IoutToUse * 30.0 / 100.0;
-        tempValue = ((double)ch.Vout * ((double)ch.VinMax - (double)ch.Vout)) /
-                    ((double)ch.VinMax * _DesignCalcs.FrequencySwitchingNom * IoutToUse);
+        tempValue = (ch.Vout * (ch.VinMax - ch.Vout)) /
+                    (ch.VinMax * _DesignCalcs.FrequencySwitchingNom * IoutToUse);
         // The result is clamped to the controller's inductance range before the standard-value
         // lookup, so the returned value can be larger than the ripple formula asks for.
         if (_Controller.InductanceMin > tempValue) { tempValue = _Controller.InductanceMin; }

@@ -30,8 +30,8 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
                 double onTime = 1.0 / inputs.FrequencySwitching * (inputs.GetChannel(ChannelNum).Vout / inputs.GetChannel(0).VinMin);
                 // Throws if the inductor socket holds no Inductor.
                 double IndValue = ((Inductor)(elChannels.getSocketComponent(ChannelNum, ElementRoles.Inductor))).Value;
-                double RIPPLE_MULTIPLIER = Convert.ToDouble(15400);
-                double Coefficient = Convert.ToDouble(0.000000022);
+                double RIPPLE_MULTIPLIER = 15400;
+                double Coefficient = 0.000000022;
                 // Adds a 1.5 margin. Dividing by the inductor value makes a zero inductance give
                 // infinity.
                 double capValue = RIPPLE_MULTIPLIER * Coefficient * onTime / (2 * IndValue) * 1.5;

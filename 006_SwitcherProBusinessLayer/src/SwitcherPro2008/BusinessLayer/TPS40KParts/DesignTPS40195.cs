@@ -284,7 +284,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts {
             double tssFloatingTss = (tss[TssOption.Ground] - tss[TssOption.Floating]) * 0.6;
             double tssBpTss = ((tss[TssOption.Floating] - tss[TssOption.BP])) * 0.6;
 
-            double uiSS = (double)_DesignSpecUserInput.SoftStartTime.Value;
+            double uiSS = _DesignSpecUserInput.SoftStartTime.Value;
             // Any request at or below the bypass time stays on bypass.
             SSselectedOption = TssOption.BP;
             

@@ -86,11 +86,11 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
 			GateVoltageBehaviorHighSide = new GateVoltagetps40303();
 			GateVoltageBehaviorLowSide = new GateVoltagetps40303();
 			SchematicsTableAdapter s = new SchematicsTableAdapter();
-			int? SchemNum = (int?)0;
+			int? SchemNum = 0;
 			// The schematic ID is looked up by base part name; if the adapter leaves SchemNum
 			// null, reading .Value throws here.
 			s.GetDataByBasePartReference("TPS40304", ref SchemNum);		//BASE PART
-			this._SchematicID = (int)SchemNum.Value;
+			this._SchematicID = SchemNum.Value;
 
 			// The schematic must be loaded after _SchematicID is set, because it depends on that
 			// ID.
