@@ -784,15 +784,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
 			// Current-mode loop gain: the forward path gVIn*xLC*FmA divided by one plus the inner
 			// current loop gi*ri*He*FmA.
-			Complex g = gVIn * xLC * FmA / (1 + gi*ri*He*FmA);
-
-			return g;
+			return gVIn * xLC * FmA / (1 + gi*ri*He*FmA);
 		}
 		protected double CmtLoopResponseAngleFunction(Complex s)
 		{
 			Complex w = CmtLoopGainTotalTransferFunction(s);
-			double ret = w.Angle(false, false);
-			return ret;
+			return w.Angle(false, false);
 		}
 
 		/// <summary>
@@ -1525,8 +1522,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // 90 minus the power-stage phase, plus a fixed 2.5 degree allowance. For example, a 60
             // degree target with -120 degrees of power-stage phase gives 60 - 90 + 120 + 2.5 =
             // 92.5.
-            double phaseBoost = phaseMarginTarget - 90 - gainPowerStageAtCrossOver + phaseCorrectionDegrees;
-            return phaseBoost;
+            return phaseMarginTarget - 90 - gainPowerStageAtCrossOver + phaseCorrectionDegrees;
         }
 
 
@@ -2004,7 +2000,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double gainMargin;
             double phasePs;
             double phaseComp;
-            double phaseMargin;
 
 			int i = 0;
 			for(; i < NUMBER_POINTS; i++)
@@ -2040,8 +2035,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             CalcPhaseCompensation(fX, out phaseComp);
             CalcPhasePowerStage(fX, out phasePs);
-            phaseMargin = phasePs + phaseComp;
-            return phaseMargin;
+            return phasePs + phaseComp;
 		}
 
         #endregion
@@ -2086,8 +2080,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 		protected virtual double Angpt(Complex s)
 		{
 			Complex Wpt_Eval = Wpt(s);
-			double angle = Wpt_Eval.Angle(false, false);  
-			return angle;
+			return Wpt_Eval.Angle(false, false);  
 		}
 
 		/// <summary>
@@ -2139,8 +2132,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 		protected double CalcFreqDominantPole(double inductorValue, double inductorDcr, double capacitance, double capEsr, double VoltsOut, double CurrentOut)
 		{
 			double wo = CalcOmegaDominantPole(inductorValue, inductorDcr, capacitance, capEsr, VoltsOut, CurrentOut);
-			double freq = wo / (2 * Math.PI);
-			return freq;
+			return wo / (2 * Math.PI);
         }
 
 		/// <summary>
@@ -2160,9 +2152,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 			
 			// The LC resonance 1/sqrt(LC) is scaled by sqrt((1+DCR/Rload)/(1+ESR/Rload)); for
 			// example L = 1 µH and C = 100 µF give 1e5 rad/s, about 15.9 kHz, before the scaling.
-			double _omegaDominantPole = t1 * Math.Pow(t2 / t3, 0.5);
-			
-			return _omegaDominantPole;
+			return t1 * Math.Pow(t2 / t3, 0.5);
 		}
 
 		/// <summary>
@@ -2177,8 +2167,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
 			double t0 = InductorValue / (InductorDCR + _resistanceLoad);
 			double t1 = Capacitance * (CapESR + (1/((1/InductorDCR) + (1/_resistanceLoad))));            
-			double q =  (1/wO) * (1/(t0 + t1));
-            return q;
+			return (1/wO) * (1/(t0 + t1));
 		}
 
 		protected double CalcQCurrmentMode()
@@ -2419,8 +2408,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 Fp2Temp = CalcImpedanceAtFreq(_Fp2, s),
                 Ideal = CalcImpedanceAtFreq(_errorAmplifier.freqBandwidth, s);  //assumes Hot and cold Inputs are .5v (Hot one is tied to node voltage) 
 
-            Complex ret = Fz1Temp * Fz2Temp / (Fp1Temp * Fp2Temp * Ideal);
-            return ret;
+            return Fz1Temp * Fz2Temp / (Fp1Temp * Fp2Temp * Ideal);
         }
 
         /// <summary>
@@ -2431,8 +2419,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // Gives 1 + s/(2πf): a zero at f when used in a numerator, a pole when used in a
             // denominator.
-            Complex ret = 1 + (S / (2 * Math.PI * Frequency));            
-            return ret;
+            return 1 + (S / (2 * Math.PI * Frequency));            
         }
 
 		/// <summary>

@@ -182,8 +182,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // Calc LC corner frequency
             CalcFreqLCCorner();
-            double ReturnLimit = 7000;
-            return ReturnLimit;
+            return 7000;
         }
 
         /// <summary>
@@ -268,7 +267,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected Complex gm_amp(Complex S)
         {
-            Complex retVal;
             double Rbuf = 1e-17;
             double bufingain = 1.0e19;
             double Rload = 1.0309278350515464E+08;
@@ -282,15 +280,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // bufingain at 1e19 that branch has almost no effect.
             Complex ZZ = (_R2 / (_R2 + 1.0 / (1.0 / _R1 + 1.0 / (bufingain + 1.0 / (S * Rbuf)))));
 
-            retVal = gma * ZZ * Z2 ;
-
-            return retVal;
+            return gma * ZZ * Z2 ;
         }
 
 
         protected Complex gm_amp_ideal(Complex S)
         {
-            Complex retVal;
             double Rload = 1.0309278350515464E+08;
             double COC = 5.717788696264388E-12;
 
@@ -298,9 +293,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // network.
             Complex Z2 = 1.0 / (1.0 / (1.0 / (S * COC)) + 1.0 / Rload);
 
-            retVal = gma * Z2;
-
-            return retVal;
+            return gma * Z2;
         }
 
         protected override Complex WerrorAmp(Complex s)
@@ -348,14 +341,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         double m_c(double Vin)
         {
-            double retVal;
             // The ramp starts after SLOPESTART of the period and rises to Vramp_pk over the rest.
             // Example: Vin 12 V, fsw 300 kHz gives 1.2 V over 3.0 us, a slope of 4e5 V/s.
             double Tscomp = SLOPESTART/_freqSwitching;
 
-            retVal = Vramp_pk(Vin) / (1 / _freqSwitching - Tscomp);
-
-            return retVal;
+            return Vramp_pk(Vin) / (1 / _freqSwitching - Tscomp);
 
         }
 
@@ -535,9 +525,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected Complex Xca(double f)
         {
-            Complex retVal = new Complex(0.0, 0.0);
-
-            return retVal;
+            return new Complex(0.0, 0.0);
         }
 
         /// <summary>
@@ -766,8 +754,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         Complex Xea_ol(Complex s)
         {
-            Complex retVal;
-
             // This local open-loop gain of 10^3.5, about 3162, hides the class constant Aol
             // (10000) inside this method.
             double Aol = Math.Pow(10,3.5);
@@ -778,9 +764,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // The dominant pole sits at FBW/Aol, about 1.58 kHz, so the gain-bandwidth product
             // stays at 5 MHz; part_a adds a second pole at 10 MHz.
             Complex part_b = 1.0 + s/(2.0 * Math.PI * FBW / Aol);
-            retVal = Aol / (part_a * part_b);
-
-            return retVal;
+            return Aol / (part_a * part_b);
         }
 
 
@@ -873,15 +857,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // Standard second-order form: ESR zero at Zesr, double pole at wo with quality factor
             // Q, DC gain Gv.
-            Complex retVal = Gv * (1 + S / Zesr) * (1 / (1 + S / (Q * wo) + S / wo * (S / wo)));
-            return retVal;
+            return Gv * (1 + S / Zesr) * (1 / (1 + S / (Q * wo) + S / wo * (S / wo)));
         }
 
         Complex TD(Complex S)
         {
-            Complex retVal = Hd * (1 + S / Zesr) / (1 + A1 * S + A2 * S * S);
-
-            return retVal;
+            return Hd * (1 + S / Zesr) / (1 + A1 * S + A2 * S * S);
 
         }
         #endregion
@@ -894,12 +875,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         double wo_Calculate()
         {
-            double retVal = 0;
             // Local Aol here is just 1/sqrt(LC), unrelated to the amplifier gain.
             double Aol = 1.0 / Math.Pow(_inductor.Value * _capacitor.Value, 0.5);
             double Bwo = Math.Pow((1 + _inductor.DCR / _resistanceLoad) / (1 + _capacitor.MaxESR / _resistanceLoad), 0.5);
-            retVal = Aol * Bwo;
-            return retVal;
+            return Aol * Bwo;
         }
 
         /// <summary>
@@ -911,8 +890,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         double zesr_Calculate(double CapValue, double CapESR)
         {
             // ESR zero in rad/s; 100 uF with 10 mOhm gives 1e6 rad/s, about 159 kHz.
-            double retVal = 1.0 / (CapValue * CapESR);
-            return retVal;
+            return 1.0 / (CapValue * CapESR);
         }
 
         /// <summary>
@@ -921,12 +899,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         double Q_Calculate()
         {
-            double retVal;
             double Aq = _inductor.Value / (_inductor.DCR + _resistanceLoad);
             double Bq = _capacitor.Value * (_capacitor.MaxESR + 1/(1/_inductor.DCR + _currentOut/voltsOut));
             // Q depends on wo, so wo_Calculate must run first.
-            retVal = 1 / wo * (1 / (Aq + Bq));
-            return retVal;
+            return 1 / wo * (1 / (Aq + Bq));
         }
 
 
@@ -936,14 +912,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         double a2_Calculate()
         {
-            double retVal = -1.0;
-
             double Aq = _inductor.Value * _capacitor.Value * (_capacitor.MaxESR + _resistanceLoad);
             double Bq = _inductor.DCR + _resistanceLoad * (1 - _voltsOut / _voltsIn) + _resistanceLoad;
 
-            retVal = Aq / Bq;
-
-            return retVal;
+            return Aq / Bq;
         }
 
         /// <summary>
@@ -952,8 +924,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         double a1_Calculate()
         {
-            double retVal = -1.0;
-
             double c, d;
 
             double Vo_o_Vin = _voltsOut /_voltsIn;
@@ -961,15 +931,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             c = _inductor.Value / (_inductor.DCR + _resistanceLoad + _resistanceLoad * (1 - Vo_o_Vin));
             d = _capacitor.MaxESR + 1 / (1/ _resistanceLoad + 1 / (_resistanceLoad * (1 - Vo_o_Vin) + _inductor.DCR));
 
-            retVal = c + _capacitor.Value * d;
-
-
-            return retVal;
+            return c + _capacitor.Value * d;
         }
 
         double Hd_Calculate()
         {
-            double retVal = -1.0;
             double Vo_o_Vin = voltsOut / voltsIn;
             // Ddcm is the divisor; it must be computed before this and must be non-zero.
             double Aa = 2.0 * currentOut / Ddcm;
@@ -977,36 +943,27 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double Ca = (1 - Vo_o_Vin) * (Math.Pow(_resistanceLoad, 2));
             double Da = _resistanceLoad * (1 - Vo_o_Vin) + _resistanceLoad + _inductor.DCR;
 
-            retVal = Aa * Ba * (Ca / Da);
-
-            return retVal;
+            return Aa * Ba * (Ca / Da);
         }
 
         double Ddcm_Calculate()
         {
-            double Ddcm;
-
             double z = 4.0 * K;
             double y = (2 * _voltsIn) / _voltsOut - 1;
 
             // Example: Vin 12 V, Vout 4 V gives y = 5 and y^2-1 = 24, so Ddcm = sqrt(K/6). Vin
             // equal to Vout makes y = 1 and divides by zero.
-            Ddcm = Math.Pow(z / (Math.Pow(y, 2) - 1), 0.5);
-
-            return Ddcm;
+            return Math.Pow(z / (Math.Pow(y, 2) - 1), 0.5);
         }
 
         double K_Calculate()
         {
-            double Ka = 2 * _inductor.Value * _freqSwitching / _resistanceLoad;
-            return Ka;
+            return 2 * _inductor.Value * _freqSwitching / _resistanceLoad;
         }
 
         double Gv_Calculate()
         {
-            double Gv;
-            Gv = _voltsIn * (1 / Vramp);
-            return Gv;
+            return _voltsIn * (1 / Vramp);
         }
         #endregion
 
@@ -1041,112 +998,79 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         double Qcm_Calculate()
         {
-            double retVal;
             double Aq = _inductor.Value / (_inductor.DCR + _resistanceLoad);
             double Bq = _capacitor.Value * (_capacitor.MaxESR + 1 / (1 / _inductor.DCR + 1 / _resistanceLoad));
-            retVal = 1 / wo * (1 / (Aq + Bq));
-            return retVal;
+            return 1 / wo * (1 / (Aq + Bq));
         }
 
         double Wz1_Calculate()
         {
-            double retVal;
-
-            retVal = 1 / (_capacitor.Value * (_capacitor.MaxESR + _resistanceLoad));
-
-            return retVal;
+            return 1 / (_capacitor.Value * (_capacitor.MaxESR + _resistanceLoad));
         }
 
         double Kf_Calculate()
         {
-            double retVal;
-
             // Negative sign and the (1 - D/2) factor form the feed-forward term of the current
             // loop, with D approximated by Vout/Vin.
-            retVal = -_voltsOut * RI / _voltsIn / (_inductor.Value * freqSwitching) * (1 - 0.5 * (_voltsOut/_voltsIn));
-
-            return retVal;
+            return -_voltsOut * RI / _voltsIn / (_inductor.Value * freqSwitching) * (1 - 0.5 * (_voltsOut/_voltsIn));
         }
 
         double Kr_Calculate()
         {
-            double retVal;
-
-            retVal = RI / (2 * _inductor.Value * freqSwitching);
-
-            return retVal;
+            return RI / (2 * _inductor.Value * freqSwitching);
         }
 
         double Sf_Calculate()
         {
-            double retVal;
-
-            retVal = _voltsOut * RI / _inductor.Value;
-
-            return retVal;
+            return _voltsOut * RI / _inductor.Value;
         }
 
         double Sn_Calculate()
         {
-            double retVal;
-
             // Sn is the on-time inductor current slope, (Vin-Vout)/L, converted to volts per
             // second by the sense gain RI.
-            retVal = (_voltsIn - _voltsOut) * RI / _inductor.Value;
-
-            return retVal;
+            return (_voltsIn - _voltsOut) * RI / _inductor.Value;
         }
 
         Complex iltod(Complex S)
         {
-            Complex retVal = _voltsIn / (_resistanceLoad + _inductor.DCR) * ((1 + S / Wz1) / (1 + S / (wo * Qcm) + S * S / (wo * wo)));
-
-            return retVal;
+            return _voltsIn / (_resistanceLoad + _inductor.DCR) * ((1 + S / Wz1) / (1 + S / (wo * Qcm) + S * S / (wo * wo)));
         }
 
         Complex He(Complex S)
         {
             // Second-order sampling term of the current loop with its zero pair near half the
             // switching frequency.
-            Complex retVal = 1 + S / (-2.0 * freqSwitching) + S * S / Math.Pow(System.Math.PI * freqSwitching,2.0);
-            return retVal;
+            return 1 + S / (-2.0 * freqSwitching) + S * S / Math.Pow(System.Math.PI * freqSwitching,2.0);
         }
 
         double Fm()
         {
-            double retVal;
             // Sn + Se must be non-zero; with Se zero below SLOPESTART duty this is fsw over the
             // natural slope alone.
-            retVal = freqSwitching / (Sn + Se);
-            return retVal;
+            return freqSwitching / (Sn + Se);
         }
 
         Complex Ti(Complex S)
         {
-            Complex retVal = Fm() * RI * iltod(S) * He(S);
-            return retVal;
+            return Fm() * RI * iltod(S) * He(S);
         }
 
         Complex TcCMC(Complex S)
         {
-            Complex retVal;
             Complex buckvm = buckdvo_vmc(S);
             double Fm_value = Fm();
 
             // Kr feedback uses the voltage-mode transfer, so buckdvo_vmc is evaluated once and
             // shared by both terms.
-            retVal = Fm_value * buckvm * fc / (1 + Ti(S) - Fm_value * Kr * buckvm);
-
-            return retVal;
+            return Fm_value * buckvm * fc / (1 + Ti(S) - Fm_value * Kr * buckvm);
         }
 
         Complex TdCMC(Complex S)
         {
-            Complex retVal;
             Complex buckvm = buckdvo_vmc(S);
 
-            retVal = Fm() * buckvm * fc / (1 - RI * Ddcm / (_inductor.Value * freqSwitching) * Fm() * buckvm);
-            return retVal;
+            return Fm() * buckvm * fc / (1 - RI * Ddcm / (_inductor.Value * freqSwitching) * Fm() * buckvm);
         }
 
 

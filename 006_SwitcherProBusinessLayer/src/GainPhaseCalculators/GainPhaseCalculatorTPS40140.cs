@@ -61,12 +61,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             double w_BW = DiffBw * 2 * Math.PI;
 
-            Complex DifExpr = new Complex();
-
             // Single-pole low-pass, 1/(1 + s/wBW).
-            DifExpr = 1 / (1 + (s / w_BW));
-
-            return DifExpr;
+            return 1 / (1 + (s / w_BW));
         }
 
         /// <summary>
@@ -184,8 +180,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         virtual protected double CalcLowLimitForCrossOver()
         {
             
-            double result = 1000;
-            return result;
+            return 1000;
         }
 
         override public double CalculateGainMargin(out double phaseXoverPoint)

@@ -43,8 +43,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected Complex _ImpedanceInductor(Complex s)
         {
             // The inductor is modelled as sL plus its DCR, so at DC this is just the DCR.
-            Complex _result = s * _inductor.Value + _inductor.DCR;
-            return _result;
+            return s * _inductor.Value + _inductor.DCR;
         }
 
         /// <summary>
@@ -56,8 +55,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // The bulk capacitor in parallel with the high-frequency capacitor, using the
             // product-over-sum formula.
-            Complex _result = _capacitor.Impedance(s) * _capacitorHighFrequency.Impedance(s) / (_capacitor.Impedance(s) + _capacitorHighFrequency.Impedance(s));
-            return _result;
+            return _capacitor.Impedance(s) * _capacitorHighFrequency.Impedance(s) / (_capacitor.Impedance(s) + _capacitorHighFrequency.Impedance(s));
         }
 
         /// <summary>
@@ -78,8 +76,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // is about zero and the ramp term dominates.
             double _rampTerm = _inductorPeakToPeakCurrent * _ResSense * (1 - _decay);
             double _offsetTerm = _inductorCurrentOffset * _ResSense / _tau * _decay;
-            double _result = _offsetTerm + _rampTerm;
-            return _result;
+            return _offsetTerm + _rampTerm;
         }
 
         /// <summary>
@@ -90,8 +87,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected Complex _ImpedanceOn(Complex s)
         {
             // The on-state series path is the inductor, the top FET and the sense resistor.
-            Complex _result = _ImpedanceInductor(s) + _resistanceFETtop +_ResSense;
-            return _result;
+            return _ImpedanceInductor(s) + _resistanceFETtop +_ResSense;
         }
 
         /// <summary>
@@ -102,8 +98,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected Complex _ImpedanceOff(Complex s)
         {
             // The off-state path is the output capacitance in parallel with the load resistance.
-            Complex _result = _ImpdeanceCapacitor(s) * _resistanceLoad / (_ImpdeanceCapacitor(s) + _resistanceLoad);
-            return _result;
+            return _ImpdeanceCapacitor(s) * _resistanceLoad / (_ImpdeanceCapacitor(s) + _resistanceLoad);
         }
 
 		/// <summary>
@@ -114,8 +109,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected double VrPeakToPeak(double Vin)
 		{
 			// The ramp amplitude grows linearly with Vin. For example, Vin = 12 gives 0.65 V.
-			double result = 0.05*Vin + 0.05;
-			return result;
+			return 0.05*Vin + 0.05;
 		}
 
         /// <summary>
@@ -128,8 +122,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // Ti is the current-loop gain, built from the modulator gain, the duty-to-current
             // gain, the sense amplifier gain and the sense resistor.
-            Complex _result = Fm(Vin) * Gid(Vin, s) * _Acs * _ResSense;
-            return _result;
+            return Fm(Vin) * Gid(Vin, s) * _Acs * _ResSense;
         }
 
         /// <summary>
@@ -141,8 +134,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // The slope is the ramp amplitude over the period minus the discharge time. At 100
             // kHz: 0.65 / (10 us - 35 ns).
-            double _result = VrPeakToPeak(Vin) / (1/_freqSwitching - _Tdisch);
-            return _result;
+            return VrPeakToPeak(Vin) / (1/_freqSwitching - _Tdisch);
         }
 
         /// <summary>
@@ -154,8 +146,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // The modulator gain is one over the total slope per cycle: the scaled sense slope
             // plus the ramp slope times the period.
-            double _result = 1/(Mn_filt(Vin) * _Acs + Ma(Vin) *(1 / _freqSwitching));
-            return _result;
+            return 1/(Mn_filt(Vin) * _Acs + Ma(Vin) *(1 / _freqSwitching));
         }
 
         /// <summary>
@@ -243,8 +234,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected Complex Gvc(double Vin, Complex s)
         {
             // CALL Gvd Method Test
-            Complex _result = Fm(Vin) * Gvd(Vin, s)/(1 + Ti(Vin,s));
-            return _result;
+            return Fm(Vin) * Gvd(Vin, s)/(1 + Ti(Vin,s));
         }
 
         /// <summary>
@@ -470,8 +460,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // The power-stage transfer is the control-to-output gain with the current loop closed,
             // evaluated at the stored input voltage.
-            Complex _result = Fm(_voltsIn) * Gvd(_voltsIn, s) / (1 + Ti(_voltsIn, s));
-            return _result;
+            return Fm(_voltsIn) * Gvd(_voltsIn, s) / (1 + Ti(_voltsIn, s));
         }
         #endregion
 
@@ -520,7 +509,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         protected override Complex Wcomp(Complex s)
         {
-            Complex _result = new Complex();
             Complex _numerator = new Complex();
             Complex _denominator = new Complex();
             _numerator = -1 * WerrorAmp(s);
@@ -529,8 +517,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // The error amplifier gain is finite, so the full inverting-amplifier form is used,
             // including the bottom divider load.
             _denominator =  (1 + _Zi / _R2) + (_Zi / _Zf) * (1 + WerrorAmp(s));
-            _result = _numerator / _denominator;
-            return _result;
+            return _numerator / _denominator;
         }
 
         protected override OperationResult CalcPhaseCompensation(double freq, out double Phase)
@@ -688,13 +675,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         private double _CalcFreqDominantPole()
         {
-            double _result;
             double _D = M(_voltsIn);
             double _numerator = (2 * _D - 1);
             // With M = 1 this denominator is zero and the result is infinite.
             double _denomenator = (2 * Math.PI * (_D - 1) * _resistanceLoad * _capacitor.Value);
-            _result = _numerator / _denomenator;
-            return _result;
+            return _numerator / _denomenator;
         }
 
         public override bool UseMixedCapacitorModel

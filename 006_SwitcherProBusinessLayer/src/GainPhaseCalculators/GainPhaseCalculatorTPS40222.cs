@@ -77,7 +77,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // divides by zero.
             double Gd = _voltsIn / ((Sn + Se) * Tsw);
 
-            Complex Wpt;
             Complex f_num = new Complex();
             Complex f_den = new Complex();
 
@@ -90,13 +89,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             f_den.imag = s.imag * (_inductor.Value + _capacitor.Value * _capacitor.Quantity *
                 (_capacitor.MaxESR / _capacitor.Quantity * _resistanceLoad +
                 (_capacitor.MaxESR / _capacitor.Quantity + _resistanceLoad) * (KCS * Gd + _inductor.DCR)));
-            Wpt = f_num / f_den;
-            return Wpt;
+            return f_num / f_den;
         }
 
         protected override Complex Wcomp(Complex s)
         {
-            Complex _Wcomp;
             // Divider ratio R1 / (R1 + R2) scales the amplifier output; for example R1 = 10k and
             // R2 = 10k give 0.5.
             double backFeedAttenuation_val = _R1 / (_R1 + _R2);
@@ -106,8 +103,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             // The compensation impedance is the parallel sum of the Rf+Cf branch, Rf2 and Ceq, and
             // the minus sign puts the inverting amplifier's 180 degrees into the result.
-            _Wcomp = backFeedAttenuation_val * -GM / (H1 + H2 + H3);            
-            return _Wcomp;
+            return backFeedAttenuation_val * -GM / (H1 + H2 + H3);            
         }
 
         protected override OperationResult CalcPhaseCompensation(double freq, out double Phase)
@@ -122,13 +118,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected override Complex WerrorAmp(Complex s)
         {
             Complex H1 = 1 / (Rf + 1 / (s * Cf));
-            Complex _WerrorAmp;
             double H2 = 1 / Rf2;
             Complex H3 = s * Ceq;
 
             // Unlike Wcomp, this uses only Rf2 and Ceq and no divider ratio.
-            _WerrorAmp = -GM / (H2 + H3);
-            return _WerrorAmp;
+            return -GM / (H2 + H3);
         }
 
     }

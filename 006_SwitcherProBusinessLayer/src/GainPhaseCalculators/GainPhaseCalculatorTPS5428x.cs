@@ -112,8 +112,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // Called for its side effect on the base state. The returned lower crossover limit is
             // fixed at 7 kHz whatever the LC corner turns out to be.
             CalcFreqLCCorner();
-            double Freq = 7000;
-            return Freq;
+            return 7000;
         }
 
         protected override OperationResult CalcAmplitudeCompensation(double freq, out double Gain)
@@ -180,31 +179,25 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // Vector of complex is:
             // vComplex_double(radius, angle) {polar}
-            Complex ZLoad;
             Complex Fraction;
 
             // Z_load(s) = 1/(1/Z_c1(s)) + (1/Z_c2(s)): 
             Fraction = 1 / ZC1(freq) + 1 / ZC2(freq);
 
-            ZLoad = Complex.Pow(Fraction, -1);
-
-            return ZLoad;
+            return Complex.Pow(Fraction, -1);
         }
 
         protected Complex ZL(double freq)
         {
-            Complex ZL;
             Complex LineReactance;
 
             LineReactance = S(freq) * _inductor.Value;
-            ZL = LineReactance + _inductor.DCR;
-            return ZL;
+            return LineReactance + _inductor.DCR;
 
         }
 
         protected Complex ZC1(double freq)
         {
-            Complex Z1;
             Complex CapReactance;
 
             // The equations are as follows:
@@ -220,14 +213,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
 
             CapReactance = S(freq) * (_capacitor1.Value * _capacitor1.Quantity);
-            Z1 = 1 / CapReactance + _capacitor1.MaxESR / _capacitor1.Quantity;
-
-            return Z1;
+            return 1 / CapReactance + _capacitor1.MaxESR / _capacitor1.Quantity;
         }
 
         protected Complex ZC2(double freq)
         {
-            Complex Z2;
             Complex CapReactance;
 
             double test = _capacitor2.Value;
@@ -237,24 +227,20 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             }
 
             CapReactance = S(freq) * _capacitor2.Value;
-            Z2 = 1 / CapReactance + _capacitor2.MaxESR;
-            return Z2;
+            return 1 / CapReactance + _capacitor2.MaxESR;
         }
 
         protected double DutyCycleCCM(double Vin, double Iout)
         {
-            double DutyCycle = 0;
             // The CCM duty cycle includes conduction losses. DCR and the top FET drop raise the
             // required duty above Vout/Vin.
-            DutyCycle = (voltsOut + currentOut * (_inductor.DCR) + _voltageDropDiode) /
+            return (voltsOut + currentOut * (_inductor.DCR) + _voltageDropDiode) /
                                         (Vin - (currentOut * _resistanceFETtop) + _voltageDropDiode);
-            return DutyCycle;
         }
 
         protected double DutyCycleCCM_DCM(double Vin)
         {
-            double DutyCycle = (voltsOut + _voltageDropDiode) / (Vin + _voltageDropDiode);
-            return DutyCycle;
+            return (voltsOut + _voltageDropDiode) / (Vin + _voltageDropDiode);
         }
 
         protected double IoutDCM_Boundary(double Vin)
@@ -264,20 +250,16 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             // Output current at the CCM/DCM boundary, equal to half the ripple. For example, Ts =
             // 2 µs, D = 0.4, Vin - Vout = 7 V and L = 10 µH give 0.28 A.
-            double Iout = Ts * D * (Vin - _voltsOut) / (2.0 * _inductor.Value);
-            return Iout;
+            return Ts * D * (Vin - _voltsOut) / (2.0 * _inductor.Value);
         }
 
         protected double IoutDCM_Full(double Vin)
         {
-            double IoutTemp;
-            IoutTemp = (Vin - _voltsOut) * _voltsOut * Ts / (Vin * 2.0 * _inductor.Value);
-            return IoutTemp;
+            return (Vin - _voltsOut) * _voltsOut * Ts / (Vin * 2.0 * _inductor.Value);
         }
 
         protected double DutyCycleDCM(double Vin, double Iout)
         {
-            double DMCTemp;
             double Numerator;
             double Denominator;
 
@@ -285,9 +267,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Denominator = Ts * Vin * (Vin - _voltsOut);
 
             // The DCM duty cycle grows with the square root of the load current.
-            DMCTemp = Math.Sqrt(Numerator / Denominator);
-
-            return DMCTemp;
+            return Math.Sqrt(Numerator / Denominator);
 
         }
 
@@ -328,47 +308,31 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected double Ton(double Vin, double Iout)
         {
-            double TonTemp;
-
-            TonTemp = DutyCycleFinal(Vin, Iout) * Ts;
-
-
-            return TonTemp;
+            return DutyCycleFinal(Vin, Iout) * Ts;
 
         }
 
         protected double DeltaILon(double Vin, double Iout)
         {
             // Delta peak current at output inductor
-            double DeltaILonTemp;
             // Slope of the inductor current during on-time, in amps per second, with series
             // resistances subtracted from the driving voltage.
-            DeltaILonTemp = (Vin - (_voltsOut) - Iout * (_resistanceFETtop +
+            return (Vin - (_voltsOut) - Iout * (_resistanceFETtop +
                                     _inductor.DCR + Rsense)) / _inductor.Value;
-
-            return DeltaILonTemp;
         }
 
         protected double DeltaILpk(double Vin, double Iout)
         {
-            double DELTAILPKTemp;
-            DELTAILPKTemp = DeltaILon(Vin, Iout) * Ton(Vin, Iout);
-
-            return DELTAILPKTemp;
+            return DeltaILon(Vin, Iout) * Ton(Vin, Iout);
         }
 
         protected double Isw_pk(double Vin, double Iout)
         {
-            double IswPKTemp;
-            IswPKTemp = Iout + DeltaILpk(Vin, Iout) / 2.0;
-
-
-            return IswPKTemp;
+            return Iout + DeltaILpk(Vin, Iout) / 2.0;
         }
 
         protected Complex Ti(double Vin, double Iout, double freq)
         {
-            Complex TiTemp;
             Complex s;
             Complex Numerator;
             Complex Denominator;
@@ -382,9 +346,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             Denominator = ZLoad(freq) + ZL(freq) + Zin(Vin, Iout);
 
-            TiTemp = Numerator / Denominator;
-
-            return TiTemp;
+            return Numerator / Denominator;
         }
 
         protected Complex Tv(double Vin, double Iout, double freq)
@@ -405,21 +367,17 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         private Complex XLC(double Vin, double Iout, double freq)
         {
-            Complex XLCTemp;
             Complex Num;
             Complex Denom;
 
             Num = ZLoad(freq);
             Denom = Num + ZL(freq) + Zin(Vin, Iout) + _Rsense;
 
-            XLCTemp = Num / Denom;
-
-            return XLCTemp;
+            return Num / Denom;
         }
 
         private Complex Xls(double freq)
         {
-            Complex XlsTemp;
             Complex Numerator;
             Complex Denom;
 
@@ -430,14 +388,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Numerator = Kc * (1.0 + S / 961327.3519984767);
             Denom = 1.0 + S / 565486.6776461628;
 
-            XlsTemp = Numerator / Denom;
-
-            return XlsTemp;
+            return Numerator / Denom;
         }
 
         private Complex Gvd(double Vin, double Iout, double freq)
         {
-            Complex TgvdTemp;
             Complex Gvd;          // Transfer function of the power stage at design operating point.
             Complex Ru;
             Complex Rt;
@@ -449,15 +404,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // a1 and a2 are both multiplied by S to the first power. There is no S² term.
             Rt = 1.0 + a1(Vin, Iout) * S + a2(Vin, Iout) * S;
 
-            TgvdTemp = Gvd * (Ru / Rt);
-
-            return TgvdTemp;
+            return Gvd * (Ru / Rt);
         }
 
         private Complex Hd(double Vin, double Iout, double freq)
         {
-            Complex HdTemp;
-
             Complex HdA;
             Complex RTot;
             double RTotA;
@@ -467,14 +418,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             HdB = (Mc(Vin, Iout) + Mn(Vin, Iout)) * Ts * Rc;
             RTot = _resistanceLoad;
             RTotA = _resistanceLoad + _inductor.DCR;
-            HdTemp = ((HdA * RTot) / (HdB * RTotA));
-
-            return HdTemp;
+            return ((HdA * RTot) / (HdB * RTotA));
         }
 
         private double Gd0(double Vin, double Iout)
         {
-            double Gd0Temp;
             double Eta;
 
             double DMC_TOT;
@@ -487,15 +435,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             a = 2.0 * voltsOut / DMC_TOT;
             b = (1.0 - Eta) / (2.0 - Eta);
 
-            Gd0Temp = a * b;
-
-
-            return Gd0Temp;
+            return a * b;
         }
 
         private double a2(double Vin, double Iout)
         {
-            double a2Temp;
             double Numerator;
             double Denominator;
 
@@ -504,15 +448,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Denominator = _inductor.DCR + _resistanceLoad * (2.0 - M);
 
 
-            a2Temp = Numerator / Denominator;
-
-            return a2Temp;
+            return Numerator / Denominator;
 
         }
 
         private double a1(double Vin, double Iout)
         {
-            double a1Temp;
             double NumeratorA;
             double NumeratorB;
             double OutputResA;
@@ -528,76 +469,63 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             OutputResA = _inductor.DCR + _resistanceLoad * (2.0 - Eta);
 
-            a1Temp = NumeratorA / OutputResA;
-
-            return a1Temp;
+            return NumeratorA / OutputResA;
         }
 
         private double Mdis(double Vin, double Iout)
         {
-            double MdisTemp;
             double D;
 
             D = DutyCycleFinal(Vin, Iout);
             // Mdis depends on the ratio of 2L to Ts·R·D². A light load makes R large, so Mdis
             // approaches 1, and (1 - Mdis) in Gd0 shrinks the gain.
-            MdisTemp = 2.0 / (1.0 + Math.Sqrt(1.0 + 8.0 * _inductor.Value / (Ts * _resistanceLoad * Math.Pow(D, 2))));
-            return MdisTemp;
+            return 2.0 / (1.0 + Math.Sqrt(1.0 + 8.0 * _inductor.Value / (Ts * _resistanceLoad * Math.Pow(D, 2))));
         }
 
         protected double tDelay(double Vin, double Iout)
         {
-            double tDelayTemp = tDmod + tdFetSw(Vin, Iout);
-            return tDelayTemp;
+            return tDmod + tdFetSw(Vin, Iout);
         }
 
         protected double tdFetSw(double Vin, double Iout)
         {
-            double tdFetsw1 = t1(Vin) + t2(Vin, Iout) + t3(Vin, Iout);
-            return tdFetsw1;
+            return t1(Vin) + t2(Vin, Iout) + t3(Vin, Iout);
         }
 
         protected double t2(double Vin, double Iout)
         {
-            double t2a = (QgSw / VgateDrv(Vin)) * ((VgsMiller(Vin, Iout) - (Vthreshold)) / Ig2(Vin, Iout));
-            return t2a;
+            return (QgSw / VgateDrv(Vin)) * ((VgsMiller(Vin, Iout) - (Vthreshold)) / Ig2(Vin, Iout));
         }
 
         protected double t3(double Vin, double Iout)
         {
-            double t3a = (QossSw / VgateDrv(Vin)) * (Vin / Ig3(Vin, Iout));
-            return t3a;
+            return (QossSw / VgateDrv(Vin)) * (Vin / Ig3(Vin, Iout));
         }
 
         protected double Ig3(double Vin, double Iout)
         {
-            double Ig3a = (VgateDrv(Vin) - VgsMiller(Vin, Iout)) / 3.0;
-            return Ig3a;
+            return (VgateDrv(Vin) - VgsMiller(Vin, Iout)) / 3.0;
         }
 
         protected double Ig2(double Vin, double Iout)
         {
-            double Ig2a = (VgateDrv(Vin) - 0.5 * (VgsMiller(Vin, Iout) + Vthreshold)) / 3.0;
-            return Ig2a;
+            return (VgateDrv(Vin) - 0.5 * (VgsMiller(Vin, Iout) + Vthreshold)) / 3.0;
 
         }
 
         protected double VgsMiller(double Vin, double Iout)
         {
-            double VgsMille = Vthreshold + Isw_pk(Vin, Iout) / (Gfs);
-            return VgsMille;
+            return Vthreshold + Isw_pk(Vin, Iout) / (Gfs);
         }
 
         protected double t1(double Vin)
         {
-            double t1a = (VgateDrv(Vin) - Vthreshold) * QgSw / (Vthreshold * Ig1(Vin));
-            return t1a;
+            return (VgateDrv(Vin) - Vthreshold) * QgSw / (Vthreshold * Ig1(Vin));
         }
 
         protected double Ig1(double Vin)
         {
-            double Ig1a = (VgateDrv(Vin) - Vthreshold) / 3.0;
-            return Ig1a;
+            return (VgateDrv(Vin) - Vthreshold) / 3.0;
         }
 
         protected double VgateDrv(double Vin)
@@ -618,18 +546,14 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected double Zin(double Vin, double Iout)
         {
-            double ZinTemp;
             double DMC_TOT;
 
             DMC_TOT = DutyCycleFinal(Vin, Iout);
-            ZinTemp = _resistanceFETtop * DMC_TOT;
-
-            return ZinTemp;
+            return _resistanceFETtop * DMC_TOT;
         }
 
         protected Complex He(double Freq)
         {
-            Complex HeTemp;
             Complex S;
             Complex TsS;
 
@@ -639,26 +563,20 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             // Sampling gain sTs/(e^(sTs) - 1), whose magnitude tends to 1 at low frequency. At
             // exactly 0 Hz it evaluates to 0/0, so the frequency must be nonzero.
-            HeTemp = S * Ts / (Complex.Pow(Math.E, TsS) - 1);
-
-            return HeTemp;
+            return S * Ts / (Complex.Pow(Math.E, TsS) - 1);
         }
 
         protected Complex S(double Freq)
         {
-            Complex STemp;
             Complex j;
 
             j = new Complex(0, 1);
 
-            STemp = (2.0 * Math.PI) * j * Freq;
-
-            return STemp;
+            return (2.0 * Math.PI) * j * Freq;
         }
 
         protected Complex Fm(double Vin, double Iout, double Freq)
         {
-            Complex FmTemp;
             Complex aA;
             double aB;
             Complex S;
@@ -671,24 +589,17 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // together, delayed by tDelay.
             aB = (Mc(Vin, Iout) + Mn(Vin, Iout)) * Ts;
 
-            FmTemp = aA / aB;
-
-            return FmTemp;
+            return aA / aB;
         }
 
         protected double Mn(double Vin, double Iout)
         {
-            double MnTemp;
-
-            MnTemp = Acs * DeltaILon(Vin, Iout);
-
-            return MnTemp;
+            return Acs * DeltaILon(Vin, Iout);
 
         }
 
         protected double Mc(double Vin, double Iout)
         {
-            double MnTemp;
             double a;
             double b;
             double c;
@@ -698,36 +609,26 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // A finite-difference derivative of e^(562500·t) evaluated at the start, scaled by the
             // exponential at Ton + Tdc to give the ramp slope at that instant.
             c = (Math.Pow(Math.E, 562500.0 * Tinterval) - 1) / Tinterval;
-            MnTemp = a * b * c;
-
-            return MnTemp;
+            return a * b * c;
         }
 
         protected double Tdc(double Vin, double Iout)
         {
-            double TdcTemp;
-
-            TdcTemp = this.tDelay(Vin, Iout) + TdIsense;
-
-            return TdcTemp;
+            return this.tDelay(Vin, Iout) + TdIsense;
         }
         #endregion
 
         #region External Loop Management
         protected Complex XeaOl(double freq)
         {
-            Complex XeaOl;
             Complex S = this.S(freq);
             // The sign is negative because the transconductance amplifier inverts. Req and Ceq
             // form its output pole.
-            XeaOl = -gm / (1.0 / Req + Ceq * S);
-
-            return XeaOl;
+            return -gm / (1.0 / Req + Ceq * S);
         }
 
         protected Complex XeaCl(double freq)
         {
-            Complex XeaClTemp;
             double a;
             Complex b;
             double CeaNum;
@@ -747,9 +648,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Complex CeaTemp = S * Ceq + S * C3;
             XeaClNum = Rfcap + CeaNum + CeaTemp;
             XeaClDen = ZdTemp + Zin_ea(freq);
-            XeaClTemp = -a * b / (XeaClNum * XeaClDen);
-
-            return XeaClTemp;
+            return -a * b / (XeaClNum * XeaClDen);
         }
 
         private Complex Zd(double freq)
@@ -775,7 +674,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         private Complex Zin_ea(double freq)
         {
-            Complex ZinEaTemp;
             Complex S = this.S(freq);
 
             // Transconductance Error Amplifier external impedance
@@ -783,8 +681,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             // C_1 is never guarded here, so C_1 = 0 makes 1/(S·C_1) divide by zero.
             Complex ZeroTerm = 1 / (S * C_1) + R_1;
-            ZinEaTemp = 1 / ((1 / R1) + (1 / ZeroTerm));
-            return ZinEaTemp;
+            return 1 / ((1 / R1) + (1 / ZeroTerm));
         }
         #endregion
     }

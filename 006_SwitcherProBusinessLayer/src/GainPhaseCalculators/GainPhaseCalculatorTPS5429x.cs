@@ -136,9 +136,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Tinterval = Ts / 10000000.0;
             // The phase count is always passed to the base as 1, whatever numberOfPhases holds, so
             // the model is single-phase.
-            OperationResult result = base.SetInputParameters(Vin, Vout, Vref, Iout, RdsonTtotal, FreqSW, L,
+            return base.SetInputParameters(Vin, Vout, Vref, Iout, RdsonTtotal, FreqSW, L,
            ResistanceL, CapValue, CapQty, CapESRMax, KPWM_val, ErrorAmpInstance, Kagr_Val, PhaseTarget, LowSideDiodeVoltage, _Cont, 1, RTopDividerValue, RBotDividerValue);
-            return result;
         }
         protected override void calcFreqCrossover()
         {
@@ -157,8 +156,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // Called for its side effect on the LC corner state; the returned limit is a fixed 1
             // kHz whatever that corner is.
             CalcFreqLCCorner();
-            double lowCrossOver = 1000; //as per vendor recommendation
-            return lowCrossOver;
+            return 1000; //as per vendor recommendation
         }
         // for Type2 Compensation Formulas, must use "magnitude only"
         protected override OperationResult CalcAmplitudeCompensation(double freq, out double Gain)
@@ -256,66 +254,55 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         protected Complex ZL(double freq)
         {
-            Complex ZL;
             Complex Sresult = S(freq);
-            ZL = (Sresult * _inductor.Value) + _inductor.DCR;
-            return ZL;
+            return (Sresult * _inductor.Value) + _inductor.DCR;
         }
         protected Complex ZC1(double freq)
         {
             // Writes into the shared capacitor object, so after one call a zero capacitance stays
             // at 1 pF for every later calculation.
             if (_capacitor1.Value == 0) { _capacitor1.Value = 0.000000000001; }//capacitance cannot be zero... else divide by zero error
-            Complex ZC1; Complex Sresult = S(freq);
-            ZC1 = ((1) / (Sresult * (_capacitor1.Value * _capacitor1.Quantity))) + (_capacitor1.MaxESR / _capacitor1.Quantity);
-            return ZC1;
+            Complex Sresult = S(freq);
+            return ((1) / (Sresult * (_capacitor1.Value * _capacitor1.Quantity))) + (_capacitor1.MaxESR / _capacitor1.Quantity);
         }
         protected Complex ZC2(double freq)
         {
 
             if (_capacitor2.Value == 0) { _capacitor2.Value = 0.000000000001; }//capacitance cannot be zero... else divide by zero error
-            Complex ZC2; Complex Sresult = S(freq);
-            ZC2 = ((1) / (Sresult * _capacitor2.Value)) + (_capacitor2.MaxESR);
-            return ZC2;
+            Complex Sresult = S(freq);
+            return ((1) / (Sresult * _capacitor2.Value)) + (_capacitor2.MaxESR);
         }
         protected double DutyCycleCCM(double Vin, double Iout) //Idc = Imvlv, made local
         {
-            double DcCCM = 0;
             // The duty cycle includes the inductor DCR, the top FET drop and the diode drop. It
             // reads the properties voltsOut and currentOut and ignores the Iout argument.
-            DcCCM = (voltsOut + currentOut * _inductor.DCR + _voltageDropDiode) / (Vin - currentOut * _resistanceFETtop + _voltageDropDiode);
-            return DcCCM;
+            return (voltsOut + currentOut * _inductor.DCR + _voltageDropDiode) / (Vin - currentOut * _resistanceFETtop + _voltageDropDiode);
         }
         protected double DutyCycleCCM_DCM(double Vin)
         {//include diode voltage drop in calculation of CCM/DCM Boundary Duty Cycle
-            double DcCCMDCM = (voltsOut + _voltageDropDiode) / (Vin + _voltageDropDiode);
-            return DcCCMDCM;
+            return (voltsOut + _voltageDropDiode) / (Vin + _voltageDropDiode);
         }
         protected double IoutDCM_Boundary(double Vin)
         {//fundamental boundary between CCM and DCM states for Upper Fet Duty Cycle
             // This is the average current at the CCM/DCM edge, D * Ts * (Vin - Vout) / (2L); above
             // it the inductor current never reaches zero.
-            double I_boundary = DutyCycleCCM_DCM(Vin) * Ts * (Vin - _voltsOut) / (2.0 * _inductor.Value);
-            return I_boundary;
+            return DutyCycleCCM_DCM(Vin) * Ts * (Vin - _voltsOut) / (2.0 * _inductor.Value);
         }
         protected double IoutDCM_Full(double Vin) //Eq 16, for DCM DC
         {//fundamental boundary between DCM and DCMFull, occurs when Dm_L = DmMAX (5.8), Duty Cycle of PWM_L = 0
             // Lower boundary. Below this current the DCM square-root duty formula is used
             // directly.
-            double I_boundary_full = ((Vin - _voltsOut) * _voltsOut * Ts) / (Vin * 2.0 * _inductor.Value);
-            return I_boundary_full;
+            return ((Vin - _voltsOut) * _voltsOut * Ts) / (Vin * 2.0 * _inductor.Value);
         }
         protected double DutyCycleDCM(double Vin, double Iout)
         {
-            double DCDCM = 0;
             double TopHalf;
             double BotHalf;
             TopHalf = 2.0 * _inductor.Value * Iout * _voltsOut;
             BotHalf = Ts * Vin * (Vin - _voltsOut);
             // From DCM volt-second balance: D = sqrt(2 L Iout Vout / (Ts Vin (Vin - Vout))). Vin
             // must exceed Vout or the square root turns NaN.
-            DCDCM = Math.Sqrt(TopHalf / BotHalf);
-            return DCDCM;
+            return Math.Sqrt(TopHalf / BotHalf);
         }
         protected double DutyCycleFinal(double Vin, double Iout)
         {
@@ -351,24 +338,20 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // This is the on-time inductor slope in A/s. It is the same quantity that Mn scales by
             // Acs to get the sensed ramp slope.
-            double DeltaILon = (Vin - _voltsOut - Iout * (_resistanceFETtop + _inductor.DCR + Rsense)) / _inductor.Value;
-            return DeltaILon;
+            return (Vin - _voltsOut - Iout * (_resistanceFETtop + _inductor.DCR + Rsense)) / _inductor.Value;
         }
         protected double DeltaILpk(double Vin, double Iout)
         {
-            double DeltaILpk = DeltaILon(Vin, Iout) * Ton(Vin, Iout);
-            return DeltaILpk;
+            return DeltaILon(Vin, Iout) * Ton(Vin, Iout);
         }
         protected double Isw_pk(double Vin, double Iout)
         {
             // The switch peak current is the average plus half the ripple. It sets the Miller
             // plateau voltage in VgsMiller.
-            double Isw_pk = Iout + DeltaILpk(Vin, Iout) / 2;
-            return Isw_pk;
+            return Iout + DeltaILpk(Vin, Iout) / 2;
         }
         protected Complex Ti(double Vin, double Iout, double freq, double Vout) //CHECKED, appears okay
         {
-            Complex Ti;
             Complex Sresult = S(freq);
             Complex Vin_Cmplx = Vin; Complex numerator;
             Complex Acs_Cmplx = Acs;
@@ -389,34 +372,26 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             ZL_result = ZL(freq);
             ZIn_result = Zin(Vin, Iout);
             denominator = ZLoad_result + ZL_result + ZIn_result;
-            Ti = numerator / denominator;
-
-            return Ti;
+            return numerator / denominator;
         }
         protected Complex Tv(double Vin, double Iout, double freq, double Vout)
         {
-            Complex Gvd_result;
             // The outer voltage transfer uses the inner loop closed (1 + Ti), the LC divider XLC,
             // and the Xls shaping, all scaled by 1/Rc.
-            Gvd_result = Vin * Fm(Vin, Iout, freq) * XLC(Vin, Iout, freq,Vout) * Xls(freq) / ((1 + Ti(Vin, Iout, freq,Vout))  * Rc);
             //Account for current mode control modeling
-            return Gvd_result; 
+            return Vin * Fm(Vin, Iout, freq) * XLC(Vin, Iout, freq,Vout) * Xls(freq) / ((1 + Ti(Vin, Iout, freq,Vout))  * Rc);
         }
         private Complex XLC(double Vin, double Iout, double freq, double Vout) 
         { //CHECKED, appears okay
-            Complex XL_C;
             Complex ZLoad_result = ZLoad(freq, Iout, Vout); ;
             Complex ZL_result = ZL(freq);
             Complex ZIn_result = Zin(Vin, Iout);
             // Rsense is added only here, not in Ti's denominator, so the two paths see slightly
             // different series resistance.
-            XL_C = ZLoad_result / (ZLoad_result + ZL_result + ZIn_result+Rsense);
-             
-            return XL_C;
+            return ZLoad_result / (ZLoad_result + ZL_result + ZIn_result+Rsense);
         }
         private Complex Xls(double freq) //CHECKED, appears okay
         {
-            Complex Xls;
             Complex Sresult = S(freq);
             Complex numerator;
             Complex denominator; 
@@ -424,8 +399,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // Kc, about 1.94.
             numerator = Kc * (1 + (Sresult / (153000 * 2 * Math.PI))); //153kHz
             denominator = 1 + ((Sresult) / (90000 * 2 * Math.PI)); //90kHz
-            Xls = numerator / denominator;
-            return Xls;
+            return numerator / denominator;
         }
         private Complex Gvd(double Vin, double Iout, double freq)
         {
@@ -441,33 +415,27 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         private Complex Hd(double Vin,double Iout, double freq)
         {
-            Complex Hd;
             Complex Gd0_Result = Gd0(Vin, Iout) * Xls(freq);
             double a = (Mc(Vin, Iout) + Mn(Vin, Iout)) * Ts * Rc;
             double b = _resistanceLoad;
             double c = _resistanceLoad + _inductor.DCR;
             // a and c must be nonzero; a zero slope sum or a zero load with zero DCR would divide
             // by zero.
-            Hd = (Gd0_Result * b) / (a * c);
-            return Hd;
+            return (Gd0_Result * b) / (a * c);
         }
         private double Gd0(double Vin, double Iout) //acurately tested for DCM
         {
-            double Gd0;
             double M_dis = Mdis(Vin,Iout);
             double DutyCycle = DutyCycleFinal(Vin, Iout);
             double BotHalf = (2.0 * _voltsOut) / DutyCycle;
             double TopHalf = (1.0 - M_dis) / (2.0 - M_dis);
-            Gd0 = BotHalf * TopHalf;
-            return Gd0;
+            return BotHalf * TopHalf;
         }
         private double a2(double Vin, double Iout)
         {
-            double a;
             double one = ((_capacitor1.MaxESR / (double)_capacitor1.Quantity ) + _resistanceLoad);
             double two = (_inductor.DCR + _resistanceLoad * (2 - Mdis(Vin, Iout)));
-            a = one / two;
-            return a;
+            return one / two;
         }
         private double a1(double Vin, double Iout)
         {
@@ -483,82 +451,65 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         private double Mdis(double Vin, double Iout)
         {
-            double a;
             double DcFinal = DutyCycleFinal(Vin,Iout);
             // Mdis is the DCM conversion factor 2/(1+sqrt(1+8L/(Ts R D²))). It tends to 0 as L/(Ts
             // R D²) grows and reaches 1 only when that term is 0.
-            a = 2.0 / (1.0 + (Math.Sqrt(1.0 + (8 *_inductor.Value / (Ts * _resistanceLoad * Math.Pow(DcFinal,2.0)))))); //M=f
-            return a;
+            return 2.0 / (1.0 + (Math.Sqrt(1.0 + (8 *_inductor.Value / (Ts * _resistanceLoad * Math.Pow(DcFinal,2.0)))))); //M=f
         }
         protected double tDelay(double Vin, double Iout)
         {
-            double tDelay = tDmod + tdFetSw(Vin, Iout);
-            return tDelay;
+            return tDmod + tdFetSw(Vin, Iout);
         }
         protected double tdFetSw(double Vin, double Iout)
         {
             double t1_result = t1(Vin);
             double t2_result = t2(Vin, Iout);
             double t3_result = t3(Vin, Iout);
-            double tdFetSw = t1_result + t2_result + t3_result;
-            return tdFetSw;
+            return t1_result + t2_result + t3_result;
         }
         protected double t2(double Vin, double Iout)
         {
-            double t2;
             double VgateDriver = VgateDrv(Vin);
             double VgsMiller_result = VgsMiller(Vin, Iout);
             double Ig2_result = Ig2(Vin, Iout);
             // With QgdSw = 0 in this model, t3 is zero. So tdFetSw is t1 + t2, which adds to the
             // fixed 20 ns tDmod.
-            t2 = (QgSw / VgateDriver) * ((VgsMiller_result - Vthreshold) / Ig2_result);
-            return t2;
+            return (QgSw / VgateDriver) * ((VgsMiller_result - Vthreshold) / Ig2_result);
         }
 
         protected double t3(double Vin, double Iout)
         {
-            double t3;
             double VgateDriver = VgateDrv(Vin);
             double Ig3_result = Ig3(Vin, Iout);
-            t3 = (QgdSw / VgateDriver) * (Vin / Ig3_result);
-            return t3;
+            return (QgdSw / VgateDriver) * (Vin / Ig3_result);
         }
         protected double Ig3(double Vin, double Iout)
         {
-            double Ig3;
             double VgateDriver = VgateDrv(Vin);
             double VgsMiller_result = VgsMiller(Vin, Iout);
-            Ig3 = (VgateDriver - VgsMiller_result) / (RgSw + RgdHi);
-            return Ig3;
+            return (VgateDriver - VgsMiller_result) / (RgSw + RgdHi);
         }
         protected double Ig2(double Vin, double Iout)
         {
-            double Ig2;
             double VgateDriver = VgateDrv(Vin);
             double VgsMiller_result = VgsMiller(Vin, Iout);
-            Ig2 = (VgateDriver - .5 * (VgsMiller_result + Vthreshold)) / (RgSw + RgdHi);
-            return Ig2;
+            return (VgateDriver - .5 * (VgsMiller_result + Vthreshold)) / (RgSw + RgdHi);
         }
         protected double VgsMiller(double Vin, double Iout)
         {
-            double VgsMiller = Vthreshold + Isw_pk(Vin, Iout) / Gfs;//CCM, Similar to Vpl
-            return VgsMiller;
+            return Vthreshold + Isw_pk(Vin, Iout) / Gfs;//CCM, Similar to Vpl
         }
         protected double t1(double Vin)
         {
-            double t1;
             double VgateDriver = VgateDrv(Vin);
             double Ig1_result = Ig1(Vin);
             // Ig1 sits in the denominator, so a gate drive at Vthreshold makes t1 divide by zero.
-            t1 = ((VgateDriver - Vthreshold) * QgSw) / (Vthreshold * Ig1_result);
-            return t1;
+            return ((VgateDriver - Vthreshold) * QgSw) / (Vthreshold * Ig1_result);
         }
         protected double Ig1(double Vin)
         {
-            double Ig1;
             double VgateDriver = VgateDrv(Vin);
-            Ig1 = (VgateDriver - Vthreshold) / (RgSw + RgdHi);
-            return Ig1;
+            return (VgateDriver - Vthreshold) / (RgSw + RgdHi);
         }
         protected double VgateDrv(double Vin)
         {
@@ -577,21 +528,17 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         protected double Zin(double Vin, double Iout)
         {
-            double Zin;
             double DutyCycle = DutyCycleFinal(Vin, Iout);
-            Zin = _resistanceFETtop * DutyCycle;
-            return Zin;
+            return _resistanceFETtop * DutyCycle;
         }
         protected Complex He(double Freq)
         {
-            Complex He;
             Complex Fn_result = S(Freq);
             Complex Fntimes;
             Fntimes =  Fn_result * Ts;
             // This is the sampling gain sTs/(e^{sTs}-1). At freq = 0 it becomes 0/0, so sweeps
             // must start above 0 Hz.
-            He = (Fn_result * Ts) / (Complex.Pow(Math.E, Fntimes) - 1);
-            return He;
+            return (Fn_result * Ts) / (Complex.Pow(Math.E, Fntimes) - 1);
         }
 
         protected Complex S(double Freq)
@@ -604,7 +551,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected Complex Fm(double Vin, double Iout, double Freq)
         {
-            Complex Fm;
             double Mn_Mc_Ts;
             Complex sTd_Fm;
             Complex sTdtimes;
@@ -618,19 +564,15 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Mn_Mc_Ts = ((Mc_result + Mn_result) * Ts);
             // Modulator gain is e^{-s·tDelay} / ((Mc + Mn)·Ts), so a smaller total ramp slope
             // raises the gain.
-            Fm = sTd_Fm / Mn_Mc_Ts;           
-            return Fm;
+            return sTd_Fm / Mn_Mc_Ts;           
         }
         protected double Mn(double Vin, double Iout) //CHECKED, looks okay
         {
-            double Mn;
-            Mn = Acs * DeltaILon(Vin, Iout);
-            return Mn;
+            return Acs * DeltaILon(Vin, Iout);
         }
 
         protected double Mc(double Vin, double Iout) //Gidel Approximation
         {
-            double Mc;
             double scale = 1.263483e-05 / k1;
             // The compensation ramp is exponential in time. Its slope is evaluated at Ton + Tdc,
             // so it depends on the duty cycle and the switching delay.
@@ -638,25 +580,20 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // This is a forward difference of e^{k1 t/0.64µs} over Tinterval, and it approximates
             // k1/0.64µs. Tinterval must be nonzero, so SetInputParameters must run before this.
             double slopeStep = (Math.Pow(Math.E, k1 / 6.4e-07 * Tinterval) - 1) / Tinterval;
-            Mc = scale * slopeExp * slopeStep;
-            return Mc;
+            return scale * slopeExp * slopeStep;
         }
         protected double Tdc(double Vin, double Iout)
         {
-            double Tdc;
-            Tdc = (tDelay(Vin, Iout) + TdIsense);
-            return Tdc;
+            return (tDelay(Vin, Iout) + TdIsense);
         }
         protected Complex XeaOl(double freq) //CHECKED, looks good
         {
             Complex S_result;
-            Complex XeaOl;
             double denominator1 = 1 / Req;
             S_result = S(freq);
             // Transconductance into the Req // Ceq output. The DC gain is -gm·Req = -Aol, with a
             // pole at 1/(2π Req Ceq), about 11 Hz.
-            XeaOl = -gm / (denominator1 + Ceq * S_result);
-            return XeaOl;
+            return -gm / (denominator1 + Ceq * S_result);
         }
         protected Complex XeaCl(double freq) //CHECKED, Looks good ("Multiply the above result because divider in SS" I believe)
         {
@@ -699,18 +636,15 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         private Complex Zd(double freq)
         {
-            Complex Zd;
             Complex s_result = S(freq);
             Complex s_num = _R2;
             // These are the class constants R2 and C2, which differ from the _R2 field used on the
             // line above. With R2 = 1e21 Ω that branch is effectively open.
             Complex s_denom = 1 / (s_result * C2) + R2;
-            Zd = 1 / ((1 / s_num) + (1 / s_denom));
-            return Zd;
+            return 1 / ((1 / s_num) + (1 / s_denom));
         }
         private Complex Zin_ea(double freq)
         {
-            Complex Zin_ea;
             Complex S_result = S(freq);
             double num1 = _R1;
             double rag = _R_1;
@@ -719,8 +653,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Complex RagCag = (1 / (S_result * cag) + rag);
             Complex recip = 1 / RagCag;
             Complex topLevel = 1 / num1 + recip;
-            Zin_ea = 1 / topLevel;
-            return Zin_ea; 
+            return 1 / topLevel;
         }
         #endregion
     }

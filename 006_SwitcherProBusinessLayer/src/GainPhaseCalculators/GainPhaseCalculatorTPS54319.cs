@@ -94,8 +94,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // This is called only for its side effect of setting the LC corner. The returned limit
             // is always 1000.
             CalcFreqLCCorner(); //populates _freqInductorCapCorner, cap bank at what ESR
-            double result = 1000;
-            return result;
+            return 1000;
         }
 
         override protected void CalcValueForR3Type2CompBasedOnCrossOverFreq()

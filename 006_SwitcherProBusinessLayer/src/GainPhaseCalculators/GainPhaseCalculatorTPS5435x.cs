@@ -162,11 +162,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             Complex W_CF = 1 / (s * _CF);
             Complex _Z_RF = _RF + W_CF;
-            Complex Gw = new Complex();
 
-            Gw = (errorAmp / WLOOP * (W_CF / _Z_RF));
-
-            return Gw;
+            return (errorAmp / WLOOP * (W_CF / _Z_RF));
         }
         #endregion
 

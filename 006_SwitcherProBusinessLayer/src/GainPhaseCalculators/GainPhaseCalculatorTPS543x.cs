@@ -80,15 +80,13 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         private Complex gcomp1(Complex s)
         {
-            Complex result = new Complex();
             Complex numerator = new Complex();
             Complex denominator = new Complex();
             numerator = (1 + s / (2 * Math.PI * fcz11)) * ((1 + s / (2 * Math.PI * fcz12)));
             // The leading s makes this an integrator, which has unity gain at fcz10, before the
             // zeros and poles act.
             denominator = (s / (2.0 * Math.PI * fcz10) * (1 + (s / (2.0 * Math.PI * fcp11))) * (1 + (s / (2.0 * Math.PI * fcp12))) * (1 + (s / (2.0 * Math.PI * fcp13))));
-            result = numerator / denominator;
-            return result;
+            return numerator / denominator;
         }
 
         /// <summary>

@@ -378,9 +378,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             CalcFreqLCCorner();
             // The LC corner is calculated for its side effect; the returned limit is always a
             // fixed 1 kHz.
-            double _FreqLower_Limit = 1000;
-
-            return _FreqLower_Limit;
+            return 1000;
         }
 
         protected override OperationResult CalcAmplitudePowerStage(double freq, out double Gain)
@@ -447,7 +445,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             return _freqDominantPole;
         }
         protected Complex gm_amp(Complex S){
-          Complex _gm_amp;
           // A near-zero resistance and a huge open-loop resistance approximate a short and an open
           // circuit without dividing by exact zero.
           double R1loop = 0.00000000000000001;
@@ -470,33 +467,25 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
               Cm = _R2 / (_R2 + 1 / (1 / _R1 + 1 / (Rampopen + (1 / ((S * R1loop))))));
           }
 
-          _gm_amp = Gma * Cm * S1;
-          return _gm_amp;
+          return Gma * Cm * S1;
       }
 
       protected Complex gm_amp_ideal(Complex S)
       {
-          Complex _gm_amp;
-
           double S2 = Aol / Gma;
           double S3 = Gma / (2 * Math.PI * Bw);
           Complex S1 = 1 /(1 / (1 / (S * (S3))) + (1 / S2));
-          _gm_amp = Gma * S1;
-          return _gm_amp;
+          return Gma * S1;
       }      
 
       protected override Complex WerrorAmp(Complex s)
         {
-            Complex _WerrorAmp;
             // The extra pole is at 2 pi times 2 MHz rad/s, and it is shared with Wcomp.
-            _WerrorAmp = gm_amp_ideal(s)*(1/(1+s/1.2566370614359172E7));
-            return _WerrorAmp;
+            return gm_amp_ideal(s)*(1/(1+s/1.2566370614359172E7));
         }
       protected override Complex Wcomp(Complex s)
       {
-          Complex _Wcomp;
-          _Wcomp = gm_amp(s)*(1 / (1 + s / 1.2566370614359172E7));
-          return _Wcomp;
+          return gm_amp(s)*(1 / (1 + s / 1.2566370614359172E7));
       }
 
         protected Complex buckdvo_vmc(Complex S)
@@ -521,98 +510,80 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected Complex TC(Complex S)
         {
-            Complex _TC = Gv * (1 + S / Zesr) / (1 + S / (Q * wo) + S / wo * (S / wo));
-            return _TC;
+            return Gv * (1 + S / Zesr) / (1 + S / (Q * wo) + S / wo * (S / wo));
         }
 
         protected Complex TD(Complex S)
         {
-            Complex _TD = Hd * (1 + S / Zesr) / (1 + A1 * S + A2 * S * S);
-            return _TD;
+            return Hd * (1 + S / Zesr) / (1 + A1 * S + A2 * S * S);
         }
 
         protected double wo_Calculate()
         {
-            double _Wo;
             double X = 1 / (Math.Pow((_inductor.Value * _capacitor.Value), 0.5));
             double Y = Math.Pow(((1 + _inductor.DCR / _resistanceLoad) / (1 + _capacitor.MaxESR / _resistanceLoad)), 0.5);
-            _Wo = X * Y;
-            return _Wo;
+            return X * Y;
         }
 
         protected double zesr_Calculate(double CapValue, double CapESR)
         {
-            double _Zesr;
-            _Zesr = 1 / (CapValue * CapESR);
-            return _Zesr;
+            return 1 / (CapValue * CapESR);
         }
 
         protected double Q_Calculate()
         {
-            double _Q;
             double X = (_inductor.Value / (_inductor.DCR + this._resistanceLoad));
 
             // Unlike Qcm, this uses Iout / Vout (1 / Rload) and reads the voltsOut property rather
             // than the field.
             double Y = _capacitor.Value * (_capacitor.MaxESR + 1 / (1 / _inductor.DCR + _currentOut / voltsOut));
-            _Q = (1 / wo) * (1 / (X + Y));
-            return _Q;
+            return (1 / wo) * (1 / (X + Y));
         }
 
         protected double a2_Calculate()
         {
-            double a2 = -1;
             double X = _inductor.Value * _capacitor.Value * (_capacitor.MaxESR + _resistanceLoad);
             double Y = _inductor.DCR + _resistanceLoad * (1 - _voltsOut / _voltsIn) + _resistanceLoad;
-            a2 = X / Y;
-            return a2;
+            return X / Y;
         }
 
         protected double a1_Calculate()
         {
-            double _a1 = -1;
             double X,Y;
             double Z = _voltsOut/_voltsIn;
             X = _inductor.Value / (_inductor.DCR + _resistanceLoad + _resistanceLoad * (1 - Z));
             Y = _capacitor.MaxESR + 1 / (1/_resistanceLoad + 1/(_resistanceLoad * (1 - Z) + _inductor.DCR));
-            _a1 = X + _capacitor.Value * Y;
-            return _a1;
+            return X + _capacitor.Value * Y;
         }
 
         protected double Hd_Calculate()
         {
-            double _Hd = -1;
             double X, Y, Z,W;
             double res_ratio = voltsOut / voltsIn;
             X = 2 * this._currentOut / Ddcm;
             Y = 1 / Vramp;
             Z = (1 - res_ratio) * Math.Pow(this._resistanceLoad, 2);
             W = this._resistanceLoad * (1 - res_ratio) + this._resistanceLoad + _inductor.DCR;
-            _Hd = X * Y * (Z / W);
-            return _Hd;
+            return X * Y * (Z / W);
         }
 
         protected double Ddcm_Calculate()
         {
-            double _Ddcm = -1;
             double X = 4 * K;
             double Y = 2 * _voltsIn / _voltsOut - 1;
             // The result is NaN if 4K / (Y squared - 1) is negative, and it divides by zero when
             // Vin equals Vout.
-            _Ddcm = Math.Pow( X / (Math.Pow(Y, 2) - 1), 0.5);
-            return _Ddcm;
+            return Math.Pow( X / (Math.Pow(Y, 2) - 1), 0.5);
         }
 
         protected double K_Calculate()
         {
-            double _K = 2 * _inductor.Value * _freqSwitching / _resistanceLoad;
-            return _K;
+            return 2 * _inductor.Value * _freqSwitching / _resistanceLoad;
         }
 
         protected double Gv_Calculate()
         {
-            double _Gv = _voltsIn * (1 / Vramp);
-            return _Gv;
+            return _voltsIn * (1 / Vramp);
         }
 
         protected Complex buckdvo_cmc(Complex S)
@@ -637,84 +608,70 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             double X = (_inductor.Value / (_inductor.DCR + _resistanceLoad));
             double Y = _capacitor.Value * (_capacitor.MaxESR + 1 / (1 / _inductor.DCR + 1 / _resistanceLoad));
-            double _Qcm = (1 / wo) * (1 / (X + Y));
-            return _Qcm;
+            return (1 / wo) * (1 / (X + Y));
         }
 
         protected double Wz1_Calculate()
         {
-            double _Wz1 = 1 / (_capacitor.Value * (_capacitor.MaxESR + this._resistanceLoad));
-            return _Wz1;
+            return 1 / (_capacitor.Value * (_capacitor.MaxESR + this._resistanceLoad));
         }
 
         protected double Kf_Calculate()
         {
-            double _kf = ((-_voltsOut) * Ri / _voltsIn) / (_inductor.Value * freqSwitching) * (1 - 0.5 * (_voltsOut / _voltsIn));
-            return _kf;
+            return ((-_voltsOut) * Ri / _voltsIn) / (_inductor.Value * freqSwitching) * (1 - 0.5 * (_voltsOut / _voltsIn));
         }
 
         protected double Kr_Calculate()
         {
-            double _kr = Ri / (2 * _inductor.Value * freqSwitching);
-            return _kr;
+            return Ri / (2 * _inductor.Value * freqSwitching);
         }
 
         protected double Sf_Calculate()
         {
-            double _Sf = _voltsOut * Ri / _inductor.Value;
-            return _Sf;
+            return _voltsOut * Ri / _inductor.Value;
         }
 
         protected double Sn_Calculate()
         {
-            double _Sn = (_voltsIn - _voltsOut) * Ri / _inductor.Value;
-            return _Sn;
+            return (_voltsIn - _voltsOut) * Ri / _inductor.Value;
         }
 
         protected Complex iltod(Complex S)
         {
-            Complex _iltod = _voltsIn / (_resistanceLoad + _inductor.DCR) * ((1 + S / Wz1) / (1 + S / (wo * Qcm) + S * S / (wo * wo)));
-            return _iltod;
+            return _voltsIn / (_resistanceLoad + _inductor.DCR) * ((1 + S / Wz1) / (1 + S / (wo * Qcm) + S * S / (wo * wo)));
         }
 
         protected Complex He(Complex S)
         {
             // The sampling-gain term has a zero pair near half the switching frequency, which
             // models the current-mode sampling effect.
-            Complex _He = 1 + S / (-2 * freqSwitching) + S * S / (Math.Pow((Math.PI * freqSwitching), 2));
-            return _He;
+            return 1 + S / (-2 * freqSwitching) + S * S / (Math.Pow((Math.PI * freqSwitching), 2));
         }
 
         protected double Fm()
         {
             // The modulator gain is fsw / (Sn + Se); Se must be set first or a stale value is
             // used.
-            double _Fm = freqSwitching / (Sn + Se);
-            return _Fm;
+            return freqSwitching / (Sn + Se);
         }
 
         protected Complex Ti(Complex S)
         {
-            Complex _Ti = Fm() * Ri * iltod(S) * He(S);
-            return _Ti;
+            return Fm() * Ri * iltod(S) * He(S);
         }
 
         protected Complex TcCMC(Complex S)
         {
-            Complex _TcCMC;
             Complex _Tvmc = buckdvo_vmc(S);
             double _Fm = Fm();
-            _TcCMC = _Fm * _Tvmc * fc / (1 + Ti(S) - _Fm * Kr * _Tvmc);
-            return _TcCMC;
+            return _Fm * _Tvmc * fc / (1 + Ti(S) - _Fm * Kr * _Tvmc);
         }
 
         protected Complex TdCMC(Complex S)
         {
-            Complex _TdCMC;
             Complex _Tvmc = buckdvo_vmc(S);
 
-            _TdCMC = (Fm() * _Tvmc * fc) / (1 - (Ri * Ddcm) / (_inductor.Value * freqSwitching) * Fm() * _Tvmc);
-            return _TdCMC;
+            return (Fm() * _Tvmc * fc) / (1 - (Ri * Ddcm) / (_inductor.Value * freqSwitching) * Fm() * _Tvmc);
         }
 
         protected virtual double SlopeComp(double Dstart)

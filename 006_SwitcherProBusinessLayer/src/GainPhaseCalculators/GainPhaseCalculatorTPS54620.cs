@@ -430,9 +430,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             //Method gets called during finalization.
             CalcFreqLCCorner();
             // The value is fixed; the call above is kept for its side effect.
-            double freqLowLimit = 1000; //Completely useless, but needed for API complaince.
-
-            return freqLowLimit;
+            return 1000; //Completely useless, but needed for API complaince.
         }
 
 
@@ -523,7 +521,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected Complex gm_amp(Complex S)
         {
 
-            Complex ans;
             double rdividerbot = 1e-17;
             double rout = 1e19;
             Complex adivider;
@@ -544,20 +541,17 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             {
                 adivider = _R2 / (_R2 + 1 / (1 / _R1 + 1 / (rout + 1 / (S * rdividerbot))));
             }
-            ans = Gma * (adivider) * (amp);
-            return ans;
+            return Gma * (adivider) * (amp);
         }
 
         //Just a full version, no series resistors, pure gain.
         protected Complex gm_amp_ideal(Complex S)
         {
 
-            Complex ans;
             double Roc = Aol / Gma;
             double Coc = Gma / (2 * Math.PI * Bw);
             Complex amp = 1 / (1 / (1 / (S * Coc)) + 1 / Roc);
-            ans = Gma * (amp);
-            return ans;
+            return Gma * (amp);
         }
 
         protected override Complex WerrorAmp(Complex s)
@@ -590,53 +584,43 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected Complex TC(Complex S)
         {
-            Complex tc = Gv * (1 + S / Zesr) / (1 + S / (Q * wo) + S / wo * (S / wo));
-            return tc;
+            return Gv * (1 + S / Zesr) / (1 + S / (Q * wo) + S / wo * (S / wo));
         }
 
         protected Complex TD(Complex S)
         {
-            Complex td = Hd * (1 + S / Zesr) / (1 + A1 * S + A2 * S * S);
-            return td;
+            return Hd * (1 + S / Zesr) / (1 + A1 * S + A2 * S * S);
         }
 
         protected double wo_Calculate()
         {
-            double wo = 0;
             double test1 = 1 / Math.Pow(_inductor.Value * _capacitor.Value, 0.5);
             double test2 = Math.Pow((1 + (_inductor.DCR / _resistanceLoad)) / (1 + (_capacitor.MaxESR / _resistanceLoad)), 0.5);
-            wo = test1 * test2;
-            return wo;
+            return test1 * test2;
         }
 
         protected double zesr_Calculate(double CapValue, double CapESR)
         {
-            double zesr = 1 / ((CapValue) * (CapESR));
-            return zesr;
+            return 1 / ((CapValue) * (CapESR));
         }
 
         protected double Q_Calculate()
         {
-            double Q;
             double t1 = _inductor.Value / (_inductor.DCR + _resistanceLoad);
             double t2 = _capacitor.Value * (_capacitor.MaxESR + 1 / (1 / _inductor.DCR + currentOut / voltsOut));
-            Q = 1 / wo * (1 / (t1 + t2));
-            return Q;
+            return 1 / wo * (1 / (t1 + t2));
         }
 
         protected double a2_Calculate()
         {
-            double a2 = -1;
             double t1 = _inductor.Value * _capacitor.Value * (_capacitor.MaxESR + _resistanceLoad);
             double t2 = _inductor.DCR + _resistanceLoad * (1 - voltsOut / voltsIn) + _resistanceLoad;
-            a2 = t1 / t2;
-            return a2;
+            return t1 / t2;
 
         }
 
         protected double a1_Calculate()
         {
-            double a1 = -1;
             double part1 = 0, part2 = 0;
             double ratio = voltsOut / voltsIn;
             double t1 = _inductor.Value / (_inductor.DCR + _resistanceLoad + _resistanceLoad * (1 - ratio));
@@ -644,46 +628,39 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             part1 = t1;
             part2 = _capacitor.Value * t2;
-            a1 = part1 + part2;
-            return a1;
+            return part1 + part2;
         }
 
         protected double Hd_Calculate()
         {
-            double Hd = -1;
             double r1, r2, r3, r4;
             double ratio = voltsOut / voltsIn;
             r1 = 2 * currentOut / Ddcm;
             r2 = 1 / Vramp;
             r3 = (1 - ratio) * Math.Pow(_resistanceLoad, 2);
             r4 = _resistanceLoad * (1 - ratio) + _resistanceLoad + _inductor.DCR;
-            Hd = r1 * r2 * (r3 / r4);
-            return Hd;
+            return r1 * r2 * (r3 / r4);
         }
 
         protected double Ddcm_Calculate()
         {
 
-            double Ddcm = -1;
             double r1 = 4 * K;
             double r2 = 2 * _voltsIn / _voltsOut - 1;
             // Returns NaN if Vin/Vout makes the denominator non-positive.
-            Ddcm = Math.Pow(r1 / (Math.Pow(r2, 2) - 1), .5);
-            return Ddcm;
+            return Math.Pow(r1 / (Math.Pow(r2, 2) - 1), .5);
         }
 
         protected double K_Calculate()
         {
 
-            double K = 2 * _inductor.Value * _freqSwitching / _resistanceLoad;
-            return K;
+            return 2 * _inductor.Value * _freqSwitching / _resistanceLoad;
 
         }
 
         protected double Gv_Calculate()
         {
-            double Gv = _voltsIn * (1 / Vramp);
-            return Gv;
+            return _voltsIn * (1 / Vramp);
         }
 
         protected Complex buckdvo_cmc(Complex S)
@@ -706,20 +683,16 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected double Qcm_Calculate()
         {
-            double Qcm;
-
             double t1 = _inductor.Value / (_inductor.DCR + _resistanceLoad);
             double t2 = _capacitor.Value * (_capacitor.MaxESR + 1 / (1 / _inductor.DCR + 1 / _resistanceLoad));
-            Qcm = 1 / wo * (1 / (t1 + t2));
-            return Qcm;
+            return 1 / wo * (1 / (t1 + t2));
         }
 
         protected double Wz1_Calculate()
         {
 
             //assuming normal ESR
-            double Wz1 = 1 / (_capacitor.Value * (_capacitor.MaxESR + _resistanceLoad));
-            return Wz1;
+            return 1 / (_capacitor.Value * (_capacitor.MaxESR + _resistanceLoad));
 
         }
 
@@ -728,36 +701,31 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected double Kf_Calculate()
         {
 
-            double Kf = -_voltsOut * Ri / _voltsIn / (_inductor.Value * freqSwitching) * (1 - 0.5 * (_voltsOut / _voltsIn));
-            return Kf;
+            return -_voltsOut * Ri / _voltsIn / (_inductor.Value * freqSwitching) * (1 - 0.5 * (_voltsOut / _voltsIn));
         }
 
         protected double Kr_Calculate()
         {
 
-            double Kr = Ri / (2 * _inductor.Value * freqSwitching);
-            return Kr;
+            return Ri / (2 * _inductor.Value * freqSwitching);
         }
 
         protected double Sf_Calculate()
         {
 
-            double Sf = _voltsOut * Ri / _inductor.Value;
-            return Sf;
+            return _voltsOut * Ri / _inductor.Value;
         }
 
         protected double Sn_Calculate()
         {
 
-            double Sn = (_voltsIn - _voltsOut) * Ri / _inductor.Value;
-            return Sn;
+            return (_voltsIn - _voltsOut) * Ri / _inductor.Value;
         }
 
         protected Complex iltod(Complex S)
         {
 
-            Complex iltod = (_voltsIn / (_resistanceLoad + _inductor.DCR)) * ((1 + S / Wz1) / (1 + S / (wo * Qcm) + (S * S) / (wo * wo))); //Original E2E uses Wz not wz1. Not sure why.
-            return iltod;
+            return (_voltsIn / (_resistanceLoad + _inductor.DCR)) * ((1 + S / Wz1) / (1 + S / (wo * Qcm) + (S * S) / (wo * wo))); //Original E2E uses Wz not wz1. Not sure why.
         }
 
         protected Complex He(Complex S)
@@ -765,47 +733,37 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             // Models the sampling effect of current mode as a double pole near half the switching
             // frequency.
-            Complex He = (1 + S / (-2 * freqSwitching) + S * S / (Math.Pow(Math.PI * freqSwitching, 2)));
-            return He;
+            return (1 + S / (-2 * freqSwitching) + S * S / (Math.Pow(Math.PI * freqSwitching, 2)));
         }
 
         protected double Fm()
         {
 
             // Modulator gain; slope compensation Se raises the denominator and lowers the gain.
-            double Fm = freqSwitching / (Sn + Se);
-            return Fm;
+            return freqSwitching / (Sn + Se);
         }
 
         protected Complex Ti(Complex S)
         {
 
-            Complex Ti = Fm() * Ri * iltod(S) * He(S);
-            return Ti;
+            return Fm() * Ri * iltod(S) * He(S);
         }
 
         protected Complex TcCMC(Complex S)
         {
 
-            Complex mtc;
             Complex vmc = buckdvo_vmc(S);
 
             double Fm = this.Fm(); //Using the function for Fm will depend on Sn!! Possibly wrong.
-            mtc = Fm * vmc * fc / (1 + Ti(S) - Fm * Kr * vmc);  //Possibly no CCMC here.
-
-            return mtc;
+            return Fm * vmc * fc / (1 + Ti(S) - Fm * Kr * vmc);  //Possibly no CCMC here.
         }
 
         protected Complex TdCMC(Complex S)
         {
 
-            Complex mtd;
             Complex vmc = buckdvo_vmc(S);
             double Fm = this.Fm();
-            mtd = Fm * vmc * fc / (1 - (Ri * Ddcm / (_inductor.Value * freqSwitching)) * Fm * vmc);
-
-
-            return mtd;
+            return Fm * vmc * fc / (1 - (Ri * Ddcm / (_inductor.Value * freqSwitching)) * Fm * vmc);
         }
 
         protected virtual double SlopeComp(double Dstart)

@@ -133,8 +133,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // at its origin, (e^(kT)-1)/T. It must be set before any transfer function is
             // evaluated.
             Tinterval = Ts / 10000000;  
-            OperationResult op = base.SetInputParameters(Vin, Vout, Vref, Iout, RdsonTtotal, FreqSW, L, ResistanceL, CapValue, CapQty, CapESRMax, KPWM_val, ErrorAmpInstance, Kagr_Val, PhaseTarget, LowSideDiodeVoltage, _Cont, numberOfPhases, RTopDividerValue, RBotDividerValue);
-            return op;
+            return base.SetInputParameters(Vin, Vout, Vref, Iout, RdsonTtotal, FreqSW, L, ResistanceL, CapValue, CapQty, CapESRMax, KPWM_val, ErrorAmpInstance, Kagr_Val, PhaseTarget, LowSideDiodeVoltage, _Cont, numberOfPhases, RTopDividerValue, RBotDividerValue);
         }
         protected override void calcFreqCrossover()
         {
@@ -189,8 +188,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected override double CalcLowLimitForCrossOver()
         {
             CalcFreqLCCorner();
-            double freqLowLimit = 1000;
-            return freqLowLimit;
+            return 1000;
         }
         protected override OperationResult CalcAmplitudeCompensation(double freq, out double Gain)
         {
@@ -260,14 +258,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // The load conductance and the admittances of the two capacitors are summed in
             // parallel, then inverted to give an impedance.
             Complex Z_Load = Iout / Vout + 1/ZC1(freq) + 1/ZC2(freq);
-            Complex Z_Loadres = Complex.Pow(Z_Load, -1);  
-            return Z_Loadres;
+            return Complex.Pow(Z_Load, -1);  
         }
         protected Complex ZL(double freq) //calculate impedance for output inductor
         {
             Complex s = S(freq);
-            Complex ZL = s * _inductor.Value + _inductor.DCR;
-            return ZL;
+            return s * _inductor.Value + _inductor.DCR;
         }
         protected Complex ZC1(double freq)
         {
@@ -278,8 +274,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 _capacitor1.Value = 1E-12;
             }
             Complex s = S(freq);
-            Complex ZC = 1 / (s * (_capacitor1.Value * _capacitor1.Quantity)) + _capacitor1.MaxESR / _capacitor1.Quantity;
-            return ZC;
+            return 1 / (s * (_capacitor1.Value * _capacitor1.Quantity)) + _capacitor1.MaxESR / _capacitor1.Quantity;
         }
         protected Complex ZC2(double freq)
         {
@@ -290,38 +285,31 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
                 _capacitor2.Value = 1E-12;
             }
             Complex s = S(freq);
-            Complex ZC = 1 / (s * _capacitor2.Value) + _capacitor2.MaxESR;  
-            return ZC;
+            return 1 / (s * _capacitor2.Value) + _capacitor2.MaxESR;  
         }
         protected double DutyCycleCCM(double Vin, double Iout)  //calculate Duty Cycle  
         {                                                                                                       //CCM>Continuous Conduction Mode            
-            double d = 0;
-            d = (voltsOut + (currentOut * _inductor.DCR) + _voltageDropDiode) / (Vin - (currentOut * _resistanceFETtop) + _voltageDropDiode);
-            return d;
+            return (voltsOut + (currentOut * _inductor.DCR) + _voltageDropDiode) / (Vin - (currentOut * _resistanceFETtop) + _voltageDropDiode);
         }
         protected double DutyCycleCCM_DCM(double Vin) //calculate Duty Cycle at the edge between CCM and DCM      
         {                                                                                          
-            double d = (voltsOut + _voltageDropDiode) / (Vin + _voltageDropDiode);
-            return d;
+            return (voltsOut + _voltageDropDiode) / (Vin + _voltageDropDiode);
         }
         protected double IoutDCM_Boundary(double Vin)
         {
             double DutyCycle = DutyCycleCCM_DCM(Vin);
-            double IoutDCM_Boundary = Ts * DutyCycle * (Vin - _voltsOut) / (2 * _inductor.Value);
-            return IoutDCM_Boundary;
+            return Ts * DutyCycle * (Vin - _voltsOut) / (2 * _inductor.Value);
         }
         protected double IoutDCM_Full(double Vin)
         {
-            double IOUT_DCM_FULL = ((Vin - _voltsOut) * _voltsOut * Ts) / (Vin * 2 * _inductor.Value);
-            return IOUT_DCM_FULL;
+            return ((Vin - _voltsOut) * _voltsOut * Ts) / (Vin * 2 * _inductor.Value);
         }
         protected double DutyCycleDCM(double Vin, double Iout)   //calculate Duty cycle if in DCM
         {
             double fractionNumerator = 2 * _inductor.Value * Iout * _voltsOut;
             double fractionDenominator = Ts * Vin * (Vin - _voltsOut);
             // If Vin is at or below Vout, the square root is NaN or infinite.
-            double dc = Math.Sqrt(fractionNumerator / fractionDenominator);
-            return dc;
+            return Math.Sqrt(fractionNumerator / fractionDenominator);
         }
         protected double DutyCycleFinal(double Vin, double Iout)
         {
@@ -359,22 +347,18 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         protected double DeltaILon(double Vin, double Iout) //calculate Ripple current value during on time
         {
-            double IL_li = (Vin - _voltsOut - (Iout * (_resistanceFETtop + _inductor.DCR + Rsense))) / _inductor.Value;
-            return IL_li;
+            return (Vin - _voltsOut - (Iout * (_resistanceFETtop + _inductor.DCR + Rsense))) / _inductor.Value;
         }
         protected double DeltaILpk(double Vin, double Iout) //calculate Ripple current value at Peak during on time
         {
-            double IL_lpk = DeltaILon(Vin, Iout) * Ton(Vin, Iout);
-            return IL_lpk;
+            return DeltaILon(Vin, Iout) * Ton(Vin, Iout);
         }
         protected double Isw_pk(double Vin, double Iout)
         {
-            double IL_SW = Iout + DeltaILpk(Vin, Iout) / 2;
-            return IL_SW;
+            return Iout + DeltaILpk(Vin, Iout) / 2;
         }
         protected Complex Ti(double Vin, double Iout, double freq, double Vout)
         {
-            Complex TI;
             Complex s = S(freq);
             Complex Ts;
             Complex ZsL;
@@ -383,8 +367,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // term, which models sampling once per switching period.
             Ts = Vin * Acs * Complex.Pow(Math.E, TDEL) * He(freq) * Fm(Vin, Iout, freq);
             ZsL = ZLoad(freq, Iout, Vout) + ZL(freq) + Zin(Vin, Iout);
-            TI = Ts / ZsL;
-            return TI;
+            return Ts / ZsL;
         }
         protected Complex Tv(double Vin, double Iout, double freq, double Vout)
         {
@@ -404,25 +387,20 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         private Complex XLC(double Vin, double Iout, double freq, double Vout)
         {
-            Complex XLC;
             Complex ZsLoad = ZLoad(freq, Iout, Vout);
-            XLC = ZsLoad / (ZsLoad + ZL(freq) + Zin(Vin, Iout) + Rsense);
-            return XLC;
+            return ZsLoad / (ZsLoad + ZL(freq) + Zin(Vin, Iout) + Rsense);
         }
         private Complex Xls(double freq)
         {
-            Complex Xls;
             Complex Xls_num;
             Complex Xls_den;
             Complex s = S(freq);
             Xls_num = Kc * (1 + s / 961327.3519984767);
             Xls_den = 1 + s / 565486.6776461628;
-            Xls = Xls_num / Xls_den;
-            return Xls;
+            return Xls_num / Xls_den;
         }
         private Complex Gvd(double Vin, double Iout, double freq)
         {
-            Complex Gvd;
             Complex Num_GVD;
             Complex Zero_GVD;
             Complex Den_GVD;
@@ -430,22 +408,18 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Num_GVD = Hd(Vin, Iout, freq);
             Zero_GVD = 1 + _capacitor1.Value * _capacitor1.MaxESR * s;
             Den_GVD = 1 + a1(Vin, Iout) * s + a2(Vin, Iout) * s;
-            Gvd = Num_GVD * (Zero_GVD / Den_GVD);
-            return Gvd;
+            return Num_GVD * (Zero_GVD / Den_GVD);
         }
         private Complex Hd(double Vin, double Iout, double freq)
         {
-            Complex Hd;
             Complex Hd_num = Gd0(Vin, Iout) * Xls(freq);
             double Hd_den1 = (Mc(Vin, Iout) + Mn(Vin, Iout)) * Ts * Rc;
             double Hd_den2 = _resistanceLoad;
             double Hd_den3 = _resistanceLoad + _inductor.DCR;
-            Hd = Hd_num * Hd_den2 / (Hd_den1 * Hd_den3);
-            return Hd;
+            return Hd_num * Hd_den2 / (Hd_den1 * Hd_den3);
         }
         private double Gd0(double Vin, double Iout)
         {
-            double Gd0;
             double MDis = Mdis(Vin, Iout);
             double Dcycle = DutyCycleFinal(Vin, Iout);
             // A duty cycle of zero gives an infinite gain here.
@@ -453,20 +427,16 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double Gd0_fracnum = 1 - MDis;
             double Gd0_fracden = 2 - MDis;
             double Gd0_frac = Gd0_fracnum / Gd0_fracden;
-            Gd0 = Gd0_1 * Gd0_frac;
-            return Gd0;
+            return Gd0_1 * Gd0_frac;
         }
         private double a2(double Vin, double Iout)
         {
-            double a2;
             double a2_num = _capacitor1.MaxESR / _capacitor1.Quantity + _resistanceLoad;
             double a2_den = _inductor.DCR + _resistanceLoad * (2 - Mdis(Vin, Iout));
-            a2 = a2_num / a2_den;
-            return a2;
+            return a2_num / a2_den;
         }
         private double a1(double Vin, double Iout)
         {
-            double a1;
             double a1_num;
             double a1_den;
             double a1_den1;
@@ -476,66 +446,54 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             a1_den2 = Math.Pow(_resistanceLoad, 2);
             a1_num = _inductor.Value + _capacitor1.Value * _capacitor1.Quantity * (a1_den1 - a1_den2);
             a1_den = _inductor.DCR + _resistanceLoad * (2 - MDis);
-            a1 = a1_num / a1_den;
-            return a1;
+            return a1_num / a1_den;
         }
         private double Mdis(double Vin, double Iout)
         {
-            double MDis;
             double Dcycle = DutyCycleFinal(Vin, Iout);
             // The discharge factor depends on the square of the duty cycle. A duty cycle of zero
             // drives MDis to zero.
-            MDis = 2 / ((1 + (Math.Sqrt(1 + (8 * _inductor.Value) / (Ts * _resistanceLoad * Math.Pow(Dcycle, 2))))));
-            return MDis;
+            return 2 / ((1 + (Math.Sqrt(1 + (8 * _inductor.Value) / (Ts * _resistanceLoad * Math.Pow(Dcycle, 2))))));
         }
         protected double tDelay(double Vin, double Iout)
         {
             // The delay is the modulator delay plus the FET switching time. Tdc then adds the
             // current-sense delay on top.
-            double tDelay = tDmod + tdFetSw(Vin, Iout);
-            return tDelay; 
+            return tDmod + tdFetSw(Vin, Iout);
         }
         protected double tdFetSw(double Vin, double Iout) //Fet Switch On time plus delay calculations
         {
-            double tdFetSw = t1(Vin) + t2(Vin, Iout) + t3(Vin, Iout);
-            return tdFetSw;
+            return t1(Vin) + t2(Vin, Iout) + t3(Vin, Iout);
         }
         protected double t2(double Vin, double Iout) //calculate Fet Switch On time
         {
-            double t2 = QgSw / VgateDrv(Vin) * ((VgsMiller(Vin, Iout) - Vthreshold) / Ig2(Vin, Iout));
-            return t2;
+            return QgSw / VgateDrv(Vin) * ((VgsMiller(Vin, Iout) - Vthreshold) / Ig2(Vin, Iout));
         }
         protected double t3(double Vin, double Iout)
         {
-            double t3 = QgdSw / VgateDrv(Vin) * ((Vin) / Ig3(Vin, Iout));
-            return t3;
+            return QgdSw / VgateDrv(Vin) * ((Vin) / Ig3(Vin, Iout));
         }
         protected double Ig3(double Vin, double Iout)
         {
-            double Ig3 = (VgateDrv(Vin) - VgsMiller(Vin, Iout)) / (RgdHi + RgSw);
-            return Ig3; 
+            return (VgateDrv(Vin) - VgsMiller(Vin, Iout)) / (RgdHi + RgSw);
         }
         protected double Ig2(double Vin, double Iout)
         {
-            double Ig2 = (VgateDrv(Vin) - 0.5 * (VgsMiller(Vin, Iout) + Vthreshold)) / (RgdHi + RgSw);
-            return Ig2; 
+            return (VgateDrv(Vin) - 0.5 * (VgsMiller(Vin, Iout) + Vthreshold)) / (RgdHi + RgSw);
         }
         protected double VgsMiller(double Vin, double Iout)
         {
-            double VgsMilleEstimate = Vthreshold + Isw_pk(Vin, Iout) / Gfs;
-            return VgsMilleEstimate;
+            return Vthreshold + Isw_pk(Vin, Iout) / Gfs;
         }
         protected double t1(double Vin) //calculate Fet Swith Off time
         {
             // If Vthreshold is at least VgateDrv, the drive current Ig1 is zero or negative. That
             // happens when Vin is at or below 1.6 V.
-            double t1 = (VgateDrv(Vin) - Vthreshold) * QgSw / (Vthreshold * Ig1(Vin));
-            return t1;
+            return (VgateDrv(Vin) - Vthreshold) * QgSw / (Vthreshold * Ig1(Vin));
         }
         protected double Ig1(double Vin)
         {
-            double Ig1 = (VgateDrv(Vin) - Vthreshold) / (RgdHi + RgSw);
-            return Ig1;
+            return (VgateDrv(Vin) - Vthreshold) / (RgdHi + RgSw);
         }
         protected double VgateDrv(double Vin)
         {
@@ -550,34 +508,27 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         protected double Zin(double Vin, double Iout)
         {
-            double Zin;
             double DutyCycle = DutyCycleFinal(Vin, Iout);
             // The top FET's resistance is weighted by the fraction of the period during which it
             // conducts.
-            Zin = _resistanceFETtop * DutyCycle;
-            return Zin;
+            return _resistanceFETtop * DutyCycle;
         }
         protected Complex He(double Freq)
         {
-            Complex He;
             Complex s = S(Freq);
             Complex sum = s * Ts;
             // He = sTs/(e^(sTs)-1) is the sample-and-hold gain. At zero frequency it is 0/0, so
             // freq must be greater than zero.
-            He = s * Ts / (Complex.Pow(Math.E, sum) - 1);
-            return He;
+            return s * Ts / (Complex.Pow(Math.E, sum) - 1);
         }
         protected Complex S(double Freq)
         {
-            Complex s;
             Complex j = new Complex(0, 1);
             // s = j·2π·f. For example, at 1 kHz, s is about j·6283.
-            s = 2 * Math.PI * j * Freq;
-            return s;
+            return 2 * Math.PI * j * Freq;
         }
         protected Complex Fm(double Vin, double Iout, double Freq)
         {
-            Complex F_M;
             Complex Numerator;
             double Denominator;
             Complex s = S(Freq);
@@ -587,19 +538,15 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // The modulator gain is 1/((Mc+Mn)·Ts). If the slopes sum to zero, the gain becomes
             // infinite.
             Denominator = (Mc(Vin, Iout) + Mn(Vin, Iout)) * Ts;
-            F_M = Numerator / Denominator;
-            return F_M;
+            return Numerator / Denominator;
         }
         protected double Mn(double Vin, double Iout)
         {
-            double Mn;
             double iLon = DeltaILon(Vin, Iout);
-            Mn = Acs * iLon;
-            return Mn;
+            return Acs * iLon;
         }
         protected double Mc(double Vin, double Iout)
         {
-            double Mc;
             // SetK1 is virtual, so a subclass that changes k1 changes both the scale here and the
             // exponent below.
             double StepSizeFactors = 1.263483e-5 / k1;
@@ -612,20 +559,16 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // As Tinterval approaches zero, this fraction approaches k1/6.4e-7, which is the
             // derivative of the exponent.
             double slopeStep = (Math.Pow(Math.E, k1 / 6.4e-7 * Tinterval) - 1) / Tinterval;
-            Mc = StepSizeFactors * slopeExp * slopeStep;
-            return Mc;
+            return StepSizeFactors * slopeExp * slopeStep;
         }
         protected double Tdc(double Vin, double Iout)
         {
-            double Tdc = tDelay(Vin, Iout) + TdIsense;
-            return Tdc; 
+            return tDelay(Vin, Iout) + TdIsense;
         }
         protected Complex XeaOl(double freq)
         {//Equation from TPS55338 datasheet (SLVSDC2)
-            Complex XeaOl;
             Complex s = S(freq);
-            XeaOl = -gm / (1 / Req + Ceq * s);
-            return XeaOl; //output is a complex number
+            return -gm / (1 / Req + Ceq * s); //output is a complex number
         }
         protected Complex XeaCl(double freq)
         {
@@ -659,26 +602,22 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         private Complex Zd(double freq) //feedback divider top resistor and Z of feedback capacitor
         {
-            Complex Zd;  
             Complex s = S(freq);   
             double R2p = _R2;
             // The constant R2 is very large and C2 very small, so this branch is effectively open
             // and Zd is close to _R2.
             Complex C2p = 1 / (s * C2) + R2;
-            Zd = 1/(1/R2p + 1/C2p); 
-            return Zd;
+            return 1/(1/R2p + 1/C2p); 
         }
         private Complex Zin_ea(double freq) //input impedance of error amplifier
         {
-            Complex Zin_ea;
             Complex s = S(freq);
             double R1p = _R1;
             double r1p = _R_1;
             double c1p = _C_1;
             // _R1 in parallel with the series branch of _R_1 and _C_1. With _C_1 at zero, that
             // branch drops out.
-            Zin_ea = 1/(1/R1p + 1/(1/(s*c1p) + r1p));
-            return Zin_ea;
+            return 1/(1/R1p + 1/(1/(s*c1p) + r1p));
         }
     }
 }

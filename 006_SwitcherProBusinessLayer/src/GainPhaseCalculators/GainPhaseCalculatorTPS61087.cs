@@ -132,10 +132,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// </summary>
         protected Complex GM(Complex s)
         {
-            Complex tempComp;
             Double gm_amp_Cac = 7e-12, gm_amp_R1 = 150e3, gm_amp_R2 = 10e3;
-            tempComp = 2 * (1 + s * gm_amp_Cac * gm_amp_R1) / (2 * gm_amp_R2 + gm_amp_R1 + s * gm_amp_Cac * 2 * gm_amp_R2 * gm_amp_R1);
-            return tempComp;
+            return 2 * (1 + s * gm_amp_Cac * gm_amp_R1) / (2 * gm_amp_R2 + gm_amp_R1 + s * gm_amp_Cac * 2 * gm_amp_R2 * gm_amp_R1);
         }
         /// <summary>
         /// Sampling-gain term of current-mode control, with a double pole at half the switching
@@ -143,8 +141,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// </summary>
         protected Complex He(Complex S)
         {
-            Complex temp = 1 + S / (-2 * freqSwitching) + S * S / Math.Pow(Math.PI * freqSwitching, 2);
-            return temp;
+            return 1 + S / (-2 * freqSwitching) + S * S / Math.Pow(Math.PI * freqSwitching, 2);
         }
         protected override Complex Wpt(Complex s)
         {
@@ -157,16 +154,13 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
              * cs value plugged into the equation should be by design increased by 10% to account for variance in the device (like ramping up to louder levels with a dB meter in the background)
              */
 
-            Complex result;
-
             double Fm = FmPowerStage();
             //Smart Gain
             Complex numerator = Fm * Gvd(s) ;
             // Closes the current loop: Gvd is divided by 1 + Gid·Ri·He·Fm, so a larger Ri means
             // more current feedback.
             Complex denominator = 1 + Gid(s) * Ri * He(s)*Fm;
-            result = numerator / denominator;
-            return result;
+            return numerator / denominator;
         }
         /// <summary>
         /// Derived classes use different gain amp approaches.
@@ -181,7 +175,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         private Complex Gvd(Complex s)
         {
-            Complex result;
             // The load is modelled as a resistor Vout/Iout; Iout has already been checked to be
             // positive, so this never divides by zero.
             double tmpRdsonKvolt = _voltsOut / _currentOut;
@@ -214,8 +207,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double tmp6D = _inductor.DCR + Math.Pow((1 - DutyCycle), 2.0) * tmpRdsonKvolt + DutyPowTwo * tmp5;                  //t6 = Rlk + ((1 - Dc) ^ 2) * kvolt + ((Dc ^ 2) * RqndCqnd
             Complex tmpDem = tmp1D + tmp5D + tmp6D;
 
-            result = tmpNum / tmpDem;
-            return result;
+            return tmpNum / tmpDem;
         }
 
 
@@ -230,7 +222,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         private Complex Gid(Complex s)
         {
-            Complex result;
             double kVolt = _voltsOut / _currentOut;
             double kVoltPRcesr = kVolt + _capacitor.MaxESR;
             double kVolttimesVoutPKVoltPRcesr = _capacitor.Value * kVoltPRcesr * _voltsOut;
@@ -261,8 +252,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double tmp6DD = _inductor.DCR + Math.Pow((1 - DutyCycle), 2.0) * kVolt + Math.Pow(DutyCycle, 2.0) * _resistanceFETtop;                  //t6 = Rlk + ((1 - Dc) ^ 2) * kvolt + ((Dc ^ 2) * RqndCqnd
 
             Complex tmpDem = tmp1D + tmp5DD + tmp6DD;
-            result = tmpNumBottom / tmpDem;
-            return result;
+            return tmpNumBottom / tmpDem;
         }
 
         /// <summary>
@@ -273,8 +263,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         protected virtual Complex gm_amp(Complex S)
         {
-            Complex result;
-
             //Equations for the Internally Compensated Devices
             double Cac, Rac;
             // Cac and Rac act as near-open branches: 1e19 Ω in series with 1e-17 F adds almost
@@ -303,8 +291,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // Fraction of the input that reaches the amplifier through the R1/R2 divider, with
             // Rac/Cac loading R1.
             Complex dividerFraction = _R2 / (_R2 + 1 / ((1 / _R1 + 1 / ((Rac + 1 / (S * Cac))))));
-            result = gma * dividerFraction * outputImpedance;
-            return result;
+            return gma * dividerFraction * outputImpedance;
         }
 
         /// <summary>
@@ -314,8 +301,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected override double CalcLowLimitForCrossOver()
         {
             CalcFreqLCCorner();
-            double LowLimit = (100.0);
-            return LowLimit;
+            return (100.0);
         }
 
         /// <summary>
@@ -362,8 +348,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected virtual Complex gm_amp_ideal(Complex S)
         {
-            Complex result;
-
             //Equations for the Internally Compensated Devices
 
             /*
@@ -384,8 +368,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             //Ideal one will not have the internal elements that attach to 
             //the output node (R5, C5, Rac, Cac).
             Complex outputImpedance = 1 / (1 / (1 / (S * Coc)) + 1 / (Roc));
-            result = gma * outputImpedance;
-            return result;
+            return gma * outputImpedance;
         }
 
         /// <summary>

@@ -210,16 +210,13 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         protected Complex GM(Complex s)
         {
-            Complex gm;
-
             double _Ct = 0.007 * Math.Pow(10, -9);
             double _Rt = 150 * Math.Pow(10, 3);
             double _R3 = 10 * Math.Pow(10, 3);
 
             // Uses fixed Ct, Rt and R3 values here, not the instance fields. At DC this is 2/(2·R3
             // + Rt) = 2/170k ≈ 11.8 µS.
-            gm = 2 * ((1 + s * _Ct * _Rt) / (2 * _R3 + _Rt + s * _Ct * 2 * _R3 * _Rt));
-            return gm;
+            return 2 * ((1 + s * _Ct * _Rt) / (2 * _R3 + _Rt + s * _Ct * 2 * _R3 * _Rt));
         }
 
         /// <summary>
@@ -229,13 +226,9 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         protected Complex He(Complex S)
         {
-            Complex he;
-
             // Models the sampling effect of current-mode control: a second-order term with a zero
             // pair at half the switching frequency.
-            he = 1 + (S / (-2 * freqSwitching)) + S * S / Math.Pow((Math.PI * freqSwitching), 2);
-
-            return he;
+            return 1 + (S / (-2 * freqSwitching)) + S * S / Math.Pow((Math.PI * freqSwitching), 2);
         }
 
         /// <summary>
@@ -244,13 +237,9 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         protected double Sn_Calculate()
         {
-            double Sn;
-
             // Inductor current down-slope reflected through Ri. Example: Vout 24, Vd 0.42, Vin 5,
             // L 10 µH gives 19.42·0.11/1e-5 ≈ 213,620 V/s.
-            Sn = (_voltsOut + Vd - _voltsIn) * Ri / _inductor.Value;
-
-            return Sn;
+            return (_voltsOut + Vd - _voltsIn) * Ri / _inductor.Value;
         }
 
         /// <summary>
@@ -259,15 +248,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         protected double Se_Calculate()
         {
-            double Se;
-
             double Duty_Cycle = 1 - (_voltsIn / (_voltsOut + Vd));
 
             // Divides by (1 − D), which equals Vin/(Vout + Vd), so Vin must be nonzero. This is
             // why Vin ≤ 0 is rejected earlier.
-            Se = 1E-05 / ((1 - Duty_Cycle) * 2 * 11.9 * 1E-11);
-
-            return Se;
+            return 1E-05 / ((1 - Duty_Cycle) * 2 * 11.9 * 1E-11);
         }
 
         /// <summary>
@@ -277,14 +262,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         protected double Fm()
         {
             // Modulator gain is fsw divided by the sum of the natural and compensation slopes.
-            double Fm = (freqSwitching / (Sn_Calculate() + Se_Calculate()));
-            return Fm;
+            return (freqSwitching / (Sn_Calculate() + Se_Calculate()));
         }
 
         protected override Complex Wpt(Complex s)
         {
-            Complex WptMod;
-
             // This local Ri shadows the Ri property and is always 0.11, even if the property is
             // changed.
             double Ri = 0.11; //Equals to Sense Resistor RCS
@@ -300,9 +282,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // Closes the inner current loop: Gvd·Fm / (1 + Gid·Ri·He·Fm).
             Complex denominator = 1 + (Gid1 * Ri * HeF * Fm1);
 
-            WptMod = numerator / denominator;
-
-            return WptMod;
+            return numerator / denominator;
         }
 
         /// <summary>
@@ -312,8 +292,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         private Complex Gvd(Complex s)
         {
-            Complex Gvd;
-
             // D uses the diode drop given in the inputs, while Se_Calculate and Sn_Calculate use
             // the fixed Vd of 0.42.
             double Duty_Cycle = 1 - (_voltsIn / (_voltsOut + this._voltageDropDiode));
@@ -332,8 +310,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             Denominator = Cal_LMax + (Cal_LMin + Cal_LMid + Cal_LEnd) * s + (_inductor.DCR + Math.Pow((1 - Duty_Cycle), 2) * (_voltsOut / _currentOut) + Math.Pow(Duty_Cycle, 2) * _resistanceFETtop);
 
-            Gvd = Numerator / Denominator;
-            return Gvd;
+            return Numerator / Denominator;
         }
 
         /// <summary>
@@ -343,8 +320,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         private Complex Gid(Complex s)
         {
-            Complex Gid;
-
             double Duty_Cycle = 1 - (_voltsIn / (_voltsOut + this._voltageDropDiode));
             double RampidLMax = _capacitor.Value * _inductor.Value * ((_voltsOut / _currentOut) + _capacitor.MaxESR);
             double RampidLMin = _inductor.Value + _capacitor.Value * ((_voltsOut / _currentOut) + _capacitor.MaxESR) * _inductor.DCR;
@@ -361,9 +336,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             Denominator = RampidLMax * Complex.Pow(s, 2) + (RampidLMin + RampidLMid + RampidLEnd) * s + (_inductor.DCR + Math.Pow((1 - Duty_Cycle), 2) * (_voltsOut / _currentOut) + Math.Pow(Duty_Cycle, 2) * _resistanceFETtop);
 
-            Gid = Numerator / Denominator;
-
-            return Gid;
+            return Numerator / Denominator;
         }
 
         /// <summary>
@@ -373,7 +346,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         protected Complex gm_amp(Complex S)
         {
-            Complex gm_amp;
             double Ct = 1E-17;
             double R5 = 1E19;
             double Ro = Aol / Gma;
@@ -386,9 +358,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // Feedback divider ratio, with R1 shunted by the near-open R5–Ct branch.
             Complex V = _R2 / (_R2 + (1 / (1 / _R1 + 1 / (R5 + 1 / (S * Ct)))));
 
-            gm_amp = Gma * V * Z;
-
-            return gm_amp;
+            return Gma * V * Z;
         }
 
         protected override double CalcLowLimitForCrossOver()
@@ -396,9 +366,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             CalcFreqLCCorner();
             // CalcFreqLCCorner is called for its side effects; the lower crossover limit it
             // returns is always a fixed 100 Hz.
-            double freqLowTarget = 100;
-
-            return freqLowTarget;
+            return 100;
         }
 
         protected double CalcFreqDominantPole(double TotalOutputCapacitance, double Vout, double Iout)
@@ -449,7 +417,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         protected Complex gm_amp_ideal(Complex S)
         {
-            Complex ampGain;
             double Ro = Aol / Gma;
             double Co = Gma / (2 * Math.PI * (Bw));
 
@@ -457,10 +424,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // parallel with Co.
             Complex Z = 1 / ((1 / (1 / (S * Co))) + (1 / Ro)); //parallel R and C parameters
 
-            ampGain = Gma * Z;
-
-
-            return ampGain;
+            return Gma * Z;
         }
 
         protected override Complex WerrorAmp(Complex s)

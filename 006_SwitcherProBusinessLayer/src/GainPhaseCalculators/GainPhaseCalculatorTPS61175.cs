@@ -241,37 +241,30 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         //calculate GM :the transconductance of current compensation's amplifier
         protected Complex GM(Complex s)
         {
-            Complex u;
             double Cm = 7E-12; //Modulation Capacitance
             double R1 = 150E3;
             double R2 = 10E3;
             // The result tends to 2*(1)/(2*R2+R1) at DC and to 2*R1/(2*R2*R1)=1/R2 at high
             // frequency, with one zero and one pole set by Cm.
-            u = 2 * ((1 + s * Cm * R1) / (2 * R2 + R1 + s * Cm * 2 * R2 * R1));
-            return u;
+            return 2 * ((1 + s * Cm * R1) / (2 * R2 + R1 + s * Cm * 2 * R2 * R1));
         }
 
 
         protected Complex He(Complex S)
         {
-            Complex u;
             // Sampling gain model of current-mode control, a quadratic with double poles near half
             // the switching frequency.
-            u = 1 + S / (-2 * _freqSwitching) + S * S / (Math.Pow(Math.PI * _freqSwitching, 2));
-            return u;
+            return 1 + S / (-2 * _freqSwitching) + S * S / (Math.Pow(Math.PI * _freqSwitching, 2));
         }
 
         protected double Sn_Calculate()
         {
-            double u;
             // Natural slope of the sensed inductor current during the off time, scaled by the
             // sense gain Ri.
-            u = (_voltsOut + Vd - _voltsIn) * Ri / _inductor.Value;
-            return u;
+            return (_voltsOut + Vd - _voltsIn) * Ri / _inductor.Value;
         }
         protected double Se_Calculate()
         {
-            double u;
             double A = 0.0625;
             // Timing current derived from Rtiming; Rtiming must be nonzero or the slope becomes
             // infinite.
@@ -282,21 +275,16 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double D = 1 - _voltsIn / (_voltsOut + Vd);
             double Ct = 6E-12;
             // External ramp slope; the constant is a fixed offset added to the computed slope.
-            u = (A * Ro) / ((1 - D) * Ct) + 83333.33333333333;
-
-            return u;
+            return (A * Ro) / ((1 - D) * Ct) + 83333.33333333333;
         }
         protected double Fm()
         {
-            double u;
             // Modulator gain: switching frequency over the total of natural and compensation
             // slopes.
-            u = _freqSwitching / (Sn_Calculate() + Se_Calculate());
-            return u;
+            return _freqSwitching / (Sn_Calculate() + Se_Calculate());
         }
         protected override Complex Wpt(Complex s)
         {
-            Complex u;
             double Rlm = 40E-3;
             double mc = Fm();
 
@@ -305,12 +293,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // the sampling gain He.
             Complex c2 = 1 + (Gid(s) * Rlm * He(s) * mc);
 
-            u = c1 / c2;
-            return u;
+            return c1 / c2;
         }
         private Complex Gvd(Complex s)
         {
-            Complex Gvd;
             // Load modelled as a resistor, Vout/Iout; Iout is checked positive in
             // SetInputParameters.
             double RI = _voltsOut / _currentOut;
@@ -343,13 +329,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             Complex K12 = (K9 + K10 + K11) * s;
             double K13 = _inductor.DCR + Math.Pow((1 - K3), 2) * RI + K3Sqr * Rdson;
             Complex Dvd = K8 + K12 + K13;
-            Gvd = Nvd / Dvd;
-            return Gvd;
+            return Nvd / Dvd;
         }
 
         private Complex Gid(Complex s)
         {
-            Complex Gid;
             double RI = _voltsOut / _currentOut;
             double C1 = RI + _capacitor.MaxESR;
             double K1 = _capacitor.Value * C1 * _voltsOut;
@@ -375,15 +359,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double K13 = _inductor.DCR + Math.Pow(1 - K3, 2) * RI + Math.Pow(K3, 2) * _resistanceFETtop;
             Complex Did = K9 + Dav + K13;
 
-            Gid = Nid / Did;
-
-            return Gid;
+            return Nid / Did;
         }
 
         //calculate an average error amplifier in current integrated TPS61175 based on assumption   
         protected Complex gm_amp(Complex S)
         {
-            Complex VGM_AMP;
             Complex C6 = _C6;
             Complex C7 = _C7;
             Complex R3 = _R3;
@@ -401,9 +382,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // Roa all in parallel.
             Complex Zo = 1 / ((1 / (1 / (S * (C7 + Cc)))) + ((1 / (R3 + 1 / (S * C6))) + 1 / Ro + 1 / Roa));
             Complex Kdiv = R2 / (R2 + 1 / ((1 / R1) + (1 / (Roa + 1 / (S * Se)))));
-            VGM_AMP = Gma * Kdiv * Zo;
-
-            return VGM_AMP;
+            return Gma * Kdiv * Zo;
         }
 
         protected override double CalcLowLimitForCrossOver()
@@ -411,8 +390,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             CalcFreqLCCorner();
             // The crossover lower limit is fixed at 100 Hz; the LC corner call only updates its
             // state.
-            double crossover = 100;
-            return crossover;
+            return 100;
         }
      
         protected double CalcFreqDominantPole(double TotalOutputCapacitance, double Vout, double Iout)
@@ -451,12 +429,10 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
   
         protected Complex gm_amp_ideal(Complex S)
         {
-            Complex Am;
             double Roa = Aol / Gma;
             double Cc = Gma / (2 * Math.PI * Bw);
             Complex Z = 1 / (1 / (1 / (S * Cc)) + 1 / Roa);
-            Am = Gma * Z;
-            return Am;
+            return Gma * Z;
         }
 
         protected override Complex WerrorAmp(Complex s)

@@ -227,8 +227,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns></returns>
         protected override Complex Wpt(Complex s)
         {
-            Complex Wpt;
-
 
             //////fMod*Gvd(s)/[1 + Gid(s)*RiRamp*He(s)*fMod]
             double tsw = FmPowerStage();
@@ -239,10 +237,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             Complex denominator = 1.0 + Gid(s) * Riramp * He(s) * tsw;
 
-            Wpt = numerator / denominator;
-
-
-            return Wpt;        
+            return numerator / denominator;
 
         }
 

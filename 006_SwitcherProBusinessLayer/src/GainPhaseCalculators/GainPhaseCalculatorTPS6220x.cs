@@ -138,17 +138,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // near the MHz range.
             double fc_FET_Resr = Math.Pow(10, 6);
 
-            Complex RHP = new Complex();
-
-            RHP = (1 - s / (2 * fc_FET_Resr) + s * s / (Math.PI * Math.PI * fc_FET_Resr * fc_FET_Resr));
-
-            return RHP;
+            return (1 - s / (2 * fc_FET_Resr) + s * s / (Math.PI * Math.PI * fc_FET_Resr * fc_FET_Resr));
         }
 
         protected override Complex Wpt(Complex  s)
         {
-            Complex Wpt;
-
             Complex u1 = new Complex() ;
             Complex u2 = new Complex();
             Complex u3 = new Complex();
@@ -169,9 +163,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             u3 = (_resistanceLoad + ACR) / (_resistanceLoad + _capacitor.MaxESR / _capacitor.Quantity) + s * (_capacitor.Value * _capacitor.Quantity * (K + ACR) + _inductor.Value / (_resistanceLoad + _capacitor.MaxESR / _capacitor.Quantity));
             u4 = s * s * _inductor.Value * (_capacitor.Value * _capacitor.Quantity);
             
-            Wpt = u1 * u2 / (u3 + u4);
-
-            return Wpt;
+            return u1 * u2 / (u3 + u4);
         }
 
         protected override Design.OperationResult CalcPhasePowerStage(double freq, out double Phase)
@@ -278,10 +270,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
            Complex Gcomp2 = gcompExt (s);
            // This is a fixed pole at 1 MHz.
            Complex digit = 1 / (1 + s / (2 * Math.PI * Math.Pow(10, 6)));
-           Complex result = num * first * second * Gcomp2 * digit;
-
-            
-            return result;
+           return num * first * second * Gcomp2 * digit;
         }
 
         private Complex gcompExt(Complex s)

@@ -49,14 +49,12 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns>The GM value of the transfer function.</returns>
         protected Mathematics.Complex GM(Mathematics.Complex s)
         {
-            Mathematics.Complex returnValue;
             double Cout = 7.0 * Math.Pow(10, -12.0);
             double resistorInline = 150.0 * Math.Pow(10, 3.0);     /*in-line resistor resistance*/
             double R6Value = 10.0 * Math.Pow(10, 3.0);
             // The factor of two scales the divider network ratio; at DC this gives 2 / (20k +
             // 150k).
-            returnValue = 2.0 * ((1.0 + (s * Cout * resistorInline)) / (2.0 * R6Value + resistorInline + (s * Cout * 2.0 * R6Value * resistorInline)));
-            return returnValue;
+            return 2.0 * ((1.0 + (s * Cout * resistorInline)) / (2.0 * R6Value + resistorInline + (s * Cout * 2.0 * R6Value * resistorInline)));
         }
 
         /// <summary>
@@ -66,8 +64,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// <returns>The Wcomp complex value of the transfer function</returns>
         protected override Mathematics.Complex Wcomp(Mathematics.Complex s)
         {
-            Mathematics.Complex returnValue;
-
             double C12 = 10.0 * Math.Pow(10, -6.0); /*C12 value*/
             double R10Value = 80.0 * Math.Pow(10, 7.0); /*R10 value*/
             double R5 = 160.0 * Math.Pow(10, 3.0);       /*R5 value*/
@@ -82,8 +78,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             W_R2R3 = 1.0 + C12 * R10Value * ((1.0 + (s * R4 * R5)) / (1.0 + (s * R4 * R10Value)));
             W_GM = GM(s) * Amplifier_AVOL / (1.0 + (s * R3 * R5));
 
-            returnValue = W_R2R3 * W_GM * 1.0 / DENOM;
-            return returnValue;
+            return W_R2R3 * W_GM * 1.0 / DENOM;
         }
 
         /// <summary>

@@ -198,14 +198,11 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // Adds the integrating zero of the Rzi-Czi block to the amplifier gain. The term grows
             // as s shrinks, so S must be nonzero.
-            var retVal = (GCA_Buck(S) * (1 + fz_ca_buck * 2 * Math.PI / S));
-            return retVal;
+            return (GCA_Buck(S) * (1 + fz_ca_buck * 2 * Math.PI / S));
         }
         protected double calc_fz_ca_buck()
         {
-            var retVal = (1.0 / (2 * Math.PI * Rzi * Czi));
-
-            return retVal;
+            return (1.0 / (2 * Math.PI * Rzi * Czi));
         }
 
         /// <summary>
@@ -215,9 +212,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         {
             // A single pole at the error amplifier bandwidth, so an amplifier must already be
             // assigned.
-            var retVal = gca_buck_value * (1 / (1 + S / (2 * Math.PI * _errorAmplifier.freqBandwidth)));
-
-            return retVal;
+            return gca_buck_value * (1 / (1 + S / (2 * Math.PI * _errorAmplifier.freqBandwidth)));
         }
         /// <summary>
         /// gain of gm-amplifier in buck TPS6300
@@ -259,19 +254,15 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             var RdsOn = 0.5;
             var Fpole = 1e6;		//assume FET capacitance generates HF pole
             // The low-frequency value is RdsOn. The pole rolls it off above 1 MHz.
-            var retVal = RdsOn * (1 / (1 + s / (2 * Math.PI * Fpole)));
-            return retVal;
+            return RdsOn * (1 / (1 + s / (2 * Math.PI * Fpole)));
         }
 
         protected Complex G_currentLoop_pwr_buck2(Complex s)
         {
-            var retVal = Rs(s) * _voltsIn / (_voltsOut * s * _inductor.Value);
-            return retVal;
+            return Rs(s) * _voltsIn / (_voltsOut * s * _inductor.Value);
         }
         protected Complex G_currentLoop_pwr_buck(Complex s)
         {
-            Complex retVal;
-
             // Resr is the load resistance seen at the output, Vout/Iout. The Iout > 0 check keeps
             // it finite.
             var Resr = _voltsOut / _currentOut;  //Re = Vout / Iout
@@ -281,8 +272,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             var z1 = (_capacitor.MaxESR + 1 / (s * _capacitor.Value)) * Resr;
             var z2 = Resr + _capacitor.MaxESR + 1 / (s * _capacitor.Value);
 
-            retVal = Num1 / (s * _inductor.Value + z1 / z2);
-            return retVal;
+            return Num1 / (s * _inductor.Value + z1 / z2);
         }
 
         protected Complex Rdiv(Complex s)
@@ -291,9 +281,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // DC the gain reduces to ARfb.
             var num = s * Czero * RUpper;
             var den = 1 + s * Rseries * Czero;
-            var retVal = ARfb * (1 + num / den);
-
-            return retVal;
+            return ARfb * (1 + num / den);
         }
 
 
@@ -302,8 +290,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         /// </summary>
         protected Complex GVA(Complex s)
         {
-            Complex G_VA;
-
             var Gm = 0.4E-6;
             var F1 = 2000000;                      // 2MHz (2 Volts / uSec)
             var Gain = 0.05;                       // FB divider 
@@ -318,9 +304,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             var VBand = ((Gm / Gain) * RIn) * voltsOut;
 
             var Den = 1 / (1 + s / (2 * Math.PI * F1));
-            G_VA = (VBand * Den);
-
-            return G_VA;
+            return (VBand * Den);
         }
 
         /// <summary>
@@ -335,7 +319,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
         protected Complex G_VA(Complex s)
         {
-            Complex retVal;
             Complex z;
             double fz;
             double CapRFilter = 100E-12;
@@ -350,8 +333,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             fz = 1 / (2 * Math.PI * RIn * CapRFilter);
             // The zero term grows as s shrinks, so s must be nonzero.
             var Num = 1 + (fz * 2 * Math.PI) / s;
-            retVal = z * Num;
-            return retVal;
+            return z * Num;
         }
 
         /// <summary>
@@ -379,8 +361,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             var Rcapacitor = (1 + s * _capacitor.MaxESR * _capacitor.Value);
             var Load = (1 + s * _resistanceLoad * _capacitor.Value);
 
-            var retVal = (_resistanceLoad / Rs(s) * (Rcapacitor / Load)) * G_div;
-            return retVal;
+            return (_resistanceLoad / Rs(s) * (Rcapacitor / Load)) * G_div;
         }
         protected Complex G_Rhpz(Complex s)
         {
@@ -388,8 +369,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             var Frhpz = (_resistanceLoad * (1 - Duty) * (1 - Duty) / (2 * Math.PI * _inductor.Value));
             var RHPzero = (1 - s / (Frhpz * 2 * Math.PI));
 
-            var retVal = (_voltsReference / _voltsOut) * (1 - Duty) * RHPzero;
-            return retVal;
+            return (_voltsReference / _voltsOut) * (1 - Duty) * RHPzero;
         }
 
         protected Complex G_voltage_Loop_pwr_boost(Complex s)
@@ -398,8 +378,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             var Load = (1 + s * _resistanceLoad * _capacitor.Value);
 
             var RHPzero = G_Rhpz(s);
-            var retVal = (_resistanceLoad / Rs(s) * (Rcapacitor / Load) * RHPzero);
-            return retVal;
+            return (_resistanceLoad / Rs(s) * (Rcapacitor / Load) * RHPzero);
         }
         protected Complex G_voltage_Loop_buck_ff(Complex s)
         {
@@ -408,9 +387,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             var z = Rdiv(s);
             // Divides out the DC divider gain already folded into the buck power stage and
             // replaces it with the frequency-dependent Rdiv.
-            var retVal = (Gvel_buck * (z / G_div));
-
-            return retVal;
+            return (Gvel_buck * (z / G_div));
         }
 
         protected Complex G_voltage_Loop_boost_ff(Complex s)
@@ -420,8 +397,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             var z = Rdiv(s);
             // Same as the buck path, but the (1 − Duty) factor is kept because G_div includes it
             // in boost mode.
-            var retVal = (Gvel_boost * (z * (1 - Duty) / G_div));
-            return retVal;
+            return (Gvel_boost * (z * (1 - Duty) / G_div));
         }
 
         protected override Complex Wpt(Complex s)
@@ -454,8 +430,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             // The divider phase is treated as subtracted. Taking 360 minus the angle flips its
             // sign, matching the amplifier's phase convention.
             angFBdiv = 360 - angFBdiv;      // angFBdiv with negative sign, make it comparable to Gva
-            var angleGain = powerStageAngle - angFBdiv;
-            return angleGain;
+            return powerStageAngle - angFBdiv;
         }
 
         protected override OperationResult CalcPhasePowerStage(double freq, out double Phase)

@@ -270,9 +270,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
              * section phase test. */
 
             CalcFreqLCCorner();
-            double retVal;
-            retVal = 1000;
-            return retVal;
+            return 1000;
 
         }
 
@@ -359,7 +357,6 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
           protected Complex gm_amp(Complex S)
           {   
 
-              Complex retVal;
               double r1 = 1e-17;
               double resistorBig = 1e+19;
               Complex FBVal;
@@ -381,22 +378,18 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
               // end if not frequency_response
               // reference guide page 777 
-               retVal = Gma * FBVal * Error;
-               return retVal;
+               return Gma * FBVal * Error;
           }
 
           protected Complex gm_amp_ideal(Complex S)
           {
-              Complex retVal;
-
               double Roc = Aol / Gma;
               double Coc = Gma / (2 * Math.PI * Bw);
 
               Complex Error = 1 / (1 / (1 / (S * Coc)) + 1 / Roc);
 
               // reference guide page 777 
-              retVal = Gma* Error;
-              return retVal;
+              return Gma* Error;
           }
         /// <summary>
         /// Small signal Transfer function for the error amplifier.
@@ -432,16 +425,14 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
           protected Complex TC(Complex S)
           {
               //Duty cycle and Inductance are independent of RLoad and Parasitic resistance
-              Complex retVal = Gv * (1.0 + S / Zesr) / (1.0 + S / (Q * wo) + S / wo * (S / wo));
-              return retVal;
+              return Gv * (1.0 + S / Zesr) / (1.0 + S / (Q * wo) + S / wo * (S / wo));
           }
 
           protected Complex TD(Complex S)
           {
               //Dcm, Duty Cycle and Inductance are dependent of RLoad and Parasitic Resistances.
               // T2308 step 19.3.5
-              Complex retVal = Hd * (1.0 + S / Zesr) / (1.0 + A1 * S + A2 * S * S);
-              return retVal;
+              return Hd * (1.0 + S / Zesr) / (1.0 + A1 * S + A2 * S * S);
           }
 
 
@@ -450,55 +441,42 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
           protected double wo_Calculate()
           {
               //Omega O 
-              double retVal=0;
               // Undamped corner 1/sqrt(L*C), corrected by the ratio of DCR and ESR to the load;
               // for example, L 10 uH and C 100 uF give 10000 rad/s before the correction.
               double wo = 1 / Math.Pow(_inductor.Value * _capacitor.Value, 0.5);
               double parasiticCorrection = Math.Pow((1 + _inductor.DCR / _resistanceLoad) / (1 + _capacitor.MaxESR / _resistanceLoad), 0.5);
-              retVal = wo * parasiticCorrection;
-
-              return retVal;
+              return wo * parasiticCorrection;
           }
           protected double zesr_Calculate(double CapValue, double CapESR)
           {
               // ESR zero in rad/s; 100 uF with 10 mOhm ESR gives 1e6 rad/s. The inputs check keeps
               // both values above zero.
-              double retVal= 1 / (CapValue * CapESR);
-              return retVal;
+              return 1 / (CapValue * CapESR);
           }
           // Power Stage Q from 19.3.2
           protected double Q_Calculate()
           {
-              double retVal;
               double core_piece = _inductor.Value / (_inductor.DCR + _resistanceLoad);
 
               double Cout_piece = _capacitor.Value * (_capacitor.MaxESR + 1 / (1 / _inductor.DCR + _currentOut / voltsOut));
-              retVal = (1 / wo) * (1 / (core_piece + Cout_piece));
-              return retVal;
+              return (1 / wo) * (1 / (core_piece + Cout_piece));
           }
           protected double a2_Calculate()
           {
-              double retVal = -1;
               double part_1 = (_inductor.Value * _capacitor.Value) * (_capacitor.MaxESR + _resistanceLoad);
               double part_2 = _inductor.DCR + _resistanceLoad * (1 - voltsOut / voltsIn) + _resistanceLoad;
-              retVal = part_1 / part_2;
-
-              return retVal;
+              return part_1 / part_2;
           }
           protected double a1_Calculate()
           {
-              double retVal = -1;
               double core_1, core_2;
               double volts_ratio = voltsOut / voltsIn;
               core_1 = _inductor.Value / (_inductor.DCR + _resistanceLoad + _resistanceLoad * (1 - volts_ratio));
               core_2 = _capacitor.MaxESR + 1 / ((1 / _resistanceLoad) + 1 / ((_resistanceLoad * (1 - volts_ratio)) + _inductor.DCR));
-              retVal = core_1 + _capacitor.Value * core_2;
-
-              return retVal;
+              return core_1 + _capacitor.Value * core_2;
           }
           protected double Hd_Calculate()
           {
-              double retVal = -1;
               // 19.3.7
               double core_1, core_2, core_3, core_4;
               double volts_ratio = voltsOut / voltsIn;
@@ -507,33 +485,28 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
               core_3 = ((1 - volts_ratio) * Math.Pow(_resistanceLoad, 2));
               core_4 = (_resistanceLoad * (1 - volts_ratio) + _resistanceLoad + _inductor.DCR);
 
-              retVal = core_1 * core_2 * (core_3 / core_4);
-              return retVal;
+              return core_1 * core_2 * (core_3 / core_4);
           }
           protected double Ddcm_Calculate()
           {
               // DCM Duty Cycle from 19.3.8
-              double retVal = -1;
               double part_1 = 4 * K;
               double part_2 = 2 * _voltsIn / _voltsOut - 1;
 
               // A non-positive value under the square root gives NaN rather than an exception; for
               // Vin/Vout 2 the denominator is 3^2 - 1 = 8.
-              retVal = Math.Pow(part_1 / (Math.Pow(part_2, 2) - 1), 0.5);
-              return retVal;
+              return Math.Pow(part_1 / (Math.Pow(part_2, 2) - 1), 0.5);
           }
           protected double K_Calculate()
           {
               // DC Gain from 19.3.4
-              double retVal = 2 * _inductor.Value * _freqSwitching / _resistanceLoad;
-              return retVal;
+              return 2 * _inductor.Value * _freqSwitching / _resistanceLoad;
           }
           // 19.3.4
           protected double Gv_Calculate()
           {
               // Small Signal Gain from T2308 pg 687
-              double retVal = _voltsIn * (1 / Vramp);
-              return retVal;
+              return _voltsIn * (1 / Vramp);
           }
 
           // CMC version of the vmc transfer function, 19.4.6
@@ -552,95 +525,78 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
           // CMC version of qcm calculate
          protected double Qcm_Calculate()
           {
-              double retVal;
               double core_piece = _inductor.Value / (_inductor.DCR + _resistanceLoad);
 
               double Cout_piece = _capacitor.Value * (_capacitor.MaxESR + 1 / ((1 / _inductor.DCR) + (1 / _resistanceLoad)));
-              retVal = (1 / wo) * (1 / (core_piece + Cout_piece));
-
-              return retVal;
+              return (1 / wo) * (1 / (core_piece + Cout_piece));
           }
           protected double Wz1_Calculate()
           {
-              double retVal = 1 / (_capacitor.Value * (_capacitor.MaxESR + _resistanceLoad));
-              return retVal;
+              return 1 / (_capacitor.Value * (_capacitor.MaxESR + _resistanceLoad));
           }
           /* Helper Function to calculate Kf, which is part of the S-Plane
            * equation for this Voltage Mode topology (19.3.26.1)*/
           protected double Kf_Calculate() // Checked Kf Calc.
           {
-              double retVal = (-1 * voltsOut * Ri) / voltsIn / (_inductor.Value * freqSwitching) * (1 - 0.5 * (voltsOut / voltsIn));
-              return retVal;
+              return (-1 * voltsOut * Ri) / voltsIn / (_inductor.Value * freqSwitching) * (1 - 0.5 * (voltsOut / voltsIn));
           }
           /* Helper Function to calculate Kr, which is part of the S-Plane
            * equation for Voltage Mode Control (19.3.25.2)*/
           protected double Kr_Calculate() // Checked Kr Calc.
           {
 
-              double retVal = (Ri) / (2 * _inductor.Value * freqSwitching);
-              return retVal;
+              return (Ri) / (2 * _inductor.Value * freqSwitching);
           }
           /* Helper Function to calculate Sf , which is part of the S-Plane
            * equation of Voltage Mode Control (19.3.25.1)*/
           protected double Sf_Calculate() // Verified
           {
-              double retVal = (voltsOut * Ri) / _inductor.Value;
-              return retVal;
+              return (voltsOut * Ri) / _inductor.Value;
           }
           /* Helper Function to calculate Sn , which is part of the S-Plane
            * equation of Voltage Mode Control (19.3.24)*/
           protected double Sn_Calculate()
           {
-              double retVal = ((voltsIn - voltsOut) * Ri) / _inductor.Value;
-              return retVal;
+              return ((voltsIn - voltsOut) * Ri) / _inductor.Value;
           }
           protected Complex iltod(Complex S)
           {
               // 19.3.9
-              Complex retVal = (voltsIn / (_resistanceLoad + _inductor.DCR) * ((1 + S / Wz1) / (1 + S / (wo * Qcm) + S * S / (wo * wo))));
-              return retVal;
+              return (voltsIn / (_resistanceLoad + _inductor.DCR) * ((1 + S / Wz1) / (1 + S / (wo * Qcm) + S * S / (wo * wo))));
           }
           // This function reveals the guassian response of the context switching delay time, ti (19.3.29)
           protected Complex He(Complex S)
           {
               // Second-order approximation of the sampling effect, with its double pole near half
               // the switching frequency.
-              Complex retVal = 1 + S / (-2 * freqSwitching) + S * S / Math.Pow(Math.PI * freqSwitching, 2);
-              return retVal;
+              return 1 + S / (-2 * freqSwitching) + S * S / Math.Pow(Math.PI * freqSwitching, 2);
           }
           protected double Fm()
           {
               // Modulator gain: the switching frequency over the sum of the natural and external
               // ramp slopes; Se of zero leaves only Sn.
-              double retVal = freqSwitching / (Sn + Se);
-              return retVal;
+              return freqSwitching / (Sn + Se);
           }
           protected Complex Ti(Complex S)
           {
-              Complex retVal = Fm() * Ri * iltod(S) * He(S);
-              return retVal;
+              return Fm() * Ri * iltod(S) * He(S);
           }
           //19.4.1-19.4.4
           protected Complex TcCMC(Complex S)
           {
 
-              Complex retVal;
               Complex TVmc = buckdvo_vmc(S);
               double Fmval = Fm();
               // Closes the current loop around the voltage-mode stage: the Ti current-sense term
               // and the Kr feedback are subtracted in the denominator.
-              retVal = Fmval * TVmc * fc / (1 + Ti(S) - Fmval * Kr * TVmc);
-
-              return retVal;
+              return Fmval * TVmc * fc / (1 + Ti(S) - Fmval * Kr * TVmc);
 
           }
           //19.4.5
           protected Complex TdCMC(Complex S)
           {
-              Complex retVal;
               Complex TVmc = buckdvo_vmc(S);
-              retVal = Fm() * TVmc * fc / (1 - (Ri * Ddcm / (_inductor.Value * freqSwitching)) * Fm() * TVmc);
-              return retVal;
+              return Fm() * TVmc * fc / (1 - (Ri * Ddcm / (_inductor.Value * freqSwitching)) * Fm() * TVmc);
           }
           protected virtual double SlopeComp(double Dstart)
           {
@@ -702,21 +658,17 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         }
         protected double SlopeCurrent()
         {
-            double retVal = 0;
             // Ramp current rate times the switching frequency gives the ramp current; SlopeComp
             // multiplies it by Ri to form the slope in volts per second.
-            retVal = islope_3p0(Duty) * freqSwitching * 189000;
-            return retVal;
+            return islope_3p0(Duty) * freqSwitching * 189000;
         }
         /// <summary>
         /// Dstart is ignored here; the 0.1 duty threshold is hard-coded in islope_3p0 instead.
         /// </summary>
         protected override double SlopeComp(double Dstart)
         {
-            double retVal = 0;
             double islope_uA = SlopeCurrent();
-            retVal = islope_uA * Ri;
-            return retVal;
+            return islope_uA * Ri;
         }
         #endregion
     }
