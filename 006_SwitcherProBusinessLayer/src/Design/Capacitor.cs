@@ -505,8 +505,7 @@ namespace SwitcherPro.BusinessLayer.Design
             // Capacitor loss with current waveform Ir(non-triangular).
             // For nonsinusoidal capacitor current ic(sinusoidal component), 
             //    Rac in tricky.
-            double capLoss = RippleCurrent * RippleCurrent * MaxESR;
-            return capLoss;
+            return RippleCurrent * RippleCurrent * MaxESR;
         }
         #endregion
 
@@ -629,7 +628,7 @@ namespace SwitcherPro.BusinessLayer.Design
             string voltageRating = Formatter.ConvertToUserFriendlyValue(this.VoltageRating.ToString(System.Globalization.CultureInfo.InvariantCulture), Enumerations.ElectricalUnitTypes.Volts);
             string ACCurrentRating = Formatter.ConvertToUserFriendlyValue(this.ACCurrentRating.ToString(System.Globalization.CultureInfo.InvariantCulture), Enumerations.ElectricalUnitTypes.Amps);
             String area = this.Area + "mm²";
-            String specs = String.Format("PN={0}, Type={1}, Value={2}, Voltage Rating={3}, AC Current Rating={4}, Package={5}, Area={6}",
+            return String.Format("PN={0}, Type={1}, Value={2}, Voltage Rating={3}, AC Current Rating={4}, Package={5}, Area={6}",
                                                             this.PartNumber,
                                                             type,
                                                             value,
@@ -638,7 +637,6 @@ namespace SwitcherPro.BusinessLayer.Design
                                                             this.PackageName,
                                                             area
                                                             );
-            return specs;
         }
 
         #endregion
@@ -729,7 +727,6 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public static double FindReasonableVoltageRatingForVoltage(double VoltsOnCap)
         {
-            double reasonableVoltageRating = 0;
             if (VoltsOnCap < 2.1)
             {
                 VoltsOnCap = 2.5;
@@ -793,9 +790,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 VoltsOnCap = VoltsOnCap + (VoltsOnCap * .10);
             }
 
-            reasonableVoltageRating = VoltsOnCap;
-
-            return reasonableVoltageRating;
+            return VoltsOnCap;
         }
 
         #endregion

@@ -151,10 +151,8 @@ namespace SwitcherPro.BusinessLayer.Design
 
 		protected virtual double AnalysisCalculateVinMax(int ChannelNum)
 		{
-			double returnVal;
 			var channel = _DesignSpecToUse.GetChannel(ChannelNum);
-			returnVal = channel.VinMax;
-			return returnVal;
+			return channel.VinMax;
 		}
 
 
@@ -194,7 +192,6 @@ namespace SwitcherPro.BusinessLayer.Design
 		/// <returns></returns>
 		protected double AnalysisCalculateFreqSwitchingMin()
 		{
-			double returnVal;
 			double percent = _Controller.FreqTolerance;
 			double currentMin = -1;
 			double currentNom = _DesignSpecToUse.FrequencySwitching;
@@ -204,9 +201,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			if (currentNom < 0) return -1;
 
 			currentMin = currentNom * (1 - percent);
-			returnVal = currentMin;
-
-			return returnVal;
+			return currentMin;
 		}
 
 		/// <summary>
@@ -216,7 +211,6 @@ namespace SwitcherPro.BusinessLayer.Design
 		/// <returns></returns>
 		protected double AnalysisCalculateFreqSwitchingMax()
 		{
-			double returnVal;
 			double percent = _Controller.FreqTolerance;
 			double currentMax = -1;
 			double currentNom = _DesignSpecToUse.FrequencySwitching;
@@ -226,9 +220,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			if (currentNom < 0) return -1;
 
 			currentMax = currentNom * (1 + percent);
-			returnVal = currentMax;
-
-			return returnVal;
+			return currentMax;
 		}
 
 		protected virtual double AnalysisCalculateFreqSwitchingNom()
@@ -358,8 +350,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			}
 
 			var Iout = _DesignSpecToUse.GetChannel(0).IoutMax;
-			var Vinrmsmax = (Iout * dtyRMS * (1 - dtyRMS) / (fsMin * C)) + (ESR * (Iout + (peakToPeakCurrent / 2)));
-			return Vinrmsmax;
+			return (Iout * dtyRMS * (1 - dtyRMS) / (fsMin * C)) + (ESR * (Iout + (peakToPeakCurrent / 2)));
 		}
 
 
@@ -428,8 +419,6 @@ namespace SwitcherPro.BusinessLayer.Design
 			Update_Basic_Design_Calculations(ChannelNum, false, true);
 
 			double TotalLoss = 0;
-
-			double returnValue = 0;
 
 			double TempLoss = 0;
 
@@ -652,9 +641,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			}
 
 			var totalPower = OutputPower + TotalLoss;
-			returnValue = (OutputPower / totalPower);
-
-			return returnValue;
+			return (OutputPower / totalPower);
 			}
 			finally
 			{
@@ -680,8 +667,7 @@ namespace SwitcherPro.BusinessLayer.Design
 		{
 			if ((_FreqSwitchingMin > 0 & _InductorValue > 0))
 			{
-				var returnVal = ((_Vout + _VoltagedropLowerFet) * ((1 - _DutyCycleMin) / _FreqSwitchingMin) / _InductorValue);
-				return returnVal;
+				return ((_Vout + _VoltagedropLowerFet) * ((1 - _DutyCycleMin) / _FreqSwitchingMin) / _InductorValue);
 			}
 			else
 			{
@@ -711,8 +697,7 @@ namespace SwitcherPro.BusinessLayer.Design
 		{
 			if (FrequencySwitching != 0)
 			{
-				var tempVal = DutyCycle / FrequencySwitching;
-				return tempVal;
+				return DutyCycle / FrequencySwitching;
 			}
 			else
 			{

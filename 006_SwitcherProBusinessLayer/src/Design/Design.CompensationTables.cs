@@ -137,8 +137,6 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public virtual OperationResult RetrieveDesignCompensationFrequenciesTable(int ChannelNum, ref DesignEngine.FrequencyTable FreqTable)
         {
-            OperationResult OResult;
-
             //clear all Frequency holders
             FreqTable.Rows.Clear();
 
@@ -281,8 +279,7 @@ namespace SwitcherPro.BusinessLayer.Design
             FreqTable.Columns["FrequencyType"].ReadOnly = true;
             FreqTable.Columns["Name"].ReadOnly = true;
             FreqTable.Columns["Units"].ReadOnly = true;
-            OResult = new OperationResult(true, "Compensation frequencies loaded.");
-            return OResult;
+            return new OperationResult(true, "Compensation frequencies loaded.");
         }
 
         /// <summary>
@@ -291,7 +288,6 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public virtual OperationResult SetDesignCompensationComponentsFromFrequenciesTable(int ChannelNum,DesignEngine.FrequencyTable FreqTable)
         {
-            OperationResult oResult;
             DesignEngine.FrequencyTypes rType;
             Double oVal;
 
@@ -454,8 +450,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
             //Pick the parts for those specified components
             SelectCompensationComponents(_DesignSpecToUse, ChannelNum, _DesignCalcs);
-            oResult = new OperationResult(true, "Frequency falues loaded into design.");
-            return oResult;
+            return new OperationResult(true, "Frequency falues loaded into design.");
         }
 
         /// <summary>
@@ -488,8 +483,6 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public virtual OperationResult RetrieveDesignCompensationComponentsTable(int ChannelNum, ref DesignEngine.ComponentTable CompTable)
         {
-            OperationResult oResult;
-
             //clear any rows in the current CompTable
             CompTable.Rows.Clear();
 
@@ -534,8 +527,7 @@ namespace SwitcherPro.BusinessLayer.Design
             }
             //Now sort the table entries by Units, then SocketID
             CompTable.DefaultView.Sort = "Units,SocketID";
-            oResult = new OperationResult(true, "Compensation Components Loaded.");
-            return oResult;
+            return new OperationResult(true, "Compensation Components Loaded.");
         }
 
         /// <summary>
@@ -544,7 +536,6 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public virtual OperationResult SetDesignCompensationComponentsFromComponentTable(int ChannelNum, DesignEngine.ComponentTable CompTable)
         {
-            OperationResult oResult;
             double dblValue;
             string strName;
             int iSock;
@@ -656,8 +647,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 throw new Exception("Error: in SetDesignCompensationComponentsFromComponentTable. " +
                               "No Default Resistor Divider Set.");
             }
-            oResult = new OperationResult(true, "Compensation values loaded into design.");
-            return oResult;
+            return new OperationResult(true, "Compensation values loaded into design.");
         }
         /// <summary>
         /// Given a test case, fill the values with the input from the design.

@@ -568,11 +568,9 @@ namespace SwitcherPro.BusinessLayer.Design
 
         private double CalculateInputCapacitorLosses(double rmsCurrent, Capacitor TempCap)
         {
-            double dInputCapLosses;
             // Divides by Quantity, so a Quantity of zero gives an infinite or NaN loss rather than
             // an exception.
-            dInputCapLosses = Math.Pow(rmsCurrent, 2) * (TempCap.MaxESR / TempCap.Quantity);
-            return dInputCapLosses;
+            return Math.Pow(rmsCurrent, 2) * (TempCap.MaxESR / TempCap.Quantity);
         }
 
         /// <summary>

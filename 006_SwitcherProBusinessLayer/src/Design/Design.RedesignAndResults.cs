@@ -445,14 +445,10 @@ namespace SwitcherPro.BusinessLayer.Design
                                                 out LoopDetails Details) 
         {
 
-            OperationResult result = CalculateLoopGainAndPhase(ContType,
+            return CalculateLoopGainAndPhase(ContType,
                                                 ChannelNum,
                                                 out Curves,
                                                 out Details);
-
-
-
-            return result;
         }
 
         public void RetrieveDesignWhatIfTestCaseOutputs(int ChannelNum, out double Ilpp, out double DutyCycle, out double MinLCalculated)
@@ -600,9 +596,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
         public virtual OperationResult GetAnalysisInformation(ControllerTypes ContType, out DataTable AnalysisData) 
         {
-            OperationResult result = CalculateAnalysis(ContType, out AnalysisData);
-
-            return result;
+            return CalculateAnalysis(ContType, out AnalysisData);
         }
 
         public virtual OperationResult GetOutputVoltage(int ChannelNum, 
@@ -723,9 +717,7 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         public virtual OperationResult GetStressInformation(ControllerTypes ContType, out DataTable StressData)
         {
-            OperationResult result = CalculateStress(ContType, out StressData);
-
-            return result;
+            return CalculateStress(ContType, out StressData);
         }
         #endregion
 

@@ -348,9 +348,8 @@ namespace SwitcherPro.BusinessLayer.Design
             nsmgr.AddNamespace(NameSpace, NameSpaceURI);
             // Only direct children of the root UserControl's Canvas are returned. Elements nested
             // in other panels are not found.
-            XmlNodeList imageNodes = _SchematicFile.SelectNodes("/" + NameSpace + ":UserControl/" +
+            return _SchematicFile.SelectNodes("/" + NameSpace + ":UserControl/" +
                 NameSpace + ":Canvas/" + NameSpace + ":" + NodeTypeName, nsmgr);
-            return imageNodes;
         } // END GetSchematicNodesFromXamlFile
         //=========================================================================
 

@@ -424,9 +424,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 return retVal;
             }
 
-            OperationResult updateR = UpdateElementByRole(ChannelNum, theRole, theR);
-
-            return updateR;
+            return UpdateElementByRole(ChannelNum, theRole, theR);
 
         }
 

@@ -327,7 +327,6 @@ namespace SwitcherPro.BusinessLayer.Design
         //----------------------
         protected override double CalculateRMSCurrentRectifierVinMax(int channelNum)
         {
-            double RMSCurrentRectifierVinMax;
             Inductor theInductor = (Inductor)Channels.getSocketComponent(channelNum, ElementRoles.Inductor);
             // NOTE:  Ths inductor will be the same amongst various points of VinMax
 
@@ -341,15 +340,12 @@ namespace SwitcherPro.BusinessLayer.Design
                 Channels.setSocketComponent(channelNum, ElementRoles.Inductor, theInductor);
             }
 
-            RMSCurrentRectifierVinMax = RMSRectifierCalculation.CalculateRMSCurrentRectifierVinMax(_DesignSpecToUse,
+            return RMSRectifierCalculation.CalculateRMSCurrentRectifierVinMax(_DesignSpecToUse,
                 _DesignCalcs, Channels, channelNum);
-
-            return RMSCurrentRectifierVinMax;
         }
         //--------------------
         protected override double CalculateRMSCurrentRectifierVinMin(int channelNum)
         {
-            double RMSCurrentRectifierVinMin;
             Inductor theInductor = (Inductor)Channels.getSocketComponent(channelNum, ElementRoles.Inductor);
             // NOTE:  Ths inductor will be the same amongst various points of VinMax
 
@@ -363,28 +359,22 @@ namespace SwitcherPro.BusinessLayer.Design
                 Channels.setSocketComponent(channelNum, ElementRoles.Inductor, theInductor);
             }
 
-            RMSCurrentRectifierVinMin = RMSRectifierCalculation.CalculateRMSCurrentRectifierVinMin(_DesignSpecToUse,
+            return RMSRectifierCalculation.CalculateRMSCurrentRectifierVinMin(_DesignSpecToUse,
                 _DesignCalcs, Channels, channelNum);
-
-            return RMSCurrentRectifierVinMin;
         }
         //----------------------------
         protected override double CalculateRMSCurrentForInputCapVinMax(int channelNum)
         {
 
-            double RMSCurrentCapacitorInputVINMAX = RMSCurrentCapacitorInputCalculation.CalculateRMSCurrentCapacitorInputVinMax(
+            return RMSCurrentCapacitorInputCalculation.CalculateRMSCurrentCapacitorInputVinMax(
                 _DesignSpecToUse, _DesignCalcs, Channels, channelNum);
-
-            return RMSCurrentCapacitorInputVINMAX;
         }
         //---------------------
         protected override double CalculateRMSCurrentForInputCapVinMin(int channelNum)
         {
 
-            double RMSCurrentCapacitorInputVINMIN = RMSCurrentCapacitorInputCalculation.CalculateRMSCurrentCapacitorInputVinMin(
+            return RMSCurrentCapacitorInputCalculation.CalculateRMSCurrentCapacitorInputVinMin(
                 _DesignSpecToUse, _DesignCalcs, Channels, channelNum);
-
-            return RMSCurrentCapacitorInputVINMIN;
         }
 
         //****************************************

@@ -153,9 +153,6 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         protected override double CalculateInductorTargetValue(int ChannelNum, double IoutToUse)
         {
-            // return value
-            double inductor; 
-
             // establish instance variables
             DesignInput desIn = _DesignSpecToUse;
             DesignInputChannel desInCh = desIn.GetChannel(ChannelNum);
@@ -207,9 +204,7 @@ namespace SwitcherPro.BusinessLayer.Design
             double zworstInductorVal = DesignCalculations.GetLarger(inductorValueLarger, inductorValueLarger2);
 
             // round to the nearest STANDARD Value.
-            inductor = DesignCalculations.FindStandardValueInductor(zworstInductorVal, SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindLargerOrEqual);
-
-            return inductor;
+            return DesignCalculations.FindStandardValueInductor(zworstInductorVal, SwitcherPro.BusinessLayer.Enumerations.StandardValueOptions.FindLargerOrEqual);
         }    
 
              #endregion
@@ -1791,9 +1786,7 @@ namespace SwitcherPro.BusinessLayer.Design
         /// </summary>
         protected override OperationResult Decouple(int ChannelNum)
         {
-            OperationResult returnValue = new OperationResult(true, "\nDecouple Complete.");
-
-            return returnValue;
+            return new OperationResult(true, "\nDecouple Complete.");
         }
 
         #endregion External Methods

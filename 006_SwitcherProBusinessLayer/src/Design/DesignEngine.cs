@@ -219,8 +219,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				{
 					return ControllerTypes.UnsupportedDevice;
 				}
-				ControllerTypes ControllerType = (ControllerTypes)type;
-				return ControllerType;
+				return (ControllerTypes)type;
 			}
 			return ControllerTypes.UnsupportedDevice;
 		}
@@ -1015,10 +1014,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				return null;
 			}
 
-			Bitmap BitMapToReturn;
-			BitMapToReturn = Design.GetSchematicImage();
-		    
-            return BitMapToReturn;
+			return Design.GetSchematicImage();
 		}
 
         public List<DrawingVisual> GetDesignSchematicVisualsForReport(int DesignID, out Design DesignObject, 
@@ -1305,8 +1301,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			}
 			//after the results have been calculated remove the design obj from cache to avoid calc when user change values in schematic.
 			System.Web.HttpRuntime.Cache.Remove("DesignObject" + DesignID);
-            OperationResult opLoop = new OperationResult(true, "What if case successfully calculated.");
-			return opLoop;
+			return new OperationResult(true, "What if case successfully calculated.");
 		}
 
 		/// <summary>
@@ -1491,7 +1486,6 @@ namespace SwitcherPro.BusinessLayer.Design
 		#region POST DESIGN CHANGES
 		public int GetChannelNumFromElementPosition(int DesignID, int ElementPosition)
 		{
-			int retval = 0;
             Design Design;
 			OperationResult OpResult;
 			ControllerTypes Type;
@@ -1502,8 +1496,7 @@ namespace SwitcherPro.BusinessLayer.Design
 			{
 				return -1;
 			}
-			retval = Design.GetChannelNumFromElementPostion(ElementPosition);
-			return retval;
+			return Design.GetChannelNumFromElementPostion(ElementPosition);
 		}
 
 		#region OUTPUT VOLTAGE
@@ -1646,8 +1639,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				RetOp += OpResult;
 				return RetOp;
 			}
-			OperationResult OpRes = new OperationResult(true, "Successfully updated Compensation");
-			return OpRes;
+			return new OperationResult(true, "Successfully updated Compensation");
 		}
 
 		public OperationResult UpdateSnubberCircuitRC(int DesignID, int ChannelNum, bool Enabled, string NewResistorName, string NewCapacitorName)
@@ -1675,8 +1667,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				return RetOp;
 			}
 
-			OperationResult OpRes = new OperationResult(true, "Successfully updated Compensation");
-			return OpRes;
+			return new OperationResult(true, "Successfully updated Compensation");
 		}
 
 		public OperationResult GetStressInformation(int DesignID, out DataTable StressData)
@@ -1702,8 +1693,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				RetOp += OpResult;
 				return RetOp;
 			}
-			OperationResult OpRes = new OperationResult(true, "Get Strees Information Succeeded.");
-			return OpRes;
+			return new OperationResult(true, "Get Strees Information Succeeded.");
 		}
 		
 		#region Selection Functions
@@ -1851,8 +1841,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				return RetOp;
 			}
 
-			OperationResult OpRes = new OperationResult(true, "Successfully updated Current Limit Resistor");
-			return OpRes;
+			return new OperationResult(true, "Successfully updated Current Limit Resistor");
 		}
 
 		public OperationResult UpdateOtherComponents(int designId, int position)
@@ -1880,8 +1869,7 @@ namespace SwitcherPro.BusinessLayer.Design
 				return RetOp;
 			}
 
-			OperationResult OpRes = new OperationResult(true, "Successfully updated other components.");
-			return OpRes;
+			return new OperationResult(true, "Successfully updated other components.");
 		}
 
 		/// <summary>

@@ -151,8 +151,7 @@ namespace SwitcherPro.BusinessLayer.Design
         {
             // Going through the constructor keeps every rule of the setters. All four fields are
             // strings, enums or integers, so the copy shares nothing that can be changed.
-            DesignMessage dm = new DesignMessage(this.Text, this.Type, this.Category, this.ChannelNum);
-            return dm;
+            return new DesignMessage(this.Text, this.Type, this.Category, this.ChannelNum);
         }
 
         #endregion

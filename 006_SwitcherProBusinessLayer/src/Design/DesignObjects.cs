@@ -400,8 +400,7 @@ namespace SwitcherPro.BusinessLayer.Design
         {
             if (index >= 0 && index < _messages.Count)
             {
-                DesignMessage message = _messages[index].Clone();
-                return message;
+                return _messages[index].Clone();
             }
             return null;
         }

@@ -133,8 +133,7 @@ namespace SwitcherPro.BusinessLayer.Design
 		/// </summary>
 		public List<UserMessage> ListOfAllMessages()
 		{
-			List<UserMessage> NewList = CopyMessages();
-			return NewList;
+			return CopyMessages();
 		}
 
 		private List<UserMessage> CopyMessages()

@@ -468,8 +468,7 @@ namespace SwitcherPro.BusinessLayer.Design
                             }
                             else
                             {
-                                OperationResult noTypeSpecifiedResult = new OperationResult(false, "Retrieving design from database failed because element role " + ((ElementRoles)role) + " had no type of element specified for it.");
-                                return noTypeSpecifiedResult;
+                                return new OperationResult(false, "Retrieving design from database failed because element role " + ((ElementRoles)role) + " had no type of element specified for it.");
                             }
                         }
                     }
@@ -785,8 +784,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     catch (Exception)
                     {
 
-                        OperationResult _Returnval = new OperationResult(false, "\nFailed to save an element reference to the database for position " + _Socket.Position);
-                        return _Returnval;
+                        return new OperationResult(false, "\nFailed to save an element reference to the database for position " + _Socket.Position);
                     }
                 }
             }
@@ -829,8 +827,7 @@ namespace SwitcherPro.BusinessLayer.Design
                         catch (Exception)
                         {
 
-                            OperationResult _Returnval = new OperationResult(false, "\nFailed to save an element reference to the database for position " + _Socket.Position);
-                            return _Returnval;
+                            return new OperationResult(false, "\nFailed to save an element reference to the database for position " + _Socket.Position);
                         }
                     }
                 }
@@ -876,8 +873,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     catch (Exception)
                     {
 
-                        OperationResult _Returnval = new OperationResult(false, "\nFailed to save an element reference to the database for position " + _Socket.Position);
-                        return _Returnval;
+                        return new OperationResult(false, "\nFailed to save an element reference to the database for position " + _Socket.Position);
                     }
                 }
             }

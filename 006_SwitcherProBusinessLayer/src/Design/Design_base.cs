@@ -67,8 +67,7 @@ namespace SwitcherPro.BusinessLayer.Design
             theSocket.Target.VoltageMax = theVoltage;
             theSocket.Target.VoltageRatingTarget = theVoltageRating;
 
-            OperationResult oR = new OperationResult(true, "\nCompensation calculation complete.");
-            return oR;
+            return new OperationResult(true, "\nCompensation calculation complete.");
         }
 
         protected virtual OperationResult SelectResistorForDividerBottom(int ChannelNum, DesignInput theInputSpec)
@@ -182,8 +181,7 @@ namespace SwitcherPro.BusinessLayer.Design
         {
             // Returns failure by default. Derived design types that support decoupling must
             // override this method.
-            OperationResult theResult = new OperationResult(false, "\nThis Type of Design has no standard Decouple Implementation.");
-            return theResult;
+            return new OperationResult(false, "\nThis Type of Design has no standard Decouple Implementation.");
         }
 
         protected virtual OperationResult CalculateResistorSpecForTimingResistor(int ChannelNum)
@@ -196,8 +194,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 theSocket.Target.IsNeeded = false;
             }
 
-            OperationResult result = new OperationResult(true, "No timing-resistor needed.");
-            return result;
+            return new OperationResult(true, "No timing-resistor needed.");
         }
 
         protected virtual OperationResult SelectResistorForTimingResistor(int ChannelNum)
@@ -213,8 +210,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 theSocket.Target.IsNeeded = false;
             }
 
-            OperationResult result = new OperationResult(true, "No sync resistor needed.");
-            return result;
+            return new OperationResult(true, "No sync resistor needed.");
         }
 
         protected virtual OperationResult SelectResistorForSyncResistor(int ChannelNum)
@@ -237,8 +233,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 theSocket.Target.IsNeeded = Enable;
             }
 
-            OperationResult result = new OperationResult(true, "No snubber RC-circuit needed.");
-            return result;
+            return new OperationResult(true, "No snubber RC-circuit needed.");
         }
 
         /// <summary>
@@ -275,8 +270,7 @@ namespace SwitcherPro.BusinessLayer.Design
             {
                 theSocket.Target.IsNeeded = false;
             }
-            OperationResult result = new OperationResult(true, "No current-limit resistor needed.");
-            return result;
+            return new OperationResult(true, "No current-limit resistor needed.");
         }
 
         protected virtual OperationResult SelectResistorForCurrentLimitResistor(int ChannelNum)
@@ -319,8 +313,7 @@ namespace SwitcherPro.BusinessLayer.Design
             {
                 theSocket.Target.IsNeeded = false;
             }
-            OperationResult result = new OperationResult(true, "No slow-start components needed.");
-            return result;
+            return new OperationResult(true, "No slow-start components needed.");
         }
 
         protected virtual OperationResult CalculateSpecForUVLOComponentSelection(int ChannelNum)
@@ -335,8 +328,7 @@ namespace SwitcherPro.BusinessLayer.Design
             {
                 theSocket.Target.IsNeeded = false;
             }
-            OperationResult result = new OperationResult(true, "No UVLO components needed.");
-            return result;
+            return new OperationResult(true, "No UVLO components needed.");
         }
 
         protected virtual OperationResult CalculateSpecForResistorCurrentSense(int ChannelNum)
@@ -346,8 +338,7 @@ namespace SwitcherPro.BusinessLayer.Design
             {
                 theSocket.Target.IsNeeded = false;
             }
-            OperationResult result = new OperationResult(true, "No external current sense resistor needed.");
-            return result;
+            return new OperationResult(true, "No external current sense resistor needed.");
         }
 
         protected virtual OperationResult SelectResistorCurrentSense(int ChannelNum)
@@ -472,8 +463,7 @@ namespace SwitcherPro.BusinessLayer.Design
             theSocket = Channels.getSocket(ChannelNum, ElementRoles.CapacitorOutBulk);
             theSocket.Target.TargetType = _DesignSpecToUse.OutputCapacitorTypes;
 
-            OperationResult result = new OperationResult(true, "Successfully precalculated basic design information.");
-            return result;
+            return new OperationResult(true, "Successfully precalculated basic design information.");
         }
 
         public void WhatIfAnalysisForceUpdateDesignCalculations(int ChannelNum)

@@ -274,7 +274,7 @@ namespace SwitcherPro.BusinessLayer.Design
             String satRating = Formatter.ConvertToUserFriendlyValue(this.SatCurrentRating.ToString(System.Globalization.CultureInfo.InvariantCulture), Enumerations.ElectricalUnitTypes.Amps);
             String area = this.Area + "mm²";
 
-            String specs = String.Format("PN={0}, Value={1}, DCR={2}, RMS Current Rating={3}, SAT Current Rating={4}, Package={5}, Area={6}",
+            return String.Format("PN={0}, Value={1}, DCR={2}, RMS Current Rating={3}, SAT Current Rating={4}, Package={5}, Area={6}",
                                          this.PartNumber,
                                          inductance,
                                          dcr,
@@ -282,8 +282,6 @@ namespace SwitcherPro.BusinessLayer.Design
                                          satRating,
                                          this.PackageName,
                                          area);
-
-            return specs;
         }
 
         #endregion

@@ -31,8 +31,7 @@ namespace SwitcherPro.BusinessLayer.Design
         public UserMessage Clone()
         {
             // Copies through the constructor, so a null Message would become empty in the copy.
-            UserMessage clone = new UserMessage(this.Message, this.Type);
-            return clone;
+            return new UserMessage(this.Message, this.Type);
 
         }
     }
