@@ -32,8 +32,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         {
             // The message begins with a newline, so it starts on its own line wherever the result
             // text is shown.
-            OperationResult Result = new OperationResult(true, "\nDecouple Complete.");
-            return Result;
+            return new OperationResult(true, "\nDecouple Complete.");
 
         }
         #endregion //CiruitElements

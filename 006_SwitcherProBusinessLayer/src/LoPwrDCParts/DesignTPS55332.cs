@@ -691,9 +691,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         protected override double CalculateFrequencyCrossOverTarget(double SwitchingFreq)
         {
             // Fixed 50 kHz, whatever the switching frequency passed in.
-            double ResonantFreq = 50000; //generally a constant
-
-            return ResonantFreq;
+            return 50000; //generally a constant
         }
 
         /// <summary>
@@ -739,11 +737,9 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
         private double _CalculateCurrentSenseResistorValue()
         {
-            double Rsns;
             // Same 0.055 ohm as the placeholder used when no sense resistor is placed.
             double R = 0.055;
-            Rsns = DesignCalculations.FindStandardValueResistor(R, StandardValueOptions.FindClosest);
-            return Rsns;
+            return DesignCalculations.FindStandardValueResistor(R, StandardValueOptions.FindClosest);
 
         }
 

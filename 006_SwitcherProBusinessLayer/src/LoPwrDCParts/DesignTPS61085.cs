@@ -325,8 +325,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                     Design.DesignCalculations.FindStandardValueCapacitor(mySocketC7.Target.ValueMax,
                                                                          Enumerations.StandardValueOptions.FindSmaller);
 
-                Design.OperationResult retVal = new Design.OperationResult(true, "\nCompensation Calculation Complete.");
-                return retVal;
+                return new Design.OperationResult(true, "\nCompensation Calculation Complete.");
             }
             // On failure the calculator's result is returned unchanged, and no socket targets are
             // touched.

@@ -132,15 +132,12 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         /// <returns>Result for the calculation by the specific calculation object</returns>
         protected override double CalculateRMSCurrentForInductorVinMax(int channelNum)
         {
-            double tmpReturn;
             DesignInput tmpUsedSpec = _DesignSpecToUse;
             DesignInputChannel channel = tmpUsedSpec.GetChannel(channelNum);
 
             // The channel retrieved above is not used, and the computation is left to the RMS
             // calculation object chosen in the constructor.
-            tmpReturn = RMSCurrentInductorCalculation.CalculateRMSCurrentForInductorVinMax(tmpUsedSpec, _DesignCalcs, Channels, channelNum);
-
-            return tmpReturn;
+            return RMSCurrentInductorCalculation.CalculateRMSCurrentForInductorVinMax(tmpUsedSpec, _DesignCalcs, Channels, channelNum);
         }
         /// <summary>
         /// Use the appropriate RMSCurrentInductorCalculation Calculation object to compute the correct RMS Current in Inductor at Given conditions
@@ -149,13 +146,10 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         /// <returns>Result for the calculation by the specific calculation object</returns>
         protected override double CalculateRMSCurrentForInductorVinMin(int channelNum)
         {
-            double tmpReturn;
             DesignInput tmpUsedSpec = _DesignSpecToUse;
             DesignInputChannel channel = tmpUsedSpec.GetChannel(channelNum);
 
-            tmpReturn = RMSCurrentInductorCalculation.CalculateRMSCurrentForInductorVinMin(tmpUsedSpec, _DesignCalcs, Channels, channelNum);
-
-            return tmpReturn;
+            return RMSCurrentInductorCalculation.CalculateRMSCurrentForInductorVinMin(tmpUsedSpec, _DesignCalcs, Channels, channelNum);
         }
 
 
@@ -452,8 +446,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             tmpSocket.Target.ValueMax = DesignCalculations.FindStandardValueCapacitor(tmpSocket.Target.ValueMax, StandardValueOptions.FindClosest);
             tmpSocket.Target.VoltageMax = 6.3; //Voltage Rating
 
-            OperationResult theResult = new OperationResult(true, "Slow Start Component values Calculated.");
-            return theResult;
+            return new OperationResult(true, "Slow Start Component values Calculated.");
         }
 
         protected override double AnalysisCalculateSoftStartNom()

@@ -381,8 +381,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             SocketC7.Target.ValueMax = DesignCalculations.FindStandardValueCapacitor(SocketC7.Target.ValueMax, StandardValueOptions.FindSmaller);
             SocketC7.Target.VoltageMax = 16;
 
-            var aResult = new OperationResult(true, "\nCompensation Calculation Complete.");
-            return aResult;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
 
         protected override SwitcherPro.BusinessLayer.GainPhaseCalculators.GainPhaseCalculator RetrievePopulatedGainPhaseCalculator(ControllerTypes ContType, int ChannelNum)

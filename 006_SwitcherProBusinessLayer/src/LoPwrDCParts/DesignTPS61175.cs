@@ -405,8 +405,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             tempSocket.Target.ValueMax = DesignCalculations.FindStandardValueCapacitor(tempSocket.Target.ValueMax, StandardValueOptions.FindSmaller);
             tempSocket.Target.VoltageMax = 16;
 
-            OperationResult rV = new OperationResult(true, "\nCompensation Calculation Complete.");
-            return rV;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
 
          /// <summary>
@@ -546,8 +545,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             tempSocket.Target.VoltageMax = 16;
 
             SelectCompensationComponents(_DesignSpecToUse, ChannelNum, this._DesignCalcs); // do not Calc Gain and Phase from Precise Values
-            OperationResult rV = new OperationResult(true, "Frequency Values Loaded into design.");
-            return rV;
+            return new OperationResult(true, "Frequency Values Loaded into design.");
         }
 
         /// <summary>

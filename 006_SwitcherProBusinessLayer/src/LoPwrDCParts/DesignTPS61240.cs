@@ -305,8 +305,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         public override SocketTypes GetSocketTypeByPosition(int Pos)
         {
             // Every position of this chip uses the normal socket type; Pos is not consulted.
-            SocketTypes st = SocketTypes.Normal;
-            return st;
+            return SocketTypes.Normal;
         }
 
         /// <summary>

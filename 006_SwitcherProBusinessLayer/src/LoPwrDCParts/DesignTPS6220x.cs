@@ -337,12 +337,10 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                     CapacitorDividerFeedbackTopVoltage = theInputChannel.Vout + 0.5*theInputChannel.VoRipple;
                     CapacitorDividerFeedbackBotVoltage = CapacitorDividerFeedbackTopVoltage;
                     #endregion
-                    var retval = new OperationResult(true, "\nCompensation Calculation Complete.");
-                    return retval;
+                    return new OperationResult(true, "\nCompensation Calculation Complete.");
             }
-            var retval2 = new OperationResult(true,
+            return new OperationResult(true,
                                               "\nFixed Output, No External Compensation Needed.");
-                return retval2;
         }
         /// <summary>
         /// This method is also called from SelectCompensationComponents. On a fixed-output
@@ -469,8 +467,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         protected override double AnalysisCalculateControllerLoss(double Vin)
         {
             // Controller loss is the bias current times Vin. Gate charge loss is not counted.
-            var retval = _Controller.BiasCurrent*Vin;
-            return retval;
+            return _Controller.BiasCurrent*Vin;
         }
 
         #endregion
@@ -774,8 +771,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             {
                 var theInputSpec = _DesignSpecToUse;
                 var Vout = theInputSpec.GetChannel(ChannelNum).Vout;
-                var retVal = Vout + _Controller.Vref * _Controller.VrefTolerance;
-                return retVal;
+                return Vout + _Controller.Vref * _Controller.VrefTolerance;
             }
         }
         protected override double AnalysisCalculateVoutMin(int ChannelNum)
@@ -790,8 +786,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 var Vout = theInputSpec.GetChannel(ChannelNum).Vout;
                 // This mirrors the maximum: Vout minus Vref·VrefTolerance. The error spreads the
                 // same amount on each side.
-                var retVal = Vout - _Controller.Vref * _Controller.VrefTolerance;
-                return retVal;
+                return Vout - _Controller.Vref * _Controller.VrefTolerance;
             }
         }
     }

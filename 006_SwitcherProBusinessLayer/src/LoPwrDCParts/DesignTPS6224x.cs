@@ -340,14 +340,12 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                     #endregion
                     tmpCap.Target.VoltageRatingTarget = Capacitor.FindReasonableVoltageRatingForVoltage(tmpCap.Target.VoltageMax);
 
-                    var returnOpResult = new OperationResult(true, "\nCompensation Calculation Complete.");
-                    return returnOpResult;
+                    return new OperationResult(true, "\nCompensation Calculation Complete.");
                 }
 
                 #region Section that can be ignored if compatibility is ok.
 
-                var fixedOutputOpResult = new OperationResult(true, "\nFixed Output, No External Compensation Needed.");
-                    return fixedOutputOpResult;
+                return new OperationResult(true, "\nFixed Output, No External Compensation Needed.");
 
 
                 #endregion
@@ -356,8 +354,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
 
             #region Section that can be ignored if compatibility is ok.
 
-            OperationResult returnOpResult1 = new OperationResult(true, "\nFixed Output, No External Compensation Needed.");	
-			return returnOpResult1;
+            return new OperationResult(true, "\nFixed Output, No External Compensation Needed.");	
 
 
             #endregion

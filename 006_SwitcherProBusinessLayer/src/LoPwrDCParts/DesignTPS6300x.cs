@@ -298,8 +298,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 // takes the upper step.
                 R2Sock.Target.ValueMax = DesignCalculations.FindStandardValueResistor(mResistorDivTopValue, StandardValueOptions.FindLargerOrEqual);
                 
-                OperationResult CompAssignSuccess3 = new OperationResult(true, "\nCompensation Calculation Complete.");
-                return CompAssignSuccess3 ;
+                return new OperationResult(true, "\nCompensation Calculation Complete.");
             }
             else
             {
@@ -398,21 +397,17 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         /// </summary>
         public override OperationResult RetrieveDesignCompensationFrequenciesTable(int ChannelNum, ref DesignEngine.FrequencyTable FreqTable)
         {
-            OperationResult success = new OperationResult(true, "not needed for internally compensated parts.");
-
-            return success;                
+            return new OperationResult(true, "not needed for internally compensated parts.");
         }
         public override OperationResult SetDesignCompensationComponentsFromComponentTable(int ChannelNum, DesignEngine.ComponentTable CompTable)
         {
-            OperationResult mySuccess = new OperationResult(true, "not needed for internally compensated parts.");
-            return mySuccess;
+            return new OperationResult(true, "not needed for internally compensated parts.");
         }
 
         public override OperationResult SetDesignCompensationComponentsFromFrequenciesTable(int ChannelNum, DesignEngine.FrequencyTable FreqTable)
         {
 
-            OperationResult mySuccess = new OperationResult(true, "not needed for internally compensated parts.");
-            return mySuccess;
+            return new OperationResult(true, "not needed for internally compensated parts.");
         }
 
         #endregion

@@ -317,14 +317,12 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
                 socketCompensation_R2.Target.ValueMax = DesignCalculations.FindStandardValueResistor(R2DesignValue,
                     StandardValueOptions.FindSmallerOrEqual);
 
-                OperationResult ors = new OperationResult(true, "\nCompensation Calculation Complete.");
-                return ors;
+                return new OperationResult(true, "\nCompensation Calculation Complete.");
             }
             else
             {
                 //not needed for fixed output
-                OperationResult ord = new OperationResult(true, "\nFixed Output, No External Compensation Needed.");
-                return ord;
+                return new OperationResult(true, "\nFixed Output, No External Compensation Needed.");
             }
 
 

@@ -366,8 +366,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
  	        }
 
             // The part number is fixed, and only the quantity varies with the output voltage.
-            OperationResult or = SetCapacitorSocket("GRM32ER60J476M", ChannelNum, ElementRoles.CapacitorOutHighFreq, Quantity);
-            return or;
+            return SetCapacitorSocket("GRM32ER60J476M", ChannelNum, ElementRoles.CapacitorOutHighFreq, Quantity);
         }
 
 
@@ -379,8 +378,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         {
             int QTY = 2;
             // The input ceramic is always two of the same part, whatever the input voltage.
-            OperationResult or = SetCapacitorSocket("GRM32ER61E226K", ChannelNum, ElementRoles.CapacitorInHighFreq, QTY);
-            return or;
+            return SetCapacitorSocket("GRM32ER61E226K", ChannelNum, ElementRoles.CapacitorInHighFreq, QTY);
         }
 
 
@@ -392,8 +390,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
         {
             int QTY = 1;
             // There is only one input bulk socket, so channel 0 is always used.
-            OperationResult or = SetCapacitorSocket("16TQC68M", 0, ElementRoles.CapacitorInBulk, QTY);
-            return or;
+            return SetCapacitorSocket("16TQC68M", 0, ElementRoles.CapacitorInBulk, QTY);
         }
 
 
