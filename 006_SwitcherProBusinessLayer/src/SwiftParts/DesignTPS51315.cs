@@ -428,11 +428,9 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             tmpSocket.Target.IsNeeded = true;
             tmpSocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(RTon, StandardValueOptions.FindClosest);
 
-            OperationResult opRet = new OperationResult(true,
+            return new OperationResult(true,
                 string.Format("Timing Resistor value calculated to be {0}.",
                 Formatter.ConvertToUserFriendlyValue(tmpSocket.Target.ValueMax, ElectricalUnitTypes.Ohms)));
-
-            return opRet;
         }
 
 
@@ -570,8 +568,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 tmpSocket.Target.WattageMax = Resistor.SixteenthWatt;
             }
 
-            OperationResult ret = new OperationResult(true, "\nCompensation Calculation Complete.");
-            return ret;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
 
         protected override OperationResult CalculateResistorSpecForCurrentLimitResistor(int ChannelNum)

@@ -322,9 +322,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                                                Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             // This always reports success; NaN or negative values from the formula are not
             // checked.
-            var result = new OperationResult(true, string.Empty);
-
-            return result;
+            return new OperationResult(true, string.Empty);
         }
 
         /// <summary>

@@ -674,8 +674,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // Inverse of the bottom-resistor formula used in
             // CalculateSpecForUVLOComponentSelection. It uses the channel 0 components and throws
             // if either is unselected.
-            double wUVLOVstart = (wUVLORut * wUVLOVuvlo / wUVLORub) - 0.9 * Math.Pow(10, -6) * wUVLORut + wUVLOVuvlo;
-            return wUVLOVstart;
+            return (wUVLORut * wUVLOVuvlo / wUVLORub) - 0.9 * Math.Pow(10, -6) * wUVLORut + wUVLOVuvlo;
         }
 
         protected override double AnalysisCalculateUVLOVinStopNom()
@@ -684,8 +683,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double wUVLOVstart = AnalysisCalculateUVLOVinStartNom();
             // Stop is below start by the top resistor times 2.9e-6, which matches the hysteresis
             // formula used when sizing.
-            double wUVLOVstop = wUVLOVstart - (wUVLORut * (2.9 * Math.Pow(10, -6)));
-            return wUVLOVstop;
+            return wUVLOVstart - (wUVLORut * (2.9 * Math.Pow(10, -6)));
         }
 
         protected override OperationResult Decouple(int ChannelNum)
@@ -761,9 +759,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                     wSocket.Target.ValueMax = 0;
                 }
             }
-            OperationResult wOpResult = new OperationResult(true, "\nCompensation Calculation Complete.");
-
-            return wOpResult;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
     }
 }

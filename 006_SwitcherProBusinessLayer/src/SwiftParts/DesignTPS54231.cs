@@ -113,9 +113,8 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double BotR = ((Resistor)Channels.getSocketComponent(0, ElementRoles.ResistorUVLOBotDivider)).Value;
 
             double heightStart = 1.25;
-            double VinStart = TopR * heightStart / BotR - 0.9 * Math.Pow(10, -6) * TopR + heightStart;
             //Vin Start stays the same since this is the channel with the pulse skipping
-            return VinStart;
+            return TopR * heightStart / BotR - 0.9 * Math.Pow(10, -6) * TopR + heightStart;
         }
 
         /// <summary>
@@ -127,8 +126,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
             double VinStart = this.AnalysisCalculateUVLOVinStartNom();
 
-            double VinStop = VinStart - TopR * (2.9 * Math.Pow(10, -6));
-            return VinStop;
+            return VinStart - TopR * (2.9 * Math.Pow(10, -6));
         }
 
     }

@@ -652,8 +652,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             #endregion
 
 
-            OperationResult retOperationResult = new OperationResult(true, "\nCompensation Calculation Complete.");
-            return retOperationResult;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
 
         /// <summary>

@@ -661,8 +661,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             thisSocket.Target.VoltageRatingTarget = selectedOutputCapVoltage;
 
 
-            OperationResult retVal = new OperationResult(true, "\nCompensation Calculation Complete.");
-            return retVal;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
 
         /// <summary>

@@ -339,8 +339,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 ThePart.Target.WattageMax = Resistor.SixteenthWatt;
                 ThePart.Target.Tolerance = ToleranceSpecifications.OnePercent;
 
-                OperationResult RetVal = new OperationResult(true, "\nCompensation Calculation Complete.");
-                return RetVal;
+                return new OperationResult(true, "\nCompensation Calculation Complete.");
             }
         } //CalculateSpecForCompensationSelection
 
@@ -404,8 +403,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
         protected override OperationResult SelectResistorForDividerBottom(int ChannelNum, DesignInput theInputSpec)
         {
             Socket ThePart = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
-            OperationResult RetVal = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompBotDivider, ThePart.Target.ValueMax, ThePart.Target.WattageMax, ToleranceSpecifications.OnePercent);
-            return RetVal;
+            return SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompBotDivider, ThePart.Target.ValueMax, ThePart.Target.WattageMax, ToleranceSpecifications.OnePercent);
         } //SelectResistorForDividerBottom
 
         /// <summary>

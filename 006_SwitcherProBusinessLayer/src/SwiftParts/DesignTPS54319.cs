@@ -721,9 +721,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
 
             // Vstop = Rtop × 1.18 / Rbot + 1.18 − Rtop × 3.2 µA, the same relation that sized
             // Rbot.
-            double UVLOVinStopNom = (UVLOTopDivider * 1.18) / (UVLOGndDivider) + 1.18 - UVLOTopDivider * .0000032;
-
-            return UVLOVinStopNom;
+            return (UVLOTopDivider * 1.18) / (UVLOGndDivider) + 1.18 - UVLOTopDivider * .0000032;
         }
 
         protected override double AnalysisCalculateUVLOVinStartNom() {
@@ -736,8 +734,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
             double UVLOVinStopNom = AnalysisCalculateUVLOVinStopNom();
             // Vstart = (2.59 µA × Rtop + Vstop) / 0.944, the inverse of the top-resistor sizing at
             // line 643.
-            double UVLOVinStartNom = ((.00000259 * UVLOTopDivider) + UVLOVinStopNom) / 0.944;
-            return UVLOVinStartNom;
+            return ((.00000259 * UVLOTopDivider) + UVLOVinStopNom) / 0.944;
         }
         #endregion Calculations
 
@@ -820,9 +817,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts {
                 }
             }
 
-            OperationResult retValue = new OperationResult(true, "\nCompensation Calculation Complete.");
-
-            return retValue;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
 
         protected override void SchematicAddRemoveSpecialHandles() {

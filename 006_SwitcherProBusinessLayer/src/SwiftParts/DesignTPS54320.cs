@@ -732,7 +732,6 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
         protected override double AnalysisCalculateSoftStartNom()
         {
-            double softstart = 0.0;
             // Charge current in microamps; a zero current returns NaN below instead of dividing by
             // zero.
             double iss = _Controller.SoftStartChargeCurrentNominal / 1E-6;
@@ -755,9 +754,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double resultms = cap_ssuF * vref / iss;
 
             // Milliseconds to seconds; the caller gets the nominal soft-start time in seconds.
-            softstart = resultms * 0.001;
-
-            return softstart;
+            return resultms * 0.001;
 
         }
 
@@ -865,9 +862,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double rt = ((SwitcherPro.BusinessLayer.Design.Resistor)this.Channels.getSocketComponent(0, BusinessLayer.Design.ElementRoles.ResistorUVLOTopDivider)).Value;
             // Start voltage is built from the stop voltage from AnalysisCalculateUVLOVinStopNom,
             // so both depend on the same resistors and currents.
-            double vinStart = (rt * (Ip * (1 - divider) + Ih) + this.AnalysisCalculateUVLOVinStopNom()) / divider;
-
-            return vinStart;
+            return (rt * (Ip * (1 - divider) + Ih) + this.AnalysisCalculateUVLOVinStopNom()) / divider;
 
         }
 
@@ -885,8 +880,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
              * eq.2:  TPS5430:  VinStop = (Rt*Ven/Rb + Ven - Rt*(Ip + Ih))_
              */
 
-            double vinStop = rt * ven / rb + ven - rt * (Ip + Ih);
-            return vinStop;
+            return rt * ven / rb + ven - rt * (Ip + Ih);
         }
 
         protected override SwitcherPro.BusinessLayer.Design.OperationResult Decouple(int channelNumber)

@@ -672,9 +672,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			double VinStopMin = 1.25; // Vref = 1.25 in the tps54331
 			//.9 is the 900nA Icpin behavior for TPS54331
 
-			double VinStart = ((R5.Value*VinStopMin)/R6.Value) - (0.9 * Math.Pow(10, -6) * R5.Value) + VinStopMin;
-
-			return VinStart;
+			return ((R5.Value*VinStopMin)/R6.Value) - (0.9 * Math.Pow(10, -6) * R5.Value) + VinStopMin;
 		}//end-method
 
 		protected override double AnalysisCalculateUVLOVinStopNom()
@@ -685,8 +683,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
 			// The stop threshold is the start threshold minus R5 × 2.9e-6. With about 344.8 kΩ
 			// this gives the 1.0 V window used in sizing.
-			double VinStop = VinStart - R5.Value * (2.9 * Math.Pow(10, -6)); //(2.9 * Math.Pow(10, -6)) = Vref * Ihystersis
-			return VinStop;
+			return VinStart - R5.Value * (2.9 * Math.Pow(10, -6)); //(2.9 * Math.Pow(10, -6)) = Vref * Ihystersis
 		}//end-method
 
 		protected override OperationResult Decouple(int ChannelNum)
@@ -776,8 +773,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 			}//end-if-else
 
 			//Good result, return with result true.
-			OperationResult good = new OperationResult(true, "\nCompensation Calculation Complete.");
-			return good;
+			return new OperationResult(true, "\nCompensation Calculation Complete.");
 		}//END-method
 
 	}//END-subclass

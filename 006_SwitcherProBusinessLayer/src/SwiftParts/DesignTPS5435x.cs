@@ -41,8 +41,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
         {   //	for fixed output no ext compensation components needed.
             // Reports success without calculating anything, so the selection step after it still
             // runs.
-            OperationResult retCalcResults = new OperationResult(true, "\nFixed Output, No External Compensation Needed.");
-            return retCalcResults;
+            return new OperationResult(true, "\nFixed Output, No External Compensation Needed.");
         }
         protected override OperationResult SelectCompensationComponents(DesignInput theInputSpec, int ChannelNum, DesignCalculations CalculationsForSelection)
         {

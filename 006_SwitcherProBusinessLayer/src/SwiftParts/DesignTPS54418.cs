@@ -334,9 +334,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                          .RdsonSlope25to125degC = .002;
             }
 
-            OperationResult opRes = base.UpdateVoltageCalculations(ChannelNum);
-
-            return opRes;
+            return base.UpdateVoltageCalculations(ChannelNum);
 
         }
 
@@ -465,8 +463,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             //do a successful calculation. (And the frequencies values that come out of it.)
             SelectCompensationComponents(_DesignSpecToUse, ChannelNum, _DesignCalcs);
 
-            OperationResult op = new OperationResult(true, "Frequency Values Loaded into design.");
-            return op;
+            return new OperationResult(true, "Frequency Values Loaded into design.");
         }
 
         /// <summary>
@@ -558,8 +555,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             FreqTable.Columns["Units"].ReadOnly = true;
 
 
-            OperationResult op = new OperationResult(true, "Compensation Frequencies Loaded.");
-            return op;
+            return new OperationResult(true, "Compensation Frequencies Loaded.");
         }
 
 
@@ -605,9 +601,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             // Reads channel 0 regardless of the channel being designed. Without a placed
             // soft-start capacitor, the cast result is null and the dereference throws.
             double Css = ((Capacitor)Channels.getSocketComponent(0, ElementRoles.CapacitorSlowStart)).Value;
-            double tss = Css * _Controller.Vref / (2 * Math.Pow(10, -6));
-
-            return tss;
+            return Css * _Controller.Vref / (2 * Math.Pow(10, -6));
         }
 
 
@@ -668,9 +662,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
 
             // This solves the RBot equation from the UVLO calculation for Vin. With the chosen
             // resistors, it returns the stop voltage the design aimed at, apart from rounding.
-            double VinMin = ((RTop * 1.18) / RBot) + 1.18 - (RTop * 3.2e-6);
-
-            return VinMin;
+            return ((RTop * 1.18) / RBot) + 1.18 - (RTop * 3.2e-6);
         }
 
         protected override double AnalysisCalculateUVLOVinStartNom()
@@ -680,9 +672,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double VinMin = AnalysisCalculateUVLOVinStopNom();
 
             // Typical Values
-            double VinStart = ((2.59e-6 * RTop) + VinMin) / .944;
-
-            return VinStart;
+            return ((2.59e-6 * RTop) + VinMin) / .944;
         }
 
 
@@ -762,9 +752,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                 s.Target.ValueMax = 0;
             }
 
-            OperationResult ProcStepResult = new OperationResult(true, "\nCompensation Calculation Complete.");
-
-            return ProcStepResult;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
 
 

@@ -39,11 +39,9 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
         {
             // Arguments follow the order in the base class: Vout 1.8, VinMin 3, VinMax 4, IoutMax
             // 6, then IoutMin, current limit and ripples.
-            DesignInputChannel newInputChannels =
-            new DesignInputChannel(1.8, 3, 4, 6, .1, 11, .1, .3,
+            return new DesignInputChannel(1.8, 3, 4, 6, .1, 11, .1, .3,
                 DesignSWIFT.TRANSIENT_SWIFT_CURRENT_STEP,
                 DesignSWIFT.TRANSIENT_SWIFT_VOLTAGE_STEP, 20, 45, 0);
-            return newInputChannels;
         }
 
         private void SetDefaultInputs()

@@ -735,8 +735,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double theInputBiasCurrent = 3.4e-6;            //[A]
             // This inverts the bottom-resistor equation above, using the same threshold and
             // currents. Any change to these constants must be made in all three UVLO methods.
-            double theTopVinStop = theUVLOTopDividerResistorValue * theEnableThreshold / theUVLOBotDividerResistorValue + theEnableThreshold - theUVLOTopDividerResistorValue * (theThresholdHusteresisCurrent + theInputBiasCurrent);
-            return theTopVinStop;
+            return theUVLOTopDividerResistorValue * theEnableThreshold / theUVLOBotDividerResistorValue + theEnableThreshold - theUVLOTopDividerResistorValue * (theThresholdHusteresisCurrent + theInputBiasCurrent);
         }
 
 
@@ -757,9 +756,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
             double theTopVinStop = AnalysisCalculateUVLOVinStopNom();
             // The start voltage is derived from the stop voltage rather than from the bottom
             // resistor directly, so this depends on AnalysisCalculateUVLOVinStopNom.
-            double theUVLOStart = (theOutputVoltageMin / theEnableThreshold) * (theUVLOTopDividerResistorValue * (theThresholdHusteresisCurrent * (1 - theEnableThreshold / theOutputVoltageMin) + theInputBiasCurrent) + theTopVinStop);
-
-            return theUVLOStart;
+            return (theOutputVoltageMin / theEnableThreshold) * (theUVLOTopDividerResistorValue * (theThresholdHusteresisCurrent * (1 - theEnableThreshold / theOutputVoltageMin) + theInputBiasCurrent) + theTopVinStop);
         }
 
 
@@ -855,8 +852,7 @@ namespace SwitcherPro.BusinessLayer.SwiftParts
                     theSocket.Target.ValueMax = 0;
             }
 
-            SwitcherPro.BusinessLayer.Design.OperationResult theResult = new SwitcherPro.BusinessLayer.Design.OperationResult(true, "\nCompensation Calculation Complete.");
-            return theResult;
+            return new SwitcherPro.BusinessLayer.Design.OperationResult(true, "\nCompensation Calculation Complete.");
         }
 
     }
