@@ -97,7 +97,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         private DesignInputChannel SetDesignInputForChannel()
         {
             // The Channel Specific Values
-            DesignInputChannel theInputChannel = new DesignInputChannel(
+            // The caller stores this as channel 0, the only channel set in DesignInput(1, ...).
+            return new DesignInputChannel(
                 1.5,	//VinMin
                 3.0,	//VinNom
                 5.5,	//VinMax
@@ -111,8 +112,6 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 10,		//worstcase Phase Margin
                 45,		//Phase LC Tracking
                 0.0);     // Inductor DC Bias Estimate
-            // The caller stores this as channel 0, the only channel set in DesignInput(1, ...).
-            return theInputChannel;
         }
         #endregion Design Specific Values and Defaults
 

@@ -87,7 +87,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         private DesignInputChannel SetDesignInputForChannel()
         {
             // The Channel Specific Values
-            DesignInputChannel theInputChannel = new DesignInputChannel(
+            // The constructor stores this as channel 0. The values are the same as for TPS40040.
+            return new DesignInputChannel(
                 1.5,	//VinMin
                 3.0,	//VinNom
                 5.5,	//VinMax
@@ -101,8 +102,6 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 10,		//worstcase Phase Margin
                 45,		//Phase LC Tracking
                 0.0);     // Inductor DC Bias Estimate
-            // The constructor stores this as channel 0. The values are the same as for TPS40040.
-            return theInputChannel;
         }
         #endregion Design Specific Values and Defaults
     }

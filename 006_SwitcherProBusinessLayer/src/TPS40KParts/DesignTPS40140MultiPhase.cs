@@ -1177,8 +1177,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         private double UpdateElement()
         {
              Inductor l1 = (Inductor)Channels.getSocketComponent(0, ElementRoles.Inductor);
-             double ResistorRocpSelsct = (l1.Value / (l1.DCR * 1e-7));
-             return ResistorRocpSelsct;
+             return (l1.Value / (l1.DCR * 1e-7));
         }
 
         /// <summary>

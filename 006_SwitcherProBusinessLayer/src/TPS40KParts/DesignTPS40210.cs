@@ -752,8 +752,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 			Channels.getSocket(ChannelNum, ElementRoles.CapacitorCompC8).Target.ValueMax = 0;
 				Channels.getSocket(ChannelNum, ElementRoles.ResistorCompR5).Target.ValueMax = 0;
 			}
-			var myOpRes = new OperationResult(true, "\nCompensation Calculation Complete.");
-			return myOpRes;
+			return new OperationResult(true, "\nCompensation Calculation Complete.");
 		}
 		protected override OperationResult SelectCompensationComponents(DesignInput theInputSpec, int ChannelNum, DesignCalculations CalculationsForSelection)
 		{
@@ -843,8 +842,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
 			}
 			// Rounds down to a standard value. A smaller sense resistor raises the current at
 			// which VCS is reached, rather than lowering it.
-			var finalRes = DesignCalculations.FindStandardValueResistor(outValue, StandardValueOptions.FindSmaller);
-			return finalRes;
+			return DesignCalculations.FindStandardValueResistor(outValue, StandardValueOptions.FindSmaller);
 
 		}
 		#endregion

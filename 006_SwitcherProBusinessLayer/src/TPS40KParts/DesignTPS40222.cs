@@ -289,8 +289,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         /// </summary>
         protected override OperationResult CalculateDiodeSpecForRectifierDiodeSelection(DesignInput theInputsSpec, int ChannelNum, DesignPreference thePrefs)
         {
-            OperationResult opResult = new OperationResult(true, "\nCalculated Spec For Rectifier Diode.");
-            return opResult;
+            return new OperationResult(true, "\nCalculated Spec For Rectifier Diode.");
         }
 
         /// <summary>
@@ -325,8 +324,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             // earlier choice.
             this.Channels.setSocketComponent(ChannelNum, ElementRoles.DiodeRectifier, theSchottky);
 
-            OperationResult op = new OperationResult(true, string.Format("Rectifier Diode Selected.\nPN {0} Selected.", theSchottky.PartNumber));
-            return op;
+            return new OperationResult(true, string.Format("Rectifier Diode Selected.\nPN {0} Selected.", theSchottky.PartNumber));
         }
 
         #region - Selection Of Individual Parts -
@@ -385,8 +383,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
             theR2.Target.ValueMax = R2Max;
             theR2.Target.WattageMax = Resistor.SixteenthWatt;
             theR2.Target.Tolerance = ToleranceSpecifications.OnePercent;
-            OperationResult op = new OperationResult(true, "\nCompensation Calculation Complete.");
-            return op;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
 
         /// <summary>
@@ -423,9 +420,8 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
         protected override OperationResult SelectResistorForDividerBottom(int ChannelNum, DesignInput theInputSpec)
         {
             Socket theR2Socket = this.Channels.getSocket(ChannelNum, ElementRoles.ResistorCompBotDivider);
-            OperationResult sel = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompBotDivider, theR2Socket.Target.ValueMax,
+            return SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompBotDivider, theR2Socket.Target.ValueMax,
                                                          theR2Socket.Target.WattageMax, theR2Socket.Target.Tolerance);
-            return sel;
         }
 
         

@@ -629,8 +629,7 @@ namespace SwitcherPro.BusinessLayer.TPS40KParts
                 SwitcherPro.BusinessLayer.Design.DesignCalculations.FindStandardValueCapacitor(PhaseStabilizingCapacitorSocket.Target.ValueMax, StandardValueOptions.FindSmaller);
             PhaseStabilizingCapacitorSocket.Target.VoltageMax = PeakOutputVoltage;
             PhaseStabilizingCapacitorSocket.Target.VoltageRatingTarget = CaseCapVoltageRating;
-            OperationResult oRes = new OperationResult(true, "\nCompensation Calculation Complete.");
-            return oRes;
+            return new OperationResult(true, "\nCompensation Calculation Complete.");
         }
         /// <summary>
         /// Returns true when every output capacitor present is ceramic, empty or virtual. A missing

@@ -965,8 +965,7 @@ role = Design.ElementRoles.ResistorSnubber;
     {
         Design.Inductor l = (Design.Inductor)Channels.getSocketComponent(ChannelNum, Design.ElementRoles.Inductor);
         // This is the inductor value divided by DCR times 100 nF.
-        double r_esr = (l.Value / (l.DCR * 100e-9));
-        return r_esr;
+        return (l.Value / (l.DCR * 100e-9));
     }
 
     protected override Design.OperationResult SelectResistorCurrentSense(int ChannelNum)

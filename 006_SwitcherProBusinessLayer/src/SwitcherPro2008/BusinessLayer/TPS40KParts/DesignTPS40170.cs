@@ -350,8 +350,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
 
             // Vstart = 0.9 V x (Rtop + Rbot) / Rbot. With 200 kOhm over 25.5 kOhm this gives 0.9 x
             // 225.5 / 25.5 = 7.96 V. A zero bottom resistance gives infinity.
-            double retObj = ((this.constUVLOVoltageThreshold / botResistance) * (topResistance + botResistance));
-            return retObj;
+            return ((this.constUVLOVoltageThreshold / botResistance) * (topResistance + botResistance));
         }
 
         protected override double AnalysisCalculateUVLOVinStopNom()
@@ -361,8 +360,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
 
             // Hysteresis comes from the 5 uA UVLO current through the top resistor. With 200 kOhm
             // the stop point is 1 V below the start point.
-            double retObj = vInStart - (constUVLOCurrent * topResistance);
-            return retObj;
+            return vInStart - (constUVLOCurrent * topResistance);
         }
 
         /// <summary>

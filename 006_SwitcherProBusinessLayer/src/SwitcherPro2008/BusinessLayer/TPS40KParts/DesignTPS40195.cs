@@ -110,9 +110,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts {
             double controllerVref = 1.25; //From Datasheet
             // vStart = 1.25 * (rTop + rBot) / rBot. This reads channel 0's divider whatever
             // channel is being designed.
-            double vStart = controllerVref / (rBot) * (rTop + rBot);
-
-            return vStart;
+            return controllerVref / (rBot) * (rTop + rBot);
         }
 
         protected override double AnalysisCalculateCurrentLimitNom(int ChannelNum) {

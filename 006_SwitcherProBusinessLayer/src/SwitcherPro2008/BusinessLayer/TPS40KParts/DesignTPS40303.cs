@@ -109,9 +109,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
         protected override double CalculateFrequencyLCTarget(int ChannelNum)
         {
             DesignChannelCalculation calc = Channels.getCalculation(ChannelNum);
-            double ret = calc.FreqCrossOverTarget * 0.2;
-
-            return ret;
+            return calc.FreqCrossOverTarget * 0.2;
         }
 
         #endregion
@@ -229,10 +227,7 @@ namespace SwitcherPro2008.BusinessLayer.TPS40KParts
         /// </summary>
         protected override double CalculateGainOfPWM(double VinMax, double VinMin)
         {
-            double Kpwm;
-            Kpwm = 6.0;//6.0/Vin where Vin is in volts is the gain of the PWM - we need an average Vin to calculate this number
-
-            return Kpwm;
+            return 6.0;//6.0/Vin where Vin is in volts is the gain of the PWM - we need an average Vin to calculate this number
         }
 
         
