@@ -147,8 +147,7 @@ namespace SwitcherPro.BusinessLayer.Mathematics
 
         public static Complex operator +(Double r1, Complex c1)
         {
-            Complex cReturn = (c1 + r1);
-            return cReturn;
+            return (c1 + r1);
         }
 
         public static Complex operator +(Complex c1, Complex c2)
@@ -201,8 +200,7 @@ namespace SwitcherPro.BusinessLayer.Mathematics
 
         public static Complex operator *(Double r1, Complex c1)
         {
-            Complex cReturn = c1 * r1;
-            return cReturn;
+            return c1 * r1;
         }
 
         public static Complex operator *(Complex c1, Complex c2)
@@ -336,14 +334,12 @@ namespace SwitcherPro.BusinessLayer.Mathematics
         static public Complex Exp(Complex a)
         {
             // e^(x+iy) = e^x(cos y + i sin y), with y in radians.
-            Complex iAngle = new Complex(Math.Exp(a.real) * Math.Cos(a.imag), Math.Exp(a.real) * Math.Sin(a.imag));
-            return iAngle;
+            return new Complex(Math.Exp(a.real) * Math.Cos(a.imag), Math.Exp(a.real) * Math.Sin(a.imag));
         }
 
         static public Complex operator -(Complex a)
         {
-            Complex iReturn = new Complex(-1.0 * a.real, -1.0 * a.imag);
-            return iReturn;
+            return new Complex(-1.0 * a.real, -1.0 * a.imag);
         }
 
         //Static method to find the imaginary value.
@@ -351,25 +347,20 @@ namespace SwitcherPro.BusinessLayer.Mathematics
         {
             get
             {
-                Complex iValue = new Complex(0, 1);
-                return iValue;
+                return new Complex(0, 1);
             }
         }
 
         static public Complex Cos(Complex a)
         {
             // Euler form: cos z = (e^(iz) + e^(-iz)) / 2.
-            Complex returnValue = 0.5 * (Exp(I * a) + Exp(-I * a));
-
-            return returnValue;
+            return 0.5 * (Exp(I * a) + Exp(-I * a));
         }
 
         static public Complex Sin(Complex a)
         {
             // Euler form: sin z = (e^(iz) − e^(-iz)) / (2i).
-            Complex returnValue = (Exp(I * a) - Exp(-1.0 * I * a)) / (2.0 * I);
-
-            return returnValue;
+            return (Exp(I * a) - Exp(-1.0 * I * a)) / (2.0 * I);
         }
 
         // Complex Power:  pow((r1, theta1), (r2, theta2))
@@ -377,8 +368,7 @@ namespace SwitcherPro.BusinessLayer.Mathematics
         {
             // a^b = e^(b × ln a). A zero base makes Log's imaginary part NaN, so the result is
             // NaN.
-            Complex returnValue = Exp(b * Log(a));
-            return returnValue;
+            return Exp(b * Log(a));
         }
 
         // Complex Power:  pow(r1, theta1, theta2)
@@ -386,15 +376,13 @@ namespace SwitcherPro.BusinessLayer.Mathematics
         {
             // Math.Log of a real base is NaN for negative a and -Infinity for 0, so only positive
             // bases give finite results.
-            Complex returnValue = Exp(b * Math.Log(a));
-            return returnValue;
+            return Exp(b * Math.Log(a));
         }
 
         // Complex Power:  pow((r1, theta1), theta2)
         static public Complex Pow(Complex a, double b)
         {
-            Complex returnValue = Exp(b * Log(a));
-            return returnValue;
+            return Exp(b * Log(a));
         }
 
         /// <summary>
@@ -428,8 +416,7 @@ namespace SwitcherPro.BusinessLayer.Mathematics
         static public Complex Log(Complex a)
         {
             // Principal logarithm ln|a| + i·Arg(a), with the imaginary part in radians.
-            Complex returnValue = new Complex(Math.Log(Abs(a)), Arg(a));
-            return returnValue;
+            return new Complex(Math.Log(Abs(a)), Arg(a));
         }
 
         static public double Abs(Complex a)
