@@ -36,17 +36,13 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.GenericRMSCurrentHelper
 
             // Vout / ((1 - D) * Vout / Iout) reduces to the boost inductor current Iout / (1 - D),
             // times the series resistance.
-            double SlopeCalculation = (Vin - ((Vout) / (((1 - DutyCycle) * (Vout / Iout))) * totalResistanceDrop)) / InductorValue;
-
-            return SlopeCalculation;
+            return (Vin - ((Vout) / (((1 - DutyCycle) * (Vout / Iout))) * totalResistanceDrop)) / InductorValue;
         }
 
 
         public static double CalculateSlopeCurrentOffTimeBoost(double Vin, double Vout, double Iout, double DutyCycle, double ResInductor, double InductorValue, double VoltageDropDiode)
         {
-            double SlopeCalculation = (Vin - (Vout) - VoltageDropDiode - (Iout) * (ResInductor / (1 - DutyCycle))) / InductorValue;
-
-            return SlopeCalculation;
+            return (Vin - (Vout) - VoltageDropDiode - (Iout) * (ResInductor / (1 - DutyCycle))) / InductorValue;
         }
 
 
@@ -55,8 +51,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.GenericRMSCurrentHelper
         {
             // The absolute value makes the time positive, since the off-time slope of a boost is
             // negative.
-            double calculatedFallTime = PeakToPeakInductorCurrent / Math.Abs(SlopeCurrentOffTime);
-            return calculatedFallTime;
+            return PeakToPeakInductorCurrent / Math.Abs(SlopeCurrentOffTime);
         }
 
 

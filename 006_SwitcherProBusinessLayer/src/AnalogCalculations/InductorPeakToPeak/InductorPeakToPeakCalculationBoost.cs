@@ -95,17 +95,14 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.InductorPeakToPeak
 			double SlopeCurrentOnTime = RMSCurrentHelper.CalculateSlopeCurrentOnTimeBoost(channel.VinMax, channel.Vout, channel.IoutMax, dcc.DutyCycleMin, InductanceDCR, 0,0,inductance);
 			
 			// Unlike the Calculate methods, a negative result is returned here as it is.
-			double Ilpp = SlopeCurrentOnTime * dcc.DutyCycleMin  / (inputs.FrequencySwitching * 1);
-
-            return Ilpp;
+			return SlopeCurrentOnTime * dcc.DutyCycleMin  / (inputs.FrequencySwitching * 1);
         }
 
         #endregion
 
         public static double CalculateInductorPeakToPeakCurrent(double DutyCycle, double FreqSw, double SlopeCurrentOnTime)
         {
-            double ILPP = SlopeCurrentOnTime * DutyCycle * (1 / FreqSw);
-            return ILPP;
+            return SlopeCurrentOnTime * DutyCycle * (1 / FreqSw);
         }
     }
 }

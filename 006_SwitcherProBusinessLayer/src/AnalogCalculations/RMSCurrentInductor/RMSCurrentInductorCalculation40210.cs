@@ -24,10 +24,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
             // Average inductor current Iout/(1-D) combined with the triangular ripple Vin*D/(f*L),
             // whose RMS adds ripple squared over 12. Example: 1 A, D=0.5, 2 A ripple gives sqrt(4
             // + 4/12), about 2.08 A.
-            double RMSCurrentForInductorAtVinMin = System.Math.Sqrt(System.Math.Pow(inputChannel.IoutMax / (1 - channelCalc.DutyCycleMax), 2) + System.Math.Pow(inputChannel.VinMin * channelCalc.DutyCycleMax / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
-
-
-            return RMSCurrentForInductorAtVinMin;
+            return System.Math.Sqrt(System.Math.Pow(inputChannel.IoutMax / (1 - channelCalc.DutyCycleMax), 2) + System.Math.Pow(inputChannel.VinMin * channelCalc.DutyCycleMax / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
         }
 
         public double CalculateRMSCurrentForInductorVinMax(DesignInput inputs, DesignCalculations designCalc, ElementChannels elChannels, int ChannelNum)
@@ -44,24 +41,18 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
 
             
             // Same formula at maximum Vin, using the minimum duty cycle.
-            double RMSCurrentForInductorAtVinMax = System.Math.Sqrt(System.Math.Pow(inputChannel.IoutMax / (1 - channelCalc.DutyCycleMin), 2) + System.Math.Pow(inputChannel.VinMax * channelCalc.DutyCycleMin / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
-            return RMSCurrentForInductorAtVinMax;
+            return System.Math.Sqrt(System.Math.Pow(inputChannel.IoutMax / (1 - channelCalc.DutyCycleMin), 2) + System.Math.Pow(inputChannel.VinMax * channelCalc.DutyCycleMin / (inputs.FrequencySwitching * inductor.Value), 2) / 12);
         }
 
         public double CalculateInductorRMS(double SwitchRMSCurrent, double RectifierRMSCurrent)
         {
-            double RMSCurrent = 0;
-
-
-
-            return RMSCurrent;
+            return 0;
         }
 
         public double CalculateInductorRMSRatingBuffer(double calculatedRMSCurrent, double IoutMax)
         {
             //Multiply all RMS current Calcs by 1.5
-            double ret = calculatedRMSCurrent * 1.50;
-            return ret;
+            return calculatedRMSCurrent * 1.50;
         }
 
         #endregion
@@ -73,15 +64,13 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
         {
             //SAT Current = Imax (program) + triangle current/2
             
-            double ret = IoutMax + 0.5 * peakToPeakInductorCurrent;
-            return ret;
+            return IoutMax + 0.5 * peakToPeakInductorCurrent;
         }
 
         public double CalculateInductorSATRatingBuffer(double calculatePeakCurrent)
         {
             //Multiply all SAT current Calcs by 1.5
-            double ret = calculatePeakCurrent * 1.50;
-            return ret;
+            return calculatePeakCurrent * 1.50;
         }
 
         #endregion

@@ -86,16 +86,12 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
         {
             // Peak current is the output current plus half the ripple. Example: 2 A with 1 A peak
             // to peak gives 2.5 A.
-            double ret = IoutMax + (0.5 * peakToPeakInductorCurrent);
-
-            return ret;
+            return IoutMax + (0.5 * peakToPeakInductorCurrent);
         }
 
         public  double CalculateInductorSATRatingBuffer(double calculatePeakCurrent)
         {
-            double ret = calculatePeakCurrent * 1.5; //this is 50% fudge factor buffer
-
-            return ret;
+            return calculatePeakCurrent * 1.5; //this is 50% fudge factor buffer
         }
        
     }

@@ -49,18 +49,13 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentInductor
 		/// </summary>
 		public double CalculateInductorSATRating(Double IoutMax, double peakToPeakInductorCurrent)
 		{
-			double tempReturnValue;
-			tempReturnValue = IoutMax + (peakToPeakInductorCurrent * 0.5);
-			return tempReturnValue;
+			return IoutMax + (peakToPeakInductorCurrent * 0.5);
 
 		}
 
 		public double CalculateInductorSATRatingBuffer(double calculatePeakCurrent)
 		{
-			double tempReturnValue;
-			tempReturnValue = calculatePeakCurrent *1.1;//Adds a 10% buffer to the nearest Standard Inductor
-
-			return tempReturnValue;
+			return calculatePeakCurrent *1.1;//Adds a 10% buffer to the nearest Standard Inductor
 		}
 
 

@@ -47,9 +47,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentOutputCapacitor
 
 			double ioffset = RMSCurrentHelper.IoffsetBoost(inputSpecs.Vout, inputs.GetChannel(channelNum).IoutMax, channelCalculations.DutyCycleMax, inductorSocket.ActualCalulatedWithVinMin.PeakToPeakCurrent);
 
-			double regmax = CalculateRMSCurrentOutputCap(yDiodeNoEff, RMSCurrentHelper.CalculateCurrentFallTime(inductorSocket.ActualCalulatedWithVinMin.PeakToPeakCurrent, yDiodeNoEff), ioffset,designCalcs.FrequencySwitchingNom, inputSpecs.IoutMax, channelCalculations.DutyCycleMax);
-
-			return regmax;
+			return CalculateRMSCurrentOutputCap(yDiodeNoEff, RMSCurrentHelper.CalculateCurrentFallTime(inductorSocket.ActualCalulatedWithVinMin.PeakToPeakCurrent, yDiodeNoEff), ioffset,designCalcs.FrequencySwitchingNom, inputSpecs.IoutMax, channelCalculations.DutyCycleMax);
         }
 
         public double CalculateRMSCurrentCapacitorOutputVinMax(DesignInput inputs, DesignCalculations designCalcs, ElementChannels elChannels, int channelNum)
@@ -80,9 +78,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentOutputCapacitor
 			}
 			double ioffset = RMSCurrentHelper.IoffsetBoost(inputSpecs.Vout, inputSpecs.IoutMax, channelCalculations.DutyCycleMin, inductorSocket.ActualCalulatedWithVinMax.PeakToPeakCurrent);
 
-			double regmax = CalculateRMSCurrentOutputCap(yDiodeNoEff, RMSCurrentHelper.CalculateCurrentFallTime(inductorSocket.ActualCalulatedWithVinMax.PeakToPeakCurrent, yDiodeNoEff), ioffset,designCalcs.FrequencySwitchingNom, inputSpecs.IoutMax, channelCalculations.DutyCycleMin);
-
-			return regmax;
+			return CalculateRMSCurrentOutputCap(yDiodeNoEff, RMSCurrentHelper.CalculateCurrentFallTime(inductorSocket.ActualCalulatedWithVinMax.PeakToPeakCurrent, yDiodeNoEff), ioffset,designCalcs.FrequencySwitchingNom, inputSpecs.IoutMax, channelCalculations.DutyCycleMin);
         }
 
 
@@ -96,8 +92,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentOutputCapacitor
 		{
 			double sqterm1 = Math.Pow(Iout, 2) * DutyCycle;
 			double sqterm2 = Math.Pow((Ioffset - Iout), 2) + ((((Ioffset - Iout) * CurrentFallTime) * Math.Abs(SlopeOfCurrentOffTime)) + ((Math.Pow(Math.Abs(SlopeOfCurrentOffTime) * CurrentFallTime, 2) / 3)));
-			double sqterm3 = Math.Sqrt(sqterm1 + (CurrentFallTime * FreqSw * sqterm2));
-			return sqterm3;
+			return Math.Sqrt(sqterm1 + (CurrentFallTime * FreqSw * sqterm2));
 
 		}
 	}

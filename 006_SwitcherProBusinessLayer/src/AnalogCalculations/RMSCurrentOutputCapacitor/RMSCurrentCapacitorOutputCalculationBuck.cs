@@ -12,17 +12,13 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentOutputCapacitor
 	{
 		public double CalculateRMSCurrentCapacitorOutputVinMin(DesignInput inputs, DesignCalculations designCalcs, ElementChannels elChannels, int channelNum)
 		{
-			double tempReturnValue;
 			Double peakToPeakValueInductorCurrent = elChannels.getSocket(channelNum, ElementRoles.Inductor).ActualCalulatedWithVinMin.PeakToPeakCurrent;
-			tempReturnValue = peakToPeakValueInductorCurrent / Math.Sqrt(12);
-			return tempReturnValue;
+			return peakToPeakValueInductorCurrent / Math.Sqrt(12);
 		}
 		public double CalculateRMSCurrentCapacitorOutputVinMax(DesignInput inputs, DesignCalculations designCalcs, ElementChannels elChannels, int channelNum)
 		{
-			double tempReturnValue;
 			Double peakToPeakValueInductorCurrent = elChannels.getSocket(channelNum, ElementRoles.Inductor).ActualCalulatedWithVinMax.PeakToPeakCurrent;
-			tempReturnValue = peakToPeakValueInductorCurrent / Math.Sqrt(12);
-			return tempReturnValue;
+			return peakToPeakValueInductorCurrent / Math.Sqrt(12);
 		}
 	}
 }

@@ -131,9 +131,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentRectifier
         public static double CalculateRMSCurrentRectifier(double SlopeOfCurrentOffTime, double CurrentFallTime, double Ioffset, double FreqSw)
         {
             double sqterm = Math.Pow(Ioffset, 2) + (Ioffset * CurrentFallTime * Math.Abs(SlopeOfCurrentOffTime)) + (Math.Pow((SlopeOfCurrentOffTime * CurrentFallTime), 2) / 3);
-			double sqterm1 = Math.Sqrt(CurrentFallTime * FreqSw * sqterm);
-
-			return sqterm1;
+			return Math.Sqrt(CurrentFallTime * FreqSw * sqterm);
         }
     }
 }

@@ -25,8 +25,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch
             // The worst case at VinMin pairs the maximum duty cycle with the ripple calculated for
             // that same input voltage.
             Double Ioffset = RMSCurrentHelper.IoffsetBoost(inChan.Vout, inChan.IoutMax, chan.DutyCycleMax, InductorCurrent);
-            Double AcRmsCurr = CalculateRMSCurrentSwitch(InductorCurrent, chan.DutyCycleMax, Ioffset);
-            return AcRmsCurr;
+            return CalculateRMSCurrentSwitch(InductorCurrent, chan.DutyCycleMax, Ioffset);
         }
 
         /// <summary>
@@ -46,8 +45,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch
             // The VinMax case uses the minimum duty cycle, because a boost converter needs its
             // smallest duty when the input voltage is highest.
             Double Ioffset = RMSCurrentHelper.IoffsetBoost(inChan.Vout, inChan.IoutMax, chan.DutyCycleMin, InductorCurrent);
-            Double AcRmsCurr = CalculateRMSCurrentSwitch(InductorCurrent, chan.DutyCycleMin, Ioffset);
-            return AcRmsCurr;
+            return CalculateRMSCurrentSwitch(InductorCurrent, chan.DutyCycleMin, Ioffset);
         }
 
         #endregion
@@ -68,8 +66,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch
             Double meanSquareSum = Math.Pow(Ioffset, 2) + Ioffset * InductorPeak_PeakCurrent + Math.Pow(InductorPeak_PeakCurrent, 2) / 3;
             // Example: Ioffset=1, Ipp=0.6, D=0.5 gives 1 + 0.6 + 0.12 = 1.72, so the result is
             // sqrt(0.86) ≈ 0.927 A.
-            Double result_Of_RMS_Current_CalculationBoost = Math.Sqrt(Duty_Cycle * meanSquareSum);
-            return result_Of_RMS_Current_CalculationBoost;
+            return Math.Sqrt(Duty_Cycle * meanSquareSum);
         }
 
         #endregion

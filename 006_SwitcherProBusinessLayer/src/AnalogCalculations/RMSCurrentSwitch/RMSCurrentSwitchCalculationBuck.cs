@@ -45,8 +45,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch
             //      | | D*Ts  ||
             //      |---Ts--- |
             
-            double outputRMSCurrent = Math.Sqrt((Math.Pow(IoutMax, 2) + Math.Pow(InductorPeak_PeakCurrent, 2) / 12) * (Duty_Cycle)); //k is Duty_Cycle. Ts is switching period
-            return outputRMSCurrent;
+            return Math.Sqrt((Math.Pow(IoutMax, 2) + Math.Pow(InductorPeak_PeakCurrent, 2) / 12) * (Duty_Cycle)); //k is Duty_Cycle. Ts is switching period
         }
 
 
