@@ -129,8 +129,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Fm
         {
             // The off-time slope magnitude is Vout·Rsense/L; for example, 3.3·0.01/1e-6 gives
             // 33,000 V/s.
-            double inductorCurrentSlope = vout * resistor / inductor;  
-            return inductorCurrentSlope;
+            return vout * resistor / inductor;  
         }        
 
         #endregion

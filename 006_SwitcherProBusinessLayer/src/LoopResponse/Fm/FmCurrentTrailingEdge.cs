@@ -132,8 +132,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Fm
         {
             // This is the on-time slope (Vin−Vout)·Rsense/L; for example, (12−3.3)·0.01/1e-6 gives
             // 87,000 V/s.
-            double inductorCurrentSlope = (vin - vout) * resistor / inductor;
-            return inductorCurrentSlope;
+            return (vin - vout) * resistor / inductor;
         }
 
         #endregion

@@ -22,8 +22,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Fm
         /// </summary>
         public override Complex CalculateResponse(Complex s)
         {
-            Complex Fm = new Complex(FixedValue, 0);
-            return Fm ;
+            return new Complex(FixedValue, 0);
         }
         #endregion
 

@@ -231,45 +231,37 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
         {
             // Closed loop: -gm times the R1/R2 divider ratio times the total output impedance. The
             // minus sign gives the inverting sense of the error amplifier.
-            Complex complex = -1 * _gma * X1(s) * Zo(s);
-
-            return complex;
+            return -1 * _gma * X1(s) * Zo(s);
         }
 
         private Complex X0(Complex s)
         {
             // The triple reciprocal reduces to s·Co, so this is 1/(s·Co + 1/Ro): Ro in parallel
             // with Co. At s = 0 it equals Ro.
-            Complex complex = 1 / ((1 / (1 / (s * _Co))) + (1 / _Ro));
-
-            return complex;
+            return 1 / ((1 / (1 / (s * _Co))) + (1 / _Ro));
         }
 
         private Complex Zr5c8(Complex s)
         {
-            Complex complex = R5 + (1 / (s * C8));
-            return complex;
+            return R5 + (1 / (s * C8));
         }
 
         private Complex Z1(Complex s)
         {
             // R1 in parallel with the series R5–C8 branch; the product-over-sum form gives the
             // parallel impedance.
-            Complex complex = R1 * Zr5c8(s) / (R1 + Zr5c8(s));
-            return complex;
+            return R1 * Zr5c8(s) / (R1 + Zr5c8(s));
         }
 
         private Complex Zr4cr4(Complex s)
         {
-            Complex complex = R4 + 1 / (s * CR4);
-            return complex;
+            return R4 + 1 / (s * CR4);
         }
 
         private Complex Z2(Complex s)
         {
             // R2 in parallel with the series R4–CR4 branch.
-            Complex complex = R2 * Zr4cr4(s) / (R2 + Zr4cr4(s));
-            return complex;
+            return R2 * Zr4cr4(s) / (R2 + Zr4cr4(s));
 
         }
 
@@ -279,8 +271,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
             Complex complex1 = Z1(s);
             // Divider ratio Z2/(Z1 + Z2). As s approaches 0 the capacitive branches open, leaving
             // R2/(R1 + R2).
-            Complex complex2 = complex / (complex1 + complex);
-            return complex2;
+            return complex / (complex1 + complex);
         }
 
         private Complex Zo(Complex s)
@@ -290,8 +281,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
             Complex complex1 = R3 + 1 / (s * C6);
             // Sums the admittances of the C7+Co capacitance, the R3–C6 series branch, Ro and
             // Rextra, then inverts to get the impedance. Every term must be non-zero.
-            Complex complex2 = 1 / (1 / (complex) + 1 / (complex1) + 1 / (Ro) + 1 / (Rextra));
-            return complex2;
+            return 1 / (1 / (complex) + 1 / (complex1) + 1 / (Ro) + 1 / (Rextra));
         }
 
         public GeTransAmp(

@@ -28,8 +28,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
         {
             // Without the artificial pole this factor is unity for every s, so it leaves the loop
             // gain unchanged.
-            var numer = new Complex(1, 0);
-            return numer;
+            return new Complex(1, 0);
         }
     }
 }

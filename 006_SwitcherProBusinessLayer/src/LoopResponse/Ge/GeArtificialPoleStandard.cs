@@ -29,8 +29,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
         public override Complex CalculateResponse(Complex s)
         {
             // At s = j·2π·fp the magnitude is 1/√2 (−3 dB) and the phase is −45°.
-            Complex a = 1 / (1 + (s / (2 * Math.PI * _PoleFreqHz)));
-            return a;
+            return 1 / (1 + (s / (2 * Math.PI * _PoleFreqHz)));
         }
 
         public GeArtificialPoleStandard(double poleFreqHz)

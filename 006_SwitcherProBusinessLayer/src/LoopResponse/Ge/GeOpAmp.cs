@@ -31,8 +31,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
         /// </summary>
         private Complex X1(Complex s)
         {
-            Complex X1 = 1.0 / (s * C7);
-            return X1;
+            return 1.0 / (s * C7);
         }
 
         /// <summary>
@@ -40,8 +39,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
         /// </summary>
         private Complex X2(Complex s)
         {
-            Complex X2 = R3 + 1.0 / (s * C6);
-            return X2;
+            return R3 + 1.0 / (s * C6);
         }
 
         /// <summary>
@@ -49,8 +47,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
         /// </summary>
         private Complex X3(Complex s)
         {
-            Complex X3 = R5 + 1.0 / (s * C8);
-            return X3;
+            return R5 + 1.0 / (s * C8);
         }
 
         /// <summary>
@@ -58,14 +55,12 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
         /// </summary>
         private Complex Zf(Complex s)
         {
-            Complex Zf = (X1(s) * X2(s)) / (X1(s) + X2(s));
-            return Zf;
+            return (X1(s) * X2(s)) / (X1(s) + X2(s));
         }
 
         private Complex Zi(Complex s)
         {
-            Complex Zi = (X3(s) * R1) / (X3(s) + R1);
-            return Zi;
+            return (X3(s) * R1) / (X3(s) + R1);
         }
 
         /// <summary>
@@ -88,8 +83,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Ge
         /// </summary>
         private Complex X_EA_ClosedLoop(Complex s)
         {
-            Complex X_EA_ClosedLoop = -X_EA_OpenLoop(s) / (1 + (Zi(s) / R2) + (Zi(s) / Zf(s)) * (1 + X_EA_OpenLoop(s)));
-            return X_EA_ClosedLoop;
+            return -X_EA_OpenLoop(s) / (1 + (Zi(s) / R2) + (Zi(s) / Zf(s)) * (1 + X_EA_OpenLoop(s)));
         }
 
 

@@ -150,9 +150,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Gi
             double rest = (ryds + rdsr);
             //The Result is based directly off of the Cristophe Basso's SMPS Loop Response Text,
             //implemented here for a synchronous Buck system.
-            Complex result = Vin / (zl + 1 / ((1 / zd1) + (1 / zd2) + (1 / zd3) + (1 / Rload)) + rest);
-
-            return result;
+            return Vin / (zl + 1 / ((1 / zd1) + (1 / zd2) + (1 / zd3) + (1 / Rload)) + rest);
         }
         /// <summary>
         /// This is the constructor that does direct validation using its input.  The purpose of this functionality is to determine the exact

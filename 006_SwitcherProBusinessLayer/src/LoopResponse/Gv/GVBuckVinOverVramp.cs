@@ -44,8 +44,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Gv
         {
 
             // Example: 12 V over a 1 V ramp gives a real gain of 12.
-            Complex gv = new Complex(Vin / Vramp, 0.0);
-            return gv;
+            return new Complex(Vin / Vramp, 0.0);
 
            
         }

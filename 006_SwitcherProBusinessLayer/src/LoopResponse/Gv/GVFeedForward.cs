@@ -29,8 +29,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.Gv
         public override Complex CalculateResponse(Complex s)
         {
 
-            Complex outp = new Complex(VoltageFixed, 0.0);
-            return outp;
+            return new Complex(VoltageFixed, 0.0);
         }
         #endregion Interfaces
 

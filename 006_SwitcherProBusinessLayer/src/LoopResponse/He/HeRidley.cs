@@ -43,8 +43,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.He
         {
             // Computes 1 + s/(-2·fs) + s²/(π²·fs²); 9.8696… is π². At s = 0 the result is exactly
             // 1.
-            Complex complex = 1 + (s / (-2*FreqSwitching)) + (s*s / (9.869604401089358*FreqSwitching*FreqSwitching));
-            return complex;
+            return 1 + (s / (-2*FreqSwitching)) + (s*s / (9.869604401089358*FreqSwitching*FreqSwitching));
         }
     }
 }

@@ -67,9 +67,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.He
             // Sampling-gain term sT / (e^(sT) - 1). At s = 0 this evaluates as 0/0, so callers
             // should pass nonzero s. For example, fs = 100 kHz gives T = 10 µs, and s = j·2π·50
             // kHz gives sT = jπ and a response of jπ/(-2) ≈ -1.571j.
-            var response = (st / (Complex.Pow(Math.E, st) - 1));
-
-            return response;
+            return (st / (Complex.Pow(Math.E, st) - 1));
         }
         #endregion
     }

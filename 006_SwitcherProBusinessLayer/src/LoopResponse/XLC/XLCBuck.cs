@@ -124,8 +124,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.XLC
         /// </summary>
         protected Complex Zis(Complex s)
         {
-            Complex impedance = RS1 + 1.0 / (s * Cis.Value + 1.0 / RS2);
-            return impedance;
+            return RS1 + 1.0 / (s * Cis.Value + 1.0 / RS2);
         }
 
         /// <summary>
@@ -155,23 +154,20 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.XLC
         {
             Complex z1 = InductorL.Impedance(s);
             Complex z2 = Zis(s);
-            Complex zp = (z2 * z1) / (z2 + z1);
-            return zp;
+            return (z2 * z1) / (z2 + z1);
         }
 
         protected double CalcZin()
         {
             // Duty-weighted conduction resistance with each device divided by its count. For
             // example, 0.03 high side, 0.3 low side, one each and D = 0.5 gives 0.165.
-            double zin = (UpperSwitch.Resistance / _upperSwitch.Qty) * DutyCycle + (Rectifier.Resistance / Rectifier.Qty) * (1.0 - DutyCycle);
-            return zin;
+            return (UpperSwitch.Resistance / _upperSwitch.Qty) * DutyCycle + (Rectifier.Resistance / Rectifier.Qty) * (1.0 - DutyCycle);
         }
 
         public override Complex CalculateResponse(Complex s)
         {
             Complex zLoad = ZLoad(s);
-            Complex t1 = zLoad / (zLoad + Zl(s) + Zin);
-            return t1;
+            return zLoad / (zLoad + Zl(s) + Zin);
             }
 
         public XLCBuck(double dutyCycle, double resistorLoad, bool activeLoad,

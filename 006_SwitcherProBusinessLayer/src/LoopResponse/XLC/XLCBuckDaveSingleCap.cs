@@ -55,7 +55,6 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.XLC
             // error value.
             if (capacitorC1.Quantity <= 0) return returnVal;
             
-            double outputWov;
             double tmp = inductorL.Value * capacitorC1.Value * capacitorC1.Quantity;
             if (tmp <= 0) return returnVal;
             // This is the LC resonance 1/sqrt(L*C*n); for example, 1 µH with 2 × 100 µF gives
@@ -69,8 +68,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.XLC
             // sqrt((1+DCR/R)/(1+ESR/n/R)).
             double tmp2 = (1 + (inductorL.DCR/resistorLoad))/tmp;
             double tmp3 = Math.Pow(tmp2,0.5);
-            outputWov = tmp1 * tmp3;
-            return outputWov;
+            return tmp1 * tmp3;
         }
 
         protected virtual double Qfunction(Inductor inductorL, Capacitor capacitorC1, double wovValue, double resistorLoad)
@@ -82,7 +80,6 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.XLC
                 wovValue == 0 ||                
                 capacitorC1.Quantity <= 0) return returnVal;
 
-            double outputQ;
             double tmp = inductorL.DCR + resistorLoad;
             if (tmp <= 0) return returnVal;//error check
             double tmp1 = inductorL.Value / tmp;
@@ -91,8 +88,7 @@ namespace SwitcherPro.BusinessLayer.LoopResponse.XLC
             // C*n multiplied by (ESR/n plus DCR in parallel with Rload) is the damping term that
             // the parallel bank adds.
             double tmp2 = capacitorC1.Value * capacitorC1.Quantity * (CesrAve /capacitorC1.Quantity + (1/tmp));
-            outputQ = (1/ wovValue)*(1/(tmp1 + tmp2));
-            return outputQ;            
+            return (1/ wovValue)*(1/(tmp1 + tmp2));
         }
 
         public override Complex CalculateResponse(Complex s)
