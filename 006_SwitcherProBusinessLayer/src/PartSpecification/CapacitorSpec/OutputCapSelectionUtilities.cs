@@ -34,14 +34,12 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
         public static string GetCapacitorSelectionUserMessage(double value, double voltage, double current, int qty, double resistance, ElementTypes capType)
         {
             // The leading newline separates this text from whatever message it is appended to.
-            string capMessageString = "\nCalculated specs for cap are:  " + GetCapMessageString(value, voltage, current, qty, resistance, capType);
-            return capMessageString;
+            return "\nCalculated specs for cap are:  " + GetCapMessageString(value, voltage, current, qty, resistance, capType);
         }
 
         public static string GetCapacitorSelectionNotFoundMessage(double value, double voltage, double current, int qty, double resistanceHigh, double resistanceLow, ElementTypes capType)
         {
-            string capMessageString = "\nNo capacitors found with:  " + GetCapMessageStringNoCapFound(value, voltage, current, qty, resistanceHigh, resistanceLow, capType);
-            return capMessageString;
+            return "\nNo capacitors found with:  " + GetCapMessageStringNoCapFound(value, voltage, current, qty, resistanceHigh, resistanceLow, capType);
         }
 
         /// <summary>
@@ -52,11 +50,10 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
         {
             // Voltage and current are shown as minimums the chosen part must meet, while value and
             // ESR are shown as the calculated figures.
-            string messageString = string.Format("Value = {0}", Formatter.ConvertToUserFriendlyValue(value.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Farads))
+            return string.Format("Value = {0}", Formatter.ConvertToUserFriendlyValue(value.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Farads))
                                     + string.Format(", Qty = {0}", qty) + string.Format(", ESR = {0}", Formatter.ConvertToUserFriendlyValue(resistance.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Ohms))
                                     + string.Format("\nType = {0}", capType) + string.Format(", Voltage >= {0}", Formatter.ConvertToUserFriendlyValue(voltage.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Volts))
                                     + string.Format(", Current Rating >= {0}", Formatter.ConvertToUserFriendlyValue(current.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Amps));
-            return messageString;
         }
 
         /// <summary>
@@ -66,12 +63,11 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
         private static string GetCapMessageStringNoCapFound(double value, double voltage, double current, int qty, double resistanceHigh, double resistanceLow,
             ElementTypes capType)
         {
-            string messageString = string.Format("Value >= {0}", Formatter.ConvertToUserFriendlyValue(value.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Farads))
+            return string.Format("Value >= {0}", Formatter.ConvertToUserFriendlyValue(value.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Farads))
                                     + string.Format(", Qty = {0}", qty) + string.Format(", ESR <= {0}", Formatter.ConvertToUserFriendlyValue(resistanceHigh.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Ohms))
                                     + string.Format(", ESR >= {0}", Formatter.ConvertToUserFriendlyValue(resistanceLow.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Ohms))
                                     + string.Format("\nType = {0}", capType) + string.Format(", Voltage >= {0}", Formatter.ConvertToUserFriendlyValue(voltage.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Volts))
                                     + string.Format(", Current Rating >= {0}", Formatter.ConvertToUserFriendlyValue(current.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Amps));
-            return messageString;
         }
     }
 }

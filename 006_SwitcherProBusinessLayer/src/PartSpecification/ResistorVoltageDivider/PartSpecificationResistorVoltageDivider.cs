@@ -46,9 +46,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.ResistorVoltageDivider
                 return (-1);
             }
 
-            double BottomResistorValue = FixedTopResistorValue / Denom;
-
-            return BottomResistorValue;
+            return FixedTopResistorValue / Denom;
         }
 
         /// <summary>
@@ -81,9 +79,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.ResistorVoltageDivider
 
             // Example: Rb 10k, Vout 3.3, Vref 0.6 gives 10k * 5.5 - 10k = 45k. When Vout is below
             // Vref the result is negative and is returned as it is.
-            double TopResistorValue = (FixedBotResistorValue * OutputVoltage / RefVoltage) - FixedBotResistorValue;
-
-            return TopResistorValue;
+            return (FixedBotResistorValue * OutputVoltage / RefVoltage) - FixedBotResistorValue;
         }
 
         public static double CalculateValueForTopResistorBasedOnBottom(double OutputVoltage,
@@ -128,9 +124,7 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.ResistorVoltageDivider
                 return (-1);
             }
 
-            double VOut = ((TopResistorValue + BotResistorValue) / BotResistorValue) * RefVoltage;
-
-            return VOut;
+            return ((TopResistorValue + BotResistorValue) / BotResistorValue) * RefVoltage;
         }
     }
 }
