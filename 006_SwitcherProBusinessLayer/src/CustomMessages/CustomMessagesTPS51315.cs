@@ -173,14 +173,12 @@ namespace SwitcherPro.BusinessLayer.CustomMessages
         }
         public double ReturnTonValue(DesignInput inputs, int channelNum)
         {
-            double t_on = 0;
             double Vout = inputs.GetChannel(channelNum).Vout;
             double Vin = inputs.GetChannel(channelNum).VinMin;
 
             double f_s = inputs.FrequencySwitching;
             // Buck on-time at minimum Vin. Example: 500 kHz, 3.3 V from 12 V gives 0.55 us.
-            t_on = (1 / f_s) * (Vout / Vin);
-            return t_on;
+            return (1 / f_s) * (Vout / Vin);
         }
         #endregion
     }
