@@ -91,11 +91,10 @@ namespace Jalrobex.DesignReport
 
             // Convert the drawing.bitmap to a System.Windows.Media.Imaging.BitmapSource.
 
-            BitmapSource theBitMapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(theBitmap.GetHbitmap(),
+            return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(theBitmap.GetHbitmap(),
                 IntPtr.Zero,
                 Int32Rect.Empty,
                 BitmapSizeOptions.FromEmptyOptions());
-            return theBitMapSource;
         }
     }
 }

@@ -29,8 +29,7 @@ namespace Jalrobex.DesignReport
 
         private SchematicReportPage Clone(int pageNumber)
         {
-            var report = new SchematicReportPage(ViewName) { PageNumber = pageNumber, HeaderContent = HeaderContent, ReportTitle = ReportTitle, FooterTitle = FooterTitle };
-            return report;
+            return new SchematicReportPage(ViewName) { PageNumber = pageNumber, HeaderContent = HeaderContent, ReportTitle = ReportTitle, FooterTitle = FooterTitle };
         }
 
         internal override Visual[] GetVisuals()

@@ -63,8 +63,7 @@ namespace Jalrobex.DesignReport
         /// </summary>
         private SwitcherProSchematicDesignReport Clone(int pageNumber)
         {
-            var report = new SwitcherProSchematicDesignReport(ViewName) { PageNumber = pageNumber, HeaderContent = HeaderContent, ReportTitle = ReportTitle, FooterTitle = FooterTitle };
-            return report;
+            return new SwitcherProSchematicDesignReport(ViewName) { PageNumber = pageNumber, HeaderContent = HeaderContent, ReportTitle = ReportTitle, FooterTitle = FooterTitle };
         }
 
         internal override Visual[] GetVisuals()
