@@ -101,8 +101,7 @@ namespace JalroBex.ProTools.PartsLibrary {
             return opResult;
         }
         public Version SchemaVersion() {
-            Version retVal = new Version();
-            return retVal;
+            return new Version();
         }
 
         internal bool? _isCurrentVersion = null;

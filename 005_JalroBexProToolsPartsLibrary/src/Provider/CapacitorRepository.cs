@@ -156,11 +156,9 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
             finalResultSet.DefaultView.Sort = "ElementPartNumber";
 
             // Based on the data in our result set, build out a list of capacitors to return.
-            List<JalroBex.ProTools.Elements.Capacitor> capacitorList = BuildCapacitorListFromDataView(finalResultSet.DefaultView);
-
             // The list is built from the sorted DefaultView, not the table rows, so the order is
             // by ElementPartNumber whichever library a row came from.
-            return capacitorList;
+            return BuildCapacitorListFromDataView(finalResultSet.DefaultView);
         }
 
         /// <summary>
@@ -236,9 +234,7 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
             finalResultSet.DefaultView.Sort = "ElementPartNumber";
 
             // Based on the data in our result set, build out a list of capacitors to return.
-            List<JalroBex.ProTools.Elements.Capacitor> capacitorList = BuildCapacitorListFromDataView(finalResultSet.DefaultView);
-
-            return capacitorList;
+            return BuildCapacitorListFromDataView(finalResultSet.DefaultView);
         }
 
         /// <summary>
@@ -314,9 +310,7 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
             finalResultSet.DefaultView.Sort = "ElementPartNumber";
 
             // Based on the data in our result set, build out a list of capacitors to return.
-            List<JalroBex.ProTools.Elements.Capacitor> capacitorList = BuildCapacitorListFromDataView(finalResultSet.DefaultView);
-
-            return capacitorList;
+            return BuildCapacitorListFromDataView(finalResultSet.DefaultView);
         }
 
         /// <summary>
@@ -390,9 +384,7 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
             finalResultSet.DefaultView.Sort = "ElementPartNumber";
 
             // Based on the data in our result set, build out a list of capacitors to return.
-            List<JalroBex.ProTools.Elements.Capacitor> capacitorList = BuildCapacitorListFromDataView(finalResultSet.DefaultView);
-
-            return capacitorList;
+            return BuildCapacitorListFromDataView(finalResultSet.DefaultView);
         }
 
         /// <summary>
@@ -482,9 +474,7 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
             finalResultSet.DefaultView.Sort = "ElementPartNumber";
 
             // Based on the data in our result set, build out a list of capacitors to return.
-            List<JalroBex.ProTools.Elements.Capacitor> capacitorList = BuildCapacitorListFromDataView(finalResultSet.DefaultView);
-
-            return capacitorList;
+            return BuildCapacitorListFromDataView(finalResultSet.DefaultView);
         }
 
         /// <summary>
@@ -549,9 +539,7 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
             finalResultSet.DefaultView.Sort = "ElementPartNumber";
 
             // Based on the data in our result set, build out a list of capacitors to return.
-            List<JalroBex.ProTools.Elements.Capacitor> capacitorList = BuildCapacitorListFromDataView(finalResultSet.DefaultView);
-
-            return capacitorList;
+            return BuildCapacitorListFromDataView(finalResultSet.DefaultView);
         }
         #endregion
 

@@ -48,8 +48,7 @@ namespace JalroBex.ProTools.PartsLibrary.Provider
 
         public DbDataAdapter CreateAdapter()
         {
-            DbDataAdapter adptr = _providerFactory.CreateDataAdapter();
-            return adptr;
+            return _providerFactory.CreateDataAdapter();
         }
         #endregion
     }
