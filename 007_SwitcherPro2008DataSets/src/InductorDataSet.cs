@@ -263,10 +263,8 @@ namespace SwitcherPro2008.DataSets.InductorDataSetTableAdapters
 
             DataRow[] productDataRow = InductorViewTableAdapter.GetInductorDataTableInstance.Select("GUID = '" + strGUID + "'");
 
-            SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable inductorViewDataTable = (SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable)
+            return (SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable)
                 Utilities.Utilities.BuildTableFromRows(productDataRow, BuildTableType.InductorViewDataTable);
-
-            return inductorViewDataTable;
         }
 
         public SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable GetDataByValueAndRmsAndSATandHeightAndRegion(
@@ -287,10 +285,8 @@ namespace SwitcherPro2008.DataSets.InductorDataSetTableAdapters
             // separate table rather than the cached one.
             DataRow[] productDataRow = InductorViewTableAdapter.GetInductorDataTableInstance.Select(csb.ToString());
 
-            SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable inductorViewDataTable = (SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable)
+            return (SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable)
                 Utilities.Utilities.BuildTableFromRows(productDataRow, BuildTableType.InductorViewDataTable);
-
-            return inductorViewDataTable;
         }
 
         public SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable GetDataByValueAndRmsAndSATandHeightAndRegionAndDCR(
@@ -318,11 +314,8 @@ namespace SwitcherPro2008.DataSets.InductorDataSetTableAdapters
 
             DataRow[] productDataRow = InductorViewTableAdapter.GetInductorDataTableInstance.Select(csb.ToString());
 
-            SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable inductorViewDataTable = (SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable)
+            return (SwitcherPro2008.DataSets.Core.InductorDataSet.InductorViewDataTable)
                 Utilities.Utilities.BuildTableFromRows(productDataRow, BuildTableType.InductorViewDataTable);
-
-
-            return inductorViewDataTable;
         }
 
 

@@ -478,9 +478,7 @@ namespace SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters
 
             DataRow[] rows = GetCapacitorDataTableInstance.Select(sb.ToString());
 
-            CapacitorDataSet.CapacitorViewDataTable table = (CapacitorDataSet.CapacitorViewDataTable)SwitcherPro2008.DataSets.Utilities.Utilities.BuildTableFromRows(rows, SwitcherPro2008.DataSets.Utilities.BuildTableType.CapacitorViewDataTable);
-
-            return table;
+            return (CapacitorDataSet.CapacitorViewDataTable)SwitcherPro2008.DataSets.Utilities.Utilities.BuildTableFromRows(rows, SwitcherPro2008.DataSets.Utilities.BuildTableType.CapacitorViewDataTable);
         }
 
         public override CapacitorDataSet.CapacitorViewDataTable GetDataUserFriendlyValues()
@@ -551,8 +549,7 @@ namespace SwitcherPro2008.DataSets.CapacitorDataSetTableAdapters
 
             if (dtbl.Rows.Count == 0)
             {
-                CapacitorDataSet.CapacitorViewDataTable localTbl = new CapacitorDataSet.CapacitorViewDataTable();
-                return localTbl;
+                return new CapacitorDataSet.CapacitorViewDataTable();
             }
 
 

@@ -93,32 +93,26 @@ namespace SwitcherPro2008.DataSets.ControllerDataSetTableAdapters
 
         public ControllerViewDataTable GetDataControllerView()
         {
-            ControllerViewDataTable controllerTable;
             // Only controllers whose not-recommended flag is 0 are returned.
             DataRow[] rows = GetControllerViewDataTableInstance.Select("ElementNotRecommendForNewDesign=0");
-            controllerTable = (ControllerViewDataTable)Utilities.Utilities.BuildTableFromRows(rows, BuildTableType.ControllerViewDataTable);
-            return controllerTable;
+            return (ControllerViewDataTable)Utilities.Utilities.BuildTableFromRows(rows, BuildTableType.ControllerViewDataTable);
         }
 
         public ControllerViewDataTable GetDataByPartNumber(string ControllerPartNumber)
         {
-            ControllerViewDataTable controllerTable;
             // Single quotes are doubled for the filter syntax, so O'Neil becomes 'O''Neil'. A null
             // part number matches rows whose part number is empty.
             DataRow[] rows = GetControllerViewDataTableInstance.Select("ElementPartNumber='" + (ControllerPartNumber ?? string.Empty).Replace("'", "''") + "'");
 
-            controllerTable = (ControllerViewDataTable)Utilities.Utilities.BuildTableFromRows(rows, BuildTableType.ControllerViewDataTable);
-            return controllerTable;
+            return (ControllerViewDataTable)Utilities.Utilities.BuildTableFromRows(rows, BuildTableType.ControllerViewDataTable);
         }
 
         public ControllerViewDataTable GetDataSelectControllersByID(System.Nullable<System.Guid> ControllerGUID)
         {
-            ControllerViewDataTable controllerTable;
             // ControllerGUID must have a value, because .Value throws on null. The D format gives
             // the hyphenated 8-4-4-4-12 form.
             DataRow[] rows = GetControllerViewDataTableInstance.Select("ElementGUID= '" + ControllerGUID.Value.ToString("D", CultureInfo.InvariantCulture) + "'");
-            controllerTable = (ControllerViewDataTable)Utilities.Utilities.BuildTableFromRows(rows, BuildTableType.ControllerViewDataTable);
-            return controllerTable;
+            return (ControllerViewDataTable)Utilities.Utilities.BuildTableFromRows(rows, BuildTableType.ControllerViewDataTable);
         }
     }
 }

@@ -299,8 +299,7 @@ namespace SwitcherPro2008.DataSets.DesignElementDataSetTableAdapters {
             // The catalogue copy is written before the link update, so a failing base update still
             // leaves the refreshed details stored.
             InsertOrUpdateDesignElementInformation(element);
-            int retValue = base.UpdateDesignElementByDesignID(DesignID, ElementGUID, ElementPosition, Quantity, ElementName, IsElementLocked, IsVisible, SocketTypeID, IsReadOnly);
-            return retValue;
+            return base.UpdateDesignElementByDesignID(DesignID, ElementGUID, ElementPosition, Quantity, ElementName, IsElementLocked, IsVisible, SocketTypeID, IsReadOnly);
         }
         /// <summary>
         /// Keeps only the rows from the base query whose ElementGUID matches a MOSFET in the
