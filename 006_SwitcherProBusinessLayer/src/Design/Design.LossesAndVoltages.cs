@@ -561,9 +561,7 @@ namespace SwitcherPro.BusinessLayer.Design
         {
             //rms current through inductor is delta for Iout
             //switching HS and LS have no impact
-            double li;
-            li = Math.Pow(rmsCurrent, 2) * dcr;
-            return (li);
+            return Math.Pow(rmsCurrent, 2) * dcr;
         }
 
         private double CalculateInputCapacitorLosses(double rmsCurrent, Capacitor TempCap)

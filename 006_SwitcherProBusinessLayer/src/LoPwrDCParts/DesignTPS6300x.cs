@@ -302,8 +302,7 @@ namespace SwitcherPro.BusinessLayer.LoPwrDCParts
             }
             else
             {
-                OperationResult CompAssignSuccess2 = new OperationResult(true, "\nFixed Output, No External Compensation Needed.");
-                return (CompAssignSuccess2) ;
+                return new OperationResult(true, "\nFixed Output, No External Compensation Needed.");
             }
 
         }

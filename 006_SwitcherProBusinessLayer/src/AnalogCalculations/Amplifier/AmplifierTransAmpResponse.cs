@@ -20,12 +20,9 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.Amplifier
 
          public Complex CalculateResponse(Complex S, double _freqBandwidth, double _DCGainVperV)
          {
-             Complex response;
              // Output impedance is Co in parallel with Ro; the result is GM times that impedance.
              Complex Zout = 1 / ((1 / (1 / (S * Co(_freqBandwidth)))) + (1 / Ro(_DCGainVperV)));
-             response = GM * Zout;
-             
-             return (response);
+             return GM * Zout;
          }
 
          /// <summary>
