@@ -16,8 +16,8 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.AdjustableSwitchingFreque
         /// <param name="designSpecDefaults">The current design spec that the UI is using</param>
         public void AdjustSwitchingFrequency(DesignInput designSpecToUse, int channelNum, DesignInput designSpecDefaults)
         {
-            // This snaps the frequency down to one of the supported steps. The 850000 to 970000
-            // band is the one case that rounds up. Anything below 250000 passes through unchanged.
+            // This snaps the frequency down to one of the supported steps. Anything below 250000
+            // passes through unchanged.
             double swFreq = designSpecToUse.FrequencySwitching;
             
             // The top step is 970000, so anything above it is clamped to 970000.
@@ -27,7 +27,7 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.AdjustableSwitchingFreque
             }
             else if ((850000 <= swFreq) && (swFreq < 970000))
             {
-                swFreq = 970000;
+                swFreq = 850000;
             }
             else if ((750000 <= swFreq) && (swFreq < 850000))
             {
