@@ -35,9 +35,9 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DiodeLoss
             }
 
             DiodeLossHelper helper=new DiodeLossHelper();
-            // Forward drop depends on per-diode current and junction temperature, so it is taken
-            // after Io.
-            helper.CalcDiodeVoltageDrop(Io, JunctionTemp, diode, NumChannels,out vf );
+            // Forward drop depends on per-diode current and junction temperature; the helper
+            // splits the channel's current across the diodes itself.
+            helper.CalcDiodeVoltageDrop(myChannel.IoutMax, JunctionTemp, diode, NumChannels,out vf );
             // conduction loss
 
             pLoss = vf*Io;

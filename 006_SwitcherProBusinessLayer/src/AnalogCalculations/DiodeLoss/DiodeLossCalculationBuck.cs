@@ -46,7 +46,8 @@ namespace SwitcherPro.BusinessLayer.AnalogCalculations.DiodeLoss
 
             DiodeLossHelper dlh = new DiodeLossHelper();
 
-            dlh.CalcDiodeVoltageDrop(IoutPerPhase, JunctionTemp, diode, NumChannels, out Vdiode);
+            // The helper splits the channel's current across the diodes itself.
+            dlh.CalcDiodeVoltageDrop(channelInput.IoutMax, JunctionTemp, diode, NumChannels, out Vdiode);
 
             PdiodeOnTime = Vdiode * IoutPerPhase * (1.0 - DutyCycle);
             PdiodeTotal = PdiodeTotal + PdiodeOnTime;
