@@ -53,7 +53,7 @@ namespace SwitcherPro.BusinessLayer.Design
                     else
                         Results = new ValidationResult(ValidationResult.DialogType.DontAllowChange, "This Multi-Channel MOSFET will not work in this position because it's a N-type and the socket requires a P-type", "Error:", ValidationResult.IconType.error, -1);
 
-                UpperFET = TempFET;
+                Channels.setSocketComponent(ChannelNum, Role, TempFET);
                 stepResult = Update_Basic_Design_Calculations(ChannelNum, false, false);
 
                 if (!stepResult.Success)
@@ -73,7 +73,7 @@ namespace SwitcherPro.BusinessLayer.Design
                 }
 
                 double LargestFetCurrent = DesignCalculations.GetLarger(UpperFetSocket.ActualCalulatedWithVinMax.RMSCurrent, UpperFetSocket.ActualCalulatedWithVinMin.RMSCurrent);
-                if (TempFET.CurrentForward < LargestFetCurrent || TempFET.CurrentForward < LargestFetCurrent)
+                if (TempFET.CurrentForward < LargestFetCurrent || (LowerFetSocket != null && TempFET.CurrentForward < DesignCalculations.GetLarger(LowerFetSocket.ActualCalulatedWithVinMax.RMSCurrent, LowerFetSocket.ActualCalulatedWithVinMin.RMSCurrent)))
                 {
                     Results = new ValidationResult(ValidationResult.DialogType.AllowChangeDisplayDialog, "This Multi-Channel MOSFET will not meet the current requirementsfor this design. " +
                         "Current for this position = " +
@@ -232,26 +232,22 @@ namespace SwitcherPro.BusinessLayer.Design
             //Now how many will I need to Meet Thermal requirements
             for (Qty2 = 1; Qty2 <= MaxMOSFETsInParallelAllowed; ++Qty2)
             {
-                double LargestJunctionTemp = DesignCalculations.GetLarger(ThisSocket.ActualCalulatedWithVinMax.JunctionTemperature, ThisSocket.ActualCalulatedWithVinMin.JunctionTemperature);
-
                 if (Role == ElementRoles.MosFETLowSide)
                 {
                     ((MosFET)Channels.getSocketComponent(ChannelNum, ElementRoles.MosFETLowSide)).Quantity = Qty2;
                     Update_Basic_Design_Calculations(ChannelNum, false, false);
-
-                    //calc the Junction Temp and see if this is < 125.   We have to use calculated because we need to 
-                    //factor in shutdown and startup temperatures.
-                    if (LargestJunctionTemp < 125)
-                        break;
                 }
                 else
                 {
                     ((MosFET)Channels.getSocketComponent(ChannelNum, ElementRoles.MosFETHighSide)).Quantity = Qty2;
                     Update_Basic_Design_Calculations(ChannelNum, false, false);
-
-                    if (LargestJunctionTemp < 125)
-                        break;
                 }
+
+                //calc the Junction Temp and see if this is < 125.   We have to use calculated because we need to 
+                //factor in shutdown and startup temperatures.
+                double LargestJunctionTemp = DesignCalculations.GetLarger(ThisSocket.ActualCalulatedWithVinMax.JunctionTemperature, ThisSocket.ActualCalulatedWithVinMin.JunctionTemperature);
+                if (LargestJunctionTemp < 125)
+                    break;
             }
 
             if (Qty2 > MaxMOSFETsInParallelAllowed)
