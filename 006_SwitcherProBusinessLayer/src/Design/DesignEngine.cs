@@ -761,13 +761,13 @@ namespace SwitcherPro.BusinessLayer.Design
 					break;
 				case ControllerTypes.TPS40140:					
 					// TPS40140 is the only controller whose class depends on the operation mode.
-					// MultiPhase and MultiVout each get their own class, and the mode is stored on
-					// the object.
+					// MultiPhase gets its own class and every other mode the dual-output one, as
+					// its gain-phase calculator does; the mode is stored on the object.
 					if (deviceMode == DesignOperationMode.MultiPhase)
 					{
 						_Design = new DesignTPS40140MultiPhase();
 					}
-					else if (deviceMode == DesignOperationMode.MultiVout)
+					else
 					{
 						_Design = new DesignTPS40140DualOutput();
 					}
@@ -1098,10 +1098,10 @@ namespace SwitcherPro.BusinessLayer.Design
                 }
                 else
                 {
-                    // A design whose population failed is still cached, but only for one minute.
-                    // Later calls within that minute get the same object, and the rebuild is
+                    // A design whose population failed caches its message, but only for one
+                    // minute. Later calls within that minute fail with it, and the rebuild is
                     // retried soon after.
-                    System.Web.HttpRuntime.Cache.Insert("DesignObject" + DesignID.ToString(CultureInfo.InvariantCulture), DesignObject, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(1));
+                    System.Web.HttpRuntime.Cache.Insert("DesignObject" + DesignID.ToString(CultureInfo.InvariantCulture), OpResult.UserMessage, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(1));
                 }
             }
             return OpResult;
