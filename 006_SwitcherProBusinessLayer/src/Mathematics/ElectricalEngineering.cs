@@ -21,13 +21,14 @@ namespace SwitcherPro.BusinessLayer.Mathematics
 
         public static double PhaseDeg(Complex ComplexNumber)
         {
-            // This converts the phase from radians to degrees, so pi radians gives 180 degrees.
-            return (180d / (Math.PI)) * ComplexNumber.phase;
+            // Complex keeps its phase in degrees.
+            return ComplexNumber.phase;
         }
 
         public static double PhaseRadians(Complex ComplexNumber)
         {
-            return ComplexNumber.phase;
+            // This converts the phase from degrees to radians, so 180 degrees gives pi radians.
+            return (Math.PI / 180d) * ComplexNumber.phase;
         }
 
         /// <summary>
