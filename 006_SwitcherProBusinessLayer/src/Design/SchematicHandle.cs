@@ -51,9 +51,8 @@ namespace SwitcherPro.BusinessLayer.Design
 			bn.BorderWidth = getBorderWidth();
 			bn.Style.Value = "position: absolute; z-index: 20; background-color:transparent; " + (Active == true ? "cursor: pointer; cursor: hand; " : "") + "left:" + Position.X.ToString() + "px; top:" + Position.Y.ToString() + "px; width:" + Width.ToString() + "px; height:" + Height.ToString() + "px;";
 			bn.ImageUrl = "HotSpotBlank.gif";
-			// ToolTip_HTML goes into a single-quoted script string as it stands, so an apostrophe
-			// in it ends the argument early.
-			bn.Attributes["onmouseover"] = "DisplayTooltip('" + ToolTip_HTML + "','white')";
+			// ToolTip_HTML goes into a single-quoted script string, so it is escaped for one.
+			bn.Attributes["onmouseover"] = "DisplayTooltip('" + System.Web.HttpUtility.JavaScriptStringEncode(ToolTip_HTML) + "','white')";
 			bn.Attributes["onmouseout"] = "DisplayTooltip('')";
 			if (Active == true)
 			{
