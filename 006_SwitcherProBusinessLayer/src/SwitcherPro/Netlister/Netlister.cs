@@ -75,8 +75,7 @@ namespace SwitcherPro.Netlister
          // concatenation below.
          tempNetListOutputFolder = System.IO.Path.GetTempPath() + this.designID.ToString() + "\\";
 
-         // Emptying an existing folder is required because File.Copy without overwrite throws if a
-         // model .lib from an earlier run is still there.
+         // An existing folder is emptied, so no file from an earlier run is left in it.
          if (!Directory.Exists(tempNetListOutputFolder))
          {
             Directory.CreateDirectory(tempNetListOutputFolder);
@@ -196,9 +195,8 @@ namespace SwitcherPro.Netlister
                //Copy the model file to the temporary path
                if (netListAdapter.ModelExists(component.PartNumber, Model.ModelType.Transient))
                {
-                  // A part placed more than once, or the same part in two sockets, makes File.Copy
-                  // throw because the target .lib already exists.
-                  File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).LibraryFilePath, copiedFileName);
+                  // A part placed in two sockets copies the same .lib again, so the copy overwrites.
+                  File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).LibraryFilePath, copiedFileName, true);
 
                   netListAdapter.AddModelFileToIncludeStatements(fileName, ref nonCopiedIncludeStatements);
 
@@ -299,7 +297,7 @@ namespace SwitcherPro.Netlister
                      //Copy the model file to the temporary path
                      if (netListAdapter.ModelExists(component.PartNumber, Model.ModelType.Transient))
                      {
-                        File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).LibraryFilePath, copiedFileName);
+                        File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).LibraryFilePath, copiedFileName, true);
 
                         netListAdapter.AddModelFileToIncludeStatements(fileName, ref nonCopiedIncludeStatements);
 
@@ -341,7 +339,7 @@ namespace SwitcherPro.Netlister
                      //Copy the model file to the temporary path
                      if (netListAdapter.ModelExists(component.PartNumber, Model.ModelType.Transient))
                      {
-                        File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).LibraryFilePath, copiedFileName);
+                        File.Copy(netListAdapter.GetModel(component.PartNumber, Model.ModelType.Transient).LibraryFilePath, copiedFileName, true);
 
                         netListAdapter.AddModelFileToIncludeStatements(fileName, ref nonCopiedIncludeStatements);
 
