@@ -138,11 +138,11 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
                 }
                 else
                 {
-                    outCapsBulk.Target.ResistanceMax = predefinedSpecCriticalestimatedESR * targetNumOutCaps;
+                    outCapsBulk.Target.ResistanceMax = OutuputCapacitorESRPerCap = predefinedSpecCriticalestimatedESR * targetNumOutCaps;
 
                     if (capLoadStepPerUnit > singleCap)
                     {
-                        outCapsBulk.Target.ValueMin = capLoadStepPerUnit;
+                        outCapsBulk.Target.ValueMin = singleCap = capLoadStepPerUnit;
                     }
                     else
                     {
@@ -214,8 +214,8 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
             // type always has the last word.
             targetType = OutputCapSelectionUtilities.SetUserSpecifiedTargetOutputCapType(targetType, inputs); 
             
-            // These assignments overwrite the ValueMin, ResistanceMax and QtyMax written in the
-            // transient block, so only the type decision from that block survives.
+            // singleCap and OutuputCapacitorESRPerCap carry the transient block's values, with the
+            // controller limits applied to singleCap since.
             outCapsBulk.Target.TargetType = targetType;
             outCapsBulk.Target.ValueMin = singleCap;
             outCapsBulk.Target.ValueMax = minCapRequired;
