@@ -165,10 +165,10 @@ namespace SwitcherPro.UILogicPresenters.DesignOptions
             if (this.view.MyDesignOptionModel.IsUserInputValid)
             {
                 this.view.MyDesignOptionModel.DesignName = this.view.TextBoxDesignName;
-                this.view.MyDesignOptionModel.UserInputVinMin = Convert.ToDouble(this.view.TextBoxInputRangeVinMin);
-                this.view.MyDesignOptionModel.UserInputVinMax = Convert.ToDouble(this.view.TextBoxInputRangeVinMax);
-                this.view.MyDesignOptionModel.UserInputVoutMax = Convert.ToDouble(this.view.TextBoxOutputRangeVout);
-                this.view.MyDesignOptionModel.UserInputIoutMax = Convert.ToDouble(this.view.TextBoxOutputRangeIout);
+                this.view.MyDesignOptionModel.UserInputVinMin = Convert.ToDouble(this.view.TextBoxInputRangeVinMin, CultureInfo.InvariantCulture);
+                this.view.MyDesignOptionModel.UserInputVinMax = Convert.ToDouble(this.view.TextBoxInputRangeVinMax, CultureInfo.InvariantCulture);
+                this.view.MyDesignOptionModel.UserInputVoutMax = Convert.ToDouble(this.view.TextBoxOutputRangeVout, CultureInfo.InvariantCulture);
+                this.view.MyDesignOptionModel.UserInputIoutMax = Convert.ToDouble(this.view.TextBoxOutputRangeIout, CultureInfo.InvariantCulture);
                 this.view.MyDesignOptionModel.ControllerGUID = this.view.Controller_GUID;
                 this.view.MyDesignOptionModel.NumberOfOutputs = this.view.NumberOfOutputs;
                 this.view.MyDesignOptionModel.NumberOfPhases = this.view.NumberOfPhases;
@@ -181,8 +181,8 @@ namespace SwitcherPro.UILogicPresenters.DesignOptions
                 // otherwise.
                 if (this.view.MyDesignOptionModel.NumberOfOutputs > 1)
                 {
-                    this.view.MyDesignOptionModel.UserInputVout2Max = Convert.ToDouble(this.view.TextBoxOutput2RangeVout);
-                    this.view.MyDesignOptionModel.UserInputIout2Max = Convert.ToDouble(this.view.TextBoxOutput2RangeIout);
+                    this.view.MyDesignOptionModel.UserInputVout2Max = Convert.ToDouble(this.view.TextBoxOutput2RangeVout, CultureInfo.InvariantCulture);
+                    this.view.MyDesignOptionModel.UserInputIout2Max = Convert.ToDouble(this.view.TextBoxOutput2RangeIout, CultureInfo.InvariantCulture);
                 }
                 this.view.MyDesignOptionModel.IsAutoComponentPickActive = this.view.ChkBoxAutoComponentPickActive;
             }
