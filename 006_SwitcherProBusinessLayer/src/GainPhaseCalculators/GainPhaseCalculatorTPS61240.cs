@@ -375,8 +375,8 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
         private double Sn()
         {
             double slopeSenseCorrected = 1.4285714285714287e-04;
-            // Inductor up-slope (Vout-Vin)/L, scaled by the sense gain Ri and the fixed factor.
-            return (_voltsOut - _voltsIn) * Ri * slopeSenseCorrected / _inductor.Value;
+            // Inductor up-slope Vin/L, scaled by the sense gain Ri and the fixed factor.
+            return _voltsIn * Ri * slopeSenseCorrected / _inductor.Value;
         }
 
         /// <summary>
