@@ -722,8 +722,7 @@ namespace SwitcherPro.BusinessLayer.Design
 
         /// <summary>
         /// Maps a working voltage to the next standard rating, leaving headroom. Example: 3.3 V
-        /// gives 6.3 V and 12 V gives 16 V. Inputs from 300 up to just under 400 are returned
-        /// unchanged, and from 400 up the result is the input plus 10 %.
+        /// gives 6.3 V and 12 V gives 16 V. From 300 up the result is the input plus 10 %.
         /// </summary>
         public static double FindReasonableVoltageRatingForVoltage(double VoltsOnCap)
         {
@@ -785,7 +784,7 @@ namespace SwitcherPro.BusinessLayer.Design
             {
                 VoltsOnCap = 320;
             }
-            else if (VoltsOnCap >= 400)
+            else
             {
                 VoltsOnCap = VoltsOnCap + (VoltsOnCap * .10);
             }
