@@ -401,8 +401,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
 
             Gvd = Hd(Vin, Iout, freq);
             Ru = (1.0 + _capacitor1.Value * _capacitor1.MaxESR * S);
-            // a1 and a2 are both multiplied by S to the first power. There is no S² term.
-            Rt = 1.0 + a1(Vin, Iout) * S + a2(Vin, Iout) * S;
+            Rt = 1.0 + a1(Vin, Iout) * S + a2(Vin, Iout) * S * S;
 
             return Gvd * (Ru / Rt);
         }
@@ -444,7 +443,7 @@ namespace SwitcherPro.BusinessLayer.GainPhaseCalculators
             double Denominator;
 
             double M = Mdis(Vin, Iout);
-            Numerator = _capacitor1.MaxESR / _capacitor1.Quantity + _resistanceLoad;
+            Numerator = _inductor.Value * _capacitor1.Value * _capacitor1.Quantity * (_capacitor1.MaxESR / _capacitor1.Quantity + _resistanceLoad);
             Denominator = _inductor.DCR + _resistanceLoad * (2.0 - M);
 
 
