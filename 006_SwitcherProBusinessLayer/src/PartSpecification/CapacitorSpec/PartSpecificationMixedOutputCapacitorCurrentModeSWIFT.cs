@@ -157,8 +157,8 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
             // Caps in parallel divide the ESR, so each cap may have N times the combined target.
             double theTargetResistance = theMinimumResistance * targetNumOutCaps;
 
-            double stepOutputVoltage = useChannel.TransientStepVoltageMax / 100 * useChannel.Vout;
-            double maxTransientCurrent = useChannel.WorstCaseTransientStep / 100 * useChannel.IoutMax;
+            double stepOutputVoltage = useChannel.TransientStepVoltageMax / 100.0 * useChannel.Vout;
+            double maxTransientCurrent = useChannel.WorstCaseTransientStep / 100.0 * useChannel.IoutMax;
             // C = 2·ΔIstep/(fsw·ΔV). For example, 2·1 A/(500 kHz·0.033 V) ≈ 121 µF.
             double maxRippleCurrent = 2 * maxTransientCurrent / (inputs.FrequencySwitching * stepOutputVoltage);
 

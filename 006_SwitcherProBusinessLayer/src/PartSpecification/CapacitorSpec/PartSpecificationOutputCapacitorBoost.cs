@@ -113,8 +113,8 @@ namespace SwitcherPro.BusinessLayer.PartSpecification.CapacitorSpec
             {
                 // Transient limits are given as percentages of Vout and IoutMax, e.g. 5% of 12V
                 // over 50% of 2A gives an allowed ESR of 0.6V/1A = 0.6 Ohm.
-                double predefinedSpecCriticalVoMax = inputsChannel.TransientStepVoltageMax / 100 * inputsChannel.Vout;
-                double predefinedSpecCriticalIoMax = inputsChannel.WorstCaseTransientStep / 100 * inputsChannel.IoutMax;
+                double predefinedSpecCriticalVoMax = inputsChannel.TransientStepVoltageMax / 100.0 * inputsChannel.Vout;
+                double predefinedSpecCriticalIoMax = inputsChannel.WorstCaseTransientStep / 100.0 * inputsChannel.IoutMax;
 
                 double predefinedSpecCriticalestimatedESR = predefinedSpecCriticalVoMax / predefinedSpecCriticalIoMax;
 
