@@ -74,6 +74,32 @@ namespace SwitcherPro.Tests.BusinessLayer.Analytic
         }
 
         [Fact]
+        public void BoostOutputCapacitorSpecKeepsATighterTransientRequirement()
+        {
+            // 3..5 V to 12 V / 1 A at 1 MHz with 0.6 V ripple, D max 0.75, L 4.7 uH with 0.5 A ripple at
+            // VinMin, two caps, no controller limits. A 90 % load step may move the output 1 %:
+            // 0.12 V / 0.9 A = 133 mOhm.
+            DesignInput inputs = OperatingPointTests.Inputs(1e6, 12, 3, 5, 1);
+            inputs.SetChannel(0, new DesignInputChannel(12, 3, 5, 1, 0.1, 1.2, 0.6, 0.1, 90, 1, 10, 45));
+            ElementChannels channels = OperatingPointTests.Channels(4.7e-6, 0.01, ElementRoles.CapacitorOutBulk);
+            channels.getSocket(0, ElementRoles.Inductor).ActualCalulatedWithVinMin.PeakToPeakCurrent = 0.5;
+            channels.getCalculation(0).DutyCycleMax = 0.75;
+            channels.getCalculation(0).FreqCrossOverTarget = 10e3;
+            channels.getCalculation(0).FreqLCTarget = 1e6;
+
+            Assert.True(new PartSpecificationOutputCapacitorBoost().CalculateSpecForOutputCapacitor(out ElementSpecification target,
+                new ControllerRow(0, 0), 2, inputs, new DesignCalculations(), channels, 0, ElementRoles.CapacitorOutBulk).Success);
+
+            // Ripple asks 8 * 1 * 0.75 / (1M * 0.6) = 10 uF, 5.6 uF each (E12 up), at 0.875 * 0.6 V /
+            // 3.25 A = 162 mOhm. The step is tighter: 133 mOhm, 267 mOhm each, and
+            // C = 1 / (2 pi 10k 133m) = 119 uF, 68 uF each, up to three times that.
+            Assert.Equal(68e-6, target.ValueMin, 12);
+            Assert.Equal(204e-6, target.ValueMax, 12);
+            Assert.Equal(0.12 / 0.9 * 2, target.ResistanceMax, 9);
+            Assert.Equal(ElementTypes.CapCeramic, target.TargetType);
+        }
+
+        [Fact]
         public void DividerBottomResistorIsTheStandardValueAtOrBelowTheExactOne()
         {
             // 5 V from 0.8 V with 10k on top: 10k / (5 / 0.8 - 1) = 1904.8 Ohm -> 1.87k (E96, at or
