@@ -1,12 +1,15 @@
+using SwitcherPro.BusinessLayer.AnalogCalculations.AdjustableSwitchingFrequency;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
+using SwitcherPro.Tests.BusinessLayer.Analytic;
 using Xunit;
 
 namespace SwitcherPro.Tests.BusinessLayer.Core
 {
     /// <summary>
     /// The rules every part selection rests on: standard values (resistors E96, capacitors and
-    /// inductors E12) and the output voltage divider.
+    /// inductors E12), capacitor voltage ratings, switching-frequency steps and the output voltage
+    /// divider.
     /// </summary>
     public class DesignCalculationsTests
     {
@@ -21,6 +24,21 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
             // E12 across a decade: 55.5 nF -> 56 nF, 9.4 uH -> 10 uH.
             Assert.Equal(56e-9, DesignCalculations.FindStandardValueCapacitor(55.5e-9, StandardValueOptions.FindClosest), 15);
             Assert.Equal(10e-6, DesignCalculations.FindStandardValueInductor(9.4e-6, StandardValueOptions.FindLargerOrEqual), 12);
+            // Capacitor voltage ratings leave headroom: 12 V -> 16 V; from 300 V up, 10 %.
+            Assert.Equal(16, Capacitor.FindReasonableVoltageRatingForVoltage(12), 6);
+            Assert.Equal(385, Capacitor.FindReasonableVoltageRatingForVoltage(350), 6);
+        }
+
+        [Fact]
+        public void Tps53355SwitchingFrequencySnapsDownToItsStep()
+        {
+            DesignInput spec = OperatingPointTests.Inputs(860e3, 1.2, 8, 14, 10);
+            DesignInput defaults = OperatingPointTests.Inputs(500e3, 1.2, 8, 14, 10);
+
+            new SwitchingFrequencyAdjustmentTPS53355().AdjustSwitchingFrequency(spec, 0, defaults);
+
+            Assert.Equal(850e3, spec.FrequencySwitching);
+            Assert.Equal(850e3, defaults.FrequencySwitching);
         }
 
         [Fact]
