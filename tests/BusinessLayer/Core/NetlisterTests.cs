@@ -65,6 +65,48 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
         }
 
         [Fact]
+        public void BuildNetlistFilesTakesOnePartInBothMosfetSockets()
+        {
+            // TPS40170, 10..14 V to 3.3 V at 6 A: the designer puts one MOSFET part in Q1 and Q2.
+            DesignInputNullable spec = new DesignInputNullable(1);
+            spec.NumberOfPhases = 1;
+            DesignInputChannelNullable channel = new DesignInputChannelNullable();
+            channel.VinMin = 10;
+            channel.VinMax = 14;
+            channel.Vout = 3.3;
+            channel.IoutMax = 6;
+            spec.SetChannel(0, channel);
+            DesignEngine engine = new DesignEngine();
+            int folder = engine.GetUsersHomeFolder(DesignDatabase.DesktopUser);
+            DesignPreference preference = null;
+            int designID = engine.CreateNewDesign("Netlist FETs", new ElementsTableAdapter().GetDataByPartNumber("TPS40170")[0].GUID,
+                ref folder, DesignDatabase.DesktopUser, ref spec, ref preference).DesignId;
+            SwitcherPro.BusinessLayer.Enumerations.ControllerTypes type;
+            Design design;
+            Assert.True(engine.LoadDesignObjectFromDatabase(designID, out type, out design).Success);
+            string fet = design.Channels.getSocketComponent(0, ElementRoles.MosFETHighSide).PartNumber;
+            Assert.Equal(fet, design.Channels.getSocketComponent(0, ElementRoles.MosFETLowSide).PartNumber);
+            // A model library holding the transient models of the controller and of that MOSFET.
+            string library = Path.Combine(Path.GetTempPath(), "models-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(library, "PSPICE"));
+            File.WriteAllText(Path.Combine(library, "PSPICE", "TPS40170_TRANS.lib"), ".SUBCKT TPS40170_TRANS VIN SW VOUT BOOT FB COMP SS EN RT GND\n.ENDS\n");
+            File.WriteAllText(Path.Combine(library, "PSPICE", fet + "_TRANS.lib"), ".SUBCKT FET_TRANS D G S\n.ENDS\n");
+            Model.ModelLibraryPath = Path.Combine(library, "$(Simulator)", "$(PartNumber)_$(ModelType).lib");
+            string templates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NetlistTemplates");
+
+            bool isMissingAnyModel = false;
+            string[] files = new SwitcherPro.Netlister.Netlister(new PspiceNetlistAdapter(), templates).BuildNetlistFiles(designID, ref isMissingAnyModel);
+
+            Assert.False(isMissingAnyModel);
+            Assert.Contains(files, f => f.EndsWith(fet + ".lib"));
+            string netlist = File.ReadAllText(files.Single(f => f.EndsWith("_Netlist.cir")));
+            Assert.Contains("X_Q1 VIN GH SW MULTINMOS_Q1", netlist);
+            Assert.Contains("XQ1_0 D G S FET_TRANS", netlist);
+            Assert.Contains("X_Q2 SW GL 0 MULTINMOS_Q2", netlist);
+            Assert.Contains("XQ2_0 D G S FET_TRANS", netlist);
+        }
+
+        [Fact]
         public void BuildControlStatementFileWritesTheEndTimeWithAPointUnderACommaCulture()
         {
             string file = Path.Combine(Path.GetTempPath(), "control-" + Path.GetRandomFileName());
