@@ -5,6 +5,10 @@ using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentRectifier;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
+using SwitcherPro.Tests.DataSets;
+using SwitcherPro.Tests.PartsLibrary;
+using SwitcherPro2008.DataSets.DesignElementDataSetTableAdapters;
+using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
 using Xunit;
 
 namespace SwitcherPro.Tests.BusinessLayer.Analytic
@@ -14,8 +18,15 @@ namespace SwitcherPro.Tests.BusinessLayer.Analytic
     /// objects DesignBuck and DesignBoost create, in the order UpdateDutyCycleAndIlpp and
     /// UpdateRMSCalculations call them.
     /// </summary>
+    [Collection("PartsLibrary")]
     public class OperatingPointTests
     {
+        public OperatingPointTests()
+        {
+            DesignDatabase.Ensure();
+            PartsLibraryFiles.Ensure();
+        }
+
         internal static DesignInput Inputs(double frequency, double vout, double vinMin, double vinMax, double ioutMax)
         {
             var inputs = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.Invalid, false, true, true, false,
@@ -108,6 +119,46 @@ namespace SwitcherPro.Tests.BusinessLayer.Analytic
             // VinMin takes the maximum duty cycle: 5 (1 - 0.34171) = 3.29145 A; VinMax 5 (1 - 0.24373) = 3.78135 A.
             Assert.Equal(3.29145, rectifier.CalculateRMSCurrentRectifierVinMin(inputs, new DesignCalculations(), channels, 0), 5);
             Assert.Equal(3.78135, rectifier.CalculateRMSCurrentRectifierVinMax(inputs, new DesignCalculations(), channels, 0), 5);
+        }
+
+        [Fact]
+        public void BuckDiodeLossSplitsTheOutputCurrentOnceOverTwoParallelDiodes()
+        {
+            // A TPS54331 design, 8..14 V to 3.3 V at 2 A, with its catch diode D1 set to 2 in parallel
+            // the way the change command writes the design's element row.
+            DesignInputNullable spec = new DesignInputNullable(1);
+            spec.NumberOfPhases = 1;
+            DesignInputChannelNullable input = new DesignInputChannelNullable();
+            input.VinMin = 8;
+            input.VinMax = 14;
+            input.Vout = 3.3;
+            input.IoutMax = 2;
+            spec.SetChannel(0, input);
+            DesignEngine engine = new DesignEngine();
+            int folder = engine.GetUsersHomeFolder(DesignDatabase.DesktopUser);
+            DesignPreference preference = null;
+            int designID = engine.CreateNewDesign("Two diodes", new ElementsTableAdapter().GetDataByPartNumber("TPS54331")[0].GUID,
+                ref folder, DesignDatabase.DesktopUser, ref spec, ref preference).DesignId;
+            ControllerTypes type;
+            Design design;
+            Assert.True(engine.LoadDesignObjectFromDatabase(designID, out type, out design).Success);
+            int position = design.GetPartPositionByRole(0, ElementRoles.DiodeRectifier);
+            var elements = new DesignElementsTableAdapter();
+            var socket = elements.GetDataByPosition(designID, position)[0];
+            elements.UpdateDesignElementByDesignID(designID, socket.ElementGUID, position, 2, socket.ElementName, socket.IsElementLocked,
+                socket.IsVisible, socket.SocketTypeID, socket.IsReadOnly);
+            System.Web.HttpRuntime.Cache.Remove("DesignObject" + designID);
+            Assert.True(engine.LoadDesignObjectFromDatabase(designID, out type, out design).Success);
+            Diode diode = (Diode)design.Channels.getSocketComponent(0, ElementRoles.DiodeRectifier);
+            Assert.Equal("B220A", diode.PartNumber);
+            Assert.Equal(2, diode.Quantity);
+
+            // 14 V, D 0.25, 25 C, 500 kHz, 0.1 V input ripple. B220A: Vf 0.3 V at no current, 0.5 V at
+            // 2 A; 500 uA leakage, 200 pF, no switching time or recovery charge. Each diode carries
+            // 1 A: Vf = 0.3 + 0.2 * 1 / 2 = 0.4 V, conduction 0.4 * 1 * 0.75 = 0.3 W; leakage 14.05 *
+            // 500 uA * 0.25 = 1.75625 mW; capacitance 200 pF * 14.05^2 * 500 kHz / 2 = 9.870125 mW.
+            double loss = design.DiodeLosses.CalculateLoss(Inputs(500e3, 3.3, 8, 14, 2), new DesignCalculations(), design.Channels, 14, 0.25, 25, 0);
+            Assert.Equal(0.31163, loss, 5);
         }
     }
 }
