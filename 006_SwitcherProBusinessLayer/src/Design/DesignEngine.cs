@@ -261,6 +261,9 @@ namespace SwitcherPro.BusinessLayer.Design
 				return vr;
 			}
 			vr = Design.ValidatePartChangeRequest(PositionToChange, NewElementGUID);
+			// The check puts the candidate and its trial quantities in the loaded design, so the
+			// cached object is dropped and the next load reads the design as saved.
+			System.Web.HttpRuntime.Cache.Remove("DesignObject" + DesignID);
 			return vr;
 		}
 
