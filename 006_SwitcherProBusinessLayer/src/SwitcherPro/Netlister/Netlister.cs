@@ -492,13 +492,13 @@ namespace SwitcherPro.Netlister
               deObj.GetAnalysisInformation(designID, out AnalysisParam);
           }
 
-         // Uses the first row whose Parameter is "Slow Start"; a missing row or a value that does
-         // not parse gives 0.
+         // Uses the first row whose Parameter is "Slow Start": its default value, or the user's where
+         // the user set one; a missing row or a value that does not parse gives 0.
          System.Data.DataRow[] rows =  AnalysisParam.Select("Parameter = 'Slow Start'");
          if (rows.Length > 0)
          {
             Decimal val = new Decimal(0);
-            if(Decimal.TryParse(rows[0]["Default Input Nominal"].ToString(),out val))
+            if(Decimal.TryParse(rows[0]["Default Input Nominal"].ToString(),out val) || Decimal.TryParse(rows[0]["User Input Nominal"].ToString(),out val))
             {
                return val;
             }
