@@ -30,6 +30,8 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
         {
             DesignInputNullable spec = new DesignInputNullable(1);
             spec.NumberOfPhases = 1;
+            // The user's soft start, 4 ms (in microseconds), sets the simulated time.
+            spec.SoftStartTime = 4000;
             DesignInputChannelNullable channel = new DesignInputChannelNullable();
             channel.VinMin = 8;
             channel.VinMax = 14;
@@ -61,6 +63,7 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
             Assert.Contains(".subckt MULTICAP_C3 MINUS PLUS", netlist);
             Assert.Contains("R_Load VOUT 0 0.825", netlist);
             Assert.Contains(".include ./TPS54620ControlStatements.cir", netlist);
+            Assert.Contains(".TRAN 0 4.500m 0 20n", File.ReadAllText(files.Single(f => f.EndsWith("ControlStatements.cir"))));
             Assert.DoesNotContain("X_C1 ", netlist);
         }
 
