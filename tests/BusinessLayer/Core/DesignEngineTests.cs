@@ -1,11 +1,14 @@
 using System;
 using System.Data;
 using System.Linq;
+using JalroBex.ProTools.PartsLibrary;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
 using SwitcherPro.Tests.DataSets;
 using SwitcherPro.Tests.PartsLibrary;
+using SwitcherPro2008.DataSets.DesignElementDataSetTableAdapters;
 using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
+using SwitcherPro2008.DataSets.MosFETDataSetTableAdapters;
 using Xunit;
 
 namespace SwitcherPro.Tests.BusinessLayer.Core
@@ -352,6 +355,77 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
             design = Load(designID);
             Assert.Equal(10e-6, ((Inductor)design.Channels.getSocketComponent(0, ElementRoles.Inductor)).Value, 9);
             Assert.NotEqual(r3Before, ((Resistor)design.Channels.getSocketComponent(0, ElementRoles.ResistorCompR3)).Value);
+        }
+
+        [Fact]
+        public void ValidatePartChangeRequestCountsTheMosfetsThatKeepTheJunctionBelow125C()
+        {
+            // TPS40055, 8-14 V to 3.3 V at 15 A: one BSC090N03LS G as the low-side MOSFET runs at
+            // about 155 degC, two at about 37 degC.
+            DesignOutput output = Create(PartOf("TPS40055"), Spec(8, 14, 3.3, 15));
+            Assert.True(output.DesignId > 0, output.AllMessagesWithPrimaryOnTop);
+            int position = Load(output.DesignId).GetPartPositionByRole(0, ElementRoles.MosFETLowSide);
+
+            ValidationResult result = engine.ValidatePartChangeRequest(output.DesignId, position, PartOf("BSC090N03LS G"));
+
+            Assert.Contains("Minimum qty recommended to meet current requirements = 1", result.MessageText);
+            Assert.Contains("Minimum qty recommended to meet temperature requirements = 2", result.MessageText);
+            Assert.Equal(2, result.QtyRecommend);
+        }
+
+        [Fact]
+        public void ValidatePartChangeRequestChecksAMultiChannelMosfetInTheSocketAgainstBothSockets()
+        {
+            // TPS40055, 12-24 V to 3.3 V at 8 A: the high side carries at most 4.3 A RMS, the low
+            // side 7.4 A. The dual MOSFET of a user library is rated 5 A and, at 300 K/W, runs at
+            // about 137 degC in the high-side socket (the design's own part there, at about 45).
+            DesignOutput output = Create(PartOf("TPS40055"), Spec(12, 24, 3.3, 8));
+            Assert.True(output.DesignId > 0, output.AllMessagesWithPrimaryOnTop);
+            int position = Load(output.DesignId).GetPartPositionByRole(0, ElementRoles.MosFETHighSide);
+            Library library = LibraryManager.Instance.AddUserLibrary(PartsLibraryFiles.NewUserLibrary("DesignEngine.plib"));
+            OperationalResult added = null;
+            int maker = 0, package = 0;
+            Guid dual = Guid.Empty;
+            library.AddManufacturer("Maker", null, null, ref added, ref maker);
+            library.AddPackage("SO8", 0, 0, 30m, 1.75m, 5m, 6m, null, 8, null, null, -40, 125, ref added, ref package);
+            Assert.True(library.AddMosfet(maker, package, "DUAL-30V", null, "dual N-channel 30 V", true, 2, 30, 5m, 10m, 0.0135m, 0.009m,
+                300m, 3m, 2m, 5.6m, 1.6m, 2.4m, 2.7m, 1.6m, 1.3m, 260m, 8m, 40m, 3000, 20000, 1.5m, ref added, ref dual), added.Message);
+            try
+            {
+                ValidationResult result = engine.ValidatePartChangeRequest(output.DesignId, position, dual);
+
+                Assert.Contains("This Multi-Channel MOSFET will not meet the current requirementsfor this design.", result.MessageText);
+                Assert.Contains("This Multi-Channel MOSFET will have a Junction Temparture of = ", result.MessageText);
+            }
+            finally
+            {
+                new MosFETViewTableAdapter().DeleteMosfet(library, dual, ref added);
+            }
+        }
+
+        [Fact]
+        public void LoadDesignObjectFromDatabaseKeepsFailingForADesignThatCannotBeRebuilt()
+        {
+            int designID = NewDesign();
+            // The saved design loses its inductor row: its calculations fail when it is loaded.
+            new DesignElementsTableAdapter().Delete(designID, Load(designID).GetPartPositionByRole(0, ElementRoles.Inductor));
+            System.Web.HttpRuntime.Cache.Remove("DesignObject" + designID);
+            ControllerTypes type;
+            Design design;
+            try
+            {
+                OperationResult first = engine.LoadDesignObjectFromDatabase(designID, out type, out design);
+                OperationResult again = engine.LoadDesignObjectFromDatabase(designID, out type, out design);
+
+                Assert.False(first.Success);
+                Assert.Contains("no inductor has been chosen", first.UserMessage);
+                Assert.False(again.Success, again.UserMessage);
+                Assert.Contains("no inductor has been chosen", again.UserMessage);
+            }
+            finally
+            {
+                System.Web.HttpRuntime.Cache.Remove("DesignObject" + designID);
+            }
         }
     }
 }
