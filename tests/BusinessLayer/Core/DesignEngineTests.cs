@@ -364,6 +364,7 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
             // about 155 degC, two at about 37 degC.
             DesignOutput output = Create(PartOf("TPS40055"), Spec(8, 14, 3.3, 15));
             Assert.True(output.DesignId > 0, output.AllMessagesWithPrimaryOnTop);
+            Element saved = Load(output.DesignId).GetComponet(0, ElementRoles.MosFETLowSide);
             int position = Load(output.DesignId).GetPartPositionByRole(0, ElementRoles.MosFETLowSide);
 
             ValidationResult result = engine.ValidatePartChangeRequest(output.DesignId, position, PartOf("BSC090N03LS G"));
@@ -371,6 +372,12 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
             Assert.Contains("Minimum qty recommended to meet current requirements = 1", result.MessageText);
             Assert.Contains("Minimum qty recommended to meet temperature requirements = 2", result.MessageText);
             Assert.Equal(2, result.QtyRecommend);
+            // Until the change is made, the design the next job loads keeps its own part.
+            ControllerTypes type;
+            Design design;
+            Assert.True(engine.LoadDesignObjectFromDatabase(output.DesignId, out type, out design).Success);
+            Assert.Equal(saved.PartNumber, design.GetComponet(0, ElementRoles.MosFETLowSide).PartNumber);
+            Assert.Equal(saved.Quantity, design.GetComponet(0, ElementRoles.MosFETLowSide).Quantity);
         }
 
         [Fact]
