@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using SwitcherPro.BusinessLayer.Design;
+using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
 using VistaDB.Provider;
 
 namespace SwitcherPro.Tests.DataSets
@@ -34,6 +36,16 @@ namespace SwitcherPro.Tests.DataSets
                 connection.Close();
                 made = true;
             }
+        }
+
+        /// <summary>A new design of the controller, saved in the desktop user's home folder: its id.</summary>
+        public static int NewDesign(string controller, DesignInputNullable spec)
+        {
+            DesignEngine engine = new DesignEngine();
+            int folder = engine.GetUsersHomeFolder(DesktopUser);
+            DesignPreference preference = null;
+            return engine.CreateNewDesign(controller + " test", new ElementsTableAdapter().GetDataByPartNumber(controller)[0].GUID,
+                ref folder, DesktopUser, ref spec, ref preference).DesignId;
         }
     }
 }

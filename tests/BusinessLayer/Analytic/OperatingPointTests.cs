@@ -5,10 +5,10 @@ using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentRectifier;
 using SwitcherPro.BusinessLayer.AnalogCalculations.RMSCurrentSwitch;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.BusinessLayer.Enumerations;
+using SwitcherPro.Tests.BusinessLayer.Core;
 using SwitcherPro.Tests.DataSets;
 using SwitcherPro.Tests.PartsLibrary;
 using SwitcherPro2008.DataSets.DesignElementDataSetTableAdapters;
-using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
 using Xunit;
 
 namespace SwitcherPro.Tests.BusinessLayer.Analytic
@@ -126,19 +126,8 @@ namespace SwitcherPro.Tests.BusinessLayer.Analytic
         {
             // A TPS54331 design, 8..14 V to 3.3 V at 2 A, with its catch diode D1 set to 2 in parallel
             // the way the change command writes the design's element row.
-            DesignInputNullable spec = new DesignInputNullable(1);
-            spec.NumberOfPhases = 1;
-            DesignInputChannelNullable input = new DesignInputChannelNullable();
-            input.VinMin = 8;
-            input.VinMax = 14;
-            input.Vout = 3.3;
-            input.IoutMax = 2;
-            spec.SetChannel(0, input);
+            int designID = DesignDatabase.NewDesign("TPS54331", DesignEngineTests.Spec(8, 14, 3.3, 2));
             DesignEngine engine = new DesignEngine();
-            int folder = engine.GetUsersHomeFolder(DesignDatabase.DesktopUser);
-            DesignPreference preference = null;
-            int designID = engine.CreateNewDesign("Two diodes", new ElementsTableAdapter().GetDataByPartNumber("TPS54331")[0].GUID,
-                ref folder, DesignDatabase.DesktopUser, ref spec, ref preference).DesignId;
             ControllerTypes type;
             Design design;
             Assert.True(engine.LoadDesignObjectFromDatabase(designID, out type, out design).Success);

@@ -34,7 +34,7 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
             return new ElementsTableAdapter().GetDataByPartNumber(partNumber)[0].GUID;
         }
 
-        private static DesignInputNullable Spec(double vinMin, double vinMax, double vout, double ioutMax)
+        internal static DesignInputNullable Spec(double vinMin, double vinMax, double vout, double ioutMax)
         {
             DesignInputNullable spec = new DesignInputNullable(1);
             spec.NumberOfPhases = 1;

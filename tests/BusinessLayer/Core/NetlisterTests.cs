@@ -7,7 +7,6 @@ using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.Netlister;
 using SwitcherPro.Tests.DataSets;
 using SwitcherPro.Tests.PartsLibrary;
-using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
 using Xunit;
 
 namespace SwitcherPro.Tests.BusinessLayer.Core
@@ -28,21 +27,10 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
         [Fact]
         public void BuildNetlistFilesWritesTheDesignsPartsIntoTheTemplate()
         {
-            DesignInputNullable spec = new DesignInputNullable(1);
-            spec.NumberOfPhases = 1;
+            DesignInputNullable spec = DesignEngineTests.Spec(8, 14, 3.3, 4);
             // The user's soft start, 4 ms (in microseconds), sets the simulated time.
             spec.SoftStartTime = 4000;
-            DesignInputChannelNullable channel = new DesignInputChannelNullable();
-            channel.VinMin = 8;
-            channel.VinMax = 14;
-            channel.Vout = 3.3;
-            channel.IoutMax = 4;
-            spec.SetChannel(0, channel);
-            DesignEngine engine = new DesignEngine();
-            int folder = engine.GetUsersHomeFolder(DesignDatabase.DesktopUser);
-            DesignPreference preference = null;
-            int designID = engine.CreateNewDesign("Netlist", new ElementsTableAdapter().GetDataByPartNumber("TPS54620")[0].GUID,
-                ref folder, DesignDatabase.DesktopUser, ref spec, ref preference).DesignId;
+            int designID = DesignDatabase.NewDesign("TPS54620", spec);
             // A model library holding the controller's transient model only.
             string library = Path.Combine(Path.GetTempPath(), "models-" + Path.GetRandomFileName());
             Directory.CreateDirectory(Path.Combine(library, "PSPICE"));
@@ -71,19 +59,8 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
         public void BuildNetlistFilesTakesOnePartInBothMosfetSockets()
         {
             // TPS40170, 10..14 V to 3.3 V at 6 A: the designer puts one MOSFET part in Q1 and Q2.
-            DesignInputNullable spec = new DesignInputNullable(1);
-            spec.NumberOfPhases = 1;
-            DesignInputChannelNullable channel = new DesignInputChannelNullable();
-            channel.VinMin = 10;
-            channel.VinMax = 14;
-            channel.Vout = 3.3;
-            channel.IoutMax = 6;
-            spec.SetChannel(0, channel);
+            int designID = DesignDatabase.NewDesign("TPS40170", DesignEngineTests.Spec(10, 14, 3.3, 6));
             DesignEngine engine = new DesignEngine();
-            int folder = engine.GetUsersHomeFolder(DesignDatabase.DesktopUser);
-            DesignPreference preference = null;
-            int designID = engine.CreateNewDesign("Netlist FETs", new ElementsTableAdapter().GetDataByPartNumber("TPS40170")[0].GUID,
-                ref folder, DesignDatabase.DesktopUser, ref spec, ref preference).DesignId;
             SwitcherPro.BusinessLayer.Enumerations.ControllerTypes type;
             Design design;
             Assert.True(engine.LoadDesignObjectFromDatabase(designID, out type, out design).Success);

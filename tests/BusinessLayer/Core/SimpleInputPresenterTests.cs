@@ -5,7 +5,6 @@ using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro.Tests.DataSets;
 using SwitcherPro.Tests.PartsLibrary;
 using SwitcherPro.UILogicPresenters.DesignOptions;
-using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
 using Xunit;
 
 namespace SwitcherPro.Tests.BusinessLayer.Core
@@ -45,15 +44,7 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
         {
             DesignDatabase.Ensure();
             PartsLibraryFiles.Ensure();
-            DesignInputNullable spec = new DesignInputNullable(1);
-            spec.NumberOfPhases = 1;
-            DesignInputChannelNullable channel = new DesignInputChannelNullable { VinMin = 8.5, VinMax = 14, Vout = 3.3, IoutMax = 2.5 };
-            spec.SetChannel(0, channel);
-            DesignEngine engine = new DesignEngine();
-            int folder = engine.GetUsersHomeFolder(DesignDatabase.DesktopUser);
-            DesignPreference preference = null;
-            int designID = engine.CreateNewDesign("Inputs", new ElementsTableAdapter().GetDataByPartNumber("TPS54620")[0].GUID,
-                ref folder, DesignDatabase.DesktopUser, ref spec, ref preference).DesignId;
+            int designID = DesignDatabase.NewDesign("TPS54620", DesignEngineTests.Spec(8.5, 14, 3.3, 2.5));
             View view = new View { CurrentDesignID = designID.ToString(CultureInfo.InvariantCulture), MyDesignOptionModel = new DesignOptionModel() };
             SimpleInputPresenter presenter = new SimpleInputPresenter(view);
             presenter.LoadInitialDesignInputs();
