@@ -3,6 +3,11 @@ using System.IO;
 using SwitcherPro.BusinessLayer.Design;
 using SwitcherPro2008.DataSets.ElementDataSetTableAdapters;
 using VistaDB.Provider;
+using Xunit;
+
+// Mono's class loader can crash or fail to load when test classes start loading the program's
+// assemblies on several threads at once, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SwitcherPro.Tests.DataSets
 {
