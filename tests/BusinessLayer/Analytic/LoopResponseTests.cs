@@ -83,8 +83,9 @@ namespace SwitcherPro.Tests.BusinessLayer.Analytic
         [Fact]
         public void Tps61240ModulatorGainTakesTheInductorUpSlope()
         {
-            // 3.6 V to 5 V / 0.3 A at 3.5 MHz, L 1 uH, the amplifier Design gives it. Sn = Vin Ri / (7000 L) = 3.6 * 2030 / 7000 / 1u =
-            // 1.044 M/s, Se = 3.33 * 3.6 / 684 n = 17.53 M/s: Fm = 3.5 MHz / 18.57 M/s = 0.1885.
+            // 3.6 V to 5 V / 0.3 A at 3.5 MHz, L 1 uH, with the amplifier Design gives it.
+            // Sn = Vin Ri / (7000 L) = 3.6 * 2030 / 7000 / 1u = 1.044 M/s, Se = 3.33 * 3.6 / 684 n =
+            // 17.53 M/s: Fm = 3.5 MHz / 18.57 M/s = 0.1885.
             var calculator = new Tps61240();
             Assert.True(calculator.SetInputParameters(3.6, 5, 0.5, 0.3, 0.1, 3.5e6, 1e-6, 0.05, 4.7e-6, 1, 0.005, 1,
                 new AmplifierTransAmp(2100000, 1e4, 23e-6), 0.1, 45, 0.15, new Controller(), 1, 900e3, 100e3).Success);

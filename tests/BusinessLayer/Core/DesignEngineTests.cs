@@ -364,8 +364,9 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
             // about 155 degC, two at about 37 degC.
             DesignOutput output = Create(PartOf("TPS40055"), Spec(8, 14, 3.3, 15));
             Assert.True(output.DesignId > 0, output.AllMessagesWithPrimaryOnTop);
-            Element saved = Load(output.DesignId).GetComponet(0, ElementRoles.MosFETLowSide);
-            int position = Load(output.DesignId).GetPartPositionByRole(0, ElementRoles.MosFETLowSide);
+            Design before = Load(output.DesignId);
+            Element saved = before.GetComponet(0, ElementRoles.MosFETLowSide);
+            int position = before.GetPartPositionByRole(0, ElementRoles.MosFETLowSide);
 
             ValidationResult result = engine.ValidatePartChangeRequest(output.DesignId, position, PartOf("BSC090N03LS G"));
 
