@@ -75,7 +75,8 @@ namespace SwitcherPro.BusinessLayer.Design
                 double LargestFetCurrent = DesignCalculations.GetLarger(UpperFetSocket.ActualCalulatedWithVinMax.RMSCurrent, UpperFetSocket.ActualCalulatedWithVinMin.RMSCurrent);
                 if (TempFET.CurrentForward < LargestFetCurrent || (LowerFetSocket != null && TempFET.CurrentForward < DesignCalculations.GetLarger(LowerFetSocket.ActualCalulatedWithVinMax.RMSCurrent, LowerFetSocket.ActualCalulatedWithVinMin.RMSCurrent)))
                 {
-                    Results = new ValidationResult(ValidationResult.DialogType.AllowChangeDisplayDialog, "This Multi-Channel MOSFET will not meet the current requirementsfor this design. " +
+                    // A refusal for the device type stays a refusal.
+                    Results = new ValidationResult(Results.Type == ValidationResult.DialogType.DontAllowChange ? Results.Type : ValidationResult.DialogType.AllowChangeDisplayDialog, "This Multi-Channel MOSFET will not meet the current requirementsfor this design. " +
                         "Current for this position = " +
                         Formatter.ConvertToUserFriendlyValue(LargestFetCurrent.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Amps), "Error:", ValidationResult.IconType.error, 1);
                 }
@@ -214,7 +215,8 @@ namespace SwitcherPro.BusinessLayer.Design
             //Don't stop ...
             if (Qty > MaxMOSFETsInParallelAllowed)
             {
-                Results = new ValidationResult(ValidationResult.DialogType.AllowChangeDisplayDialog, "This MOSFET will not meet the current requirements for this design. " +
+                // A refusal for the device type stays a refusal.
+                Results = new ValidationResult(Results.Type == ValidationResult.DialogType.DontAllowChange ? Results.Type : ValidationResult.DialogType.AllowChangeDisplayDialog, "This MOSFET will not meet the current requirements for this design. " +
                     "Current for this position = " +
                     Formatter.ConvertToUserFriendlyValue(LargestCurrent.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Amps), "Error:", ValidationResult.IconType.error, 1);
 

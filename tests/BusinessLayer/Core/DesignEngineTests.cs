@@ -382,32 +382,45 @@ namespace SwitcherPro.Tests.BusinessLayer.Core
         }
 
         [Fact]
-        public void ValidatePartChangeRequestChecksAMultiChannelMosfetInTheSocketAgainstBothSockets()
+        public void ValidatePartChangeRequestChecksUserLibraryMosfetsAgainstTheSockets()
         {
             // TPS40055, 12-24 V to 3.3 V at 8 A: the high side carries at most 4.3 A RMS, the low
             // side 7.4 A. The dual MOSFET of a user library is rated 5 A and, at 300 K/W, runs at
             // about 137 degC in the high-side socket (the design's own part there, at about 45).
+            // Its P-type twin, and a single P-type part rated 1 A (4 A for four in parallel), fail
+            // the current check too, and stay refused for their type.
             DesignOutput output = Create(PartOf("TPS40055"), Spec(12, 24, 3.3, 8));
             Assert.True(output.DesignId > 0, output.AllMessagesWithPrimaryOnTop);
             int position = Load(output.DesignId).GetPartPositionByRole(0, ElementRoles.MosFETHighSide);
             Library library = LibraryManager.Instance.AddUserLibrary(PartsLibraryFiles.NewUserLibrary("DesignEngine.plib"));
             OperationalResult added = null;
             int maker = 0, package = 0;
-            Guid dual = Guid.Empty;
+            Guid dual = Guid.Empty, dualP = Guid.Empty, singleP = Guid.Empty;
             library.AddManufacturer("Maker", null, null, ref added, ref maker);
             library.AddPackage("SO8", 0, 0, 30m, 1.75m, 5m, 6m, null, 8, null, null, -40, 125, ref added, ref package);
             Assert.True(library.AddMosfet(maker, package, "DUAL-30V", null, "dual N-channel 30 V", true, 2, 30, 5m, 10m, 0.0135m, 0.009m,
                 300m, 3m, 2m, 5.6m, 1.6m, 2.4m, 2.7m, 1.6m, 1.3m, 260m, 8m, 40m, 3000, 20000, 1.5m, ref added, ref dual), added.Message);
+            Assert.True(library.AddMosfet(maker, package, "DUAL-30V-P", null, "dual P-channel 30 V", false, 2, 30, 5m, 10m, 0.0135m, 0.009m,
+                300m, 3m, 2m, 5.6m, 1.6m, 2.4m, 2.7m, 1.6m, 1.3m, 260m, 8m, 40m, 3000, 20000, 1.5m, ref added, ref dualP), added.Message);
+            Assert.True(library.AddMosfet(maker, package, "P-30V", null, "P-channel 30 V", false, 1, 30, 1m, 10m, 0.0135m, 0.009m,
+                50m, 3m, 2m, 5.6m, 1.6m, 2.4m, 2.7m, 1.6m, 1.3m, 260m, 8m, 40m, 3000, 20000, 1.5m, ref added, ref singleP), added.Message);
             try
             {
                 ValidationResult result = engine.ValidatePartChangeRequest(output.DesignId, position, dual);
 
                 Assert.Contains("This Multi-Channel MOSFET will not meet the current requirementsfor this design.", result.MessageText);
                 Assert.Contains("This Multi-Channel MOSFET will have a Junction Temparture of = ", result.MessageText);
+                result = engine.ValidatePartChangeRequest(output.DesignId, position, dualP);
+                Assert.Contains("will not meet the current requirements", result.MessageText);
+                Assert.Equal(ValidationResult.DialogType.DontAllowChange, result.Type);
+                result = engine.ValidatePartChangeRequest(output.DesignId, position, singleP);
+                Assert.Contains("will not meet the current requirements", result.MessageText);
+                Assert.Equal(ValidationResult.DialogType.DontAllowChange, result.Type);
             }
             finally
             {
-                new MosFETViewTableAdapter().DeleteMosfet(library, dual, ref added);
+                foreach (Guid part in new[] { dual, dualP, singleP })
+                    new MosFETViewTableAdapter().DeleteMosfet(library, part, ref added);
             }
         }
 
